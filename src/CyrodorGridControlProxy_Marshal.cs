@@ -1,0 +1,887 @@
+#pragma warning disable 108
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Module {
+public static unsafe int aor(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, CGXStyle* style, int mtType){
+IntPtr handlePtr;
+handlePtr = default(IntPtr);
+// The word at offset 48 of the native cell control holds a GCHandle to its managed CellControl;
+// every callback below reads it the same way to reach the managed object.
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+// The managed result is turned into a native BOOL, 1 for true and 0 for false.
+return (handle.Target as Cyrodor.Grid.CellControl).InvokeCanMergeCell((int)nRow, (int)nCol, new Cyrodor.Grid.Style(style), mtType) ? 1 : 0;
+}
+
+public static unsafe int aos(Cyrodor.Grid.MFCCellControl* b){
+IntPtr handlePtr;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsReadOnly() ? 1 : 0;
+}
+
+public static unsafe int aot(Cyrodor.Grid.MFCCellControl* b){
+IntPtr handlePtr;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsWindowlessControl() ? 1 : 0;
+}
+
+public static unsafe void aow(Cyrodor.Grid.MFCCellControl* b, ATL.d* str){
+IntPtr handlePtr;
+int textPtr;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+Cyrodor.Grid.CellControl control = handle.Target as Cyrodor.Grid.CellControl;
+
+// The first word of the string object is read as a pointer to its UTF-16 characters, which are
+// copied into a new managed string.
+textPtr = *(int*)str;
+control.InvokeSetCurrentText(new string((char*)textPtr));
+}
+
+public static unsafe void aoy(Cyrodor.Grid.MFCCellControl* b, ushort* pszRawValue){
+IntPtr handlePtr;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+(handle.Target as Cyrodor.Grid.CellControl).InvokeSetValue(new string((char*)pszRawValue));
+}
+
+public static unsafe int apa(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle){
+IntPtr handlePtr;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+Cyrodor.Grid.CellControl control = handle.Target as Cyrodor.Grid.CellControl;
+
+// The text goes to the native base handler, not to the managed control, so managed code never sees
+// this value.
+return CMN_CGXControlStrVal((CGXControl*)b, nRow, nCol, str, nFlags, pOldStyle);
+}
+
+public static unsafe void apb(Cyrodor.Grid.MFCCellControl* b){
+IntPtr handlePtr;
+Cyrodor.Grid.CellControl control;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+control = handle.Target as Cyrodor.Grid.CellControl;
+
+// The event carries the control's own current Row and Col, not any value from the native side.
+control.InvokeOnHide(new Cyrodor.Grid.HideCurrentCellEventArgs(control.Row, control.Col));
+}
+
+public static unsafe void apc(Cyrodor.Grid.MFCCellControl* b){
+IntPtr handlePtr;
+Cyrodor.Grid.CellControl control;
+handlePtr = default(IntPtr);
+handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+GCHandle handle = (GCHandle)handlePtr;
+control = handle.Target as Cyrodor.Grid.CellControl;
+
+control.InvokeOnRefresh(new Cyrodor.Grid.RefreshCurrentCellEventArgs(control.Row, control.Col));
+}
+
+public static unsafe int apf(Cyrodor.Grid.MFCCellControl* b, ATL.d* sChar, uint nRepCnt, uint nFlags){
+return CMN_CGXControlPasteChar((CGXControl*)b, sChar, nRepCnt, nFlags);
+}
+
+public static unsafe int apg(Cyrodor.Grid.GridPrintingDialog* b){
+// The help ID comes from the current module state and must be set before the dialog goes modal.
+int moduleStateValue = *(int*)((long)(byte*)AfxGetModuleState()+16);
+CDialog_SetHelpID((CWnd*)b, moduleStateValue);
+CWnd_BeginModalState((CWnd*)b, 0);
+return CDialog_DoModal((CDialog*)b);
+}
+
+public static unsafe ATL.d* aps(CFindReplaceDialog* b, ATL.d* c){
+uint flag = 0U;
+// The string is built from the word at offset 132; apt does the same with offset 128.
+XString_XString(c, *(int*)((long)(byte*)b+132));
+flag = 1U;
+return c;
+}
+
+public static unsafe ATL.d* apt(CFindReplaceDialog* b, ATL.d* c){
+uint flag = 0U;
+XString_XString(c, *(int*)((long)(byte*)b+128));
+flag = 1U;
+return c;
+}
+
+public static unsafe void aqc(IGXExHierarchyGrid* b, IGXExHierarchyGrid* pChildGrid){
+}
+
+public static unsafe void aqd(IGXExHierarchyGrid* b, IGXExHierarchyGrid* pChildHierGrid){
+}
+
+public static unsafe IGXExHierarchyGrid* aqf(IGXExHierarchyGrid* b, uint nRow, int bForceCreation){
+// The row is first resolved to a hierarchy row, which may be created when bForceCreation is
+// nonzero. The child grid is then looked up from that row.
+return IGXExHierarchyGrid_iLookupChildHierGrid((IGXExHierarchyGrid*)(b), IGXExHierarchyGrid_iLookupHierRow((IGXExHierarchyGrid*)(b), nRow, bForceCreation));
+}
+
+public static unsafe IGXExHierarchyGrid* aqh(IGXExHierarchyGrid* b){
+return (IGXExHierarchyGrid*)(*(int*)((long)(byte*)b+12));
+}
+
+/// <summary>
+/// Both ends are inclusive. When nFromLogRow is greater than nToLogRow, nothing is rebuilt.
+/// </summary>
+public static unsafe void aqk(IGXExHierarchyGrid* b, uint nFromLogRow, uint nToLogRow){
+uint i = nFromLogRow;
+if (nFromLogRow <= nToLogRow) {
+do {
+IGXExHierarchyGrid_ReconstructCachedSummaryInfo((IGXExHierarchyGrid*)(b), i);
+i++;
+}
+while (i <= nToLogRow);
+}
+}
+
+public static unsafe void aqp(IGXExHierarchyGrid* b, uint nRow, ushort nControlID, IGXExHierarchyGrid** pHierGrid, int* bPM){
+}
+
+public static unsafe void aqt(CGXGridHint* b){
+}
+
+public static unsafe int aqu(IGXExHierarchyGrid* b){
+return *(int*)((long)(byte*)b+4);
+}
+
+public static unsafe void aqz(IGXExHierarchyGrid* b, uint nRow, IGXExHierarchyGrid* pChild){
+}
+
+public static unsafe void arb(CGXExHierGridWrapper* b){
+CGXWndWrapper_OnPostCalcRedrawFromScroll((CGXWndWrapper*)b);
+}
+
+public static unsafe int arc(CGXExHierGridWrapper* b){
+return 1;
+}
+
+public static unsafe void arf(CWnd* b, CFont* pFont, int bRedraw){
+int fontHandle;
+// A null font sends handle 0 rather than failing, and bRedraw is passed through unchanged.
+if (pFont == null) {
+fontHandle = 0;
+} else {
+fontHandle = *(int*)((long)(byte*)pFont+4);
+}
+SendMessageW(*(int*)((long)(byte*)b+28), 48U, (uint)fontHandle, bRedraw);
+}
+
+public static unsafe void arg(CWnd* b, tagRECT* lpRect, int bRepaint){
+int left;
+int top = *(int*)((long)(byte*)lpRect+4);
+left = *(int*)lpRect;
+// The rectangle's edges become a position and a size. For example, left 10, top 20, right 110 and
+// bottom 70 give a width of 100 and a height of 50.
+CWnd_MoveWindow(b, left, top, *(int*)((long)(byte*)lpRect+8)-left, *(int*)((long)(byte*)lpRect+12)-top, bRepaint);
+}
+
+public static unsafe int arh(CFont* b, tagLOGFONTW* lpLogFont){
+return CGdiObject_Attach((CGdiObject*)(b), (void*)CreateFontIndirectW(lpLogFont));
+}
+
+public static unsafe ushort* ari(CWordArray* b, int nIndex){
+// Indices outside 0 up to, but not including, the count at offset 8 throw. Valid indices return
+// the address of the 2-byte element.
+if (nIndex >= 0 && nIndex < *(int*)((long)(byte*)b+8)) {
+return (ushort*)(nIndex*2+*(int*)((long)(byte*)b+4));
+}
+AfxThrowInvalidArgException();
+return (ushort*)0;
+}
+
+public static unsafe int arn(CGXExPMControl* b, int nID){
+return 1;
+}
+
+public static unsafe void arp(CGXExPMControl* b, ushort* pszRawValue){
+*(int*)((long)(byte*)b+52) = _wtoi(pszRawValue);
+}
+
+public static unsafe int arv(CDC* b, tagRECT* lpRect){
+return Rectangle(*(int*)((long)(byte*)b+4), *(int*)lpRect, *(int*)((long)(byte*)lpRect+4), *(int*)((long)(byte*)lpRect+8), *(int*)((long)(byte*)lpRect+12));
+}
+
+public static unsafe void arw(CDC* b, tagRECT* lpRect, CBrush* pBrush){
+int brushHandle;
+// A null brush passes handle 0 to FillRect.
+if (pBrush == null) {
+brushHandle = 0;
+} else {
+brushHandle = *(int*)((long)(byte*)pBrush+4);
+}
+FillRect(*(int*)((long)(byte*)b+4), lpRect, brushHandle);
+}
+
+public static unsafe void asb(Cyrodor.Grid.InternalArgs* b, [MarshalAs(UnmanagedType.U1)] bool bEnable){
+*(bool*)b = bEnable;
+}
+
+[return: MarshalAs(UnmanagedType.U1)]
+public static unsafe bool asc(Cyrodor.Grid.InternalArgs* b){
+int flag;
+// The mapping is active only when byte 0 is exactly 1 and byte 2 is 0. The mapping functions below
+// test the same condition.
+if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
+flag = 1;
+} else {
+flag = 0;
+}
+return (byte)flag != 0;
+}
+
+public static unsafe uint asd(Cyrodor.Grid.InternalArgs* b, uint row){
+uint num;
+if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
+// When mapping is active, row r becomes 2r+1. Row 0 also maps to 1, so rows 0 and 1 both give 1,
+// and row 3 gives 7.
+if (row > 0U) {
+num = row * 2U + 1U;
+}
+else {
+num = 1U;
+}
+}
+else {
+num = row;
+}
+return num;
+}
+
+public static unsafe uint ase(Cyrodor.Grid.InternalArgs* b, uint col){
+uint num;
+if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
+// When mapping is active, column c becomes c+1, but column 0 stays 0. For example, column 4 gives
+// 5.
+if (col > 0U) {
+num = col + 1U;
+}
+else {
+num = 0U;
+}
+}
+else {
+num = col;
+}
+return num;
+}
+
+public static unsafe uint asg(Cyrodor.Grid.InternalArgs* b, uint row){
+uint num;
+if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
+// This is the reverse of the row mapping, (r-1)/2 rounded down. Both 7 and 8 give 3, and 0 gives
+// 0.
+if (row > 0U) {
+num = row - 1U >> 1;
+}
+else {
+num = 0U;
+}
+}
+else {
+num = row;
+}
+return num;
+}
+
+public static unsafe uint ash(Cyrodor.Grid.InternalArgs* b, uint col){
+uint num;
+if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
+// This is the reverse of the column mapping. Column 5 gives 4, and column 0 stays 0.
+if (col > 0U) {
+num = col - 1U;
+}
+else {
+num = 0U;
+}
+}
+else {
+num = col;
+}
+return num;
+}
+
+public static unsafe uint ask(Cyrodor.Grid.InternalArgs* b, uint r){
+uint num;
+if (*(sbyte*)b != 0) {
+// When byte 1 is 0, the top of the deque at offset 4 is returned without checking its size, so
+// that deque must not be empty.
+if (*(sbyte*)((long)(byte*)b+1) == 0) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+4)));
+}
+else {
+num = asd(b, r);
+}
+}
+else {
+num = r;
+}
+return num;
+}
+
+public static unsafe uint ask(Cyrodor.Grid.InternalArgs* b){
+uint num;
+// The size is read at offset 20, which is the deque at offset 4 plus 16. An empty deque or a
+// disabled state returns 0xFFFFFFFF.
+if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+20)) > 0U) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+4)));
+}
+else {
+num = 4294967295U;
+}
+return num;
+}
+
+public static unsafe void asl(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+// This pops the last entry by shrinking the size. When the size reaches 0, the start offset at
+// deque+12 is reset. Popping an empty deque does nothing.
+uint num2 = (uint)(*(int*)((long)(byte*)b+4+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+4+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+4+12) = 0;
+}
+}
+}
+}
+
+public static unsafe uint asn(Cyrodor.Grid.InternalArgs* b, uint c){
+uint num;
+if (*(sbyte*)b != 0) {
+// This works like ask, but for the column deque at offset 24, and it falls back to the column
+// mapping.
+if (*(sbyte*)((long)(byte*)b+1) == 0) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+24)));
+}
+else {
+num = ase(b, c);
+}
+}
+else {
+num = c;
+}
+return num;
+}
+
+public static unsafe uint asn(Cyrodor.Grid.InternalArgs* b){
+uint num;
+// The size of the deque at offset 24 is at offset 40. An empty deque returns 0xFFFFFFFF.
+if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+40)) > 0U) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+24)));
+}
+else {
+num = 4294967295U;
+}
+return num;
+}
+
+public static unsafe void aso(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+24+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+24+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+24+12) = 0;
+}
+}
+}
+}
+
+/// <summary>
+/// The deques at offsets 44, 64, 84 and 104 repeat the same pattern: push and read the top, read
+/// the top or 0xFFFFFFFF, and pop.
+/// </summary>
+public static unsafe uint asq(Cyrodor.Grid.InternalArgs* b, uint r){
+uint num;
+if (*(sbyte*)b != 0) {
+if (*(sbyte*)((long)(byte*)b+1) == 0) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+44)));
+}
+else {
+num = asd(b, r);
+}
+}
+else {
+num = r;
+}
+return num;
+}
+
+public static unsafe uint asq(Cyrodor.Grid.InternalArgs* b){
+uint num;
+if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+60)) > 0U) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+44)));
+}
+else {
+num = 4294967295U;
+}
+return num;
+}
+
+public static unsafe void asr(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+44+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+44+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+44+12) = 0;
+}
+}
+}
+}
+
+public static unsafe uint ast(Cyrodor.Grid.InternalArgs* b, uint c){
+uint num;
+if (*(sbyte*)b != 0) {
+if (*(sbyte*)((long)(byte*)b+1) == 0) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+64)));
+}
+else {
+num = ase(b, c);
+}
+}
+else {
+num = c;
+}
+return num;
+}
+
+public static unsafe uint ast(Cyrodor.Grid.InternalArgs* b){
+uint num;
+if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+80)) > 0U) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+64)));
+}
+else {
+num = 4294967295U;
+}
+return num;
+}
+
+public static unsafe void asu(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+64+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+64+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+64+12) = 0;
+}
+}
+}
+}
+
+public static unsafe uint asw(Cyrodor.Grid.InternalArgs* b, uint r){
+uint num;
+if (*(sbyte*)b != 0) {
+if (*(sbyte*)((long)(byte*)b+1) == 0) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+84)));
+}
+else {
+num = asd(b, r);
+}
+}
+else {
+num = r;
+}
+return num;
+}
+
+public static unsafe uint asw(Cyrodor.Grid.InternalArgs* b){
+uint num;
+if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+100)) > 0U) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+84)));
+}
+else {
+num = 4294967295U;
+}
+return num;
+}
+
+public static unsafe void asx(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+84+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+84+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+84+12) = 0;
+}
+}
+}
+}
+
+public static unsafe uint asz(Cyrodor.Grid.InternalArgs* b, uint c){
+uint num;
+if (*(sbyte*)b != 0) {
+if (*(sbyte*)((long)(byte*)b+1) == 0) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+104)));
+}
+else {
+num = ase(b, c);
+}
+}
+else {
+num = c;
+}
+return num;
+}
+
+public static unsafe uint asz(Cyrodor.Grid.InternalArgs* b){
+uint num;
+if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+120)) > 0U) {
+num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+104)));
+}
+else {
+num = 4294967295U;
+}
+return num;
+}
+
+public static unsafe void ata(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+104+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+104+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+104+12) = 0;
+}
+}
+}
+}
+
+public static unsafe CGXRange* atb(Cyrodor.Grid.InternalArgs* b, CGXRange* c, CGXRange* rg){
+// When disabled, the range is only copied into c. Otherwise rg is also pushed onto the range deque
+// at offset 124 before asi fills c.
+if (*(sbyte*)b == 0) {
+CGXRange_CGXRange(c, rg);
+return c;
+}
+std_deque_push_back_CGXRange_std_allocator_CGXRange__((std_deque_CGXRange__std_allocator_CGXRange__*)((long)(byte*)b+124), rg);
+asi(b, c, rg);
+return c;
+}
+
+public static unsafe void atd(Cyrodor.Grid.InternalArgs* b){
+if (*(sbyte*)b != 0) {
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+124+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+124+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+124+12) = 0;
+}
+}
+}
+}
+
+/// <summary>
+/// Unlike the other pops, this one does not check the enable byte.
+/// </summary>
+public static unsafe void atf(Cyrodor.Grid.InternalArgs* b){
+uint num3;
+uint num2 = (uint)(*(int*)((long)(byte*)b+144+0X10));
+if (num2 != 0U) {
+num3 = num2 - 1U;
+*(int*)((long)(byte*)b+144+0X10) = (int)num3;
+if (num3 == 0U) {
+*(int*)((long)(byte*)b+144+12) = 0;
+}
+}
+}
+
+public static unsafe uint atg(Cyrodor.Grid.InternalArgs* b){
+int num;
+// An empty deque at offset 144 gives 0 here, not 0xFFFFFFFF.
+if (*(int*)((long)(byte*)b+160) == 0) {
+num = 0;
+}
+else {
+num = (int)(*(int*)std_deque_back_unsigned_int_((std_deque_unsigned_int*)((long)(byte*)b+144)));
+}
+return (uint)num;
+}
+
+public static unsafe std_basic_string_char_std_char_traits_char_std_allocator_char__* atv(std_basic_string_char_std_char_traits_char_std_allocator_char__* b, sbyte* _Ptr){
+*(int*)((long)(byte*)b+0X18) = 15;
+*(int*)((long)(byte*)b+20) = 0;
+*(sbyte*)((long)(byte*)b+4) = 0;
+uint length = strlen(_Ptr);
+std_basic_string_char_std_char_traits_char_std_allocator_char__assign_char_unsigned_int_(b, _Ptr, length);
+return b;
+}
+
+public static unsafe void atw(CGXRange* _Ptr, CGXRange* _Val){
+CGXRange* item = _Ptr;
+bool flag = false;
+try {
+if (_Ptr != null) {
+CGXRange_CGXRange(_Ptr, _Val);
+flag = true;
+}
+else {
+flag = true;
+return;
+}
+}
+finally {
+if (!(flag)) {
+delete((void*)(item), (void*)(_Ptr));
+}
+}
+
+}
+
+public static unsafe uint** atx(uint** _First, uint** _Last, uint** _Dest, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+// The count is in bytes, four per element. The return value points just past the last byte written
+// at _Dest.
+uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4));
+// memmove is used, so the source and destination ranges may overlap.
+return (uint**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(int)count);
+}
+
+public static unsafe void aty(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+uint count;
+uint* numPtr = (uint*)_First;
+// Each of the _Count slots gets the value at _Val. A count of 0 writes nothing.
+if (0U<_Count) {
+count = _Count;
+do {
+*(int*)(numPtr) = *(int*)(_Val);
+numPtr = numPtr+1;
+count = count-1U;
+}
+while (count>0U);
+}
+}
+
+public static unsafe CGXRange** atz(CGXRange** _First, CGXRange** _Last, CGXRange** _Dest, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4));
+return (CGXRange**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(int)count);
+}
+
+public static unsafe void aua(CGXRange** _First, uint _Count, CGXRange** _Val, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+uint count;
+uint* item = (uint*)_First;
+if (0U<_Count) {
+count = _Count;
+do {
+*(int*)(item) = *(int*)(_Val);
+item = item+1;
+count = count-1U;
+}
+while (count>0U);
+}
+}
+
+public static unsafe uint** aub(uint** _First, uint** _Last, uint** _Dest, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4));
+return (uint**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(int)count);
+}
+
+public static unsafe void auc(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+uint count;
+uint* numPtr = (uint*)_First;
+if (0U<_Count) {
+count = _Count;
+do {
+*(int*)(numPtr) = *(int*)(_Val);
+numPtr = numPtr+1;
+count = count-1U;
+}
+while (count>0U);
+}
+}
+
+public static unsafe void delete(void* __unnamed000, void* __unnamed001){
+}
+
+public static unsafe sbyte* aue(std_logic_error* b)
+{
+return std_basic_string_char_std_char_traits_char_std_allocator_char__c_str((std_basic_string_char_std_char_traits_char_std_allocator_char__*)((long)(byte*)b+12));
+}
+
+public static unsafe void aui(std_basic_string_char_std_char_traits_char_std_allocator_char__* b){
+// A capacity of 16 or more means the characters are on the heap and must be freed before the
+// string returns to the empty small-buffer state.
+if (16U<=(uint)(*(int*)((long)(byte*)b+0X18))) {
+delete(*(int**)((long)(byte*)b+4));
+}
+*(int*)((long)(byte*)b+0X18) = 15;
+*(int*)((long)(byte*)b+20) = 0;
+*(sbyte*)((long)(byte*)b+4) = 0;
+}
+}
+
+namespace Cyrodor.Grid {
+internal class _cast {
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static bool _bool(int i)
+    {
+        // Only exactly 1 is true. Any other nonzero value, such as 2, gives false.
+        return i == 1;
+    }
+
+    public static int _Enum2Int(int en)
+    {
+        return (int) en;
+    }
+}
+}
+
+namespace Cyrodor.Grid._reversemarshal {
+internal class OGBrush : global::Cyrodor.Grid.OGBrush {
+public unsafe OGBrush(CGXBrush* pBrush)
+{
+// The low two bits of the word at offset 8 select the brush style. Values 2 and 3 are both treated
+// as a pattern.
+switch (*(int*)((long)(byte*)pBrush + 8) & 3)
+{
+case 0:
+    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushTransparent;
+    // A transparent brush sets only the fore color. A solid brush sets only the back color.
+    global::System.Drawing.Color color = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.um(pBrush));
+        this.foreColor = color;
+    break;
+case 1:
+    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
+    global::System.Drawing.Color color2 = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
+        this.backColor = color2;
+    break;
+case 2:
+case 3:
+		{
+    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushPattern;
+    global::System.Drawing.Color backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
+        this.backColor = backColor;
+    global::System.Drawing.Color foreColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.um(pBrush));
+        this.foreColor = foreColor;
+    // The hatch comes from the low 7 bits of the byte at offset 7, offset by 41.
+    this.hatch = (global::Cyrodor.Grid.OGBrush.HatchStyle)((int)(*(byte*)((long)(byte*)pBrush + 7) & 127) - 41);
+}
+	break;
+
+default:
+    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
+    global::System.Drawing.Color tempColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
+        this.backColor = tempColor;
+    break;
+}
+}
+}
+
+internal class OGFont : global::Cyrodor.Grid.OGFont {
+public unsafe OGFont(CGXFont* pFont)
+{
+// Each font attribute is copied only when its field is marked as set. For weight, the value 15
+// means unset.
+uint tempInt = (uint)((int)(*(int*)((long)(byte*)pFont + 8) >> 4 & 15));
+        if ((tempInt != 15))
+{
+int bold;
+// A weight of 700 or more counts as bold, and anything below counts as not bold.
+if ((global::Module.auq(tempInt) < 700))
+{
+bold = 0;
+}
+else
+{
+bold = 1;
+}
+base.SetBold(bold != 0);
+}
+uint tempUInt = (uint)(*(int*)((long)(byte*)pFont + 8));
+        // Bits 1, 2 and 3 say whether italic, underline and strikeout are set. Their values are in
+        // bits 18, 19 and 20.
+        if ((tempUInt & 2) != 0U) 
+{
+base.SetItalic((byte)(tempUInt >> 18 & 1) != 0);
+}
+uint tempUInt2 = (uint)(*(int*)((long)(byte*)pFont + 8));
+        if ((tempUInt2 & 4) != 0U) 
+{
+base.SetUnderLine((byte)(tempUInt2 >> 19 & 1) != 0);
+}
+uint tempUInt3 = (uint)(*(int*)((long)(byte*)pFont + 8));
+        if ((tempUInt3 & 8) != 0U) 
+{
+base.SetStrikeOut((byte)(tempUInt3 >> 20 & 1) != 0);
+}
+uint tempInt2 = (uint)(*(int*)((long)(byte*)pFont + 8) >> 21 & 511);
+        // The 9-bit field uses 511 to mean unset. The converted value is divided by 10 before it
+        // is applied.
+        if ((tempInt2 != 511)) 
+{
+base.SetOrientation(global::Module.aus(tempInt2) / 10);
+}
+uint tempInt3 = (uint)(*(int*)((long)(byte*)pFont + 8) >> 8 & 1023);
+		// A size field of 0 leaves the size unchanged.
+		if ((tempInt3 != 0U)) 
+{
+base.SetSize(global::System.Convert.ToInt32(global::Module.aur(tempInt3)));
+}
+int tempInt4 = (*(int*)((long)(byte*)pFont + 12) & 1023);
+        // A face index of 1023 means no face name. Any other index is converted to a string
+        // through awm.
+        if ((tempInt4 != 1023))
+{
+base.SetFaceName(new string((global::System.Char*)global::Module.awm((uint)tempInt4)));
+}
+}
+}
+
+internal class Range : global::Cyrodor.Grid.Range {
+public unsafe Range(CGXRange* range)
+{
+createFrom(range);
+}
+
+private unsafe void createFrom(CGXRange* range)
+{
+int srcType = (*(int*)range);
+// Only types 1 to 3 map to a range type. Any other value, including 0, becomes UNKNOWN.
+switch (srcType)
+{
+    case 1:
+        this.rangeType = global::Cyrodor.Grid.Range.RangeType.CELL;
+        break;
+    case 2:
+        this.rangeType = global::Cyrodor.Grid.Range.RangeType.ROW;
+        break;
+    case 3:
+        this.rangeType = global::Cyrodor.Grid.Range.RangeType.COL;
+        break;
+    default:
+        this.rangeType = global::Cyrodor.Grid.Range.RangeType.UNKNOWN;
+        break;
+}
+top = *(int*) ((byte*) range + 4);
+left = *(int*) ((byte*) range + 8);
+bottom = *(int*) ((byte*) range + 12);
+right = *(int*) ((byte*) range + 16);
+// The range is valid only when the flag is exactly 1.
+bValid = global::Cyrodor.Grid._cast._bool(*(int*) ((byte*) range + 20));
+}
+}
+}
+#pragma warning restore 108

@@ -1,0 +1,23 @@
+using System.Drawing.Design;
+using System.Drawing.Printing;
+using System.Resources;
+using Cyrodor.GridUI;
+
+
+namespace Cyrodor.Grid
+{
+	// ////////////////////////////////////////////////////////////////
+	// HideCurrentCellEventArgs
+
+
+	public class HideCurrentCellEventArgs : CellEventArgs
+	{
+		/// <summary>
+		/// Adds nothing to the base; both indices are forwarded without validation.
+		/// </summary>
+		public HideCurrentCellEventArgs(int row, int col) :
+			base(row, col)
+		{
+		}
+	}
+}

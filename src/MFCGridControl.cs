@@ -1,0 +1,609 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.Drawing.Design;
+using System.Security;
+using System.Security.Policy;
+using System.Security.Permissions;
+using System.Security.Cryptography;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Drawing.Text;
+using System.Drawing.Printing;
+using Microsoft.Win32;
+namespace Cyrodor.Grid
+{
+	internal unsafe partial struct MFCGridControl
+	{
+		[DllImport("user32.dll")]
+		private static extern IntPtr SetCapture(IntPtr hWnd);
+
+		public unsafe uint GetHeaderCols()
+		{
+
+		uint c= this . CGXGridCore . GetHeaderCols ( ) ;
+		if (IsFlagSet(this.m_bShowHierarchy) && c > 1)
+		{
+			// This inverts the explicit layout, where n outline header columns occupy 2n+2
+			// explicit ones. For example, 8 explicit columns give (8-2)>>1 = 3. A count of 0 or 1
+			// is returned unchanged, because subtracting 2 from a uint would wrap.
+			c = (c-2)>>1;		// from explicit to "outline" coordinates
+		}
+		return c;
+		}
+		public unsafe void FreezeRows(uint nOldFrozenRows, uint nOldHeaderRows, uint flags, int bCreateHint)
+		{
+
+		// GridForm holds a GCHandle to the managed GridControl. Native overrides forward to it,
+		// and the managed side can call the matching ...Base method to run the core behaviour.
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		gridControl.InvokeUpdateFrozenRows((int)nOldFrozenRows, (int)nOldHeaderRows, (Cyrodor.Grid.RedrawFlags)flags, bCreateHint != 0);
+		}
+		/// <summary>
+		/// This is the core path for FreezeRows. The managed handler reaches it through
+		/// FreezeRowsBase, so the native override is not re-entered.
+		/// </summary>
+		public unsafe void FreezeRowsBase(int nOldFrozenRows, int nOldHeaderRows, Cyrodor.Grid.RedrawFlags flags, bool bCreateHint)
+		{
+		this.CGXGridCore.FreezeRows((uint)nOldFrozenRows, (uint)nOldHeaderRows, (uint)flags, bCreateHint ? 1 : 0);
+		}
+		public unsafe void FreezeCols(uint nOldFrozenCols, uint nOldHeaderCols, uint flags, int bCreateHint)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		gridControl.InvokeUpdateFrozenCols((int)nOldFrozenCols, (int)nOldHeaderCols, (Cyrodor.Grid.RedrawFlags)flags, bCreateHint != 0);
+		}
+		public unsafe void FreezeColsBase(int nOldFrozenCols, int nOldHeaderCols, Cyrodor.Grid.RedrawFlags flags, bool bCreateHint)
+		{
+		this.CGXGridCore.FreezeCols((uint)nOldFrozenCols, (uint)nOldHeaderCols, (uint)flags, bCreateHint ? 1 : 0);
+		}
+		public unsafe int OnEditCopy()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		// Native callers expect an int BOOL, so the managed bool is converted to 1 or 0 in every
+		// forwarding method here.
+		return gridControl.OnCopy() ? 1 : 0;
+		}
+		public unsafe bool OnEditCopyBase()
+		{
+		return _cast._bool(this.CGXGridCore.OnEditCopy());
+		}
+		public unsafe int OnEditPaste()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.OnPaste() ? 1 : 0;
+		}
+		public unsafe bool OnEditPasteBase()
+		{
+		return _cast._bool(this.CGXGridCore.OnEditPaste());
+		}
+		public unsafe int OnEditCut()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.OnCut() ? 1 : 0;
+		}
+		public unsafe bool OnEditCutBase()
+		{
+		return _cast._bool(this.CGXGridCore.OnEditCut());
+		}
+		public unsafe int OnEditClear(int bStyleOrValue)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.OnClear(bStyleOrValue != 0)? 1 : 0;
+		}
+		public unsafe bool OnEditClearBase(bool bStyle)
+		{
+		return _cast._bool(this.CGXGridCore.OnEditClear(bStyle ? 1 : 0));
+		}
+		public unsafe int CanEditCopy()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.CanCopy()? 1 : 0;
+		}
+		public unsafe bool CanEditCopyBase()
+		{
+		return _cast._bool(this.CGXGridCore.CanEditCopy());
+		}
+		public unsafe int CanEditCut()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.CanCut()? 1 : 0;
+		}
+		public unsafe bool CanEditCutBase()
+		{
+		return _cast._bool(this.CGXGridCore.CanEditCut());
+		}
+		public unsafe int CanEditPaste()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.CanPaste()? 1 : 0;
+		}
+		public unsafe bool CanEditPasteBase()
+		{
+		return _cast._bool(this.CGXGridCore.CanEditPaste());
+		}
+		public unsafe int CanEditClear()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.CanClear()? 1 : 0;
+		}
+		public unsafe bool CanEditClearBase()
+		{
+		return _cast._bool(this.CGXGridCore.CanEditClear());
+		}
+		public unsafe void BeginTracking()
+		{
+
+		// A nonzero argument starts tracking mode in the core, and EndTracking clears it with 0.
+		this . CGXGridCore . SetTracking ( 1 ) ;
+		}
+		public unsafe void EndTracking()
+		{
+
+		this . CGXGridCore . SetTracking ( 0 ) ;
+		}
+		public unsafe int OnEditUndo()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.OnUndo()? 1 : 0;
+		}
+		public unsafe bool OnEditUndoBase()
+		{
+		return _cast._bool(this.CGXGridCore.OnEditUndo());
+		}
+		public unsafe int OnEditRedo()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.OnRedo()? 1 : 0;
+		}
+		public unsafe bool OnEditRedoBase()
+		{
+		return _cast._bool(this.CGXGridCore.OnEditRedo());
+		}
+		public unsafe int OnGridStoreDefaultColWidth(int nWidth)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.InvokeOnStoreDefaultColWidth(new StoreDefaultColWidthEventArgs(nWidth))? 1 : 0;
+		}
+		public unsafe bool OnGridStoreDefaultColWidthBase(StoreDefaultColWidthEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreDefaultColWidth(e.Width));
+		}
+		public unsafe int OnGridStoreDefaultRowHeight(int nHeight)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.InvokeOnStoreDefaultRowHeight(new StoreDefaultRowHeightEventArgs(nHeight))? 1 : 0;
+		}
+		public unsafe bool OnGridStoreDefaultRowHeightBase(StoreDefaultRowHeightEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreDefaultRowHeight(e.Height));
+		}
+		public unsafe int OnGridStoreFrozenCols(uint nFrozenCols, uint nHeaderCols)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.InvokeOnStoreFrozenCols(new StoreFrozenColsEventArgs((int)nFrozenCols, (int)nHeaderCols))? 1 : 0;
+		}
+		public unsafe bool OnGridStoreFrozenColsBase(StoreFrozenColsEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreFrozenCols((uint)e.FrozenCols, (uint)e.HeaderCols));
+		}
+		public unsafe int OnGridStoreFrozenRows(uint nFrozenRows, uint nHeaderRows)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.InvokeOnStoreFrozenRows(new StoreFrozenRowsEventArgs((int)nFrozenRows, (int)nHeaderRows))? 1 : 0;
+		}
+		public unsafe bool OnGridStoreFrozenRowsBase(StoreFrozenRowsEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreFrozenRows((uint)e.FrozenRows, (uint)e.HeaderRows));
+		}
+		public unsafe int OnGridStoreReadOnly(int bReadOnly)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.InvokeOnStoreReadOnly(new StoreReadOnlyEventArgs(bReadOnly != 0))? 1 : 0;
+		}
+		public unsafe bool OnGridStoreReadOnlyBase(StoreReadOnlyEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreReadOnly(e.ReadOnly ? 1 : 0));
+		}
+		public unsafe int OnGridStoreZoom(int nZoom, int bCreateHint)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.InvokeOnStoreZoom(new StoreZoomEventArgs(nZoom, (bCreateHint != 0)))? 1 : 0;
+		}
+		public unsafe bool OnGridStoreZoomBase(StoreZoomEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreZoom(e.Zoom, e.CreateHint ? 1 : 0));
+		}
+		public unsafe uint GetRowCount()
+		{
+		uint nrows;
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		nrows = (uint)gridControl.InvokeGetRowCount();
+        if (IsFlagSet(this.m_bHierarchyView) && nrows > 0)  
+        {   // each data row appears twice: once before and once after its child grid row
+			// The two extra rows frame the hierarchy. For example, 3 data rows become 3*2+2 = 8
+			// explicit rows. An empty source stays at 0 rather than 2.
+			nrows = nrows * 2 + 2;
+		}
+		return nrows;
+		}
+		public unsafe uint GetParentGridRowCount()
+		{
+
+		// Unlike GetRowCount, this reads the count through ParentGridForm and returns it raw,
+		// without the hierarchy expansion.
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(ParentGridForm).Target);
+		return (uint)gridControl.InvokeGetRowCount();
+		}
+		public unsafe int GetNumberCols()
+		{
+
+		uint ncols = this . CGXGridCore . GetNumberCols ( ) ;
+        if (IsFlagSet(this.m_bShowHierarchy) && ncols > 1)
+        {
+			// This maps the explicit column count back to outline columns. For example, 10 gives
+			// (10>>1)-1 = 4. The guard ncols > 1 keeps 0 and 1 from underflowing to a huge uint.
+			ncols = (ncols >> 1) - 1;
+		}
+		// Explicit counts above int.MaxValue become negative here, because the cast is unchecked.
+		return unchecked((int)ncols);
+		}
+		public unsafe uint GetColCount()
+		{
+		uint ncols;
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		ncols = (uint)gridControl.InvokeGetColCount();
+        if (IsFlagSet(this.m_bHierarchyView) && ncols > 0)
+        { // data columns are separated by the level hierarchy columns
+			// Two hierarchy columns are always added, so 5 data columns become 7. Zero stays zero.
+			ncols = ncols+2;
+		}
+		return ncols;
+		}
+		public unsafe uint GetParentGridColCount()
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(ParentGridForm).Target);
+		return (uint)gridControl.InvokeGetColCount();
+		}
+		public unsafe int GetNumberParentGridCols()
+		{
+
+		uint ncols = this . CGXGridCore . GetNumberParentGridCols ( ) ;
+        if (IsFlagSet(this.m_bShowHierarchy) && ncols > 1)
+        { // subtract the 2 hierarchy columns
+			// A count of exactly 2 becomes 0 here. The guard only prevents underflow for counts of
+			// 0 and 1.
+			ncols = ncols-2;
+		}
+		return unchecked((int)ncols);
+		}
+		public unsafe int OnLButtonClickedRowCol(uint flags, CPoint point)
+		{
+			IntPtr GridTarget = IntPtr.Zero;
+			// Mouse capture moves to this grid while a split line is being dragged or when bit 1
+			// of flags is set. The previous capture window is saved so it can be handed back
+			// afterwards.
+			if ((this.m_wLastSplitLine != (ushort)0)||((1 & flags) != 0))
+			{
+				GridTarget = SetCapture(this.m_hWnd);
+			}
+
+			int iReturn = this.CGXGridCore.OnLButtonClickedRowCol(flags, point);
+			// Capture is restored only if some window held it before. If SetCapture returned zero,
+			// capture stays with this grid.
+			if (GridTarget != IntPtr.Zero)
+			{
+				SetCapture(GridTarget);
+			}
+			return iReturn;
+		}
+		public unsafe CGXNoToolTipCtrlProxy* GetCGXNoToolTipCtrl()
+		{
+
+		return this . m_pCtrlTip ;
+		}
+		public unsafe void ShowTooltipWindow(int bShow)
+		{
+		// Tooltips are switched on or off only after tooltip help is initialized. The requested
+		// state is stored either way, so it can be applied later.
+		if (this.m_iTooltipHelpInitialized != 0)
+		{
+			this.EnableTooltips(bShow != 0);
+		}
+		this.m_iShowTooltip = bShow;
+		}
+		public unsafe void OnGridActivate()
+		{
+		this.GridWnd.OnGridActivate();
+		}
+		public unsafe void OnGridDeactivate()
+		{
+		this.GridWnd.OnGridDeactivate();
+		}
+		public unsafe CString* GetValueRowCol(uint nRow, uint nCol)
+		{
+		return this.CGXGridCore.GetValueRowCol(ClientToAbsRow(this.m_bShowHierarchy, nRow), ClientToAbsCol(this.m_bShowHierarchy, nCol));
+		}
+		public unsafe CString* GetExpressionRowCol(uint nRow, uint nCol)
+		{
+		return this.CGXGridCore.GetExpressionRowCol(ClientToAbsRow(this.m_bShowHierarchy, nRow), ClientToAbsCol(this.m_bShowHierarchy, nCol));
+		}
+		public unsafe int MergeCells(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd)
+		{
+
+		// Only the start column is mapped to explicit coordinates. nCount and nRowCount are passed
+		// through unchanged.
+		return this . CGXGridCore . MergeCells ( ClientToAbsCol ( this . m_bShowHierarchy , nCol) , nCount , anWidthArray , pCellsArray , pColsArray , nRowCount , flags , ctCmd) ;
+		}
+		public unsafe int SetColWidth(uint nFromCol, uint nToCol, int nWidth, int* anWidthArray, uint flags, int ctCmd)
+		{
+		return this.CGXGridCore.SetColWidth(ClientToAbsCol(this.m_bShowHierarchy, nFromCol), ClientToAbsCol(this.m_bShowHierarchy, nToCol), nWidth, anWidthArray, flags, ctCmd);
+		}
+		public unsafe int SetRowHeight(uint nFromRow, uint nToRow, int nHeight, int* anHeightArray, uint flags, int ctCmd)
+		{
+		return this.CGXGridCore.SetRowHeight(ClientToAbsRow(this.m_bShowHierarchy, nFromRow), ClientToAbsRow(this.m_bShowHierarchy, nToRow), nHeight, anHeightArray, flags, ctCmd);
+		}
+		public unsafe CRect* CalcRectFromRowColEx(CRect* c, uint nRow, uint nCol)
+		{
+		this . CGXGridCore . CalcRectFromRowColEx ( c , ClientToAbsRow ( this . m_bShowHierarchy , nRow) , ClientToAbsCol ( this . m_bShowHierarchy , nCol) ) ;
+		return c;
+		}
+		public unsafe CRect* CalcRectFromRowColEx(CRect* c, uint nStartRow, uint nStartCol, uint nEndRow, uint nEndCol)
+		{
+		this . CGXGridCore . CalcRectFromRowColEx ( c , ClientToAbsRow ( this . m_bShowHierarchy , nStartRow) , ClientToAbsCol ( this . m_bShowHierarchy , nStartCol) , ClientToAbsRow ( this . m_bShowHierarchy , nEndRow) , ClientToAbsCol ( this . m_bShowHierarchy , nEndCol) ) ;
+		return c;
+		}
+		public unsafe int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt)
+		{
+		return this.CGXGridCore.EnlargeCellRangeEx(ClientToAbsCol(this.m_bShowHierarchy, nFromCol), ClientToAbsCol(this.m_bShowHierarchy, nToCol), nAbortAt);
+		}
+		public unsafe int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt)
+		{
+		return this.CGXGridCore.EnlargeCellRangeRowsEx(ClientToAbsRow(this.m_bShowHierarchy, nFromRow), ClientToAbsRow(this.m_bShowHierarchy, nToRow), nAbortAt);
+		}
+		public unsafe uint GetClientRow(uint nRow)
+		{
+		return this.CGXGridCore.GetClientRow(ClientToAbsRow(this.m_bShowHierarchy, nRow));
+		}
+		public unsafe uint GetClientCol(uint nCol)
+		{
+		return this.CGXGridCore.GetClientCol(ClientToAbsCol(this.m_bShowHierarchy, nCol));
+		}
+		public unsafe uint GetRow(uint nClientRow)
+		{
+		return this.CGXGridCore.GetRow(ClientToAbsRow(this.m_bShowHierarchy, nClientRow));
+		}
+		public unsafe uint GetCol(uint nClientCol)
+		{
+		return this.CGXGridCore.GetCol(ClientToAbsCol(this.m_bShowHierarchy, nClientCol));
+		}
+		public unsafe int IsCurrentCell(uint nRow, uint nCol, int bIgnorePrint)
+		{
+		return this.CGXGridCore.IsCurrentCell(ClientToAbsRow(this.m_bShowHierarchy, nRow), ClientToAbsCol(this.m_bShowHierarchy, nCol), bIgnorePrint);
+		}
+		public unsafe int SetRowCount(uint nRows, uint flags)
+		{
+		uint nAbsRows = nRows;
+		if (IsFlagSet(this.m_bShowHierarchy))
+		{
+			// This is the same 2n+2 expansion GetRowCount applies, so the engine's count matches
+			// what GetRowCount reports. Unlike GetRowCount, zero rows still become 2 here.
+			nAbsRows = nRows * 2 + 2;
+		}
+		return this.CGXGridCore.SetRowCount(nAbsRows, flags);
+		}
+		public unsafe int SetColCount(uint nCols, uint flags)
+		{
+		uint nAbsCols = nCols;
+		if (IsFlagSet(this.m_bShowHierarchy))
+		{
+			// The 2 hierarchy columns added here are the same 2 that GetNumberParentGridCols
+			// subtracts.
+			nAbsCols = nCols + 2;
+		}
+		return this.CGXGridCore.SetColCount(nAbsCols, flags);
+		}
+		public unsafe uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell)
+		{
+		// Widths are returned in the core's explicit coordinates. No client mapping is applied
+		// here, and none is applied to row heights either.
+		return this . CGXGridCore . GetClientColWidths ( awCols , bRangeColsOnly , bCanUseCurrentCell ) ;
+		}
+		public unsafe uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell)
+		{
+		return this . CGXGridCore . GetClientRowHeights ( awRows , bRangeRowsOnly , bCanUseCurrentCell ) ;
+		}
+		public unsafe int SetValueRange(uint nRow, uint nCol, uint flags, int bFloatCell)
+		{
+		uint nemptyRow, nemptyCol;
+		nemptyCol = ClientToAbsCol(this.m_bShowHierarchy, nCol);
+		nemptyRow = ClientToAbsRow(this.m_bShowHierarchy, nRow);
+
+		// Once the CGridControl layer exists, writes go through it instead of straight to the
+		// core. The row and column are already mapped to explicit coordinates in both cases.
+		if (this.m_iCGridCreated == 0)
+		{
+			return this.CGXGridCore.SetValueRange(nemptyRow, nemptyCol, flags, bFloatCell);
+		}
+		else
+		{
+			return this.CGridControl.SetValueRange(nemptyRow, nemptyCol, flags, bFloatCell);
+		}
+		}
+		public unsafe CGXControl* GetControl(uint nRow, uint nCol)
+		{
+
+		return this.CGXGridCore.GetControl(ClientToAbsRow(this.m_bShowHierarchy, nRow), ClientToAbsCol(this.m_bShowHierarchy, nCol));
+		}
+		public unsafe void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
+		{
+			uint nemptyCol = ClientToAbsCol(this.m_bShowHierarchy, nCol);
+			uint nemptyRow = ClientToAbsRow(this.m_bShowHierarchy, nRow);
+
+			// This uses the same routing rule as SetValueRange. Note that the first branch is a
+			// single unbraced statement spread over two lines.
+			if (this.m_iCGridCreated == 0)
+      
+				this.CGXGridCore.SetStyleRange(nemptyRow, nemptyCol, pStyle,
+					bApplyStandard);
+			else
+			{
+				this.CGridControl.SetStyleRange(nemptyRow, nemptyCol, pStyle, bApplyStandard);
+			}
+		}
+		public unsafe int QuerySplitGrid(uint nRow, uint nCol, uint flags)
+		{
+
+		return this . CGXGridCore . QuerySplitGrid ( ClientToAbsRow ( this . m_bShowHierarchy , nRow) , ClientToAbsCol ( this . m_bShowHierarchy , nCol) , flags)  ;
+		}
+		public unsafe uint GetFrozenRows()
+		{
+		uint nFrozenRows;
+		// While the saved frozen counts are in use, they take precedence over the live ones.
+		// Either value is then mapped from explicit to client coordinates.
+		if (this.CGXGridCore.m_bUseSavedFrozen != 0)
+		{
+			nFrozenRows = (uint)this.CGXGridCore.m_nSavedFrozenRows;
+		}
+		else
+			nFrozenRows = (uint)this.CGXGridCore.m_nFrozenRows;
+
+		return AbsToClientRow(this.m_bShowHierarchy, nFrozenRows);
+		}
+		public unsafe uint GetFrozenCols()
+		{
+		uint nFrozenCols;
+		if (this.CGXGridCore.m_bUseSavedFrozen != 0)
+		{
+			nFrozenCols = (uint)this.CGXGridCore.m_nSavedFrozenCols;
+		}
+		else
+			nFrozenCols = (uint)this.CGXGridCore.m_nFrozenCols;
+
+		return AbsToClientCol(this.m_bShowHierarchy, nFrozenCols);
+		}
+		public unsafe void CreateChildGrid(uint nRow, ushort nControlID, IGXExHierarchyGrid** pHierGrid, int* bPM)
+		{
+		// A null pChild leaves *pHierGrid null. The bPM argument is never read.
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(ParentGridForm).Target);
+		Cyrodor.Grid.GridControl childControl = null;
+		gridControl.CreateChildAt((int)nRow, ref childControl);
+		MFCGridControl* pChild = childControl.MFCGrid;
+		*pHierGrid = pChild != null ? &pChild->m_hierarchyGrid : null;
+		}
+		public unsafe void AttachChildGrid(uint nRow, IGXExHierarchyGrid* pChild)
+		{
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(ParentGridForm).Target);
+		Cyrodor.Grid.GridControl parentControl = gridControl.GetParent();
+		if ((object)parentControl != null)
+		{
+			// The parent row is converted using the parent's own m_bShowHierarchy flag, not this
+			// grid's. Nothing is attached when there is no parent.
+			parentControl.AddChildGrid((int)AbsToClientRow(parentControl.MFCGrid->m_bShowHierarchy, nRow), gridControl);
+		}
+		}
+		public unsafe int GetChildGridHeight(uint nRow, int nHeight)
+		{
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(ParentGridForm).Target);
+		// The row is converted from explicit to client coordinates before the managed handler sees
+		// it.
+		return gridControl.GetChildGridHeight((int)AbsToClientRow(this.m_bShowHierarchy, nRow), nHeight);
+		}
+		public unsafe int GetAbsRow(uint nRow)
+		{
+			// Explicit rows pair up: rows 1 and 2 belong to grid 1, rows 3 and 4 to grid 2, and so
+			// on. For example, row 5 gives (5+1)>>1 = 3.
+			uint nGridNo = (nRow + 1) >> 1;
+		
+			if (nGridNo == 1)
+			{ // first grid
+				// The first pair yields 1 only for a child grid that is not the header table of
+				// the main table. Every other grid yields 2.
+				if (this.m_iChildGrid!=0 && this.m_bIsHeaderTableOfMainTable==0)
+				{ // child grid
+					return 1;
+				}
+				else
+				{ // main grid
+					return 2;
+				}
+			}
+			else // > first grid
+			{
+				// For any later grid, the result depends only on whether its child grid is
+				// currently shown. A hidden child yields 2 and a shown one yields 1.
+				return this.m_abShowChildGrid.GetAt(nGridNo) == 0 ? 2 : 1;
+			}
+		}
+		public unsafe int GetAbsCol(uint nRow, uint nCol)
+		{
+			return 0;
+		}
+		public unsafe int GetChildGridPosition(uint nRow, uint nCol)
+		{
+			// nRow == 0 means the header row
+			if (nRow != 0 && nCol == 1)
+				return 1;
+			else
+				return 0;
+		}
+		public unsafe int IsChildGrid(uint nRow, uint nCol, uint* nChildId)
+		{
+			// Only even explicit rows at column 2 or beyond hold a child grid. For example, row 6
+			// gives child id (6>>1)-1 = 2, and row 2 gives id 0. Odd rows and columns 0 and 1 are
+			// ordinary cells.
+			if ( (nRow & 1) == 0 && nCol >= 2)
+			{
+				// child grids are stored at the explicit row coordinate where the grid is displayed
+				*nChildId = (nRow >> 1) - 1;
+				return 1; // true - it is a child grid
+			}
+			else
+				return 0; // false - it is not a child grid
+		}
+		public unsafe void SwitchChildGridDisplay(uint nAbsRow, uint nAbsCol)
+		{
+		// The lookup index (nAbsRow+1)>>1 and the index passed to OnShowChildGrid, (nAbsRow-1)>>1,
+		// are one apart. For example, row 5 reads entry 3 and toggles entry 2. Keep both
+		// expressions in step if either changes.
+		if (this.m_abShowChildGrid.GetAt((nAbsRow + 1) >> 1) == 0)
+			OnShowChildGrid((nAbsRow - 1) >> 1, 1); // show == true
+		else
+			OnShowChildGrid((nAbsRow - 1) >> 1, 0); // hide == false
+		}
+		public unsafe void InvalidateOriginRowCol(CGXGridHint* pHint)
+		{
+		// Cell 0,0 is the origin cell. The hint is passed through as a CObject.
+		this . CGXGridCore . InvalidateRowCol ( 0 , 0 , (CObject*)pHint ) ;
+		}
+		public unsafe void ShowChildGridCellArea(int bHide, uint flags, int ctCmd)
+		{
+		// Column 1 is the column that GetChildGridPosition marks as the child grid position. This
+		// call hides or shows only that column.
+		this . CGXGridCore . HideCols ( 1 , 1 , bHide , null , flags , ctCmd) ;
+		}
+		public unsafe void SetChildGridItemIndent(ushort nIndentWidth)
+		{
+		}
+	}
+}

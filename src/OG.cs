@@ -1,0 +1,64 @@
+namespace Cyrodor.Grid
+{
+	using System.ComponentModel;
+	
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	internal partial class OGStylesMap
+	{
+		public unsafe CGXStyle* StandardStyle()
+		{
+			// Each base style is looked up once and cached. The id comes from a 16-bit field of
+			// the native map: offset 4 for standard, 6 for column header, 8 for row header.
+			if (this.styleStandard == null)
+				this.styleStandard = this.GetBaseStyle(*(ushort*) ((byte*) this.gxStylesMap + 4));
+			return this.styleStandard;
+		}
+
+		public unsafe CGXStyle* RowHeaderStyle()
+		{
+			if (this.styleRowHeader == null)
+				this.styleRowHeader = this.GetBaseStyle(*(ushort*) ((byte*) this.gxStylesMap + 8));
+			return this.styleRowHeader;
+		}
+
+		public unsafe CGXStyle* ColheaderStyle()
+		{
+			if (this.styleColHeader == null)
+				this.styleColHeader = this.GetBaseStyle(*(ushort*) ((byte*) this.gxStylesMap + 6));
+			return this.styleColHeader;
+		}
+
+
+		private unsafe CGXStylesMap* gxStylesMap;
+		private unsafe CGXStyle* styleColHeader;
+		private unsafe CGXStyle* styleRowHeader;
+		private unsafe CGXStyle* styleStandard;
+	}
+
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	internal class OGData
+	{
+		[Browsable(false)]
+		public unsafe CGXData* GridData
+		{
+			get
+			{
+				return this.gxData;
+			}
+		}
+
+		[Browsable(false)]
+		public unsafe CGXGridCore* Grid
+		{
+			get
+			{
+				// The grid is fetched from the native data object on every call rather than
+				// cached.
+				return global::Module.avo(this.gxData);
+			}
+		}
+
+
+		private unsafe CGXData* gxData;
+	}
+}

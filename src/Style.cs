@@ -1,0 +1,394 @@
+namespace Cyrodor.Grid
+{
+	using System;
+	using System.ComponentModel;
+	using System.Drawing;
+	
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class Style: ICloneable, IDisposable
+	{
+		/// <summary>
+		/// Wraps a native style the caller owns; marked non-owner so disposing this wrapper leaves
+		/// the native object alone.
+		/// </summary>
+		internal unsafe Style(CGXStyle* cgxStyle)
+		{
+			cgxStyle_ = cgxStyle;
+			m_bDisposed = false;
+			m_bOwner = false;
+		}
+
+		public virtual void Dispose()
+		{
+			Dispose(true);
+		}
+
+		internal unsafe CGXStyle* CGXStyle
+		{
+			get { return cgxStyle_; }
+		}
+
+
+		private unsafe CGXStyle* cgxStyle_;
+
+		private bool m_bDisposed;
+		private bool m_bOwner;
+
+		/// <summary>
+		/// Lazily builds one shared default style on first use; the getters below fall back to it
+		/// when the native style lacks the value.
+		/// </summary>
+		internal static Style GetDefaultStyle()
+		{
+			// The check and assignment are not locked, so two threads arriving together could each
+			// build a default.
+			if (defaultStyle_ == null)
+			{
+				defaultStyle_ = new Style();
+				defaultStyle_.SetDefaults();	
+			}
+			return defaultStyle_;
+		}
+
+		private static Style defaultStyle_ = null;
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeControl
+		{
+			get
+			{
+				// Each Include flag is one bit of the 32-bit word at byte offset 4 of the native
+				// style. This one tests bit 3, e.g. a word of 0x8 gives true.
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 3 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeValue
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 10 & 1) != 0;
+			}
+		}
+
+		public unsafe StyleValueType TypeOf
+		{
+			get
+			{
+				// The value type is a 3-bit field starting at bit 20 of the word at offset 28, so
+				// the result is always in the range 0 to 7.
+				return (StyleValueType) (*(int*) ((byte*) this.cgxStyle_ + 28) >> 20 & 7);
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeChoiceList
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 11 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeEnabled
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 15 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeReadOnly
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 2 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeMergeCell
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 23 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeHorzAlign
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeVertAlign
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 1 & 1) != 0;
+			}
+		}
+
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeWrapText
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 6 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeAllowEnter
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 7 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeVerticalScroll
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 12 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeMaxLength
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 13 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeTriState
+		{
+			get
+			{
+				// Reads a 16-bit word at offset 6, which overlaps the upper half of the flag word
+				// at offset 4; bit 0 here is bit 16 of that word.
+				return (*(ushort*) ((byte*) this.cgxStyle_ + 6) & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeFloatCell
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 22 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeFloodCell
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 21 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeAutoSize
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 19 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeItemData
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 20 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeBorders
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 8 & 1) != 0;
+			}
+		}
+
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeDraw3dFrame
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 17 & 1) != 0;
+			}
+		}
+
+		public unsafe Color TextColor
+		{
+			set
+			{
+				// ColorTranslator.ToWin32 packs the colour as 0x00BBGGRR, dropping alpha, before
+				// it is handed to the native setter.
+				global::Module.vh(this.cgxStyle_, (uint) ColorTranslator.ToWin32(value));
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeTextColor
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 5 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeTextFont
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 9 & 1) != 0;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeInterior
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 4 & 1) != 0;
+			}
+		}
+
+		public unsafe NumericFormat Format
+		{
+			get
+			{
+				// Format is the low 5 bits of the word at offset 36, values 0 to 31. When the flag
+				// is clear the shared default supplies the value, and the default must have the
+				// flag set or this would recurse.
+				return this.IncludeFormat ? (NumericFormat) (*(int*) ((byte*) this.cgxStyle_ + 36) & 31) : GetDefaultStyle().Format;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludeFormat
+		{
+			get
+			{
+				// This flag lives in bit 0 of the byte at offset 7, which is bit 24 of the flag
+				// word at offset 4.
+				return (*((byte*) this.cgxStyle_ + 7) & 1) != 0;
+			}
+		}
+
+		public unsafe int Places
+		{
+			get
+			{
+				// Places shares the word at offset 36 with Format and takes 4 bits from bit 5
+				// upward, so values are 0 to 15. For example, 0x65 gives Format 5 and Places 3.
+				return this.IncludePlaces ? *(int*) ((byte*) this.cgxStyle_ + 36) >> 5 & 15 : GetDefaultStyle().Places;
+			}
+		}
+
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public unsafe bool IncludePlaces
+		{
+			get
+			{
+				return (*(int*) ((byte*) this.cgxStyle_ + 4) >> 25 & 1) != 0;
+			}
+		}
+
+		public unsafe bool get_IncludeUserAttribute(UserAttributeID id)
+		{
+			return global::Module.bgk(this.cgxStyle_, (ushort) id) != 0;
+		}
+
+		public unsafe void set_IncludeUserAttribute(UserAttributeID id, bool b)
+		{
+			global::Module.bgj(this.cgxStyle_, (ushort) id, b ? 1 : 0);
+		}
+
+		public unsafe bool OnlyNumericValues
+		{
+			set
+			{
+				// Numeric user-attribute ids select which native attribute each setter writes; a
+				// bool is passed as 1 or 0.
+				global::Module.vm(this.cgxStyle_, (ushort) 51010, value ? 1 : 0);
+			}
+		}
+
+		public unsafe int UpperBound
+		{
+			set
+			{
+				global::Module.vm(this.cgxStyle_, (ushort) 51015, value);
+			}
+		}
+
+		public unsafe int LowerBound
+		{
+			set
+			{
+				global::Module.vm(this.cgxStyle_, (ushort) 51014, value);
+			}
+		}
+
+		public unsafe bool WrapValue
+		{
+			set
+			{
+				global::Module.vm(this.cgxStyle_, (ushort) 51016, value ? 1 : 0);
+			}
+		}
+
+		public unsafe int InitialValue
+		{
+			set
+			{
+				global::Module.vm(this.cgxStyle_, (ushort) 51021, value);
+			}
+		}
+
+		[Browsable(false)]
+		public unsafe int CustomControlHandle
+		{
+			get
+			{
+				int controlId = 0;
+				// The control id is read only when the control flag is set; otherwise it stays 0.
+				if (this.IncludeControl)
+					controlId = *(ushort*) ((byte*) this.cgxStyle_ + 24);
+				// Ids below 60000 are not custom controls and give 0, so callers cannot tell a
+				// missing control from a built-in one.
+				if (controlId < 60000)
+					return 0;
+				return controlId;
+			}
+		}
+
+		public virtual object Clone()
+		{
+			return new Style(this);
+		}
+	}
+}
