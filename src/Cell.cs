@@ -27,7 +27,7 @@ namespace Cyrodor.Grid
 		
 		[Browsable(false),
 		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public bool IsCurrent { get { return Grid.IsCurrentCell(row, col); } }
+		public bool IsCurrent { get { return Grid.IsCurrentCell(row, col); } set { throw new NotImplementedException(); } }
 
 		private GridControl Grid;
 		private unsafe  MFCGridControl* Core;
@@ -123,7 +123,6 @@ namespace Cyrodor.Grid
 		
 		public void __dtor() {
 		System.GC.SuppressFinalize(this);
-		Finalize();
 	}
 }
 }

@@ -514,6 +514,31 @@ namespace Cyrodor.Grid
       {
         return GetControlText(nRow, nCol, sValue, style);
       }
+
+      protected virtual void OnInit(InitCurrentCellEventArgs e)
+      {
+        throw new NotImplementedException();
+      }
+
+      protected virtual void OnDraw(DrawCellControlEventArgs e)
+      {
+        throw new NotImplementedException();
+      }
+
+      public virtual string GetControlText(int nRow, int nCol, string sValue, Style style)
+      {
+        throw new NotImplementedException();
+      }
+
+      private void HandleKeyDownEvent(object sender, KeyEventArgs e)
+      {
+        throw new NotImplementedException();
+      }
+
+      private void HandleEnterEvent(object sender, EventArgs e)
+      {
+        throw new NotImplementedException();
+      }
     }
 
     /// <summary>

@@ -758,13 +758,13 @@ public unsafe OGBrush(CGXBrush* pBrush)
 switch (*(int*)((long)(byte*)pBrush + 8) & 3)
 {
 case 0:
-    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushTransparent;
-    // A transparent brush sets only the fore color. A solid brush sets only the back color.
+    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
+    // A solid brush sets only the fore color. A transparent brush sets only the back color.
     global::System.Drawing.Color color = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.um(pBrush));
         this.foreColor = color;
     break;
 case 1:
-    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
+    this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushTransparent;
     global::System.Drawing.Color color2 = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
         this.backColor = color2;
     break;
@@ -859,22 +859,8 @@ createFrom(range);
 private unsafe void createFrom(CGXRange* range)
 {
 int srcType = (*(int*)range);
-// Only types 1 to 3 map to a range type. Any other value, including 0, becomes UNKNOWN.
-switch (srcType)
-{
-    case 1:
-        this.rangeType = global::Cyrodor.Grid.Range.RangeType.CELL;
-        break;
-    case 2:
-        this.rangeType = global::Cyrodor.Grid.Range.RangeType.ROW;
-        break;
-    case 3:
-        this.rangeType = global::Cyrodor.Grid.Range.RangeType.COL;
-        break;
-    default:
-        this.rangeType = global::Cyrodor.Grid.Range.RangeType.UNKNOWN;
-        break;
-}
+// The native codes 0 to 3 are the values of RangeType, as Module.op_Assign writes them.
+this.rangeType = (global::Cyrodor.Grid.RangeType)srcType;
 top = *(int*) ((byte*) range + 4);
 left = *(int*) ((byte*) range + 8);
 bottom = *(int*) ((byte*) range + 12);

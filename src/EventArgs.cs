@@ -48,6 +48,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class RButtonHitRowColEventArgs : ButtonClickedRowColEventArgs
     {
+        public RButtonHitRowColEventArgs(int row, int col, int flags, System.Drawing.Point point) : base(row, col, flags, point) { }
         public int DragRow
         {
             get { 
@@ -97,6 +98,7 @@ namespace Cyrodor.Grid {
 	/// </summary>
 	public class StartEditingEventArgs : CellEventArgs
 	{
+		public StartEditingEventArgs(int row, int col) : base(row, col) { }
         /// <summary>
         /// A bool field starts false, so editing is refused unless the grid or a handler sets this
         /// to true.
@@ -125,6 +127,7 @@ namespace Cyrodor.Grid {
     /// </summary>
     public class ValidateCellEventArgs : CellEventArgs
     {
+        public ValidateCellEventArgs(int row, int col) : base(row, col) { }
         /// <summary>
         /// Starts false like any bool field. A handler that never sets it leaves the cell reported
         /// as not valid.
@@ -292,6 +295,7 @@ namespace Cyrodor.Grid {
     /// </summary>
     public class StoreCurrentCellEventArgs : CellEventArgs
     {
+        public StoreCurrentCellEventArgs(int row, int col) : base(row, col) { }
         public bool CanStore
         {
             get {
@@ -316,6 +320,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class StoreDefaultColWidthEventArgs : StoreEventArgs
     {
+        public StoreDefaultColWidthEventArgs(int width) { width_ = width; }
         public int Width
         {
             get 
@@ -343,6 +348,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class StoreDefaultRowHeightEventArgs : StoreEventArgs
     {
+        public StoreDefaultRowHeightEventArgs(int height) { height_ = height; }
         public int Height
         {
             get 
@@ -369,6 +375,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class StoreFrozenColsEventArgs : StoreEventArgs
     {
+        public StoreFrozenColsEventArgs(int frozenCols, int headerCols) { frozenCols_ = frozenCols; headerCols_ = headerCols; }
         public int FrozenCols
         {
             get 
@@ -407,6 +414,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class StoreFrozenRowsEventArgs : StoreEventArgs
     {
+        public StoreFrozenRowsEventArgs(int frozenRows, int headerRows) { frozenRows_ = frozenRows; headerRows_ = headerRows; }
         public int FrozenRows
         {
             get 
@@ -747,6 +755,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class StoreReadOnlyEventArgs : StoreEventArgs
     {
+        public StoreReadOnlyEventArgs(bool readOnly) { readOnly_ = readOnly; }
         public bool ReadOnly
         {
             get
@@ -980,6 +989,7 @@ namespace Cyrodor.Grid
     /// </summary>
     public class StoreZoomEventArgs : StoreEventArgs
     {
+        public StoreZoomEventArgs(int zoom, bool createHint) { zoom_ = zoom; createHint_ = createHint; }
         public int Zoom
         {
             get 

@@ -229,7 +229,7 @@ namespace Cyrodor.Grid
 				innerFeatures.SetGridFeatures(this.m_pCtrl, this.DesignMode);
 				this.EnableUndo = true;
 				this.LockUpdate(false);
-				this.RedrawGrid(GridControl.RedrawFlags.UpdateNow);
+				this.RedrawGrid(RedrawFlags.UpdateNow);
 				// innerFeatures.EndInit runs only at run time. In the designer the features stay
 				// as SetGridFeatures left them.
 				if (!this.DesignMode)
@@ -292,7 +292,7 @@ namespace Cyrodor.Grid
         }
 
         /// <summary>Forces a redraw of the Cell at the specified position.</summary>
-        public unsafe void RedrawRowCol(int nRow, int nCol, GridControl.RedrawFlags flags)
+        public unsafe void RedrawRowCol(int nRow, int nCol, RedrawFlags flags)
         {
             // Before the window exists this call does nothing rather than throwing. The disposed
             // check applies only once the handle has been created.
@@ -380,7 +380,7 @@ namespace Cyrodor.Grid
 		/// <seealso cref="Selections.RedrawFlags" />
 		/// <see cref="RedrawGrid" />
 		[return: MarshalAs(UnmanagedType.I1)]
-		public bool HideRows(int nFromRow, int nToRow, [MarshalAs(UnmanagedType.I1)] bool bHide, GridControl.RedrawFlags flags)
+		public bool HideRows(int nFromRow, int nToRow, [MarshalAs(UnmanagedType.I1)] bool bHide, RedrawFlags flags)
 		{
             return HideRows(nFromRow, nToRow, bHide, flags, CmdType.Do);
 		}
@@ -416,7 +416,7 @@ namespace Cyrodor.Grid
         /// <returns>true if successful; false otherwise.</returns>
         [return: MarshalAs(UnmanagedType.I1)]
         public bool HideCols(int nFromCol, int nToCol, [MarshalAs(UnmanagedType.I1)] bool bHide, 
-            GridControl.RedrawFlags flags)
+            RedrawFlags flags)
         {
             return HideCols(nFromCol, nToCol, bHide, flags, CmdType.Do);
         }
@@ -516,7 +516,7 @@ namespace Cyrodor.Grid
         public bool SetExpressionRowCol(int nRow, int nCol, string formula)
         {
             // UpdateNow is the redraw default, matching the other convenience overloads.
-            return SetExpressionRowCol(nRow, nCol, formula, GridControl.RedrawFlags.UpdateNow);
+            return SetExpressionRowCol(nRow, nCol, formula, RedrawFlags.UpdateNow);
 		}
 
         #endregion setexprrowcol
@@ -567,7 +567,7 @@ namespace Cyrodor.Grid
 		/// <returns>true if successful; false otherwise.</returns>
 		/// </overloads>
 		[return: MarshalAs(UnmanagedType.I1)]
-		public bool InsertCols(int nCol, int nCount, int[] anWidthArray, GridControl.RedrawFlags redrawFlags)
+		public bool InsertCols(int nCol, int nCount, int[] anWidthArray, RedrawFlags redrawFlags)
         {
             // CmdType.Do makes the insert a new undoable step. Undo and Redo replays go through
             // the five-argument overload.
@@ -584,7 +584,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool InsertCols(int nCol, int nCount, int[] anWidthArray)
         {
-            return InsertCols(nCol, nCount, anWidthArray, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+            return InsertCols(nCol, nCount, anWidthArray, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
 
@@ -602,7 +602,7 @@ namespace Cyrodor.Grid
 		/// </overloads>
 		/// <seealso cref="RedrawGrid" />
         [return: MarshalAs(UnmanagedType.I1)]
-		public bool InsertRows(int nRow, int nCount, int[] anHeightArray, GridControl.RedrawFlags redrawFlags)
+		public bool InsertRows(int nRow, int nCount, int[] anHeightArray, RedrawFlags redrawFlags)
         {
             return InsertRows(nRow, nCount, anHeightArray, redrawFlags, CmdType.Do);
         }
@@ -617,7 +617,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool InsertRows(int nRow, int nCount, int[] anHeightArray)
         {
-            return InsertRows(nRow, nCount, anHeightArray, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+            return InsertRows(nRow, nCount, anHeightArray, RedrawFlags.UpdateNow, CmdType.Do);
         }
         #endregion
 
@@ -638,7 +638,7 @@ namespace Cyrodor.Grid
 		/// <seealso cref="Param.Selections" />
 		/// <seealso cref="Selections.RedrawFlags" />
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool MoveCols(int nFromCol, int nToCol, int nDestCol, GridControl.RedrawFlags flags)
+        public bool MoveCols(int nFromCol, int nToCol, int nDestCol, RedrawFlags flags)
         {
 			return MoveCols(nFromCol, nToCol, nDestCol, flags, CmdType.Do);
         }
@@ -653,7 +653,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool MoveCols(int nFromCol, int nToCol, int nDestCol)
         {
-			return MoveCols(nFromCol, nToCol, nDestCol, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+			return MoveCols(nFromCol, nToCol, nDestCol, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
 
@@ -667,7 +667,7 @@ namespace Cyrodor.Grid
         /// <seealso cref="Selections.RedrawFlags" />
         /// <seealso cref="RedrawGrid" />
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool MoveRows(int nFromRow,int nToRow, int nDestRow, GridControl.RedrawFlags flags)
+        public bool MoveRows(int nFromRow,int nToRow, int nDestRow, RedrawFlags flags)
         {
             return MoveRows(nFromRow, nToRow, nDestRow, flags, CmdType.Do);
         }
@@ -683,7 +683,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool MoveRows(int nFromRow,int nToRow, int nDestRow)
         {
-            return MoveRows(nFromRow, nToRow, nDestRow, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+            return MoveRows(nFromRow, nToRow, nDestRow, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
         #endregion
@@ -703,7 +703,7 @@ namespace Cyrodor.Grid
 		/// <returns>true if successful, false otherwise.</returns>
 		/// </overloads>
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool RemoveCols(int nFromCol, int nToCol, GridControl.RedrawFlags flags)
+        public bool RemoveCols(int nFromCol, int nToCol, RedrawFlags flags)
         {
 			return RemoveCols(nFromCol, nToCol, flags, CmdType.Do);
         }
@@ -717,7 +717,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool RemoveCols(int nFromCol, int nToCol)
         {
-			return RemoveCols(nFromCol, nToCol, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+			return RemoveCols(nFromCol, nToCol, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
 
@@ -733,7 +733,7 @@ namespace Cyrodor.Grid
 		/// <returns>true if successful, false otherwise.</returns>
 		/// </overloads>
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool RemoveRows(int nFromRow, int nToRow, GridControl.RedrawFlags flags)
+        public bool RemoveRows(int nFromRow, int nToRow, RedrawFlags flags)
         {
 			return RemoveRows(nFromRow, nToRow, flags, CmdType.Do);
         }
@@ -745,7 +745,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool RemoveRows(int nFromRow, int nToRow)
         {
-			return RemoveRows(nFromRow, nToRow, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+			return RemoveRows(nFromRow, nToRow, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
         #endregion
@@ -786,7 +786,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool MoveCells(Range pRange, int nRow, int nCol)
         {
-            return MoveCells(pRange, nRow, nCol, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+            return MoveCells(pRange, nRow, nCol, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
         /// <summary>Moves cells and updates the Model.</summary>
@@ -821,7 +821,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool CopyCells(Range pRange, int nRow, int nCol)
         {
-            return CopyCells(pRange, nRow, nCol, GridControl.RedrawFlags.UpdateNow);
+            return CopyCells(pRange, nRow, nCol, RedrawFlags.UpdateNow);
         }
 
         /// <summary>Copies cells and updates the Model.</summary>
@@ -895,7 +895,7 @@ namespace Cyrodor.Grid
 		/// <seealso cref="Param.Selections" />
 		/// <seealso cref="Selections.RedrawFlags" />
 		[return: MarshalAs(UnmanagedType.I1)]
-		public bool SetColWidth(int nFromCol, int nToCol, int nWidth, int[] anWidthArray, GridControl.RedrawFlags flags)
+		public bool SetColWidth(int nFromCol, int nToCol, int nWidth, int[] anWidthArray, RedrawFlags flags)
         {
             // Each width overload ends in the six-argument version with CmdType.Do.
             return SetColWidth(nFromCol, nToCol, nWidth, anWidthArray, flags, CmdType.Do);
@@ -911,7 +911,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool SetColWidth(int nFromCol, int nToCol, int nWidth, int[] anWidthArray)
         {
-			return SetColWidth(nFromCol, nToCol, nWidth, anWidthArray, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+			return SetColWidth(nFromCol, nToCol, nWidth, anWidthArray, RedrawFlags.UpdateNow, CmdType.Do);
         }
         #endregion width
         #region height
@@ -926,7 +926,7 @@ namespace Cyrodor.Grid
         /// <seealso cref="Param.Selections" />
         /// <seealso cref="Selections.RedrawFlags" />
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool SetRowHeight(int nFromRow, int nToRow, int nHeight, int[] anHeightArray, GridControl.RedrawFlags flags)
+        public bool SetRowHeight(int nFromRow, int nToRow, int nHeight, int[] anHeightArray, RedrawFlags flags)
         {
             // The anHeightArray argument must hold one entry for every row in the range, as stated
             // in its parameter comment.
@@ -942,7 +942,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool SetRowHeight(int nFromRow, int nToRow, int nHeight, int[] anHeightArray)
         {
-            return SetRowHeight(nFromRow, nToRow, nHeight, anHeightArray, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+            return SetRowHeight(nFromRow, nToRow, nHeight, anHeightArray, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
         #endregion
@@ -1026,7 +1026,7 @@ namespace Cyrodor.Grid
 		/// </overloads>
 		[return: MarshalAs(UnmanagedType.I1)]
 		public unsafe bool ResizeRowHeightsToFit(Range pRange, 
-			[MarshalAs(UnmanagedType.I1)] bool bResizeCoveredCells, GridControl.RedrawFlags redrawFlags)
+			[MarshalAs(UnmanagedType.I1)] bool bResizeCoveredCells, RedrawFlags redrawFlags)
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -1065,7 +1065,7 @@ namespace Cyrodor.Grid
         /// <returns>true if successful, false otherwise.</returns>
         [return: MarshalAs(UnmanagedType.I1)]
         public unsafe bool ResizeColWidthsToFit(Range pRange, 
-            [MarshalAs(UnmanagedType.I1)] bool bResizeCoveredCells, GridControl.RedrawFlags redrawFlags)
+            [MarshalAs(UnmanagedType.I1)] bool bResizeCoveredCells, RedrawFlags redrawFlags)
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -1095,7 +1095,7 @@ namespace Cyrodor.Grid
 		[return: MarshalAs(UnmanagedType.I1)]
 		public bool SetValueRange(Range pRange, Style pStyle, CellModifyType mt, int nType)   
         {
-            return SetValueRange(pRange, pStyle, mt, nType, GridControl.RedrawFlags.UpdateNow);
+            return SetValueRange(pRange, pStyle, mt, nType, RedrawFlags.UpdateNow);
         }
 
         /// <summary>Sets the default value property of a <see cref="Style"/> range. </summary>
@@ -1108,7 +1108,7 @@ namespace Cyrodor.Grid
         public bool SetValueRange(Range pRange, Style pStyle, CellModifyType mt)   
         {
             // nType 0 is the value used whenever the caller does not pass one.
-            return SetValueRange(pRange, pStyle, mt, 0, GridControl.RedrawFlags.UpdateNow);
+            return SetValueRange(pRange, pStyle, mt, 0, RedrawFlags.UpdateNow);
         }
 
 
@@ -1121,7 +1121,7 @@ namespace Cyrodor.Grid
         {
             // Override is the default merge mode, so the new style replaces the existing
             // formatting rather than combining with it.
-            return SetValueRange(pRange, pStyle, CellModifyType.Override, 0, GridControl.RedrawFlags.UpdateNow);
+            return SetValueRange(pRange, pStyle, CellModifyType.Override, 0, RedrawFlags.UpdateNow);
         }
 
 		#endregion SetValueRange
@@ -1144,7 +1144,7 @@ namespace Cyrodor.Grid
 		/// <seealso cref="Param.Selections" />
 		/// <seealso cref="Selections.RedrawFlags" />
         [return: MarshalAs(UnmanagedType.I1)]
-		public bool SetCoveredCellsRowCol(int nRow, int nCol, int nToRow, int nToCol, GridControl.RedrawFlags flags)
+		public bool SetCoveredCellsRowCol(int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags)
 		{
             return SetCoveredCellsRowCol(nRow, nCol, nToRow, nToCol, flags, CmdType.Do);
 		}
@@ -1160,7 +1160,7 @@ namespace Cyrodor.Grid
 		[return: MarshalAs(UnmanagedType.I1)]
 		public bool SetCoveredCellsRowCol(int nRow, int nCol, int nToRow, int nToCol)
 		{
-            return SetCoveredCellsRowCol(nRow, nCol, nToRow, nToCol, GridControl.RedrawFlags.UpdateNow, CmdType.Do);
+            return SetCoveredCellsRowCol(nRow, nCol, nToRow, nToCol, RedrawFlags.UpdateNow, CmdType.Do);
         }
 
 		/// <summary>Sets the span of cells.</summary> 
@@ -1173,7 +1173,7 @@ namespace Cyrodor.Grid
 		/// <returns>true if successful; false otherwise.</returns>
 		/// <exception cref="System.ObjectDisposedException"/>
 		[return: MarshalAs(UnmanagedType.I1)]
-		public virtual unsafe bool SetCoveredCellsRowCol(int nRow, int nCol, int nToRow, int nToCol, GridControl.RedrawFlags flags, CmdType ctCmd)
+		public virtual unsafe bool SetCoveredCellsRowCol(int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd)
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -1511,7 +1511,7 @@ namespace Cyrodor.Grid
         /// <returns>Returns true if the the specified cell is current, false otherwise.</returns>
         /// </overloads>
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool IsCurrentCell(int nRow, GridControl.RowCol nCol)
+        public bool IsCurrentCell(int nRow, RowCol nCol)
         {
             return IsCurrentCell(nRow, nCol, false);
         }
@@ -2391,7 +2391,7 @@ namespace Cyrodor.Grid
         public bool TransferCurrentCell()
         {
             // Defaults: save and validate, redraw now, and create a hint for an invalid cell.
-            return TransferCurrentCell(true, GridControl.RedrawFlags.UpdateNow, true);
+            return TransferCurrentCell(true, RedrawFlags.UpdateNow, true);
         }
 
         /// <summary> Updates the model or the Control with and optionally changes the focus using the specified parameters. </summary>
@@ -2402,7 +2402,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public bool TransferCurrentCell([MarshalAs(UnmanagedType.I1)]bool bSaveAndValidate)
         {
-            return TransferCurrentCell(bSaveAndValidate, GridControl.RedrawFlags.UpdateNow, true);
+            return TransferCurrentCell(bSaveAndValidate, RedrawFlags.UpdateNow, true);
         }
 
         /// <summary> Updates the model or the Control with and optionally changes the focus using the specified parameters. </summary>
@@ -2412,7 +2412,7 @@ namespace Cyrodor.Grid
         /// Otherwise, it returns true if the parameter <paramref name= "bSaveAndValidate"/> is true and the transfer succeeded or if 
         /// the parameter  <paramref name= "bSaveAndValidate"/> is false and no active edit control was found.  </returns>
         [return: MarshalAs(UnmanagedType.I1)]
-        public bool TransferCurrentCell([MarshalAs(UnmanagedType.I1)]bool bSaveAndValidate, GridControl.RedrawFlags redrawFlags)
+        public bool TransferCurrentCell([MarshalAs(UnmanagedType.I1)]bool bSaveAndValidate, RedrawFlags redrawFlags)
         {
             return TransferCurrentCell(bSaveAndValidate, redrawFlags, true);
         }
@@ -2427,7 +2427,7 @@ namespace Cyrodor.Grid
         /// </returns>
 		[return: MarshalAs(UnmanagedType.I1)]
 		public virtual unsafe bool TransferCurrentCell([MarshalAs(UnmanagedType.I1)] bool bSaveAndValidate, 
-			GridControl.RedrawFlags redrawFlags, [MarshalAs(UnmanagedType.I1)] bool bCreateHint)
+			RedrawFlags redrawFlags, [MarshalAs(UnmanagedType.I1)] bool bCreateHint)
 		{
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -2478,7 +2478,7 @@ namespace Cyrodor.Grid
 		/// </overloads>
 		/// <exception cref="System.ObjectDisposedException"/>
 		[return: MarshalAs(UnmanagedType.I1)]
-		public virtual unsafe bool ScrollCellInView(int nRow, int nCol, GridControl.RedrawFlags rd, [MarshalAs(UnmanagedType.I1)] bool bFloatCell)
+		public virtual unsafe bool ScrollCellInView(int nRow, int nCol, RedrawFlags rd, [MarshalAs(UnmanagedType.I1)] bool bFloatCell)
 		{
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -2910,7 +2910,7 @@ namespace Cyrodor.Grid
         /// <param name="flags">[in] redraw flags</param>
         /// <seealso cref="Param.Selections" />
         /// <seealso cref="Selections.RedrawFlags" />
-        protected void UpdateFrozenRows(int nOldFrozenRows, int nOldHeaderRows, GridControl.RedrawFlags flags)
+        protected void UpdateFrozenRows(int nOldFrozenRows, int nOldHeaderRows, RedrawFlags flags)
         {
 			// The shorter form never creates a hint.
 			UpdateFrozenRows(nOldFrozenRows, nOldHeaderRows, flags, false);
@@ -2924,7 +2924,7 @@ namespace Cyrodor.Grid
         /// <seealso cref="Param.Selections" />
         /// <seealso cref="Selections.RedrawFlags" />
 		protected virtual unsafe void UpdateFrozenRows(int nOldFrozenRows, int nOldHeaderRows, 
-			GridControl.RedrawFlags flags, [MarshalAs(UnmanagedType.I1)] bool bCreateHint)
+			RedrawFlags flags, [MarshalAs(UnmanagedType.I1)] bool bCreateHint)
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -2941,7 +2941,7 @@ namespace Cyrodor.Grid
         /// <param name="flags">[in] redraw flags</param>
         /// <seealso cref="Param.Selections" />
         /// <seealso cref="Selections.RedrawFlags" />
-        protected void UpdateFrozenCols(int nOldFrozenCols, int nOldHeaderCols, GridControl.RedrawFlags flags)
+        protected void UpdateFrozenCols(int nOldFrozenCols, int nOldHeaderCols, RedrawFlags flags)
         {
 			// Same as UpdateFrozenRows: no hint is created unless the caller asks for one.
 			UpdateFrozenCols(nOldFrozenCols, nOldHeaderCols, flags, false);
@@ -2955,7 +2955,7 @@ namespace Cyrodor.Grid
         /// <seealso cref="Param.Selections" />
         /// <seealso cref="Selections.RedrawFlags" />
 		protected virtual unsafe void UpdateFrozenCols(int nOldFrozenCols, int nOldHeaderCols, 
-			GridControl.RedrawFlags flags, [MarshalAs(UnmanagedType.I1)] bool bCreateHint) 
+			RedrawFlags flags, [MarshalAs(UnmanagedType.I1)] bool bCreateHint) 
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
@@ -3635,6 +3635,10 @@ namespace Cyrodor.Grid
 					this.rowCount = module.aez(this.m_pCtrl);
 				return this.rowCount;
 			}
+			set
+			{
+				throw new NotImplementedException();
+			}
 		}
 
 		/// <summary>Provides read-only access to the number of Columns in the grid.</summary>
@@ -3649,6 +3653,10 @@ namespace Cyrodor.Grid
 				if (this.IsHandleCreated)
 					this.colCount = module.afc(this.m_pCtrl);
 				return this.colCount;
+			}
+			set
+			{
+				throw new NotImplementedException();
 			}
 		}
 
@@ -3665,6 +3673,10 @@ namespace Cyrodor.Grid
 			{
 				return m_bReadOnly;
 			}
+			set
+			{
+				throw new NotImplementedException();
+			}
 		}
 
 		/// <summary>Provides read-only access to the number of pixels for default Column width. </summary>
@@ -3679,6 +3691,10 @@ namespace Cyrodor.Grid
 			{
 				return this.m_nDefaultColWidth;
 			}
+			set
+			{
+				throw new NotImplementedException();
+			}
 		}
 
 		/// <summary>Provides read-only access to the number of pixels for default Row height. </summary>
@@ -3692,6 +3708,10 @@ namespace Cyrodor.Grid
 			get
 			{
 				return this.m_nDefaultRowHeight;
+			}
+			set
+			{
+				throw new NotImplementedException();
 			}
 		}
 
@@ -4523,7 +4543,7 @@ namespace Cyrodor.Grid
 		/// <param name="nOldHeaderRows">This is the previous number of header rows.</param>
 		/// <param name="flags">Redraw flags.</param>
 		/// <param name="bCreateHint">True if it is necessary to create a hint.</param>
-		internal void InvokeUpdateFrozenRows(int nOldFrozenRows, int nOldHeaderRows, GridControl.RedrawFlags flags, 
+		internal void InvokeUpdateFrozenRows(int nOldFrozenRows, int nOldHeaderRows, RedrawFlags flags, 
 			[MarshalAs(UnmanagedType.I1)] bool bCreateHint)
 		{
 			// Internal entry point so the native side can reach the protected virtual
@@ -4538,7 +4558,7 @@ namespace Cyrodor.Grid
         /// <param name="nOldHeaderCols">This is the previous number of header cols.</param>
         /// <param name="flags">Redraw flags.</param>
         /// <param name="bCreateHint">True if it is necessary to create a hint.</param>
-		internal void InvokeUpdateFrozenCols(int nOldFrozenCols, int nOldHeaderCols, GridControl.RedrawFlags flags, 
+		internal void InvokeUpdateFrozenCols(int nOldFrozenCols, int nOldHeaderCols, RedrawFlags flags, 
 			[MarshalAs(UnmanagedType.I1)] bool bCreateHint)
 		{
 			this.UpdateFrozenCols(nOldFrozenCols, nOldHeaderCols, flags, bCreateHint);
@@ -4763,5 +4783,180 @@ namespace Cyrodor.Grid
 		public event GridEndPrintEventHandler GridEndPrintPreview;
 
 		#endregion events
+
+		public void BeginInit()
+		{
+			throw new NotImplementedException();
+		}
+
+		internal void DesignerWndProc(ref Message m)
+		{
+			throw new NotImplementedException();
+		}
+
+		public int FrozenCols { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+
+		public int FrozenRows { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+
+		public int HeaderCols { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+
+		public int HeaderRows { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+
+		public int Zoom { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+
+		protected virtual bool OnLButtonClickedRowCol(LButtonClickedRowColEventArgs e)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal void RedrawGridItems()
+		{
+			throw new NotImplementedException();
+		}
+
+		public void SetScrollBarMode(ScrollBarId id, ScrollBarVisibility vis, bool bRedraw)
+		{
+			throw new NotImplementedException();
+		}
+
+		private void _callDefaultHandler()
+		{
+			throw new NotImplementedException();
+		}
+
+		private void validateRange(Range r)
+		{
+			throw new NotImplementedException();
+		}
+
+		private void validateRowCol(int nRow, int nCol)
+		{
+			throw new NotImplementedException();
+		}
+
+		private void ApplyDesignerCells()
+		{
+			throw new NotImplementedException();
+		}
+
+		private void EnableHierarchicalGrid(bool b)
+		{
+			throw new NotImplementedException();
+		}
+
+		private void InitParamObject()
+		{
+			throw new NotImplementedException();
+		}
+
+		private void _TransferControlText()
+		{
+			throw new NotImplementedException();
+		}
+
+		private void _handleScrollEvent(ScrollEventArgs e)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool ClearCells(Range range, bool bStyleOrValue)
+		{
+			throw new NotImplementedException();
+		}
+
+		public Array GetSelectedCols(bool bRangeColsOnly, bool bCanUseCurrentCell)
+		{
+			throw new NotImplementedException();
+		}
+
+		public Array GetSelectedRows(bool bRangeRowsOnly, bool bCanUseCurrentCell)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool HideCols(int nFromCol, int nToCol, bool bHide, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool HideRows(int nFromRow, int nToRow, bool bHide, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool InsertCols(int nCol, int nCount, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool InsertRows(int nRow, int nCount, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool LockUpdate(bool bLock)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool MoveCols(int nFromCol, int nToCol, int nDestCol, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool MoveRows(int nFromRow, int nToRow, int nDestRow, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void RedrawGrid(RedrawFlags flags)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool RemoveCols(int nFromCol, int nToCol, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool RemoveRows(int nFromRow, int nToRow, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void ResetCurrentCell(bool bUpdate)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool SetColWidth(int nFromCol, int nToCol, int nWidth, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool SetRowHeight(int nFromRow, int nToRow, int nHeight, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool SetExpressionRowCol(int nRow, int nCol, string formula, RedrawFlags flags)
+		{
+			throw new NotImplementedException();
+		}
+
+		public virtual bool SetStyleRange(Range range, Style style, CellModifyType mt)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool SetValueRange(Range range, Style style, CellModifyType mt, int nType, RedrawFlags flags)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void RedrawRowCol(Range range, RedrawFlags flags)
+		{
+			throw new NotImplementedException();
+		}
     }
 }

@@ -110,6 +110,17 @@ namespace Cyrodor.Grid {
         /// before any property is touched.
         /// </summary>
         private unsafe CGXProperties* gxProp;
+
+        public bool DisplayColHeaders
+        {
+            get { throw new System.NotImplementedException(); }
+            set { throw new System.NotImplementedException(); }
+        }
+
+        internal void RedrawGridNow()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 
    #region AllowableCellSelections Class

@@ -694,4 +694,54 @@ namespace Cyrodor.Grid
         /// <summary> Fractions format 1/4th 1/8th (not implemented)</summary>			
 		Fractions   = 24
 	};
+
+	//=====================================================
+	// Style enums. Each has a twin of the same name in Cyrodor.Grid.Design with identical member
+	// values; GridControl.EnumConvert casts between them.
+
+	/// <summary> Horizontal text alignment constants </summary>
+	public enum HorizontalAlignment { Left = 0, Center = 1, Right = 2 }
+
+	/// <summary> Vertical text alignment constants </summary>
+	public enum VerticalAlignment { Top = 0, Center = 4, Bottom = 8 }
+
+	/// <summary> Type of a cell value </summary>
+	public enum StyleValueType { String = 0, Number = 1, Expression = 2, Error = 3 }
+
+	/// <summary> Ellipsis type constants </summary>
+	public enum EllipseType { NoEllipse = 0, DotEllipse = 1, PoundEllipse = 2 }
+
+	/// <summary> 3D frame type constants </summary>
+	public enum Draw3dFrameType { Normal = 0, Raised = 1, Inset = 2 }
+
+	/// <summary> MergeCellType constants </summary>
+	public enum MergeCellType
+	{
+		Disabled = 0, HorizontalAndSameStyle = 1, VerticalAndSameStyle = 2, BothDirectionsAndSameStyle = 3,
+		HorizontalAndSameValue = 5, VerticalAndSameValue = 6, BothDirectionsAndSameValue = 7
+	}
+
+	/// <summary> Cell control types </summary>
+	public enum ControlType
+	{
+		TextBox = 0xCD20, Label = 0xCD21, Button = 0xCD22, RadioButton = 0xCD23, Checkbox = 0xCD24,
+		ComboBox = 0xCD25, HotSpotEdit = 0xCD26, SpinEdit = 0xCD27, ScrollEdit = 0xCD29, Header = 0xCD28,
+		RichEdit = 0xCD36, MaskEdit = 0xCD37, ListBox = 0xCD2A, ProgressBar = 0xCD38, DropDownList = 0xCD31,
+		DropDown = 0xCD30, Password = 0xCD39, ZeroBasedComboBox = 0xCD2D, OneBasedComboBox = 0xCD2E,
+		ZeroBasedComboBoxEx = 0xCD34, OneBasedComboBoxEx = 0xCD33, ValidatedComboBox = 0xCD2F,
+		TabbedDropDown = 0xCD3B, TabbedDropDownList = 0xCD3C, TabbedComboBox = 0xCD3D,
+		CheckListComboBox = 0xCD3E, DateTime = 0xCD3F, DateTimeNoCalendar = 0xCD40, Currency = 0xCD41
+	}
+
+	/// <summary> Kind of a Range; the values are the native range codes. </summary>
+	public enum RangeType { BlockRange = 0, RowRange = 1, ColRange = 2, TableRange = 3 }
+
+	/// <summary> Brush style of an OGBrush; the values are the native brush style codes. </summary>
+	public enum BrushStyle { gxBrushSolid = 0, gxBrushNull = 1, gxBrushHatch = 2 }
+
+	/// <summary> Scroll bar selector for SetScrollBarMode </summary>
+	public enum ScrollBarId { HORZ = 0, VERT = 1, BOTH = 3 }
+
+	/// <summary> Scroll bar visibility for SetScrollBarMode </summary>
+	public enum ScrollBarVisibility { Normal = 0, Never = 1 }
 }

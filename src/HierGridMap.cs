@@ -1,4 +1,3 @@
-using Module = Cyrodor.Grid.NativeMethods;
 using Interop = System.Runtime.InteropServices;
 
 namespace Cyrodor.Grid
@@ -38,7 +37,7 @@ namespace Cyrodor.Grid
 		/// <summary>
 		/// Both maps share the same control pointer, and no copy of the control is made.
 		/// </summary>
-		public unsafe HierGridMap(MFCGridControl *pCtrl)
+		internal unsafe HierGridMap(MFCGridControl *pCtrl)
 		{
 			m_LogToPhy = new LogToPhyMap(pCtrl);
 			m_PhyToLog = new PhyToLogMap(pCtrl);
@@ -53,7 +52,7 @@ namespace Cyrodor.Grid
 			unsafe public int Row(int rowLog){return (int)Module.asd(m_pCtrl->m_HierGrid, (uint)rowLog);}
 			unsafe public int Col(int colLog){return (int)Module.ase(m_pCtrl->m_HierGrid, (uint)colLog);}
 
-			unsafe public LogToPhyMap(MFCGridControl *pCtrl){m_pCtrl = pCtrl;}
+			unsafe internal LogToPhyMap(MFCGridControl *pCtrl){m_pCtrl = pCtrl;}
 		}
 
 		public class PhyToLogMap
@@ -64,7 +63,7 @@ namespace Cyrodor.Grid
 			unsafe public int Row(int rowPhy){return (int)Module.asg(m_pCtrl->m_HierGrid, (uint)rowPhy);}
 			unsafe public int Col(int colPhy){return (int)Module.ash(m_pCtrl->m_HierGrid, (uint)colPhy);}
 
-			unsafe public PhyToLogMap(MFCGridControl *pCtrl){m_pCtrl = pCtrl;}
+			unsafe internal PhyToLogMap(MFCGridControl *pCtrl){m_pCtrl = pCtrl;}
 		}
 	}
 }

@@ -14,8 +14,63 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 namespace Cyrodor.Grid
 {
+	/// <summary>
+	/// The native grid window: the window part at +0, the engine core at +80, the hierarchy
+	/// interface at +1820 (core+1740) and the GCHandle of the managed GridControl at +1872.
+	/// </summary>
+	[StructLayout(LayoutKind.Explicit, Size = 2048)]
 	internal unsafe partial struct MFCGridControl
 	{
+		[FieldOffset(0)] public CGXGridWnd GridWnd;
+		[FieldOffset(28)] public IntPtr m_hWnd;
+		[FieldOffset(80)] public CGXGridCore CGXGridCore;
+		[FieldOffset(80)] public CGXGridCore Grid;
+		[FieldOffset(80)] public CGXGridCore CGridControl;
+		[FieldOffset(1820)] public IGXExHierarchyGrid m_hierarchyGrid;
+		[FieldOffset(1844)] public int m_iChildGrid;
+		[FieldOffset(1848)] public int m_bIsHeaderTableOfMainTable;
+		[FieldOffset(1872)] public IntPtr GridForm;
+		[FieldOffset(1884)] public CGXBitArray m_abShowChildGrid;
+		[FieldOffset(1956)] public InternalArgs* m_HierGrid;
+		[FieldOffset(1992)] public IntPtr ParentGridForm;
+		[FieldOffset(2000)] public CGXNoToolTipCtrlProxy* m_pCtrlTip;
+		[FieldOffset(2008)] public int m_iTooltipHelpInitialized;
+		[FieldOffset(2012)] public int m_iShowTooltip;
+		[FieldOffset(2016)] public int m_iCGridCreated;
+		[FieldOffset(2020)] public int m_bShowHierarchy;
+		[FieldOffset(2024)] public int m_bHierarchyView;
+		[FieldOffset(2028)] public ushort m_wLastSplitLine;
+
+		private static bool IsFlagSet(int flag)
+		{
+		return flag != 0;
+		}
+		// In the hierarchy layout client row n is explicit row 2n+1 and client column n is explicit
+		// column n+1; the header row and column 0 stay where they are.
+		private static uint ClientToAbsRow(int bShowHierarchy, uint nRow)
+		{
+		return IsFlagSet(bShowHierarchy) && nRow > 0 ? nRow * 2 + 1 : nRow;
+		}
+		private static uint ClientToAbsCol(int bShowHierarchy, uint nCol)
+		{
+		return IsFlagSet(bShowHierarchy) && nCol > 0 ? nCol + 1 : nCol;
+		}
+		private static uint AbsToClientRow(int bShowHierarchy, uint nRow)
+		{
+		return IsFlagSet(bShowHierarchy) && nRow > 0 ? (nRow - 1) >> 1 : nRow;
+		}
+		private static uint AbsToClientCol(int bShowHierarchy, uint nCol)
+		{
+		return IsFlagSet(bShowHierarchy) && nCol > 0 ? nCol - 1 : nCol;
+		}
+		public void EnableTooltips(bool bEnable)
+		{
+		throw new NotImplementedException();
+		}
+		public void OnShowChildGrid(uint nRecord, int bShow)
+		{
+		throw new NotImplementedException();
+		}
 		[DllImport("user32.dll")]
 		private static extern IntPtr SetCapture(IntPtr hWnd);
 

@@ -1,4 +1,4 @@
-internal class Module {
+internal partial class Module {
     public static unsafe void aim(Cyrodor.Grid.ActiveAppearance* grid, uint nChildId, uint* nChildRow, uint* nChildCol) {
         *(int*)nChildRow = (int)nChildId * 2 + 2;
         *(int*)nChildCol = 2;

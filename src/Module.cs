@@ -844,16 +844,16 @@ unsafe internal partial class Module
         // and valid flag are always written.
         Module.__clrcall_old_ResetRange(((CGXRange*)(marshalTarget)));
         switch (ov.RangeType) {
-            case Cyrodor.Grid.RangeType.gxCells:
+            case Cyrodor.Grid.RangeType.BlockRange:
                 (*((int*)(((nint)marshalTarget)))) = 0;
                 break;
-            case Cyrodor.Grid.RangeType.gxRows:
+            case Cyrodor.Grid.RangeType.RowRange:
                 (*((int*)(((nint)marshalTarget)))) = 1;
                 break;
-            case Cyrodor.Grid.RangeType.gxCols:
+            case Cyrodor.Grid.RangeType.ColRange:
                 (*((int*)(((nint)marshalTarget)))) = 2;
                 break;
-            case Cyrodor.Grid.RangeType.gxWholeGrid:
+            case Cyrodor.Grid.RangeType.TableRange:
                 (*((int*)(((nint)marshalTarget)))) = 3;
                 break;
         }

@@ -33,6 +33,11 @@ namespace Cyrodor.Grid
 		private unsafe CGXStyle* styleColHeader;
 		private unsafe CGXStyle* styleRowHeader;
 		private unsafe CGXStyle* styleStandard;
+
+		private unsafe CGXStyle* GetBaseStyle(ushort id)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 
 	[TypeConverter(typeof(ExpandableObjectConverter))]

@@ -361,13 +361,13 @@ namespace Cyrodor.Grid
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 			public AllowableCellSelections Selections { get { return selections; } }
 
-		/// <summary>
-		/// Suppresses finalization first so Finalize runs exactly once here rather than again from
-		/// the collector.
-		/// </summary>
 		public void __dtor() {
 		System.GC.SuppressFinalize(this);
-		Finalize();
 	}
-}
+
+		internal void RedrawGridNow()
+		{
+			throw new NotImplementedException();
+		}
+	}
 }

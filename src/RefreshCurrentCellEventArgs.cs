@@ -1,7 +1,6 @@
 using System.Drawing.Design;
 using System.Drawing.Printing;
 using System.Resources;
-using Cyrodor.GridUI;
 
 
 namespace Cyrodor.Grid

@@ -72,8 +72,9 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe StyleValueType TypeOf
+		public virtual unsafe StyleValueType TypeOf
 		{
+			set { throw new System.NotImplementedException(); }
 			get
 			{
 				// The value type is a 3-bit field starting at bit 20 of the word at offset 28, so
@@ -239,8 +240,9 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe Color TextColor
+		public virtual unsafe Color TextColor
 		{
+			get { throw new System.NotImplementedException(); }
 			set
 			{
 				// ColorTranslator.ToWin32 packs the colour as 0x00BBGGRR, dropping alpha, before
@@ -276,8 +278,9 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe NumericFormat Format
+		public virtual unsafe NumericFormat Format
 		{
+			set { throw new System.NotImplementedException(); }
 			get
 			{
 				// Format is the low 5 bits of the word at offset 36, values 0 to 31. When the flag
@@ -298,8 +301,9 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe int Places
+		public virtual unsafe int Places
 		{
+			set { throw new System.NotImplementedException(); }
 			get
 			{
 				// Places shares the word at offset 36 with Format and takes 4 bits from bit 5
@@ -327,7 +331,7 @@ namespace Cyrodor.Grid
 			global::Module.bgj(this.cgxStyle_, (ushort) id, b ? 1 : 0);
 		}
 
-		public unsafe bool OnlyNumericValues
+		public virtual unsafe bool OnlyNumericValues
 		{
 			set
 			{
@@ -337,7 +341,7 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe int UpperBound
+		public virtual unsafe int UpperBound
 		{
 			set
 			{
@@ -345,7 +349,7 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe int LowerBound
+		public virtual unsafe int LowerBound
 		{
 			set
 			{
@@ -353,7 +357,7 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe bool WrapValue
+		public virtual unsafe bool WrapValue
 		{
 			set
 			{
@@ -361,7 +365,7 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public unsafe int InitialValue
+		public virtual unsafe int InitialValue
 		{
 			set
 			{
@@ -389,6 +393,167 @@ namespace Cyrodor.Grid
 		public virtual object Clone()
 		{
 			return new Style(this);
+		}
+	
+		public Style()
+		{
+			throw new NotImplementedException();
+		}
+		public Style(Style src)
+		{
+			throw new NotImplementedException();
+		}
+		internal void SetDefaults()
+		{
+			throw new NotImplementedException();
+		}
+		protected virtual void Dispose(bool disposing)
+		{
+			throw new NotImplementedException();
+		}
+		internal void __dtor()
+		{
+			throw new NotImplementedException();
+		}
+		public virtual unsafe ControlType Control
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string Value
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string ChoiceList
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool Enabled
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool ReadOnly
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe MergeCellType MergeCell
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe HorizontalAlignment HorzAlign
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe VerticalAlignment VertAlign
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool WrapText
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool AllowEnter
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool VerticalScroll
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe int MaxLength
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool TriState
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool FloatCell
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool FloodCell
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe bool AutoSize
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe void* ItemData
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe CellBorders Borders
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe Draw3dFrameType Draw3dFrame
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe OGFont TextFont
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe OGBrush Interior
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe EllipseType EllipseType
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string ToolTip
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string Mask
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string Prompt
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string ValidMinimum
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string ValidMaximum
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		public virtual unsafe string ValidateMessage
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
 		}
 	}
 }

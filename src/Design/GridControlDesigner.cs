@@ -180,6 +180,11 @@ namespace Cyrodor.Grid.Design
 		protected void HandleComponentChanged(object sender, ComponentChangedEventArgs e)
 		{
 		}
+
+		private void ChangeCell(bool bChanged)
+		{
+			throw new NotImplementedException();
+		}
 	} 
 
 
@@ -326,6 +331,16 @@ namespace Cyrodor.Grid.Design
 					code.Insert(5, state);  // Always insert after InitializeComponent, InitializeStyle, EndInit.
 				}
 			}
+		}
+
+		private void AddCellSpecificCode(CodeStatementCollection code)
+		{
+			throw new NotImplementedException();
+		}
+
+		private void ProcessStatement(CodeStatement statement, out bool bFinal, out bool bStore)
+		{
+			throw new NotImplementedException();
 		}
 	} 
 

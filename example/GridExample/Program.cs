@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Cyrodor.Grid;
+
+namespace GridExample
+{
+	/// <summary>
+	/// The library's example: a form with a grid of a few rows and columns and some values.
+	/// </summary>
+	internal static class Program
+	{
+		[STAThread]
+		private static void Main()
+		{
+			var form = new Form { Text = "Cyrodor.Grid example", Width = 640, Height = 400 };
+			var grid = new GridControl { Dock = DockStyle.Fill };
+			((ISupportInitialize) grid).BeginInit();
+			grid.RowCount = 10;
+			grid.ColCount = 5;
+			form.Controls.Add(grid);
+			((ISupportInitialize) grid).EndInit();
+			form.Load += (s, e) =>
+			{
+				string[] fruit = { "Apple", "Banana", "Cherry", "Date", "Elderberry" };
+				for (int r = 1; r <= fruit.Length; r++)
+				{
+					grid.SetValueRange(Range.Cell(r, 1), new Style { Value = fruit[r - 1] });
+					grid.SetValueRange(Range.Cell(r, 2), new Style { Value = (r * 1.25).ToString("0.00") });
+				}
+			};
+			Application.Run(form);
+		}
+	}
+}

@@ -1,0 +1,130 @@
+using System;
+using Cyrodor.Grid;
+
+internal partial class Module
+{
+    public static unsafe void afl(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe bool aar(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
+    public static unsafe bool aau(MFCGridControl* ctrl, int nCol) { throw new NotImplementedException(); }
+    public static unsafe CString* afm(MFCGridControl* ctrl, uint nRow, uint nCol) { throw new NotImplementedException(); }
+    public static unsafe CString* afp(MFCGridControl* ctrl, uint nRow, uint nCol) { throw new NotImplementedException(); }
+    public static unsafe bool abj(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
+    public static unsafe bool abl(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags) { throw new NotImplementedException(); }
+    public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate) { throw new NotImplementedException(); }
+    public static unsafe int abp(MFCGridControl* ctrl, int nCol) { throw new NotImplementedException(); }
+    public static unsafe int abr(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
+    public static unsafe bool abt(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags) { throw new NotImplementedException(); }
+    public static unsafe bool abv(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags) { throw new NotImplementedException(); }
+    public static unsafe bool abx(MFCGridControl* ctrl, int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
+    public static unsafe int abz(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe int acb(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe int agc(MFCGridControl* ctrl, uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
+    public static unsafe void yr(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe void ys(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool acd(MFCGridControl* ctrl, DirectionType direction, int nCell, bool bCanSelectRange) { throw new NotImplementedException(); }
+    public static unsafe bool acf(MFCGridControl* ctrl, bool bSaveAndValidate, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe bool ach(MFCGridControl* ctrl, bool bSelect, int dwSelectRow, int dwSelectCol, int dwOldRow, int dwOldCol) { throw new NotImplementedException(); }
+    public static unsafe int agk(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
+    public static unsafe bool yv(MFCGridControl* ctrl, CancelEditingEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void yx(MFCGridControl* ctrl, CanceledEditingEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void yz(MFCGridControl* ctrl, ClickedButtonRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zb(MFCGridControl* ctrl, DeleteCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zd(MFCGridControl* ctrl, EndEditingEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zf(MFCGridControl* ctrl, GridDrawEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zh(MFCGridControl* ctrl, InitCurrentCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zj(MFCGridControl* ctrl, DrawTopLeftBottomRightEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zl(MFCGridControl* ctrl, DrawGridItemEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zp(MFCGridControl* ctrl, LButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zr(MFCGridControl* ctrl, LButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zt(MFCGridControl* ctrl, LeftCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zv(MFCGridControl* ctrl, MButtonClickedRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zx(MFCGridControl* ctrl, MButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zz(MFCGridControl* ctrl, MButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void aab(MFCGridControl* ctrl, ModifyCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void aad(MFCGridControl* ctrl, MovedCurrentCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aaf(MFCGridControl* ctrl, ProcessKeysEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aah(MFCGridControl* ctrl, RButtonClickedRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aaj(MFCGridControl* ctrl, RButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aal(MFCGridControl* ctrl, RButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aan(MFCGridControl* ctrl, StartEditingEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aap(MFCGridControl* ctrl, ValidateCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aex(MFCGridControl* ctrl, GetStyleRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe int afa(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe int afd(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe void acm(MFCGridControl* ctrl, int nOldFrozenRows, int nOldHeaderRows, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe void aco(MFCGridControl* ctrl, int nOldFrozenCols, int nOldHeaderCols, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe bool acq(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool acs(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool acu(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool acw(MFCGridControl* ctrl, bool bStyle) { throw new NotImplementedException(); }
+    public static unsafe void adg(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe void adh(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool adj(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool adl(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool acy(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool ada(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool adc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool adf(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool adn(MFCGridControl* ctrl, StoreColWidthEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adp(MFCGridControl* ctrl, StoreDefaultColWidthEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adr(MFCGridControl* ctrl, StoreDefaultRowHeightEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adt(MFCGridControl* ctrl, StoreFrozenColsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adv(MFCGridControl* ctrl, StoreFrozenRowsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adx(MFCGridControl* ctrl, StoreHideColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adz(MFCGridControl* ctrl, StoreHideRowEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aeb(MFCGridControl* ctrl, StoreInsertColsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aed(MFCGridControl* ctrl, StoreInsertRowsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aef(MFCGridControl* ctrl, StoreMoveColsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aeh(MFCGridControl* ctrl, StoreMoveRowsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aej(MFCGridControl* ctrl, StoreCopyCellsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool ael(MFCGridControl* ctrl, StoreReadOnlyEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aen(MFCGridControl* ctrl, StoreRemoveColsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aep(MFCGridControl* ctrl, StoreRemoveRowsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aer(MFCGridControl* ctrl, StoreRowHeightEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aet(MFCGridControl* ctrl, StoreStyleRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aev(MFCGridControl* ctrl, StoreZoomEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe int aez(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe int afc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe uint afy(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
+    public static unsafe uint afz(MFCGridControl* ctrl, uint nCol) { throw new NotImplementedException(); }
+    public static unsafe uint aga(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
+    public static unsafe uint agb(MFCGridControl* ctrl, uint nCol) { throw new NotImplementedException(); }
+    public static unsafe uint agp(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe uint agq(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe GridControl agu(MFCGridControl* ctrl, int nRow, bool bForceCreation) { throw new NotImplementedException(); }
+    public static unsafe GridControl agv(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool agy(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
+    public static unsafe void aha(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
+    public static unsafe void agw(MFCGridControl* ctrl, bool bEnable) { throw new NotImplementedException(); }
+    public static unsafe void asi(InternalArgs* args, CGXRange* result, CGXRange* rg) { throw new NotImplementedException(); }
+    public static unsafe void __clrcall_ConstructPens(CGXGdipDrawingAndFormatting* idx) { throw new NotImplementedException(); }
+    public static unsafe void akg(BasicGridUI* grid) { throw new NotImplementedException(); }
+    public static unsafe void aia(BasicGridUI* grid, int direction, int xCenterOfCurrentCell) { throw new NotImplementedException(); }
+    public static unsafe int aib(BasicGridUI* grid, uint nChildId, int direction, int xCenterOfCurrentCell) { throw new NotImplementedException(); }
+    public static unsafe ushort aif(ActiveAppearance* grid, IGXExHierarchyGrid* pHierGrid, ushort id) { throw new NotImplementedException(); }
+    public static unsafe void aih(ActiveAppearance* grid, uint nLogRow, int bShow) { throw new NotImplementedException(); }
+    public static unsafe void aiq(BasicGridUI* grid, CWnd* pNewWnd) { throw new NotImplementedException(); }
+    public static unsafe void air(BasicGridUI* grid, CDC* pDC) { throw new NotImplementedException(); }
+    public static unsafe void ait(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    public static unsafe int ajb(BasicGridUI* grid, int direction, uint nCell) { throw new NotImplementedException(); }
+    public static unsafe void ajf(ActiveAppearance* grid, CGXRange* range) { throw new NotImplementedException(); }
+    public static unsafe CGXRange* ajg(ActiveAppearance* grid, uint nRow, uint nCol, CGXRange* range) { throw new NotImplementedException(); }
+    public static unsafe void ajo(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe int ajv(ActiveAppearance* grid, CGXRange* sortRange, CDWordArray* awRowIndex) { throw new NotImplementedException(); }
+    public static unsafe void ajw(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe void ajx(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    public static unsafe void akj(BasicGridUI* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
+    public static unsafe int akk(ActiveAppearance* grid) { throw new NotImplementedException(); }
+    public static unsafe void akc(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
+    public static unsafe int ajc(BasicGridUI* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
+    public static unsafe int akd(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType) { throw new NotImplementedException(); }
+    public static unsafe int aiz(BasicGridUI* grid, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
+    public static unsafe int ajs(ActiveAppearance* grid, uint nRow) { throw new NotImplementedException(); }
+    public static unsafe int ajp(ActiveAppearance* grid, uint nCol) { throw new NotImplementedException(); }
+    public static unsafe int ajq(ActiveAppearance* grid, uint nRow) { throw new NotImplementedException(); }
+    public static unsafe int aiw(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
+    public static unsafe int aix(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
+    public static unsafe void ais(BasicGridUI* grid, CDC* pDC) { throw new NotImplementedException(); }
+}

@@ -1,0 +1,39 @@
+namespace Cyrodor.Grid
+{
+	using System.Drawing;
+
+	/// <summary>
+	/// The font of a cell. Only the attributes that were set are carried by a style.
+	/// </summary>
+	public class OGFont
+	{
+		private bool bold;
+		private bool italic;
+		private bool underline;
+		private bool strikeOut;
+		private int orientation;
+		private int size;
+		private string faceName;
+
+		protected OGFont()
+		{
+		}
+
+		public void SetBold(bool b) { bold = b; }
+		public void SetItalic(bool b) { italic = b; }
+		public void SetUnderLine(bool b) { underline = b; }
+		public void SetStrikeOut(bool b) { strikeOut = b; }
+		public void SetOrientation(int n) { orientation = n; }
+		public void SetSize(int n) { size = n; }
+		public void SetFaceName(string s) { faceName = s; }
+
+		/// <summary>The GDI+ font for these attributes; unset ones come from the default font.</summary>
+		public Font GetGdiPlusFont()
+		{
+			FontStyle fs = (bold ? FontStyle.Bold : 0) | (italic ? FontStyle.Italic : 0)
+				| (underline ? FontStyle.Underline : 0) | (strikeOut ? FontStyle.Strikeout : 0);
+			Font def = System.Windows.Forms.Control.DefaultFont;
+			return new Font(faceName ?? def.FontFamily.Name, size > 0 ? size : def.SizeInPoints, fs);
+		}
+	}
+}
