@@ -108,6 +108,44 @@ namespace Cyrodor.Grid
 
 #endregion fields
 
+		/// <summary>
+		/// Creates the grid with its native side: the MFCGridControl, which holds a GCHandle to
+		/// this control, and the managed wrappers of its parameters, features and hierarchy map.
+		/// </summary>
+		public unsafe GridControl()
+		{
+			MFCGridControl* p = (MFCGridControl*) MFCGridControl.Alloc();
+			try
+			{
+				m_pCtrl = MFCGridControl.ctor(p, this);
+			}
+			catch
+			{
+				MFCGridControl.Free(p);
+				throw;
+			}
+			innerParam = new Param(m_pCtrl->CGXGridCore.m_pParam);
+			innerFeatures = new GridFeatures(this);
+			m_hgMap = new HierGridMap(m_pCtrl);
+			m_mStack = new System.Collections.Stack();
+			designerCells = new System.Collections.Hashtable();
+			cellControls = new System.Collections.Hashtable();
+		}
+
+		/// <summary>
+		/// Frees the native grid and its GCHandle. m_pCtrl is null afterwards, so every method
+		/// that checks it throws ObjectDisposedException.
+		/// </summary>
+		protected override unsafe void Dispose(bool disposing)
+		{
+			base.Dispose(disposing);
+			if (m_pCtrl != null)
+			{
+				MFCGridControl.Free(m_pCtrl);
+				m_pCtrl = null;
+			}
+		}
+
 #region designer
 
 		/// <summary>

@@ -111,6 +111,11 @@ namespace Cyrodor.Grid {
         /// </summary>
         private unsafe CGXProperties* gxProp;
 
+        internal unsafe OGProperties(CGXProperties* prop)
+        {
+            gxProp = prop;
+        }
+
         public bool DisplayColHeaders
         {
             get { throw new System.NotImplementedException(); }

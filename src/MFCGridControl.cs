@@ -41,6 +41,30 @@ namespace Cyrodor.Grid
 		[FieldOffset(2024)] public int m_bHierarchyView;
 		[FieldOffset(2028)] public ushort m_wLastSplitLine;
 
+		public static void* Alloc()
+		{
+		IntPtr p = Marshal.AllocHGlobal(sizeof(MFCGridControl));
+		*(MFCGridControl*)p = default(MFCGridControl);
+		return (void*)p;
+		}
+		/// <summary>
+		/// Builds the grid in place: the engine core, and the GCHandle to the managed GridControl
+		/// that native code reads at +1872.
+		/// </summary>
+		public static MFCGridControl* ctor(MFCGridControl* p, Cyrodor.Grid.GridControl gridControl)
+		{
+		global::CGXGridCore.Construct(&p->CGXGridCore);
+		p->GridForm = GCHandle.ToIntPtr(GCHandle.Alloc(gridControl));
+		return p;
+		}
+		public static void Free(MFCGridControl* p)
+		{
+		if (p->GridForm != IntPtr.Zero)
+			GCHandle.FromIntPtr(p->GridForm).Free();
+		if (p->CGXGridCore.m_pParam != null)
+			global::CGXGridCore.Destruct(&p->CGXGridCore);
+		Marshal.FreeHGlobal((IntPtr)p);
+		}
 		private static bool IsFlagSet(int flag)
 		{
 		return flag != 0;

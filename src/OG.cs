@@ -34,6 +34,11 @@ namespace Cyrodor.Grid
 		private unsafe CGXStyle* styleRowHeader;
 		private unsafe CGXStyle* styleStandard;
 
+		internal unsafe OGStylesMap(CGXStylesMap* stylesMap)
+		{
+			gxStylesMap = stylesMap;
+		}
+
 		private unsafe CGXStyle* GetBaseStyle(ushort id)
 		{
 			throw new System.NotImplementedException();
@@ -65,5 +70,10 @@ namespace Cyrodor.Grid
 
 
 		private unsafe CGXData* gxData;
+
+		internal unsafe OGData(CGXData* data)
+		{
+			gxData = data;
+		}
 	}
 }

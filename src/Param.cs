@@ -16,6 +16,15 @@ namespace Cyrodor.Grid
   		/// live native parameter object before any property is read or set.
   		/// </summary>
   		private unsafe  CGXGridParam* gxParam;
+
+		internal unsafe Param(CGXGridParam* param)
+		{
+			gxParam = param;
+			innerData = new OGData(Module.avu(param)->m_pData);
+			innerProp = new OGProperties(param->m_pProperties);
+			innerStylesMap = new OGStylesMap(param->m_StylesMap);
+			selections = new AllowableCellSelections(this);
+		}
 		
 		[Browsable(false)]
 		internal unsafe CGXGridParam* GridParam { get {return gxParam;} } 

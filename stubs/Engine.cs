@@ -12,6 +12,31 @@ using Cyrodor.Grid;
 [StructLayout(LayoutKind.Explicit, Size = 1912)]
 internal unsafe partial struct CGXGridCore
 {
+	[FieldOffset(8)] public CGXGridParam* m_pParam;
+	[FieldOffset(16)] public CGXData* m_pData;
+
+	/// <summary>Builds the core in place: its parameter block with its properties and styles map, and its data.</summary>
+	public static void Construct(CGXGridCore* core)
+	{
+		CGXGridParam* param = Engine.Alloc<CGXGridParam>();
+		param->m_pGrid = core;
+		param->m_pProperties = Engine.Alloc<CGXProperties>();
+		param->m_pProperties->m_pGrid = core;
+		param->m_StylesMap = Engine.Alloc<CGXStylesMap>();
+		core->m_pParam = param;
+		core->m_pData = Engine.Alloc<CGXData>();
+		core->m_pData->m_pGrid = core;
+	}
+
+	/// <summary>Frees what Construct allocated.</summary>
+	public static void Destruct(CGXGridCore* core)
+	{
+		Engine.Free(core->m_pParam->m_pProperties);
+		Engine.Free(core->m_pParam->m_StylesMap);
+		Engine.Free(core->m_pParam);
+		Engine.Free(core->m_pData);
+	}
+
 	[FieldOffset(1144)] public int m_nFrozenCols;
 	[FieldOffset(1148)] public int m_nFrozenRows;
 	[FieldOffset(1280)] public int m_bUseSavedFrozen;
@@ -69,6 +94,7 @@ internal unsafe partial struct CGXGridCore
 [StructLayout(LayoutKind.Explicit, Size = 464)]
 internal unsafe partial struct CGXGridParam
 {
+	[FieldOffset(96)] public CGXGridCore* m_pGrid;
 	[FieldOffset(8)] public CGXProperties* m_pProperties;
 	[FieldOffset(16)] public CGXStylesMap* m_StylesMap;
 	[FieldOffset(24)] public int m_boExcelLikeFrameCurrentCell;
@@ -105,6 +131,7 @@ internal unsafe partial struct CGXBitArray
 [StructLayout(LayoutKind.Explicit, Size = 272)]
 internal unsafe partial struct CGXProperties
 {
+	[FieldOffset(8)] public CGXGridCore* m_pGrid;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 16)]
@@ -150,6 +177,7 @@ internal unsafe partial struct CGXStatic
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct CGXData
 {
+	[FieldOffset(0)] public CGXGridCore* m_pGrid;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 92)]
@@ -202,6 +230,22 @@ internal unsafe partial struct CGXWaitCursor
 {
 }
 
+/// <summary>Native memory of the engine stand-in: zero-filled blocks, as the engine's own new gave.</summary>
+internal static unsafe class Engine
+{
+	public static T* Alloc<T>() where T : unmanaged
+	{
+		T* p = (T*) Marshal.AllocHGlobal(sizeof(T));
+		*p = default(T);
+		return p;
+	}
+
+	public static void Free(void* p)
+	{
+		Marshal.FreeHGlobal((IntPtr) p);
+	}
+}
+
 internal partial class Module
 {
 
@@ -229,7 +273,7 @@ internal partial class Module
 
     public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
 
-    public static unsafe CGXGridCore* avu(CGXGridParam* param) { throw new NotImplementedException(); }
+    public static unsafe CGXGridCore* avu(CGXGridParam* param) { return param->m_pGrid; }
 
     public static unsafe void avv(CGXGridParam* param, int nListMode) { throw new NotImplementedException(); }
 
@@ -237,13 +281,13 @@ internal partial class Module
 
     public static unsafe void avx(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
 
-    public static unsafe CGXGridCore* avp(CGXProperties* prop) { throw new NotImplementedException(); }
+    public static unsafe CGXGridCore* avp(CGXProperties* prop) { return prop->m_pGrid; }
 
     public static unsafe void bfp(CGXGridParam* param, uint wFlags) { throw new NotImplementedException(); }
 
     public static unsafe int bfq(CGXGridParam* param, ushort wFlags) { throw new NotImplementedException(); }
 
-    public static unsafe CGXGridCore* avo(CGXData* data) { throw new NotImplementedException(); }
+    public static unsafe CGXGridCore* avo(CGXData* data) { return data->m_pGrid; }
 
     public static unsafe int bgk(CGXStyle* style, ushort id) { throw new NotImplementedException(); }
 
