@@ -13,14 +13,12 @@ namespace Cyrodor.Grid
 	//* c++ obj is deleted, or to set the object null.
 	internal class CDCPointer
 	{
-		private int cdc_;
+		private IntPtr cdc_;
 
 		//* Create copy of c++ pointer
 		public CDCPointer(IntPtr cdc)
 		{
-			// ToInt32 throws OverflowException in a 64-bit process when the pointer does not fit
-			// in 32 bits, so this wrapper only holds pointers on 32-bit builds.
-			cdc_ = cdc.ToInt32();
+			cdc_ = cdc;
 		}
 
 		public IntPtr CDC
@@ -32,26 +30,23 @@ namespace Cyrodor.Grid
 				// The first IntPtr is overwritten at once; only the one built from cdc_ is
 				// returned.
 				retPtr = new IntPtr();
-				retPtr = new IntPtr(this.cdc_);
+				retPtr = this.cdc_;
 				return retPtr;
 			}
 			set
 			{
-				// The explicit cast to int throws on a 64-bit pointer that is out of range, just
-				// like ToInt32 in the constructor.
-				this.cdc_ = (int)value;
+				this.cdc_ = value;
 			}
 		}
 	}
 
 	internal class CWndPointer
 	{
-		private int cWnd_;
+		private IntPtr cWnd_;
 
 		public CWndPointer(IntPtr cWnd)
 		{
-			// This stores the pointer as a 32-bit int, with the same 64-bit limit as CDCPointer.
-			cWnd_ = cWnd.ToInt32();
+			cWnd_ = cWnd;
 		}
 
 		public IntPtr CWnd
@@ -61,12 +56,12 @@ namespace Cyrodor.Grid
 				IntPtr retPtr;
 
 				retPtr = new IntPtr();
-				retPtr = new IntPtr(this.cWnd_);
+				retPtr = this.cWnd_;
 				return retPtr;
 			}
 			set
 			{
-				this.cWnd_ = (int)value;
+				this.cWnd_ = value;
 			}
 		}
 	}

@@ -112,6 +112,12 @@ namespace Cyrodor.Grid
 		/// Creates the grid with its native side: the MFCGridControl, which holds a GCHandle to
 		/// this control, and the managed wrappers of its parameters, features and hierarchy map.
 		/// </summary>
+		/// <summary>Sets the process up for the grid once, before any grid or static method is used.</summary>
+		static GridControl()
+		{
+			COGCtrlApp.InitInstance();
+		}
+
 		public unsafe GridControl()
 		{
 			MFCGridControl* p = (MFCGridControl*) MFCGridControl.Alloc();
@@ -124,6 +130,7 @@ namespace Cyrodor.Grid
 				MFCGridControl.Free(p);
 				throw;
 			}
+			InitParamObject();
 			innerParam = new Param(m_pCtrl->CGXGridCore.m_pParam);
 			innerFeatures = new GridFeatures(this);
 			m_hgMap = new HierGridMap(m_pCtrl);
@@ -1753,8 +1760,20 @@ namespace Cyrodor.Grid
 
 		///<summary>Customizes the window procedure by the drawing engine of the Grid.</summary> 
 		/// <param name="m">Type: <b>ref System.Windows.Forms.Message</b></param>
-		protected override void DefWndProc(ref Message m)
+		protected override unsafe void DefWndProc(ref Message m)
 		{
+			// A message goes to the native window procedure once; one it has already had is not
+			// processed again. Before the native window is attached Windows Forms processes it.
+			WMessage msg = m_mStack.Count > 0 ? (WMessage)m_mStack.Peek() : null;
+			if (msg == null || msg.Message.Msg != m.Msg || m_pCtrl == null || m_pCtrl->m_hWnd == IntPtr.Zero)
+			{
+				base.DefWndProc(ref m);
+				return;
+			}
+			if (msg.HandledByMFC)
+				return;
+			_callDefaultHandler();
+			m.Result = msg.Message.Result;
 		}
 
 		/// <summary>Not supported.</summary>
@@ -3675,7 +3694,9 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				throw new NotImplementedException();
+				// Kept in rowCount until the window exists; Initialize then passes it on.
+				if (!this.IsHandleCreated || module.afb(this.m_pCtrl, value))
+					this.rowCount = value;
 			}
 		}
 
@@ -3694,7 +3715,8 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				throw new NotImplementedException();
+				if (!this.IsHandleCreated || module.afe(this.m_pCtrl, value))
+					this.colCount = value;
 			}
 		}
 
@@ -3704,7 +3726,7 @@ namespace Cyrodor.Grid
 		Category("Behavior"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)
 		]
-		public bool ReadOnly
+		public unsafe bool ReadOnly
 		{
 			[return: MarshalAs(UnmanagedType.I1)]
 			get
@@ -3713,7 +3735,8 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				throw new NotImplementedException();
+				if (!this.IsHandleCreated || module.afh(this.m_pCtrl, value))
+					this.m_bReadOnly = value;
 			}
 		}
 
@@ -3723,7 +3746,7 @@ namespace Cyrodor.Grid
 		Category("Layout"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)
 		]
-		public int DefaultColWidth
+		public unsafe int DefaultColWidth
 		{
 			get
 			{
@@ -3731,7 +3754,8 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				throw new NotImplementedException();
+				if (!this.IsHandleCreated || module.aff(this.m_pCtrl, value))
+					this.m_nDefaultColWidth = value;
 			}
 		}
 
@@ -3741,7 +3765,7 @@ namespace Cyrodor.Grid
 		Category("Layout"),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)
 		]
-		public int DefaultRowHeight
+		public unsafe int DefaultRowHeight
 		{
 			get
 			{
@@ -3749,7 +3773,8 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				throw new NotImplementedException();
+				if (!this.IsHandleCreated || module.afg(this.m_pCtrl, value))
+					this.m_nDefaultRowHeight = value;
 			}
 		}
 
@@ -4822,9 +4847,15 @@ namespace Cyrodor.Grid
 
 		#endregion events
 
-		public void BeginInit()
+		/// <summary>
+		/// Called by serialization code or designer before the grid's properties are set. Holds
+		/// painting back and lets the features and LockReadOnly be set until EndInit applies them.
+		/// </summary>
+		public virtual void BeginInit()
 		{
-			throw new NotImplementedException();
+			this.LockUpdate(true);
+			innerFeatures.BeginInit();
+			innerParam.CacheLockReadOnly = true;
 		}
 
 		internal void DesignerWndProc(ref Message m)
@@ -4832,15 +4863,88 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public int FrozenCols { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		/// <summary>Specifies the number of frozen Columns, which stay in place when the grid scrolls.</summary>
+		[Category("Layout"), DefaultValue(0)]
+		public unsafe int FrozenCols
+		{
+			get
+			{
+				if (this.IsHandleCreated)
+					this.m_nFrozenCols = (int)this.m_pCtrl->GetFrozenCols();
+				return this.m_nFrozenCols;
+			}
+			set
+			{
+				if (!this.IsHandleCreated || module.afk(this.m_pCtrl, value, this.HeaderCols))
+					this.m_nFrozenCols = value;
+			}
+		}
 
-		public int FrozenRows { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		/// <summary>Specifies the number of frozen Rows, which stay in place when the grid scrolls.</summary>
+		[Category("Layout"), DefaultValue(0)]
+		public unsafe int FrozenRows
+		{
+			get
+			{
+				if (this.IsHandleCreated)
+					this.m_nFrozenRows = (int)module.__clrcall_old_GetFrozenRows(this.m_pCtrl);
+				return this.m_nFrozenRows;
+			}
+			set
+			{
+				if (!this.IsHandleCreated || module.__clrcall_old_SetFrozenRows(this.m_pCtrl, (uint)value, (uint)this.HeaderRows, (uint)RedrawFlags.Invalidate, 0) != 0)
+					this.m_nFrozenRows = value;
+			}
+		}
 
-		public int HeaderCols { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		/// <summary>Specifies how many of the frozen Columns are header Columns.</summary>
+		[Category("Layout"), DefaultValue(0)]
+		public unsafe int HeaderCols
+		{
+			get
+			{
+				if (this.IsHandleCreated)
+					this.m_nHeaderCols = (int)this.m_pCtrl->GetHeaderCols();
+				return this.m_nHeaderCols;
+			}
+			set
+			{
+				if (!this.IsHandleCreated || module.afk(this.m_pCtrl, this.FrozenCols, value))
+					this.m_nHeaderCols = value;
+			}
+		}
 
-		public int HeaderRows { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		/// <summary>Specifies how many of the frozen Rows are header Rows.</summary>
+		[Category("Layout"), DefaultValue(0)]
+		public unsafe int HeaderRows
+		{
+			get
+			{
+				if (this.IsHandleCreated)
+					this.m_nHeaderRows = module.afo(this.m_pCtrl);
+				return this.m_nHeaderRows;
+			}
+			set
+			{
+				if (!this.IsHandleCreated || module.__clrcall_old_SetFrozenRows(this.m_pCtrl, (uint)this.FrozenRows, (uint)value, (uint)RedrawFlags.Invalidate, 0) != 0)
+					this.m_nHeaderRows = value;
+			}
+		}
 
-		public int Zoom { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		/// <summary>Specifies the zoom of the grid in percent; 0 until set, which the grid takes as 100.</summary>
+		[Category("Layout"), DefaultValue(0)]
+		public unsafe int Zoom
+		{
+			get
+			{
+				return this.m_nZoom;
+			}
+			set
+			{
+				if (!this.IsHandleCreated || module.afj(this.m_pCtrl, value == 0 ? 100 : value))
+					this.m_nZoom = value;
+			}
+		}
 
 		protected virtual bool OnLButtonClickedRowCol(LButtonClickedRowColEventArgs e)
 		{
@@ -4852,29 +4956,94 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public void SetScrollBarMode(ScrollBarId id, ScrollBarVisibility vis, bool bRedraw)
+		/// <summary>Specifies when the scroll bars show. Before the window exists the mode is kept and applied by Initialize.</summary>
+		/// <param name="id">[in] The scroll bar or bars.</param>
+		/// <param name="vis">[in] When they show.</param>
+		/// <param name="bRedraw">[in] true to redraw the grid at once.</param>
+		public unsafe void SetScrollBarMode(ScrollBarId id, ScrollBarVisibility vis, [MarshalAs(UnmanagedType.I1)] bool bRedraw)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			if (!this.IsHandleCreated)
+			{
+				this.m_bSbmPreInitialized = true;
+				this.m_sbmId = id;
+				this.m_sbmVisibility = vis;
+				return;
+			}
+			module.agf(m_pCtrl, id, vis, bRedraw);
 		}
 
-		private void _callDefaultHandler()
+		/// <summary>
+		/// Gives the message being processed to the native window procedure, once. What the native
+		/// side does not handle itself gets the default processing of the window there.
+		/// </summary>
+		private unsafe void _callDefaultHandler()
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null || m_mStack.Count == 0 || m_pCtrl->m_hWnd == IntPtr.Zero)
+				return;
+			WMessage msg = (WMessage)m_mStack.Peek();
+			if (msg.HandledByMFC)
+				return;
+			msg.HandledByMFC = true;
+			Message m = msg.Message;
+			m.Result = (IntPtr)module.__clrcall_old_WindowProc(m_pCtrl, (uint)m.Msg, (uint)(long)m.WParam, m.LParam);
+			msg.Message = m;
 		}
 
+		/// <summary>Keeps each message on m_mStack while it is processed, for _callDefaultHandler and DefWndProc.</summary>
+		/// <param name="m">Type: <b>ref System.Windows.Forms.Message</b></param>
+		protected override void WndProc(ref Message m)
+		{
+			m_mStack.Push(new WMessage(ref m));
+			try
+			{
+				base.WndProc(ref m);
+			}
+			finally
+			{
+				m_mStack.Pop();
+			}
+		}
+
+		/// <summary>Throws when a Range does not lie within the grid.</summary>
 		private void validateRange(Range r)
 		{
-			throw new NotImplementedException();
+			if (r == null)
+				throw new ArgumentNullException("r");
+			if (r.RangeType == RangeType.TableRange)
+				return;
+			if (r.RangeType != RangeType.ColRange)
+			{
+				this.validateRowCol(r.Top, 0);
+				this.validateRowCol(r.Bottom, 0);
+			}
+			if (r.RangeType != RangeType.RowRange)
+			{
+				this.validateRowCol(0, r.Left);
+				this.validateRowCol(0, r.Right);
+			}
 		}
 
+		/// <summary>Throws when a row or column lies outside the grid; row and column 0 are the headers.</summary>
 		private void validateRowCol(int nRow, int nCol)
 		{
-			throw new NotImplementedException();
+			if (nRow < 0 || nRow > this.RowCount)
+				throw new ArgumentOutOfRangeException("nRow", nRow, "The row is not in the grid.");
+			if (nCol < 0 || nCol > this.ColCount)
+				throw new ArgumentOutOfRangeException("nCol", nCol, "The column is not in the grid.");
 		}
 
+		/// <summary>Gives the cells set in the designer their styles and formulas.</summary>
 		private void ApplyDesignerCells()
 		{
-			throw new NotImplementedException();
+			foreach (Cyrodor.Grid.Design.DesignerCell cell in designerCells.Values)
+			{
+				if (cell.Style != null)
+					this.SetStyleRange(Range.Cell(cell.Row, cell.Col), cell.Style, CellModifyType.Override);
+				if (cell.Formula != null)
+					this.SetExpressionRowCol(cell.Row, cell.Col, cell.Formula);
+			}
 		}
 
 		private void EnableHierarchicalGrid(bool b)
@@ -4882,9 +5051,10 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		private void InitParamObject()
+		/// <summary>Gives the native grid its parameter object, unless it has one.</summary>
+		private unsafe void InitParamObject()
 		{
-			throw new NotImplementedException();
+			module.agg(m_pCtrl);
 		}
 
 		private void _TransferControlText()
@@ -4932,9 +5102,15 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public bool LockUpdate(bool bLock)
+		/// <summary>Holds painting back while bLock is true; painting resumes when it is released.</summary>
+		/// <param name="bLock">[in] true to lock, false to release.</param>
+		/// <returns>The previous setting.</returns>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool LockUpdate([MarshalAs(UnmanagedType.I1)] bool bLock)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			return module.agd(m_pCtrl, bLock);
 		}
 
 		public bool MoveCols(int nFromCol, int nToCol, int nDestCol, RedrawFlags flags, CmdType ctCmd)
@@ -4947,9 +5123,13 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public void RedrawGrid(RedrawFlags flags)
+		/// <summary>Redraws the grid as the flags say.</summary>
+		/// <param name="flags">[in] RedrawFlags.</param>
+		public unsafe void RedrawGrid(RedrawFlags flags)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			module.age(m_pCtrl, flags);
 		}
 
 		public bool RemoveCols(int nFromCol, int nToCol, RedrawFlags flags, CmdType ctCmd)
@@ -4982,14 +5162,31 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
+		/// <summary>Applies a style to a range of cells.</summary>
+		/// <param name="range">[in] The cells.</param>
+		/// <param name="style">[in] The style.</param>
+		/// <param name="mt">[in] How the style combines with the cells' own.</param>
+		/// <returns>true if successful; false otherwise.</returns>
+		[return: MarshalAs(UnmanagedType.I1)]
 		public virtual bool SetStyleRange(Range range, Style style, CellModifyType mt)
 		{
-			throw new NotImplementedException();
+			return SetValueRange(range, style, mt, 0, RedrawFlags.UpdateNow);
 		}
 
-		public bool SetValueRange(Range range, Style style, CellModifyType mt, int nType, RedrawFlags flags)
+		/// <summary>Applies a style, with its value, to a range of cells.</summary>
+		/// <param name="range">[in] The cells.</param>
+		/// <param name="style">[in] The style.</param>
+		/// <param name="mt">[in] How the style combines with the cells' own.</param>
+		/// <param name="nType">[in] 0 for a value, 1 for an expression.</param>
+		/// <param name="flags">[in] RedrawFlags.</param>
+		/// <returns>true if successful; false otherwise.</returns>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool SetValueRange(Range range, Style style, CellModifyType mt, int nType, RedrawFlags flags)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRange(range);
+			return module.abw(m_pCtrl, range, style.CGXStyle, mt, nType, flags);
 		}
 
 		public void RedrawRowCol(Range range, RedrawFlags flags)

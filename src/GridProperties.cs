@@ -122,9 +122,10 @@ namespace Cyrodor.Grid {
             set { throw new System.NotImplementedException(); }
         }
 
-        internal void RedrawGridNow()
+        /// <summary>Redraws the grid of these properties at once.</summary>
+        internal unsafe void RedrawGridNow()
         {
-            throw new System.NotImplementedException();
+            Module.avp(gxProp)->Redraw((uint)RedrawFlags.UpdateNow);
         }
     }
 

@@ -53,7 +53,7 @@ namespace Cyrodor.Grid
 		/// </summary>
 		public static MFCGridControl* ctor(MFCGridControl* p, Cyrodor.Grid.GridControl gridControl)
 		{
-		global::CGXGridCore.Construct(&p->CGXGridCore);
+		global::CGXGridCore.Construct(&p->CGXGridCore, (CWnd*)p);
 		p->GridForm = GCHandle.ToIntPtr(GCHandle.Alloc(gridControl));
 		return p;
 		}
@@ -61,7 +61,7 @@ namespace Cyrodor.Grid
 		{
 		if (p->GridForm != IntPtr.Zero)
 			GCHandle.FromIntPtr(p->GridForm).Free();
-		if (p->CGXGridCore.m_pParam != null)
+		if (p->CGXGridCore.m_hState != 0)
 			global::CGXGridCore.Destruct(&p->CGXGridCore);
 		Marshal.FreeHGlobal((IntPtr)p);
 		}

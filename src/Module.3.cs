@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Cyrodor.Grid;
 
 internal partial class Module
@@ -6,21 +7,40 @@ internal partial class Module
     public static unsafe void afl(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bCreateHint) { throw new NotImplementedException(); }
     public static unsafe bool aar(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
     public static unsafe bool aau(MFCGridControl* ctrl, int nCol) { throw new NotImplementedException(); }
-    public static unsafe CString* afm(MFCGridControl* ctrl, uint nRow, uint nCol) { throw new NotImplementedException(); }
-    public static unsafe CString* afp(MFCGridControl* ctrl, uint nRow, uint nCol) { throw new NotImplementedException(); }
+    public static unsafe CString* afm(MFCGridControl* ctrl, uint nRow, uint nCol)
+    {
+        return ctrl->GetExpressionRowCol(nRow, nCol);
+    }
+    public static unsafe CString* afp(MFCGridControl* ctrl, uint nRow, uint nCol)
+    {
+        return ctrl->GetValueRowCol(nRow, nCol);
+    }
     public static unsafe bool abj(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
     public static unsafe bool abl(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags) { throw new NotImplementedException(); }
     public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate) { throw new NotImplementedException(); }
-    public static unsafe int abp(MFCGridControl* ctrl, int nCol) { throw new NotImplementedException(); }
-    public static unsafe int abr(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
+    public static unsafe int abp(MFCGridControl* ctrl, int nCol)
+    {
+        return ctrl->CGXGridCore.GetColWidth((uint)nCol);
+    }
+    public static unsafe int abr(MFCGridControl* ctrl, int nRow)
+    {
+        return ctrl->CGXGridCore.GetRowHeight((uint)nRow);
+    }
     public static unsafe bool abt(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags) { throw new NotImplementedException(); }
     public static unsafe bool abv(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags) { throw new NotImplementedException(); }
     public static unsafe bool abx(MFCGridControl* ctrl, int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
     public static unsafe int abz(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe int acb(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe int agc(MFCGridControl* ctrl, uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
-    public static unsafe void yr(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe void ys(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe void yr(MFCGridControl* ctrl)
+    {
+        // The native window takes over the control's window.
+        ctrl->m_hWnd = ((GridControl)GCHandle.FromIntPtr(ctrl->GridForm).Target).Handle;
+    }
+    public static unsafe void ys(MFCGridControl* ctrl)
+    {
+        ctrl->CGXGridCore.OnGridInitialUpdate();
+    }
     public static unsafe bool acd(MFCGridControl* ctrl, DirectionType direction, int nCell, bool bCanSelectRange) { throw new NotImplementedException(); }
     public static unsafe bool acf(MFCGridControl* ctrl, bool bSaveAndValidate, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
     public static unsafe bool ach(MFCGridControl* ctrl, bool bSelect, int dwSelectRow, int dwSelectCol, int dwOldRow, int dwOldCol) { throw new NotImplementedException(); }
@@ -30,7 +50,10 @@ internal partial class Module
     public static unsafe void yz(MFCGridControl* ctrl, ClickedButtonRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zb(MFCGridControl* ctrl, DeleteCellEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zd(MFCGridControl* ctrl, EndEditingEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe void zf(MFCGridControl* ctrl, GridDrawEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zf(MFCGridControl* ctrl, GridDrawEventArgs e)
+    {
+        Module.__clrcall_old_OnGridDraw(ctrl, e);
+    }
     public static unsafe void zh(MFCGridControl* ctrl, InitCurrentCellEventArgs e) { throw new NotImplementedException(); }
     public static unsafe void zj(MFCGridControl* ctrl, DrawTopLeftBottomRightEventArgs e) { throw new NotImplementedException(); }
     public static unsafe void zl(MFCGridControl* ctrl, DrawGridItemEventArgs e) { throw new NotImplementedException(); }
@@ -49,10 +72,22 @@ internal partial class Module
     public static unsafe bool aan(MFCGridControl* ctrl, StartEditingEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aap(MFCGridControl* ctrl, ValidateCellEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aex(MFCGridControl* ctrl, GetStyleRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe int afa(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe int afd(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe void acm(MFCGridControl* ctrl, int nOldFrozenRows, int nOldHeaderRows, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
-    public static unsafe void aco(MFCGridControl* ctrl, int nOldFrozenCols, int nOldHeaderCols, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe int afa(MFCGridControl* ctrl)
+    {
+        return (int)ctrl->CGXGridCore.GetRowCount();
+    }
+    public static unsafe int afd(MFCGridControl* ctrl)
+    {
+        return (int)ctrl->CGXGridCore.GetColCount();
+    }
+    public static unsafe void acm(MFCGridControl* ctrl, int nOldFrozenRows, int nOldHeaderRows, RedrawFlags flags, bool bCreateHint)
+    {
+        ctrl->FreezeRowsBase(nOldFrozenRows, nOldHeaderRows, flags, bCreateHint);
+    }
+    public static unsafe void aco(MFCGridControl* ctrl, int nOldFrozenCols, int nOldHeaderCols, RedrawFlags flags, bool bCreateHint)
+    {
+        ctrl->FreezeColsBase(nOldFrozenCols, nOldHeaderCols, flags, bCreateHint);
+    }
     public static unsafe bool acq(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool acs(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool acu(MFCGridControl* ctrl) { throw new NotImplementedException(); }
@@ -66,10 +101,22 @@ internal partial class Module
     public static unsafe bool adc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool adf(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool adn(MFCGridControl* ctrl, StoreColWidthEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool adp(MFCGridControl* ctrl, StoreDefaultColWidthEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool adr(MFCGridControl* ctrl, StoreDefaultRowHeightEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool adt(MFCGridControl* ctrl, StoreFrozenColsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool adv(MFCGridControl* ctrl, StoreFrozenRowsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adp(MFCGridControl* ctrl, StoreDefaultColWidthEventArgs e)
+    {
+        return ctrl->OnGridStoreDefaultColWidthBase(e);
+    }
+    public static unsafe bool adr(MFCGridControl* ctrl, StoreDefaultRowHeightEventArgs e)
+    {
+        return ctrl->OnGridStoreDefaultRowHeightBase(e);
+    }
+    public static unsafe bool adt(MFCGridControl* ctrl, StoreFrozenColsEventArgs e)
+    {
+        return ctrl->OnGridStoreFrozenColsBase(e);
+    }
+    public static unsafe bool adv(MFCGridControl* ctrl, StoreFrozenRowsEventArgs e)
+    {
+        return ctrl->OnGridStoreFrozenRowsBase(e);
+    }
     public static unsafe bool adx(MFCGridControl* ctrl, StoreHideColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool adz(MFCGridControl* ctrl, StoreHideRowEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aeb(MFCGridControl* ctrl, StoreInsertColsEventArgs e) { throw new NotImplementedException(); }
@@ -77,14 +124,26 @@ internal partial class Module
     public static unsafe bool aef(MFCGridControl* ctrl, StoreMoveColsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aeh(MFCGridControl* ctrl, StoreMoveRowsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aej(MFCGridControl* ctrl, StoreCopyCellsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool ael(MFCGridControl* ctrl, StoreReadOnlyEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool ael(MFCGridControl* ctrl, StoreReadOnlyEventArgs e)
+    {
+        return ctrl->OnGridStoreReadOnlyBase(e);
+    }
     public static unsafe bool aen(MFCGridControl* ctrl, StoreRemoveColsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aep(MFCGridControl* ctrl, StoreRemoveRowsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aer(MFCGridControl* ctrl, StoreRowHeightEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aet(MFCGridControl* ctrl, StoreStyleRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aev(MFCGridControl* ctrl, StoreZoomEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe int aez(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe int afc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool aev(MFCGridControl* ctrl, StoreZoomEventArgs e)
+    {
+        return ctrl->OnGridStoreZoomBase(e);
+    }
+    public static unsafe int aez(MFCGridControl* ctrl)
+    {
+        return (int)ctrl->GetRowCount();
+    }
+    public static unsafe int afc(MFCGridControl* ctrl)
+    {
+        return (int)ctrl->GetColCount();
+    }
     public static unsafe uint afy(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
     public static unsafe uint afz(MFCGridControl* ctrl, uint nCol) { throw new NotImplementedException(); }
     public static unsafe uint aga(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
@@ -127,4 +186,35 @@ internal partial class Module
     public static unsafe int aiw(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
     public static unsafe int aix(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
     public static unsafe void ais(BasicGridUI* grid, CDC* pDC) { throw new NotImplementedException(); }
+    // GridControl.RowCount set
+    public static unsafe bool afb(MFCGridControl* ctrl, int nRows) { return ctrl->SetRowCount((uint)nRows, (uint)RedrawFlags.Invalidate) != 0; }
+    // GridControl.ColCount set
+    public static unsafe bool afe(MFCGridControl* ctrl, int nCols) { return ctrl->SetColCount((uint)nCols, (uint)RedrawFlags.Invalidate) != 0; }
+    // GridControl.DefaultColWidth set
+    public static unsafe bool aff(MFCGridControl* ctrl, int nWidth) { return ctrl->CGXGridCore.SetDefaultColWidth(nWidth, (uint)RedrawFlags.Invalidate) != 0; }
+    // GridControl.DefaultRowHeight set
+    public static unsafe bool afg(MFCGridControl* ctrl, int nHeight) { return ctrl->CGXGridCore.SetDefaultRowHeight(nHeight, (uint)RedrawFlags.Invalidate) != 0; }
+    // GridControl.ReadOnly set
+    public static unsafe bool afh(MFCGridControl* ctrl, bool bReadOnly) { return ctrl->CGXGridCore.SetReadOnly(bReadOnly ? 1 : 0) != 0; }
+    // GridControl.Zoom set
+    public static unsafe bool afj(MFCGridControl* ctrl, int nZoom) { return ctrl->CGXGridCore.SetZoom(nZoom, (uint)RedrawFlags.Invalidate) != 0; }
+    // GridControl.FrozenCols and HeaderCols set
+    public static unsafe bool afk(MFCGridControl* ctrl, int nFrozenCols, int nHeaderCols) { return ctrl->CGXGridCore.SetFrozenCols((uint)nFrozenCols, (uint)nHeaderCols, (uint)RedrawFlags.Invalidate) != 0; }
+    // GridControl.HeaderRows get
+    public static unsafe int afo(MFCGridControl* ctrl) { return (int)ctrl->CGXGridCore.GetHeaderRows(); }
+    // GridControl.LockUpdate
+    public static unsafe bool agd(MFCGridControl* ctrl, bool bLock) { return ctrl->CGXGridCore.LockUpdate(bLock ? 1 : 0) != 0; }
+    // GridControl.RedrawGrid
+    public static unsafe void age(MFCGridControl* ctrl, RedrawFlags flags) { ctrl->CGXGridCore.Redraw((uint)flags); }
+    // GridControl.SetScrollBarMode
+    public static unsafe void agf(MFCGridControl* ctrl, ScrollBarId id, ScrollBarVisibility vis, bool bRedraw) { ctrl->CGXGridCore.SetScrollBarMode((int)id, (uint)vis, bRedraw ? 1 : 0); }
+    // GridControl.InitParamObject
+    public static unsafe void agg(MFCGridControl* ctrl) { ctrl->CGXGridCore.InitParamObject(); }
+    // GridControl.SetValueRange
+    public static unsafe bool abw(MFCGridControl* ctrl, Range range, CGXStyle* style, CellModifyType mt, int nType, RedrawFlags flags)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg;
+        Module.op_Assign(&rg, range);
+        return ctrl->CGXGridCore.SetStyleRange((CGXRange*)&rg, style, (int)mt, nType, (uint)flags) != 0;
+    }
 }

@@ -536,9 +536,9 @@ unsafe internal partial class Module
     
     public static unsafe CGXStyle* __clrcall_old_SetChoiceList(CGXStyle* ft, ATL.CStringW* s)
     {
-        // The choice list lives at offset 52, next to item data at 48, and is marked by bit 11 at
+        // The choice list lives at offset 56, after the value string at 48, and is marked by bit 11 at
         // offset 4.
-        Module.__clrcall_old_Assign((ATL.CSimpleStringW*)((nint)ft + 52), (ATL.CSimpleStringW*)s);
+        Module.__clrcall_old_Assign((ATL.CSimpleStringW*)((nint)ft + 56), (ATL.CSimpleStringW*)s);
         *(int*)((nint)ft + 4) = (*(int*)((nint)ft + 4) | 2048);
         return ft;
     }
@@ -887,7 +887,7 @@ unsafe internal partial class Module
         Module.__clrcall_CleanupBase((CGXDLLCoreObj*)core);
     }
     
-    public static unsafe int __clrcall_old_WindowProc(Cyrodor.Grid.MFCGridControl* ctrl, uint message, uint wParam, int lParam)
+    public static unsafe int __clrcall_old_WindowProc(Cyrodor.Grid.MFCGridControl* ctrl, uint message, uint wParam, nint lParam)
     {
         return Module.__clrcall_CallWindowProc((CGXGridWnd*)ctrl, message, wParam, lParam);
     }
@@ -946,7 +946,7 @@ unsafe internal partial class Module
         {
             // The row passed in is mapped back through GXGetOldRow, using the value at 1956,
             // before it reaches the core.
-            System.UInt32 _nOldRow = Module.GXGetOldRow(*(int*)((nint)ctrl + 1956), ((System.UInt32)(nRow)));
+            System.UInt32 _nOldRow = Module.GXGetOldRow(*(nint*)((nint)ctrl + 1956), ((System.UInt32)(nRow)));
             CGXGridCore* pCore = (CGXGridCore*)((nint)ctrl + 80);
             if ((*(int*)((nint)pCore + 1828) == 0/* FALSE*/)) {
                 return Cyrodor.Grid._cast._bool(Module.__clrcall_CallOnLButtonDblClkRowCol(pCore, _nOldRow));
@@ -1036,7 +1036,7 @@ unsafe internal partial class Module
     {
         // In this mode the native side counts rows as 2n+2, for example 3 frozen rows are sent as
         // 8. GetFrozenRows undoes this.
-        if (Module.__clrcall_old_FrozenInRange(*(int*)((nint)ctrl + 1956))) {
+        if (Module.__clrcall_old_FrozenInRange(*(nint*)((nint)ctrl + 1956))) {
             nFrozenRows = ((nFrozenRows * 2u) 
                         + 2u);
             nHeaderRows = ((nHeaderRows * 2u) 
@@ -1048,7 +1048,7 @@ unsafe internal partial class Module
     public static unsafe uint __clrcall_old_GetFrozenRows(Cyrodor.Grid.MFCGridControl* ctrl)
     {
         System.UInt32 rf = Module.__clrcall_CallGetFrozenRows((CGXGridCore*)((nint)ctrl + 80));
-        if ((Module.__clrcall_old_FrozenInRange(*(int*)((nint)ctrl + 1956)) 
+        if ((Module.__clrcall_old_FrozenInRange(*(nint*)((nint)ctrl + 1956)) 
                     && (1u < rf))) {
             rf = ((rf - 2u) 
                         >> 1);

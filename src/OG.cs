@@ -41,7 +41,7 @@ namespace Cyrodor.Grid
 
 		private unsafe CGXStyle* GetBaseStyle(ushort id)
 		{
-			throw new System.NotImplementedException();
+			return gxStylesMap->LookupStyle(id);
 		}
 	}
 

@@ -374,9 +374,10 @@ namespace Cyrodor.Grid
 		System.GC.SuppressFinalize(this);
 	}
 
-		internal void RedrawGridNow()
+		/// <summary>Redraws the grid of this parameter object at once.</summary>
+		internal unsafe void RedrawGridNow()
 		{
-			throw new NotImplementedException();
+			Module.avu(gxParam)->Redraw((uint)RedrawFlags.UpdateNow);
 		}
 	}
 }

@@ -280,7 +280,11 @@ namespace Cyrodor.Grid
 
 		public virtual unsafe NumericFormat Format
 		{
-			set { throw new System.NotImplementedException(); }
+			set
+			{
+				*(int*) ((byte*) this.cgxStyle_ + 36) = *(int*) ((byte*) this.cgxStyle_ + 36) & ~31 | (int) value & 31;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 24;
+			}
 			get
 			{
 				// Format is the low 5 bits of the word at offset 36, values 0 to 31. When the flag
@@ -303,7 +307,11 @@ namespace Cyrodor.Grid
 
 		public virtual unsafe int Places
 		{
-			set { throw new System.NotImplementedException(); }
+			set
+			{
+				*(int*) ((byte*) this.cgxStyle_ + 36) = *(int*) ((byte*) this.cgxStyle_ + 36) & ~(15 << 5) | (value & 15) << 5;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 25;
+			}
 			get
 			{
 				// Places shares the word at offset 36 with Format and takes 4 bits from bit 5
@@ -395,35 +403,57 @@ namespace Cyrodor.Grid
 			return new Style(this);
 		}
 	
-		public Style()
+		/// <summary>An empty style that owns its native style.</summary>
+		public unsafe Style()
 		{
-			throw new NotImplementedException();
+			cgxStyle_ = global::CGXStyle.Create();
+			m_bOwner = true;
 		}
-		public Style(Style src)
+		/// <summary>A copy of src that owns its own native style.</summary>
+		public unsafe Style(Style src)
 		{
-			throw new NotImplementedException();
+			cgxStyle_ = global::CGXStyle.Clone(src.cgxStyle_);
+			m_bOwner = true;
 		}
+
+		~Style()
+		{
+			Dispose(false);
+		}
+		/// <summary>Gives the shared default style the values the getters fall back to.</summary>
 		internal void SetDefaults()
 		{
-			throw new NotImplementedException();
+			this.Format = NumericFormat.Default;
+			this.Places = 0;
 		}
-		protected virtual void Dispose(bool disposing)
+		/// <summary>Frees the native style if this object owns it.</summary>
+		protected virtual unsafe void Dispose(bool disposing)
 		{
-			throw new NotImplementedException();
+			if (m_bDisposed)
+				return;
+			m_bDisposed = true;
+			if (m_bOwner)
+				global::CGXStyle.Destroy(cgxStyle_);
+			cgxStyle_ = null;
 		}
 		internal void __dtor()
 		{
-			throw new NotImplementedException();
+			Dispose();
 		}
 		public virtual unsafe ControlType Control
 		{
 			get { throw new NotImplementedException(); }
 			set { throw new NotImplementedException(); }
 		}
+		/// <summary>The value of the cell, as text.</summary>
 		public virtual unsafe string Value
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeValue ? global::CGXStyle.GetValue(this.cgxStyle_) : string.Empty; }
+			set
+			{
+				fixed (char* p = value)
+					global::Module.op_Assign(this.cgxStyle_, (ushort*)p);
+			}
 		}
 		public virtual unsafe string ChoiceList
 		{

@@ -1,50 +1,14 @@
 // Stand-in for the native grid engine (the CGX* and IGX* classes and the engine functions of Module).
-
 // It is a plain managed replacement of the engine the grid was built on: it keeps the grid's data,
-
 // runs its commands and paints it, as ../README.md describes, and is not that engine.
 
 using System;
 using System.Runtime.InteropServices;
 using Cyrodor.Grid;
 
-
 [StructLayout(LayoutKind.Explicit, Size = 1912)]
 internal unsafe partial struct CGXGridCore
 {
-	[FieldOffset(8)] public CGXGridParam* m_pParam;
-	[FieldOffset(16)] public CGXData* m_pData;
-
-	/// <summary>Builds the core in place: its parameter block with its properties and styles map, and its data.</summary>
-	public static void Construct(CGXGridCore* core)
-	{
-		CGXGridParam* param = Engine.Alloc<CGXGridParam>();
-		param->m_pGrid = core;
-		param->m_pProperties = Engine.Alloc<CGXProperties>();
-		param->m_pProperties->m_pGrid = core;
-		param->m_StylesMap = Engine.Alloc<CGXStylesMap>();
-		core->m_pParam = param;
-		core->m_pData = Engine.Alloc<CGXData>();
-		core->m_pData->m_pGrid = core;
-	}
-
-	/// <summary>Frees what Construct allocated.</summary>
-	public static void Destruct(CGXGridCore* core)
-	{
-		Engine.Free(core->m_pParam->m_pProperties);
-		Engine.Free(core->m_pParam->m_StylesMap);
-		Engine.Free(core->m_pParam);
-		Engine.Free(core->m_pData);
-	}
-
-	[FieldOffset(1144)] public int m_nFrozenCols;
-	[FieldOffset(1148)] public int m_nFrozenRows;
-	[FieldOffset(1280)] public int m_bUseSavedFrozen;
-	[FieldOffset(1304)] public int m_nSavedFrozenCols;
-	[FieldOffset(1308)] public int m_nSavedFrozenRows;
-	public uint GetHeaderCols() { throw new NotImplementedException(); }
-	public void FreezeRows(uint nOldFrozenRows, uint nOldHeaderRows, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-	public void FreezeCols(uint nOldFrozenCols, uint nOldHeaderCols, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 	public int OnEditCopy() { throw new NotImplementedException(); }
 	public int OnEditPaste() { throw new NotImplementedException(); }
 	public int OnEditCut() { throw new NotImplementedException(); }
@@ -56,22 +20,10 @@ internal unsafe partial struct CGXGridCore
 	public void SetTracking(int b) { throw new NotImplementedException(); }
 	public int OnEditUndo() { throw new NotImplementedException(); }
 	public int OnEditRedo() { throw new NotImplementedException(); }
-	public int StoreDefaultColWidth(int nWidth) { throw new NotImplementedException(); }
-	public int StoreDefaultRowHeight(int nHeight) { throw new NotImplementedException(); }
-	public int StoreFrozenCols(uint nFrozenCols, uint nHeaderCols) { throw new NotImplementedException(); }
-	public int StoreFrozenRows(uint nFrozenRows, uint nHeaderRows) { throw new NotImplementedException(); }
-	public int StoreReadOnly(int bReadOnly) { throw new NotImplementedException(); }
-	public int StoreZoom(int nZoom, int bCreateHint) { throw new NotImplementedException(); }
 	public uint GetNumberCols() { throw new NotImplementedException(); }
 	public uint GetNumberParentGridCols() { throw new NotImplementedException(); }
 	public int OnLButtonClickedRowCol(uint flags, CPoint point) { throw new NotImplementedException(); }
-	public CString* GetValueRowCol(uint nRow, uint nCol) { throw new NotImplementedException(); }
-	public CString* GetExpressionRowCol(uint nRow, uint nCol) { throw new NotImplementedException(); }
 	public int MergeCells(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd) { throw new NotImplementedException(); }
-	public int SetColWidth(uint nFromCol, uint nToCol, int nWidth, int* anWidthArray, uint flags, int ctCmd) { throw new NotImplementedException(); }
-	public int SetRowHeight(uint nFromRow, uint nToRow, int nHeight, int* anHeightArray, uint flags, int ctCmd) { throw new NotImplementedException(); }
-	public void CalcRectFromRowColEx(CRect* c, uint nRow, uint nCol) { throw new NotImplementedException(); }
-	public void CalcRectFromRowColEx(CRect* c, uint nStartRow, uint nStartCol, uint nEndRow, uint nEndCol) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt) { throw new NotImplementedException(); }
 	public uint GetClientRow(uint nRow) { throw new NotImplementedException(); }
@@ -79,8 +31,6 @@ internal unsafe partial struct CGXGridCore
 	public uint GetRow(uint nClientRow) { throw new NotImplementedException(); }
 	public uint GetCol(uint nClientCol) { throw new NotImplementedException(); }
 	public int IsCurrentCell(uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
-	public int SetRowCount(uint nRows, uint flags) { throw new NotImplementedException(); }
-	public int SetColCount(uint nCols, uint flags) { throw new NotImplementedException(); }
 	public uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell) { throw new NotImplementedException(); }
 	public uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell) { throw new NotImplementedException(); }
 	public int SetValueRange(uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
@@ -91,31 +41,6 @@ internal unsafe partial struct CGXGridCore
 	public void HideCols(uint nFromCol, uint nToCol, int bHide, int* abHideArray, uint flags, int ctCmd) { throw new NotImplementedException(); }
 }
 
-[StructLayout(LayoutKind.Explicit, Size = 464)]
-internal unsafe partial struct CGXGridParam
-{
-	[FieldOffset(96)] public CGXGridCore* m_pGrid;
-	[FieldOffset(8)] public CGXProperties* m_pProperties;
-	[FieldOffset(16)] public CGXStylesMap* m_StylesMap;
-	[FieldOffset(24)] public int m_boExcelLikeFrameCurrentCell;
-	[FieldOffset(28)] public int m_boExcelLikeSelectionFrame;
-	[FieldOffset(32)] public int m_boExcelLikeHeaders;
-	[FieldOffset(36)] public int m_boExcelLikeScrolling;
-	[FieldOffset(40)] public int m_boNumberedRowHeaders;
-	[FieldOffset(44)] public int m_boNumberedColHeaders;
-	[FieldOffset(48)] public int m_boSortVertical;
-	[FieldOffset(52)] public int m_boSortHorizontal;
-	[FieldOffset(56)] public int m_hcmHideCurrentCellMode;
-	[FieldOffset(60)] public int m_boTransparent;
-	[FieldOffset(64)] public int m_boSmartResize;
-	[FieldOffset(68)] public int m_boLockReadOnly;
-	[FieldOffset(72)] public int m_nListMode;
-	[FieldOffset(76)] public int m_nExpressionDisplay;
-	[FieldOffset(80)] public int m_nActivateCurCell;
-	[FieldOffset(88)] public short m_drawOrder;
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 80)]
 internal unsafe partial struct CGXGridWnd
 {
 	public void OnGridActivate() { throw new NotImplementedException(); }
@@ -126,27 +51,6 @@ internal unsafe partial struct CGXGridWnd
 internal unsafe partial struct CGXBitArray
 {
 	public int GetAt(uint nIndex) { throw new NotImplementedException(); }
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 272)]
-internal unsafe partial struct CGXProperties
-{
-	[FieldOffset(8)] public CGXGridCore* m_pGrid;
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 16)]
-internal unsafe partial struct CGXStylesMap
-{
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 64)]
-internal unsafe partial struct CGXStyle
-{
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 12)]
-internal unsafe partial struct CGXBrush
-{
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -172,12 +76,6 @@ internal unsafe partial struct CGXControl
 [StructLayout(LayoutKind.Explicit, Size = 48)]
 internal unsafe partial struct CGXStatic
 {
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 8)]
-internal unsafe partial struct CGXData
-{
-	[FieldOffset(0)] public CGXGridCore* m_pGrid;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 92)]
@@ -248,32 +146,11 @@ internal static unsafe class Engine
 
 internal partial class Module
 {
-
     public static unsafe void axh(CGXGridCore* core, int bSet, int arg2) { throw new NotImplementedException(); }
-
-    public static unsafe void GXSetNewGridLineMode(int bEnable, uint style, int bNoHeaderBorders) { throw new NotImplementedException(); }
-
-    public static unsafe int awf(CGXGridParam* param) { throw new NotImplementedException(); }
-
-    public static unsafe void awg(CGXGridParam* param, int bEnable) { throw new NotImplementedException(); }
-
-    public static unsafe int awh(CGXGridCore* core) { throw new NotImplementedException(); }
-
-    public static unsafe void axc(CGXGridCore* core, int mode, int bRedraw) { throw new NotImplementedException(); }
-
-    public static unsafe int awi(CGXGridCore* core) { throw new NotImplementedException(); }
-
-    public static unsafe void axf(CGXGridCore* core, int mode, int bRedraw) { throw new NotImplementedException(); }
 
     public static unsafe int axt(CGXGridCore* core) { throw new NotImplementedException(); }
 
-    public static unsafe void un(CGXBrush* brush, uint color) { throw new NotImplementedException(); }
-
-    public static unsafe void vh(CGXStyle* style, uint rgbColor) { throw new NotImplementedException(); }
-
     public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe CGXGridCore* avu(CGXGridParam* param) { return param->m_pGrid; }
 
     public static unsafe void avv(CGXGridParam* param, int nListMode) { throw new NotImplementedException(); }
 
@@ -281,13 +158,9 @@ internal partial class Module
 
     public static unsafe void avx(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
 
-    public static unsafe CGXGridCore* avp(CGXProperties* prop) { return prop->m_pGrid; }
-
     public static unsafe void bfp(CGXGridParam* param, uint wFlags) { throw new NotImplementedException(); }
 
     public static unsafe int bfq(CGXGridParam* param, ushort wFlags) { throw new NotImplementedException(); }
-
-    public static unsafe CGXGridCore* avo(CGXData* data) { return data->m_pGrid; }
 
     public static unsafe int bgk(CGXStyle* style, ushort id) { throw new NotImplementedException(); }
 
@@ -307,7 +180,11 @@ internal partial class Module
 
     public static unsafe void awa(CGXGridCore* core, int a1, int a2, int a3, int delay) { throw new NotImplementedException(); }
 
-    public static unsafe void avz(CGXGridCore* core, int bEnable) { throw new NotImplementedException(); }
+    public static unsafe void avz(CGXGridCore* core, int bEnable)
+    {
+        // Tool tips are the grid window's to show; it is told through its override.
+        CGXGridCore.Ctrl(core)->ShowTooltipWindow(bEnable);
+    }
 
     public static unsafe void avy(CGXGridCore* core) { throw new NotImplementedException(); }
 
@@ -324,12 +201,6 @@ internal partial class Module
     public static unsafe void CGXWndWrapper_OnPostCalcRedrawFromScroll(CGXWndWrapper* w) { throw new NotImplementedException(); }
 
     public static unsafe void CGXRange_CGXRange(CGXRange* dst, CGXRange* src) { throw new NotImplementedException(); }
-
-    public static unsafe uint um(CGXBrush* brush) { throw new NotImplementedException(); }
-
-    public static unsafe uint up(CGXBrush* brush) { throw new NotImplementedException(); }
-
-    public static unsafe void GXInit(int a, int b, int c) { throw new NotImplementedException(); }
 
     public static unsafe void __clrcall_old_DeleteAtFont(CGXFont* font, long key) { throw new NotImplementedException(); }
 
@@ -353,15 +224,9 @@ internal partial class Module
 
     public static unsafe void __clrcall_CleanupBase(CGXDLLCoreObj* core) { throw new NotImplementedException(); }
 
-    public static unsafe int __clrcall_CallWindowProc(CGXGridWnd* wnd, uint message, uint wParam, int lParam) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_CallDrawGridObj(CGXGridCore* core, CDC* pDC) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_DoDoubleBuffer(CGXDLLCoreObj* core, CDC* pDC) { throw new NotImplementedException(); }
-
     public static unsafe int __clrcall_CallOnProcessKeys(CGXGridCore* core, CWnd* sender, uint nMessage, uint nChar, uint nRepCnt, uint flags) { throw new NotImplementedException(); }
 
-    public static unsafe uint GXGetOldRow(int map, uint nRow) { throw new NotImplementedException(); }
+    public static unsafe uint GXGetOldRow(nint map, uint nRow) { throw new NotImplementedException(); }
 
     public static unsafe int __clrcall_CallOnLButtonDblClkRowCol(CGXGridCore* core, uint nRow) { throw new NotImplementedException(); }
 
@@ -376,10 +241,6 @@ internal partial class Module
     public static unsafe int __clrcall_old_CallMoveCurrentCell(CGXDLLCoreObj* core, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
 
     public static unsafe int __clrcall_CallTransferCurrentCell(CGXGridCore* core, int bSaveAndValidate, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_CallSetFrozenRows(CGXGridCore* core, uint nFrozenRows, uint nHeaderRows, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe uint __clrcall_CallGetFrozenRows(CGXGridCore* core) { throw new NotImplementedException(); }
 
     public static unsafe CRect* ajd(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag) { throw new NotImplementedException(); }
 
@@ -505,4 +366,31 @@ internal partial class Module
 
     public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle) { throw new NotImplementedException(); }
 
+    public static unsafe void ayd(CWnd* wnd) { throw new NotImplementedException(); }
+
+    public static unsafe int auq(uint logWeight) { throw new NotImplementedException(); }
+
+    public static unsafe int aus(uint logOrientation) { throw new NotImplementedException(); }
+
+    public static unsafe double aur(uint logHeight) { throw new NotImplementedException(); }
+
+    public static unsafe ushort* awm(uint nFaceName) { throw new NotImplementedException(); }
+
+    public static unsafe void bbo(CByteArray* bytes) { throw new NotImplementedException(); }
+
+    public static unsafe uint __clrcall_old_ConvWeightWin2Log(int nWeight) { throw new NotImplementedException(); }
+
+    public static unsafe int __clrcall_old_ConvWeightLog2Win(uint logWeight) { throw new NotImplementedException(); }
+
+    public static unsafe uint __clrcall_old_ConvHeightWin2Log(double size) { throw new NotImplementedException(); }
+
+    public static unsafe uint __clrcall_old_ConvOrientationWin2Log(int orientation) { throw new NotImplementedException(); }
+
+    public static unsafe uint __clrcall_old_AddFaceName(ushort* facename) { throw new NotImplementedException(); }
+
+    public static unsafe void __clrcall_old_FreeNodes(uint ptr) { throw new NotImplementedException(); }
+
+    public static unsafe void __clrcall_old_DisplayWaitCursor(int n) { throw new NotImplementedException(); }
+
+    internal static int _gxnPatternCount;
 }

@@ -1,30 +1,64 @@
 // Stand-in for MFC and the Win32 API under the native grid: the types and functions the grid calls,
-
 // each doing the small part of their work the grid relies on. It is not MFC.
 
 using System;
 using System.Runtime.InteropServices;
 using Cyrodor.Grid;
 
-
+/// <summary>A window: +28 its handle (the Windows Forms handle of the control it stands for).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 40)]
 internal unsafe partial struct CWnd
 {
+	[FieldOffset(28)] public IntPtr m_hWnd;
+
+	/// <summary>The Windows Forms control behind the window, or null while none is attached.</summary>
+	public static System.Windows.Forms.Control Control(CWnd* wnd)
+	{
+		return wnd == null || wnd->m_hWnd == IntPtr.Zero ? null : System.Windows.Forms.Control.FromHandle(wnd->m_hWnd);
+	}
 }
 
+/// <summary>A device context: +4 its handle, here the GCHandle of the Graphics it draws on.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct CDC
 {
+	[FieldOffset(4)] public int m_hDC;
+
+	public static CDC* FromGraphics(System.Drawing.Graphics g)
+	{
+		CDC* dc = Engine.Alloc<CDC>();
+		dc->m_hDC = (int)GCHandle.ToIntPtr(GCHandle.Alloc(g));
+		return dc;
+	}
+
+	public static System.Drawing.Graphics Graphics(CDC* dc)
+	{
+		return (System.Drawing.Graphics)GCHandle.FromIntPtr((IntPtr)dc->m_hDC).Target;
+	}
+
+	public static void Delete(CDC* dc)
+	{
+		GCHandle.FromIntPtr((IntPtr)dc->m_hDC).Free();
+		Engine.Free(dc);
+	}
 }
 
+/// <summary>A point: x, y.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct CPoint
 {
+	[FieldOffset(0)] public int x;
+	[FieldOffset(4)] public int y;
 }
 
+/// <summary>A rectangle: left, top, right, bottom.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 internal unsafe partial struct CRect
 {
+	[FieldOffset(0)] public int left;
+	[FieldOffset(4)] public int top;
+	[FieldOffset(8)] public int right;
+	[FieldOffset(12)] public int bottom;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -32,9 +66,14 @@ internal unsafe partial struct CSize
 {
 }
 
+/// <summary>A rectangle: left, top, right, bottom.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 internal unsafe partial struct tagRECT
 {
+	[FieldOffset(0)] public int left;
+	[FieldOffset(4)] public int top;
+	[FieldOffset(8)] public int right;
+	[FieldOffset(12)] public int bottom;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -152,11 +191,16 @@ internal unsafe partial struct tagLOGFONTW
 {
 }
 
+/// <summary>The process-wide state of the MFC stand-in.</summary>
+internal static unsafe class Mfc
+{
+	public static CWinApp* App;
+	public static CWinApp* ExtensionModule;
+	public static bool CommonControls;
+}
+
 internal partial class Module
 {
-
-    public static unsafe void ayd(CWnd* wnd) { throw new NotImplementedException(); }
-
     public static unsafe void* AfxGetModuleState() { throw new NotImplementedException(); }
 
     public static unsafe void CDialog_SetHelpID(CWnd* wnd, int id) { throw new NotImplementedException(); }
@@ -179,21 +223,29 @@ internal partial class Module
 
     public static unsafe void FillRect(int hdc, tagRECT* rect, int hbrush) { throw new NotImplementedException(); }
 
-    public static unsafe int auq(uint logWeight) { throw new NotImplementedException(); }
+    public static unsafe void AfxInitExtensionModule(CWinApp* app)
+    {
+        Mfc.ExtensionModule = app;
+    }
 
-    public static unsafe int aus(uint logOrientation) { throw new NotImplementedException(); }
+    public static unsafe void InitCommonControls()
+    {
+        // The common controls are those of Windows Forms here, which need no registering; the call only
+        // marks that the program asked for them.
+        Mfc.CommonControls = true;
+    }
 
-    public static unsafe double aur(uint logHeight) { throw new NotImplementedException(); }
+    public static unsafe int AfxWinInit(CWinApp* app)
+    {
+        Mfc.App = app;
+        return 1;
+    }
 
-    public static unsafe ushort* awm(uint nFaceName) { throw new NotImplementedException(); }
-
-    public static unsafe void AfxInitExtensionModule(CWinApp* app) { throw new NotImplementedException(); }
-
-    public static unsafe void InitCommonControls() { throw new NotImplementedException(); }
-
-    public static unsafe int AfxWinInit(CWinApp* app) { throw new NotImplementedException(); }
-
-    public static unsafe int AfxWinTerm(CWinApp* app) { throw new NotImplementedException(); }
+    public static unsafe int AfxWinTerm(CWinApp* app)
+    {
+        Mfc.App = null;
+        return 1;
+    }
 
     public static unsafe void AfxThrowMemoryException() { throw new NotImplementedException(); }
 
@@ -213,6 +265,5 @@ internal partial class Module
 
     public static unsafe void ShowScrollBar(int hWnd, int nBar, int bShow) { throw new NotImplementedException(); }
 
-    public static unsafe void bbo(CByteArray* bytes) { throw new NotImplementedException(); }
-
+    public static unsafe int __clrcall_AttachHandle(CGdiObject* obj, void* h) { throw new NotImplementedException(); }
 }

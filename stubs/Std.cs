@@ -1,15 +1,12 @@
 // Stand-in for the C++ standard library and C runtime under the native grid: the containers and
-
 // functions the grid calls, with the layouts its code reads. It is not the standard library.
 
 using System;
 using System.Runtime.InteropServices;
 using Cyrodor.Grid;
 
-
 namespace std
 {
-
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct ContainerA
 {
@@ -84,6 +81,11 @@ internal unsafe partial struct std_CGXRange___Scalar_ptr_iterator_tag
 
 internal partial class Module
 {
+    public static unsafe void __clrcall_CleanupVal(std.ContainerValA* c) { throw new NotImplementedException(); }
+
+    public static unsafe void __clrcall_CleanupVal(std.ContainerValB* c) { throw new NotImplementedException(); }
+
+    public static unsafe void __clrcall_CleanupVal(std.ContainerValC* c) { throw new NotImplementedException(); }
 
     public static unsafe int _wtoi(ushort* s) { throw new NotImplementedException(); }
 
@@ -103,6 +105,11 @@ internal partial class Module
 
     public static unsafe void delete(void* p) { throw new NotImplementedException(); }
 
-    public static unsafe uint wcslen(ushort* s) { throw new NotImplementedException(); }
-
+    public static unsafe uint wcslen(ushort* s)
+    {
+        uint n = 0;
+        while (s[n] != 0)
+            n++;
+        return n;
+    }
 }

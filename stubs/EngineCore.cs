@@ -1,0 +1,591 @@
+// Stand-in for the native grid engine, its core: CGXGridCore with its parameter block, properties,
+// styles map and data, and the core functions of Module. It keeps the grid's counts, sizes, frozen
+// and header rows and columns, zoom, read-only state and cell styles, and calls the project's
+// overrides where the engine calls a virtual (the core sits at MFCGridControl+80). It is not the
+// engine's core.
+
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Cyrodor.Grid;
+
+/// <summary>What the stand-in keeps of one grid beside the fields of its core.</summary>
+internal sealed unsafe class GridState
+{
+	public int RowCount, ColCount;
+	public int DefaultColWidth = 70, DefaultRowHeight = 15;
+	public readonly Dictionary<int, int> ColWidths = new Dictionary<int, int>();
+	public readonly Dictionary<int, int> RowHeights = new Dictionary<int, int>();
+	public readonly HashSet<int> HiddenRows = new HashSet<int>();
+	public readonly HashSet<int> HiddenCols = new HashSet<int>();
+	public readonly Dictionary<long, IntPtr> Cells = new Dictionary<long, IntPtr>();
+	public int Zoom = 100;
+	public bool ReadOnly;
+	public bool LockUpdate;
+	public bool Initialized;
+	public int TopRow = 1, LeftCol = 1;
+	public int FloatCellsMode, MergeCellsMode;
+	public readonly uint[] ScrollBarMode = new uint[2];
+
+	public static long Key(uint nRow, uint nCol)
+	{
+		return (long)nRow << 32 | nCol;
+	}
+
+	public CGXStyle* CellStyle(uint nRow, uint nCol)
+	{
+		IntPtr p;
+		return Cells.TryGetValue(Key(nRow, nCol), out p) ? (CGXStyle*)p : null;
+	}
+}
+
+internal unsafe partial struct CGXGridCore
+{
+	[FieldOffset(0)] public int m_hState;
+	[FieldOffset(8)] public CGXGridParam* m_pParam;
+	[FieldOffset(16)] public CGXData* m_pData;
+	[FieldOffset(24)] public ATL.CSimpleStringW m_sValue;
+	[FieldOffset(32)] public CWnd* m_pGridWnd;
+	[FieldOffset(1144)] public int m_nFrozenCols;
+	[FieldOffset(1148)] public int m_nFrozenRows;
+	[FieldOffset(1152)] public int m_nHeaderCols;
+	[FieldOffset(1156)] public int m_nHeaderRows;
+	[FieldOffset(1280)] public int m_bUseSavedFrozen;
+	[FieldOffset(1304)] public int m_nSavedFrozenCols;
+	[FieldOffset(1308)] public int m_nSavedFrozenRows;
+
+	/// <summary>Builds the core in place for the window part wnd. Its parameter object comes from InitParamObject.</summary>
+	public static void Construct(CGXGridCore* core, CWnd* wnd)
+	{
+		core->m_hState = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new GridState()));
+		core->m_pGridWnd = wnd;
+		core->m_pData = Engine.Alloc<CGXData>();
+		core->m_pData->m_pGrid = core;
+		ATL.CSimpleStringW.Init(&core->m_sValue);
+	}
+
+	/// <summary>Frees what Construct and InitParamObject allocated.</summary>
+	public static void Destruct(CGXGridCore* core)
+	{
+		GridState st = State(core);
+		foreach (IntPtr p in st.Cells.Values)
+			CGXStyle.Destroy((CGXStyle*)p);
+		if (core->m_pParam != null)
+			CGXGridParam.Destroy(core->m_pParam);
+		Engine.Free(core->m_pData);
+		ATL.CSimpleStringW.Destroy(&core->m_sValue);
+		GCHandle.FromIntPtr((IntPtr)core->m_hState).Free();
+	}
+
+	public static GridState State(CGXGridCore* core)
+	{
+		return (GridState)GCHandle.FromIntPtr((IntPtr)core->m_hState).Target;
+	}
+
+	/// <summary>The grid window whose core this is; the engine calls its overrides.</summary>
+	public static MFCGridControl* Ctrl(CGXGridCore* core)
+	{
+		return (MFCGridControl*)((byte*)core - 80);
+	}
+
+	private CGXGridCore* Self { get { fixed (CGXGridCore* p = &this) return p; } }
+
+	/// <summary>Gives the core a parameter object with its properties and base styles, unless it has one.</summary>
+	public void InitParamObject()
+	{
+		if (m_pParam == null)
+			m_pParam = CGXGridParam.Create(Self);
+	}
+
+	public uint GetRowCount()
+	{
+		return (uint)State(Self).RowCount;
+	}
+
+	public uint GetColCount()
+	{
+		return (uint)State(Self).ColCount;
+	}
+
+	public int SetRowCount(uint nRows, uint flags)
+	{
+		State(Self).RowCount = (int)nRows;
+		Redraw(flags);
+		return 1;
+	}
+
+	public int SetColCount(uint nCols, uint flags)
+	{
+		State(Self).ColCount = (int)nCols;
+		Redraw(flags);
+		return 1;
+	}
+
+	/// <summary>The width of a column as set, without zoom; 0 while it is hidden.</summary>
+	public int GetColWidth(uint nCol)
+	{
+		GridState st = State(Self);
+		int w;
+		if (st.HiddenCols.Contains((int)nCol))
+			return 0;
+		return st.ColWidths.TryGetValue((int)nCol, out w) ? w : st.DefaultColWidth;
+	}
+
+	public int GetRowHeight(uint nRow)
+	{
+		GridState st = State(Self);
+		int h;
+		if (st.HiddenRows.Contains((int)nRow))
+			return 0;
+		return st.RowHeights.TryGetValue((int)nRow, out h) ? h : st.DefaultRowHeight;
+	}
+
+	public int SetColWidth(uint nFromCol, uint nToCol, int nWidth, int* anWidthArray, uint flags, int ctCmd)
+	{
+		GridState st = State(Self);
+		for (uint c = nFromCol; c <= nToCol; c++)
+			st.ColWidths[(int)c] = anWidthArray != null ? anWidthArray[c - nFromCol] : nWidth;
+		Redraw(flags);
+		return 1;
+	}
+
+	public int SetRowHeight(uint nFromRow, uint nToRow, int nHeight, int* anHeightArray, uint flags, int ctCmd)
+	{
+		GridState st = State(Self);
+		for (uint r = nFromRow; r <= nToRow; r++)
+			st.RowHeights[(int)r] = anHeightArray != null ? anHeightArray[r - nFromRow] : nHeight;
+		Redraw(flags);
+		return 1;
+	}
+
+	public int StoreDefaultColWidth(int nWidth)
+	{
+		State(Self).DefaultColWidth = nWidth;
+		return 1;
+	}
+
+	public int StoreDefaultRowHeight(int nHeight)
+	{
+		State(Self).DefaultRowHeight = nHeight;
+		return 1;
+	}
+
+	/// <summary>Sets the default column width through the grid's StoreDefaultColWidth override.</summary>
+	public int SetDefaultColWidth(int nWidth, uint flags)
+	{
+		if (Ctrl(Self)->OnGridStoreDefaultColWidth(nWidth) == 0)
+			return 0;
+		Redraw(flags);
+		return 1;
+	}
+
+	public int SetDefaultRowHeight(int nHeight, uint flags)
+	{
+		if (Ctrl(Self)->OnGridStoreDefaultRowHeight(nHeight) == 0)
+			return 0;
+		Redraw(flags);
+		return 1;
+	}
+
+	public int StoreFrozenRows(uint nFrozenRows, uint nHeaderRows)
+	{
+		m_nFrozenRows = (int)nFrozenRows;
+		m_nHeaderRows = (int)nHeaderRows;
+		return 1;
+	}
+
+	public int StoreFrozenCols(uint nFrozenCols, uint nHeaderCols)
+	{
+		m_nFrozenCols = (int)nFrozenCols;
+		m_nHeaderCols = (int)nHeaderCols;
+		return 1;
+	}
+
+	/// <summary>Brings the view up to date after the frozen rows changed.</summary>
+	public void FreezeRows(uint nOldFrozenRows, uint nOldHeaderRows, uint flags, int bCreateHint)
+	{
+		GridState st = State(Self);
+		st.TopRow = Math.Max(st.TopRow, m_nFrozenRows + 1);
+		Redraw(flags);
+	}
+
+	public void FreezeCols(uint nOldFrozenCols, uint nOldHeaderCols, uint flags, int bCreateHint)
+	{
+		GridState st = State(Self);
+		st.LeftCol = Math.Max(st.LeftCol, m_nFrozenCols + 1);
+		Redraw(flags);
+	}
+
+	/// <summary>Stores the frozen and header rows through the grid's override, then lets it update the view.</summary>
+	public int SetFrozenRows(uint nFrozenRows, uint nHeaderRows, uint flags)
+	{
+		uint nOldFrozen = (uint)m_nFrozenRows, nOldHeader = (uint)m_nHeaderRows;
+		if (Ctrl(Self)->OnGridStoreFrozenRows(nFrozenRows, nHeaderRows) == 0)
+			return 0;
+		Ctrl(Self)->FreezeRows(nOldFrozen, nOldHeader, flags, 1);
+		return 1;
+	}
+
+	public int SetFrozenCols(uint nFrozenCols, uint nHeaderCols, uint flags)
+	{
+		uint nOldFrozen = (uint)m_nFrozenCols, nOldHeader = (uint)m_nHeaderCols;
+		if (Ctrl(Self)->OnGridStoreFrozenCols(nFrozenCols, nHeaderCols) == 0)
+			return 0;
+		Ctrl(Self)->FreezeCols(nOldFrozen, nOldHeader, flags, 1);
+		return 1;
+	}
+
+	public uint GetHeaderRows()
+	{
+		return (uint)m_nHeaderRows;
+	}
+
+	public uint GetHeaderCols()
+	{
+		return (uint)m_nHeaderCols;
+	}
+
+	public int StoreReadOnly(int bReadOnly)
+	{
+		State(Self).ReadOnly = bReadOnly != 0;
+		return 1;
+	}
+
+	public int SetReadOnly(int bReadOnly)
+	{
+		return Ctrl(Self)->OnGridStoreReadOnly(bReadOnly);
+	}
+
+	public int StoreZoom(int nZoom, int bCreateHint)
+	{
+		State(Self).Zoom = nZoom;
+		return 1;
+	}
+
+	public int SetZoom(int nZoom, uint flags)
+	{
+		if (Ctrl(Self)->OnGridStoreZoom(nZoom, 1) == 0)
+			return 0;
+		Redraw(flags);
+		return 1;
+	}
+
+	/// <summary>Holds painting back while bLock is set; returns the previous setting.</summary>
+	public int LockUpdate(int bLock)
+	{
+		GridState st = State(Self);
+		bool old = st.LockUpdate;
+		st.LockUpdate = bLock != 0;
+		return old ? 1 : 0;
+	}
+
+	/// <summary>Repaints the grid as flags ask (Invalidate, UpdateNow), unless updates are locked.</summary>
+	public void Redraw(uint flags)
+	{
+		GridState st = State(Self);
+		Control wnd = CWnd.Control(m_pGridWnd);
+		if (st.LockUpdate || !st.Initialized || wnd == null || (flags & (uint)(RedrawFlags.Invalidate | RedrawFlags.UpdateNow | RedrawFlags.Smart)) == 0)
+			return;
+		wnd.Invalidate();
+		if ((flags & (uint)RedrawFlags.UpdateNow) != 0)
+			wnd.Update();
+	}
+
+	/// <summary>The window is ready: painting starts.</summary>
+	public void OnGridInitialUpdate()
+	{
+		State(Self).Initialized = true;
+		Redraw((uint)RedrawFlags.Invalidate);
+	}
+
+	public void SetScrollBarMode(int nBar, uint nFlags, int bRedraw)
+	{
+		GridState st = State(Self);
+		if (nBar == 0 || nBar == 3)
+			st.ScrollBarMode[0] = nFlags;
+		if (nBar == 1 || nBar == 3)
+			st.ScrollBarMode[1] = nFlags;
+		if (bRedraw != 0)
+			Redraw((uint)RedrawFlags.Invalidate);
+	}
+
+	/// <summary>The style of a cell as it shows: the standard style, the header style for row or column 0, then the cell's own.</summary>
+	public void ComposeStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle)
+	{
+		CGXStylesMap* map = m_pParam->m_StylesMap;
+		CGXStyle.ChangeStyle(pStyle, map->m_pStandard, CellModifyType.Copy);
+		if (nRow == 0)
+			CGXStyle.ChangeStyle(pStyle, map->m_pColHeader, CellModifyType.Override);
+		else if (nCol == 0)
+			CGXStyle.ChangeStyle(pStyle, map->m_pRowHeader, CellModifyType.Override);
+		CGXStyle* cell = State(Self).CellStyle(nRow, nCol);
+		if (cell != null)
+			CGXStyle.ChangeStyle(pStyle, cell, CellModifyType.Override);
+	}
+
+	/// <summary>The value of a cell as it shows.</summary>
+	public CString* GetValueRowCol(uint nRow, uint nCol)
+	{
+		return GetExpressionRowCol(nRow, nCol);
+	}
+
+	/// <summary>The value of a cell as it was entered.</summary>
+	public CString* GetExpressionRowCol(uint nRow, uint nCol)
+	{
+		CGXGridCore* self = Self;
+		CGXStyle* style = CGXStyle.Create();
+		ComposeStyleRowCol(nRow, nCol, style);
+		Module.__clrcall_old_Assign(&self->m_sValue, &style->m_sValue);
+		CGXStyle.Destroy(style);
+		return (CString*)&self->m_sValue;
+	}
+
+	/// <summary>Stores style into cell (nRow, nCol) as mt says.</summary>
+	public int StoreStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
+	{
+		GridState st = State(Self);
+		CGXStyle* cell = st.CellStyle(nRow, nCol);
+		if (cell == null)
+		{
+			cell = CGXStyle.Create();
+			st.Cells[GridState.Key(nRow, nCol)] = (IntPtr)cell;
+		}
+		CGXStyle.ChangeStyle(cell, pStyle, (CellModifyType)mt);
+		if (cell->m_nInclude == 0 && cell->m_hUserAttributes == 0)
+		{
+			st.Cells.Remove(GridState.Key(nRow, nCol));
+			CGXStyle.Destroy(cell);
+		}
+		return 1;
+	}
+
+	/// <summary>Applies pStyle to every cell of range, then repaints as flags ask.</summary>
+	public int SetStyleRange(CGXRange* range, CGXStyle* pStyle, int mt, int nType, uint flags)
+	{
+		uint top, left, bottom, right;
+		CGXRange.Cells(range, Ctrl(Self)->GetRowCount(), Ctrl(Self)->GetColCount(), out top, out left, out bottom, out right);
+		int ok = 1;
+		for (uint r = top; r <= bottom; r++)
+			for (uint c = left; c <= right; c++)
+				ok &= StoreStyleRowCol(r, c, pStyle, mt, nType);
+		Redraw(flags);
+		return ok;
+	}
+}
+
+/// <summary>
+/// The parameter object of a grid: +8 properties, +16 styles map, the flags from +24 that Param
+/// reads, +88 draw order, +92 undo switch, +96 the grid, +448 the initialising bracket, +456 the grid
+/// line style.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 464)]
+internal unsafe partial struct CGXGridParam
+{
+	[FieldOffset(8)] public CGXProperties* m_pProperties;
+	[FieldOffset(16)] public CGXStylesMap* m_StylesMap;
+	[FieldOffset(24)] public int m_boExcelLikeFrameCurrentCell;
+	[FieldOffset(28)] public int m_boExcelLikeSelectionFrame;
+	[FieldOffset(32)] public int m_boExcelLikeHeaders;
+	[FieldOffset(36)] public int m_boExcelLikeScrolling;
+	[FieldOffset(40)] public int m_boNumberedRowHeaders;
+	[FieldOffset(44)] public int m_boNumberedColHeaders;
+	[FieldOffset(48)] public int m_boSortVertical;
+	[FieldOffset(52)] public int m_boSortHorizontal;
+	[FieldOffset(56)] public int m_hcmHideCurrentCellMode;
+	[FieldOffset(60)] public int m_boTransparent;
+	[FieldOffset(64)] public int m_boSmartResize;
+	[FieldOffset(68)] public int m_boLockReadOnly;
+	[FieldOffset(72)] public int m_nListMode;
+	[FieldOffset(76)] public int m_nExpressionDisplay;
+	[FieldOffset(80)] public int m_nActivateCurCell;
+	[FieldOffset(88)] public short m_drawOrder;
+	[FieldOffset(92)] public int m_bUndoEnabled;
+	[FieldOffset(96)] public CGXGridCore* m_pGrid;
+	[FieldOffset(448)] public int m_bInitializing;
+	[FieldOffset(456)] public short m_nGridLineStyle;
+
+	/// <summary>A parameter object with the engine's defaults, its properties and its styles map.</summary>
+	public static CGXGridParam* Create(CGXGridCore* core)
+	{
+		CGXGridParam* param = Engine.Alloc<CGXGridParam>();
+		param->m_pGrid = core;
+		param->m_pProperties = CGXProperties.Create(core);
+		param->m_StylesMap = CGXStylesMap.Create();
+		param->m_boExcelLikeScrolling = 1;
+		param->m_boNumberedRowHeaders = 1;
+		param->m_boNumberedColHeaders = 1;
+		param->m_hcmHideCurrentCellMode = 2;
+		param->m_boSmartResize = 1;
+		param->m_boLockReadOnly = 1;
+		param->m_nExpressionDisplay = 1;
+		param->m_nActivateCurCell = 1;
+		param->m_bUndoEnabled = 1;
+		return param;
+	}
+
+	public static void Destroy(CGXGridParam* param)
+	{
+		Engine.Free(param->m_pProperties);
+		CGXStylesMap.Destroy(param->m_StylesMap);
+		Engine.Free(param);
+	}
+}
+
+/// <summary>
+/// The display properties: +8 the grid, +160 3D buttons, +164 vertical lines, +168 horizontal lines,
+/// +172 and +176 marked row and column headers.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 272)]
+internal unsafe partial struct CGXProperties
+{
+	[FieldOffset(8)] public CGXGridCore* m_pGrid;
+	[FieldOffset(160)] public int m_b3dButtons;
+	[FieldOffset(164)] public int m_bDisplayVertLines;
+	[FieldOffset(168)] public int m_bDisplayHorzLines;
+	[FieldOffset(172)] public int m_bMarkRowHeader;
+	[FieldOffset(176)] public int m_bMarkColHeader;
+
+	public static CGXProperties* Create(CGXGridCore* core)
+	{
+		CGXProperties* prop = Engine.Alloc<CGXProperties>();
+		prop->m_pGrid = core;
+		prop->m_b3dButtons = 1;
+		prop->m_bDisplayVertLines = 1;
+		prop->m_bDisplayHorzLines = 1;
+		prop->m_bMarkRowHeader = 1;
+		prop->m_bMarkColHeader = 1;
+		return prop;
+	}
+}
+
+/// <summary>
+/// The base styles of a grid: +4, +6 and +8 the ids of the standard, column-header and row-header
+/// styles, followed by the styles themselves.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 40)]
+internal unsafe partial struct CGXStylesMap
+{
+	[FieldOffset(4)] public ushort m_wStandardId;
+	[FieldOffset(6)] public ushort m_wColHeaderId;
+	[FieldOffset(8)] public ushort m_wRowHeaderId;
+	[FieldOffset(16)] public CGXStyle* m_pStandard;
+	[FieldOffset(24)] public CGXStyle* m_pColHeader;
+	[FieldOffset(32)] public CGXStyle* m_pRowHeader;
+
+	public static CGXStylesMap* Create()
+	{
+		CGXStylesMap* map = Engine.Alloc<CGXStylesMap>();
+		map->m_wStandardId = 1;
+		map->m_wColHeaderId = 2;
+		map->m_wRowHeaderId = 3;
+		map->m_pStandard = CGXStyle.Create();
+		Module.__clrcall_old_SetTextColor(map->m_pStandard, 0xFFFFFF);
+		Module.vh(map->m_pStandard, 0);
+		Module.op_Assign(map->m_pStandard, (ushort*)null);
+		map->m_pColHeader = CGXStyle.Create();
+		Module.__clrcall_old_SetTextColor(map->m_pColHeader, (uint)System.Drawing.ColorTranslator.ToWin32(System.Drawing.SystemColors.Control));
+		Module.__clrcall_old_SetAlignment(map->m_pColHeader, 1);
+		map->m_pRowHeader = CGXStyle.Clone(map->m_pColHeader);
+		return map;
+	}
+
+	public static void Destroy(CGXStylesMap* map)
+	{
+		CGXStyle.Destroy(map->m_pStandard);
+		CGXStyle.Destroy(map->m_pColHeader);
+		CGXStyle.Destroy(map->m_pRowHeader);
+		Engine.Free(map);
+	}
+
+	/// <summary>The base style with the given id, or null.</summary>
+	public CGXStyle* LookupStyle(ushort id)
+	{
+		return id == m_wStandardId ? m_pStandard : id == m_wColHeaderId ? m_pColHeader : id == m_wRowHeaderId ? m_pRowHeader : null;
+	}
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 8)]
+internal unsafe partial struct CGXData
+{
+	[FieldOffset(0)] public CGXGridCore* m_pGrid;
+}
+
+internal unsafe partial struct CGXRange
+{
+	/// <summary>The cells a range covers, rows and columns from 1 up to the counts given.</summary>
+	public static void Cells(CGXRange* range, uint nRows, uint nCols, out uint top, out uint left, out uint bottom, out uint right)
+	{
+		int* r = (int*)range;
+		RangeType type = (RangeType)r[0];
+		top = type == RangeType.ColRange || type == RangeType.TableRange ? 1 : (uint)r[1];
+		bottom = type == RangeType.ColRange || type == RangeType.TableRange ? nRows : (uint)r[3];
+		left = type == RangeType.RowRange || type == RangeType.TableRange ? 1 : (uint)r[2];
+		right = type == RangeType.RowRange || type == RangeType.TableRange ? nCols : (uint)r[4];
+	}
+}
+
+internal partial class Module
+{
+    /// <summary>The line mode every grid draws with (GXSetNewGridLineMode).</summary>
+    internal static int gxNewGridLineMode, gxGridLineStyle, gxNoHeaderBorders;
+
+    public static unsafe void GXInit(int a, int b, int c)
+    {
+        // Starts the shared engine state: the grid line mode until a program sets it.
+        gxNewGridLineMode = 0;
+        gxGridLineStyle = 0;
+    }
+
+    public static unsafe void GXSetNewGridLineMode(int bEnable, uint style, int bNoHeaderBorders)
+    {
+        gxNewGridLineMode = bEnable;
+        gxGridLineStyle = (int)style;
+        gxNoHeaderBorders = bNoHeaderBorders;
+    }
+
+    public static unsafe CGXGridCore* avu(CGXGridParam* param) { return param->m_pGrid; }
+
+    public static unsafe CGXGridCore* avp(CGXProperties* prop) { return prop->m_pGrid; }
+
+    public static unsafe CGXGridCore* avo(CGXData* data) { return data->m_pGrid; }
+
+    public static unsafe int awf(CGXGridParam* param) { return param->m_bUndoEnabled; }
+
+    public static unsafe void awg(CGXGridParam* param, int bEnable) { param->m_bUndoEnabled = bEnable; }
+
+    public static unsafe int awh(CGXGridCore* core) { return CGXGridCore.State(core).FloatCellsMode; }
+
+    public static unsafe void axc(CGXGridCore* core, int mode, int bRedraw)
+    {
+        CGXGridCore.State(core).FloatCellsMode = mode;
+        if (bRedraw != 0)
+            core->Redraw((uint)RedrawFlags.Invalidate);
+    }
+
+    public static unsafe int awi(CGXGridCore* core) { return CGXGridCore.State(core).MergeCellsMode; }
+
+    public static unsafe void axf(CGXGridCore* core, int mode, int bRedraw)
+    {
+        CGXGridCore.State(core).MergeCellsMode = mode;
+        if (bRedraw != 0)
+            core->Redraw((uint)RedrawFlags.Invalidate);
+    }
+
+    public static unsafe int __clrcall_CallSetFrozenRows(CGXGridCore* core, uint nFrozenRows, uint nHeaderRows, uint flags, int ctCmd)
+    {
+        return core->SetFrozenRows(nFrozenRows, nHeaderRows, flags);
+    }
+
+    public static unsafe uint __clrcall_CallGetFrozenRows(CGXGridCore* core)
+    {
+        return (uint)core->m_nFrozenRows;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static unsafe bool __clrcall_old_FrozenInRange(nint map)
+    {
+        // The hierarchy map (InternalArgs) of the grid, when it has one, counts rows as 2n+2.
+        return map != 0 && Module.asc((InternalArgs*)map);
+    }
+}

@@ -1,0 +1,205 @@
+// Stand-in for the native grid engine, its styles: CGXStyle, CGXBrush and the style functions of
+// Module. A style is a block of unmanaged memory whose include-flag word says which attributes it
+// carries (see ../README.md). It is not the engine's style class.
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using Cyrodor.Grid;
+
+/// <summary>
+/// A cell style: +4 include flags (bit n: attribute n is set), +8 maximum length, +12 interior brush,
+/// +24 control id, +28 alignment, text-colour type and value type bits, +32 text colour, +36 format
+/// and places, +40 the values of the bool attributes (bit n for attribute n), +44 font index,
+/// +48 value, +56 choice list, +64 merge type, +68 3D frame, +72 item data, +80 ellipsis type,
+/// +84 the GCHandle of the user attributes.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 88)]
+internal unsafe partial struct CGXStyle
+{
+	[FieldOffset(4)] public uint m_nInclude;
+	[FieldOffset(8)] public int m_nMaxLength;
+	[FieldOffset(12)] public CGXBrush m_brInterior;
+	[FieldOffset(24)] public ushort m_nControl;
+	[FieldOffset(28)] public uint m_nBits;
+	[FieldOffset(32)] public uint m_clrText;
+	[FieldOffset(36)] public uint m_nFormat;
+	[FieldOffset(40)] public uint m_nBools;
+	[FieldOffset(44)] public int m_nFont;
+	[FieldOffset(48)] public ATL.CSimpleStringW m_sValue;
+	[FieldOffset(56)] public ATL.CSimpleStringW m_sChoiceList;
+	[FieldOffset(64)] public int m_nMergeCell;
+	[FieldOffset(68)] public int m_nDraw3dFrame;
+	[FieldOffset(72)] public void* m_pItemData;
+	[FieldOffset(80)] public int m_nEllipse;
+	[FieldOffset(84)] public int m_hUserAttributes;
+
+	public const int Value = 10, ChoiceList = 11;
+
+	/// <summary>A new style that carries no attribute.</summary>
+	public static CGXStyle* Create()
+	{
+		CGXStyle* p = Engine.Alloc<CGXStyle>();
+		ATL.CSimpleStringW.Init(&p->m_sValue);
+		ATL.CSimpleStringW.Init(&p->m_sChoiceList);
+		return p;
+	}
+
+	public static CGXStyle* Clone(CGXStyle* src)
+	{
+		CGXStyle* p = Create();
+		ChangeStyle(p, src, CellModifyType.Copy);
+		return p;
+	}
+
+	public static void Destroy(CGXStyle* p)
+	{
+		ATL.CSimpleStringW.Destroy(&p->m_sValue);
+		ATL.CSimpleStringW.Destroy(&p->m_sChoiceList);
+		if (p->m_hUserAttributes != 0)
+			GCHandle.FromIntPtr((IntPtr)p->m_hUserAttributes).Free();
+		Engine.Free(p);
+	}
+
+	public bool Includes(int nAttribute)
+	{
+		return (m_nInclude >> nAttribute & 1) != 0;
+	}
+
+	public static string GetValue(CGXStyle* p)
+	{
+		return ATL.CSimpleStringW.ToString(&p->m_sValue);
+	}
+
+	/// <summary>The user attributes (ids from 51000) of a style, made on first use.</summary>
+	public static Dictionary<ushort, int> UserAttributes(CGXStyle* p)
+	{
+		if (p->m_hUserAttributes == 0)
+			p->m_hUserAttributes = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new Dictionary<ushort, int>()));
+		return (Dictionary<ushort, int>)GCHandle.FromIntPtr((IntPtr)p->m_hUserAttributes).Target;
+	}
+
+	/// <summary>
+	/// Combines src into dst: Override takes every attribute src carries, ApplyNew only those dst
+	/// lacks, Copy makes dst equal to src, Exclude removes from dst the attributes src carries and
+	/// Remove removes them all.
+	/// </summary>
+	public static void ChangeStyle(CGXStyle* dst, CGXStyle* src, CellModifyType mt)
+	{
+		if (mt == CellModifyType.Copy || mt == CellModifyType.Remove)
+		{
+			for (int n = 0; n < 32; n++)
+				Exclude(dst, n);
+			if (mt == CellModifyType.Remove)
+				return;
+		}
+		for (int n = 0; n < 32; n++)
+		{
+			if (!src->Includes(n))
+				continue;
+			if (mt == CellModifyType.Exclude)
+				Exclude(dst, n);
+			else if (mt != CellModifyType.ApplyNew || !dst->Includes(n))
+				CopyAttribute(dst, src, n);
+		}
+		if (src->m_hUserAttributes != 0)
+		{
+			Dictionary<ushort, int> to = UserAttributes(dst);
+			foreach (KeyValuePair<ushort, int> ua in UserAttributes(src))
+			{
+				if (mt == CellModifyType.Exclude)
+					to.Remove(ua.Key);
+				else if (mt != CellModifyType.ApplyNew || !to.ContainsKey(ua.Key))
+					to[ua.Key] = ua.Value;
+			}
+		}
+		if (mt != CellModifyType.Exclude && mt != CellModifyType.ApplyNew || dst->m_nEllipse == 0)
+			dst->m_nEllipse = src->m_nEllipse;
+	}
+
+	private static void Exclude(CGXStyle* p, int n)
+	{
+		p->m_nInclude &= ~(1u << n);
+		if (n == Value)
+			Module.__clrcall_old_Empty(&p->m_sValue);
+		else if (n == ChoiceList)
+			Module.__clrcall_old_Empty(&p->m_sChoiceList);
+	}
+
+	private static void CopyAttribute(CGXStyle* dst, CGXStyle* src, int n)
+	{
+		switch (n)
+		{
+			case 0: dst->m_nBits = Merge(dst->m_nBits, src->m_nBits, 0xC000u); break;
+			case 1: dst->m_nBits = Merge(dst->m_nBits, src->m_nBits, 0x30000u); break;
+			case 3: dst->m_nControl = src->m_nControl; break;
+			case 4: dst->m_brInterior = src->m_brInterior; break;
+			case 5: dst->m_nBits = Merge(dst->m_nBits, src->m_nBits, 0xC0000u); dst->m_clrText = src->m_clrText; break;
+			case 9: dst->m_nFont = src->m_nFont; break;
+			case Value:
+				Module.__clrcall_old_Assign(&dst->m_sValue, &src->m_sValue);
+				dst->m_nBits = Merge(dst->m_nBits, src->m_nBits, 0x700000u);
+				break;
+			case ChoiceList: Module.__clrcall_old_Assign(&dst->m_sChoiceList, &src->m_sChoiceList); break;
+			case 13: dst->m_nMaxLength = src->m_nMaxLength; break;
+			case 17: dst->m_nDraw3dFrame = src->m_nDraw3dFrame; break;
+			case 20: dst->m_pItemData = src->m_pItemData; break;
+			case 23: dst->m_nMergeCell = src->m_nMergeCell; break;
+			case 24: dst->m_nFormat = Merge(dst->m_nFormat, src->m_nFormat, 0x1Fu); break;
+			case 25: dst->m_nFormat = Merge(dst->m_nFormat, src->m_nFormat, 0x1E0u); break;
+			default: dst->m_nBools = Merge(dst->m_nBools, src->m_nBools, 1u << n); break;
+		}
+		dst->m_nInclude |= 1u << n;
+	}
+
+	private static uint Merge(uint dst, uint src, uint mask)
+	{
+		return dst & ~mask | src & mask;
+	}
+}
+
+/// <summary>
+/// A brush: +0 colour type (bits 3-4) and fore colour (bits 7-30), +4 back colour (bits 0-23) with
+/// the hatch in the top byte, +8 the style (bits 0-1: 0 solid, 1 none, 2 and 3 hatch).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 12)]
+internal unsafe partial struct CGXBrush
+{
+	[FieldOffset(0)] public uint m_nColor;
+	[FieldOffset(4)] public uint m_nBkColor;
+	[FieldOffset(8)] public uint m_nStyle;
+
+	/// <summary>The RGB of a colour stored with a type: type 3 is an index into the system colours.</summary>
+	public static uint ToRGB(uint type, uint value)
+	{
+		if (type == 3)
+			return (uint)ColorTranslator.ToWin32(ColorTranslator.FromOle(unchecked((int)0x80000000u | (int)value)));
+		return value & 0xFFFFFF;
+	}
+}
+
+internal partial class Module
+{
+    public static unsafe void vh(CGXStyle* style, uint rgbColor)
+    {
+        // The text colour: bits 18-19 and the word at +32, include bit 5 (written by the function
+        // Module.cs names SetInterior).
+        Module.__clrcall_old_SetInterior(style, rgbColor);
+    }
+
+    public static unsafe void un(CGXBrush* brush, uint color)
+    {
+        Module.__clrcall_old_SetColor(brush, color);
+    }
+
+    public static unsafe uint um(CGXBrush* brush)
+    {
+        return CGXBrush.ToRGB(brush->m_nColor >> 3 & 3, brush->m_nColor >> 7 & 0xFFFFFF);
+    }
+
+    public static unsafe uint up(CGXBrush* brush)
+    {
+        return CGXBrush.ToRGB(brush->m_nColor >> 5 & 3, brush->m_nBkColor & 0xFFFFFF);
+    }
+}
