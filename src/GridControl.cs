@@ -1800,6 +1800,23 @@ namespace Cyrodor.Grid
 			base.OnBackColorChanged (e);
 		}
 
+		/// <summary>Makes the control's Font the font of the standard style, which every cell without a font of its own shows.</summary>
+		/// <param name="e">Type: <b>EventArgs</b></param>
+		protected override unsafe void OnFontChanged(EventArgs e)
+		{
+			if (this.m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			OGFont font = new OGFont();
+			font.SetFaceName(this.Font.Name);
+			font.SetSize((int)Math.Round(this.Font.SizeInPoints));
+			font.SetBold(this.Font.Bold);
+			font.SetItalic(this.Font.Italic);
+			font.SetUnderLine(this.Font.Underline);
+			font.SetStrikeOut(this.Font.Strikeout);
+			new Style(innerParam.StylesMap.StandardStyle()).TextFont = font;
+			base.OnFontChanged(e);
+		}
+
 		///<summary>Customizes the drawing engine of the Grid.  This method sets the transparent background flag.</summary> 
 		///<param name="e">Type: <b>EventArgs</b></param>
 		protected override void OnBackgroundImageChanged(System.EventArgs e)
@@ -5067,9 +5084,20 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public bool ClearCells(Range range, bool bStyleOrValue)
+		/// <summary>Clears a range of cells: their styles and values, or with bStyleOrValue false their values only.</summary>
+		/// <param name="range">[in] Range of cells to clear.</param>
+		/// <param name="bStyleOrValue">[in] true to clear styles and values, false to clear values only.</param>
+		/// <returns>true if successful; false otherwise.</returns>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public bool ClearCells(Range range, [MarshalAs(UnmanagedType.I1)] bool bStyleOrValue)
 		{
-			throw new NotImplementedException();
+			using (Style style = new Style())
+			{
+				if (bStyleOrValue)
+					return SetValueRange(range, style, CellModifyType.Remove, 0, RedrawFlags.UpdateNow);
+				style.Value = string.Empty;
+				return SetValueRange(range, style, CellModifyType.Exclude, 0, RedrawFlags.UpdateNow);
+			}
 		}
 
 		public Array GetSelectedCols(bool bRangeColsOnly, bool bCanUseCurrentCell)
@@ -5157,9 +5185,20 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
+		/// <summary>Sets the Cell's Expression/Calculation; with the formula engine on, GetValueRowCol gives its result.</summary>
+		/// <param name="nRow">[in] Row.</param>
+		/// <param name="nCol">[in] Column.</param>
+		/// <param name="formula">[in] The expression, such as "=A1+2".</param>
+		/// <param name="flags">[in] RedrawFlags.</param>
+		/// <returns>true if successful; false otherwise.</returns>
+		[return: MarshalAs(UnmanagedType.I1)]
 		public bool SetExpressionRowCol(int nRow, int nCol, string formula, RedrawFlags flags)
 		{
-			throw new NotImplementedException();
+			using (Style style = new Style())
+			{
+				style.Value = formula;
+				return SetValueRange(Range.Cell(nRow, nCol), style, CellModifyType.Override, (int)CellValueType.Expression, flags);
+			}
 		}
 
 		/// <summary>Applies a style to a range of cells.</summary>

@@ -7,7 +7,8 @@ namespace Cyrodor.Grid
     {
         public GridFeatures(GridControl pGrid)
         {
-            // Starts false and is only true between BeginInit and EndInit.
+            // Starts false and is only true between BeginInit and EndInit; the feature setters
+            // take effect only then.
             bCanSetProperties = false;
             m_pGrid = pGrid;
         }
@@ -28,6 +29,7 @@ namespace Cyrodor.Grid
         public bool EnableFormulaEngine
         {
             get { return bEnableFormulaEngine; }
+            set { if (bCanSetProperties) bEnableFormulaEngine = value; }
         }
 
 		[DefaultValue(false)]
@@ -35,6 +37,7 @@ namespace Cyrodor.Grid
 		public bool EnableWorkSheetFunctions
 		{
 			get { return bEnableWorkSheetFunctions; }
+			set { if (bCanSetProperties) bEnableWorkSheetFunctions = value; }
 		}
 
 
@@ -43,6 +46,7 @@ namespace Cyrodor.Grid
         public bool EnableScrollTips
         {
             get { return bEnableScrollTips; }
+            set { if (bCanSetProperties) bEnableScrollTips = value; }
         }
 
 		[DefaultValue(false)]
@@ -50,6 +54,7 @@ namespace Cyrodor.Grid
 		public bool EnableIntelliMouse
 		{
 			get { return bEnableIntelliMouse; }
+			set { if (bCanSetProperties) bEnableIntelliMouse = value; }
 		}
 
         [Category("Grid Features")]
@@ -57,6 +62,7 @@ namespace Cyrodor.Grid
 		public bool EnableMouseWheel
 		{
 			get { return bEnableMouseWheel; }
+			set { if (bCanSetProperties) bEnableMouseWheel = value; }
 		}
 
         [DefaultValue(false)]
@@ -64,6 +70,7 @@ namespace Cyrodor.Grid
         public bool EnableCellTips
         {
             get { return bEnableCellTips; }
+            set { if (bCanSetProperties) bEnableCellTips = value; }
         }
 
         [DefaultValue(false)]
@@ -71,6 +78,7 @@ namespace Cyrodor.Grid
         public bool EnableToolTips
         {
             get { return bEnableToolTips; }
+            set { if (bCanSetProperties) bEnableToolTips = value; }
         }
 
         [DefaultValue(false)]
@@ -78,6 +86,7 @@ namespace Cyrodor.Grid
         public bool EnableFindReplace
         {
             get { return bImplementFindReplace; }
+            set { if (bCanSetProperties) bImplementFindReplace = value; }
         }
 
         /// <summary>

@@ -310,6 +310,61 @@ namespace Cyrodor.Grid
 		{
 		return _cast._bool(this.CGXGridCore.StoreZoom(e.Zoom, e.CreateHint ? 1 : 0));
 		}
+		public unsafe int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
+		{
+
+		// The engine asks for the style of a cell; the managed side may supply it (Stored) or
+		// leave it to GetStyleRowColBase.
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		GetStyleRowColEventArgs e = new GetStyleRowColEventArgs();
+		e.Row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow);
+		e.Col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		e.Style = new Style(pStyle);
+		e.ModifyType = (CellModifyType)mt;
+		e.RetrievalType = (CellValueType)nType;
+		return gridControl.OnGetStyleRowCol(e) ? 1 : 0;
+		}
+		public unsafe bool GetStyleRowColBase(GetStyleRowColEventArgs e)
+		{
+		fixed (MFCGridControl* p = &this)
+			return _cast._bool(Module.anf((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Style.CGXStyle, (int)e.ModifyType, (int)e.RetrievalType));
+		}
+		public unsafe void DrawGridItem(CDC* pDC, uint nRow, uint nCol, CRect* rect, CGXStyle* pStyle)
+		{
+
+		// Each cell is drawn through the managed DrawGridItem event; DrawGridItemBase draws it.
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		System.Drawing.Rectangle rc = System.Drawing.Rectangle.FromLTRB(rect->left, rect->top, rect->right, rect->bottom);
+		gridControl.InvokeOnDrawGridItem(new DrawGridItemEventArgs(CDC.Graphics(pDC), (int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol), rc, new Style(pStyle)));
+		}
+		public unsafe void DrawGridItemBase(DrawGridItemEventArgs e)
+		{
+		CDC* dc = CDC.FromGraphics(e.Graphics);
+		CRect rc;
+		rc.left = e.WindowRect.Left;
+		rc.top = e.WindowRect.Top;
+		rc.right = e.WindowRect.Right;
+		rc.bottom = e.WindowRect.Bottom;
+		this.CGXGridCore.DrawGridItem(dc, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), &rc, e.Style.CGXStyle);
+		CDC.Delete(dc);
+		}
+		public unsafe int StoreStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreStyleRowColEventArgs e = new StoreStyleRowColEventArgs();
+		e.Row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow);
+		e.Col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		e.Style = new Style(pStyle);
+		e.ModifyType = (CellModifyType)mt;
+		e.RetrievalType = (CellValueType)nType;
+		return gridControl.InvokeOnStoreStyleRowCol(e) ? 1 : 0;
+		}
+		public unsafe bool StoreStyleRowColBase(StoreStyleRowColEventArgs e)
+		{
+		fixed (MFCGridControl* p = &this)
+			return _cast._bool(Module.ang((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Style.CGXStyle, (int)e.ModifyType, (int)e.RetrievalType));
+		}
 		public unsafe uint GetRowCount()
 		{
 		uint nrows;

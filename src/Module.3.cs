@@ -56,7 +56,10 @@ internal partial class Module
     }
     public static unsafe void zh(MFCGridControl* ctrl, InitCurrentCellEventArgs e) { throw new NotImplementedException(); }
     public static unsafe void zj(MFCGridControl* ctrl, DrawTopLeftBottomRightEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe void zl(MFCGridControl* ctrl, DrawGridItemEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zl(MFCGridControl* ctrl, DrawGridItemEventArgs e)
+    {
+        ctrl->DrawGridItemBase(e);
+    }
     public static unsafe bool zp(MFCGridControl* ctrl, LButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zr(MFCGridControl* ctrl, LButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zt(MFCGridControl* ctrl, LeftCellEventArgs e) { throw new NotImplementedException(); }
@@ -71,7 +74,11 @@ internal partial class Module
     public static unsafe bool aal(MFCGridControl* ctrl, RButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aan(MFCGridControl* ctrl, StartEditingEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aap(MFCGridControl* ctrl, ValidateCellEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aex(MFCGridControl* ctrl, GetStyleRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aex(MFCGridControl* ctrl, GetStyleRowColEventArgs e)
+    {
+        // A handler that supplied the style itself (Stored) leaves the engine out.
+        return e.Stored || ctrl->GetStyleRowColBase(e);
+    }
     public static unsafe int afa(MFCGridControl* ctrl)
     {
         return (int)ctrl->CGXGridCore.GetRowCount();
@@ -131,7 +138,10 @@ internal partial class Module
     public static unsafe bool aen(MFCGridControl* ctrl, StoreRemoveColsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aep(MFCGridControl* ctrl, StoreRemoveRowsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aer(MFCGridControl* ctrl, StoreRowHeightEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aet(MFCGridControl* ctrl, StoreStyleRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aet(MFCGridControl* ctrl, StoreStyleRowColEventArgs e)
+    {
+        return ctrl->StoreStyleRowColBase(e);
+    }
     public static unsafe bool aev(MFCGridControl* ctrl, StoreZoomEventArgs e)
     {
         return ctrl->OnGridStoreZoomBase(e);

@@ -419,7 +419,7 @@ unsafe internal partial class Module
     }
     
     /// <summary>
-    /// The control type is read from the low two bits of the ushort at offset 30, which are bits
+    /// The vertical alignment is read from the low two bits of the ushort at offset 30, which are bits
     /// 16-17 of the word that SetControl writes. Field value 1 maps to 4 and 2 maps to 8.
     /// </summary>
     public static unsafe uint __clrcall_old_GetControl(CGXStyle* ft)
@@ -466,7 +466,7 @@ unsafe internal partial class Module
     
     /// <summary>
     /// Uses the same indexed-color rule as the brush: the type goes into bits 18-19 at offset 28
-    /// and the color into the low 24 bits at offset 32. Bit 5 at offset 4 marks the interior as
+    /// and the color into the low 24 bits at offset 32. Bit 5 at offset 4 marks the text color as
     /// set.
     /// </summary>
     public static unsafe CGXStyle* __clrcall_old_SetInterior(CGXStyle* ft, uint rgbColor)
@@ -500,18 +500,16 @@ unsafe internal partial class Module
     }
     
     /// <summary>
-    /// The enabled flag shares bit 10 at offset 4 with the item-data flag that SetItemDataPtr sets,
-    /// so disabling also empties the string at offset 48.
+    /// The enabled flag is bit 15: its value in the word at offset 40, and bit 15 at offset 4 marks
+    /// it as set.
     /// </summary>
     public static unsafe CGXStyle* __clrcall_old_SetEnabled(CGXStyle* ft, int bValue)
     {
-        *(int*)((nint)ft + 4) = (*(int*)((nint)ft + 4) 
-                        ^ (((bValue << 10) 
-                            ^ *(int*)((nint)ft + 4)) 
-                            & 1024));
-        if ((bValue == 0)) {
-            Module.__clrcall_old_Empty((ATL.CSimpleStringW*)((nint)ft + 48));
-        }
+        *(int*)((nint)ft + 40) = (*(int*)((nint)ft + 40) 
+                        ^ ((((bValue != 0 ? 1 : 0) << 15) 
+                            ^ *(int*)((nint)ft + 40)) 
+                            & 32768));
+        *(int*)((nint)ft + 4) = (*(int*)((nint)ft + 4) | 32768);
         return ft;
     }
     

@@ -35,6 +35,22 @@ namespace Cyrodor.Grid
 		{
 		}
 
+		/// <summary>A solid brush of one colour.</summary>
+		public OGBrush(Color color)
+		{
+			style = BrushStyle.CGXBrushSolid;
+			foreColor = color;
+		}
+
+		/// <summary>A hatch of two colours.</summary>
+		public OGBrush(HatchStyle hatchStyle, Color fore, Color back)
+		{
+			style = BrushStyle.CGXBrushPattern;
+			hatch = hatchStyle;
+			foreColor = fore;
+			backColor = back;
+		}
+
 		public Cyrodor.Grid.BrushStyle Style { get { return (Cyrodor.Grid.BrushStyle) style; } }
 		public Color ForeColor { get { return foreColor; } }
 		public Color BackColor { get { return backColor; } }

@@ -7,15 +7,15 @@ namespace Cyrodor.Grid
 	/// </summary>
 	public class OGFont
 	{
-		private bool bold;
-		private bool italic;
-		private bool underline;
-		private bool strikeOut;
-		private int orientation;
-		private int size;
-		private string faceName;
+		internal bool? bold;
+		internal bool? italic;
+		internal bool? underline;
+		internal bool? strikeOut;
+		internal int? orientation;
+		internal int? size;
+		internal string faceName;
 
-		protected OGFont()
+		public OGFont()
 		{
 		}
 
@@ -30,10 +30,10 @@ namespace Cyrodor.Grid
 		/// <summary>The GDI+ font for these attributes; unset ones come from the default font.</summary>
 		public Font GetGdiPlusFont()
 		{
-			FontStyle fs = (bold ? FontStyle.Bold : 0) | (italic ? FontStyle.Italic : 0)
-				| (underline ? FontStyle.Underline : 0) | (strikeOut ? FontStyle.Strikeout : 0);
+			FontStyle fs = (bold == true ? FontStyle.Bold : 0) | (italic == true ? FontStyle.Italic : 0)
+				| (underline == true ? FontStyle.Underline : 0) | (strikeOut == true ? FontStyle.Strikeout : 0);
 			Font def = System.Windows.Forms.Control.DefaultFont;
-			return new Font(faceName ?? def.FontFamily.Name, size > 0 ? size : def.SizeInPoints, fs);
+			return new Font(faceName ?? def.FontFamily.Name, size ?? def.SizeInPoints, fs);
 		}
 	}
 }

@@ -74,7 +74,10 @@ namespace Cyrodor.Grid
 
 		public virtual unsafe StyleValueType TypeOf
 		{
-			set { throw new System.NotImplementedException(); }
+			set
+			{
+				*(int*) ((byte*) this.cgxStyle_ + 28) = *(int*) ((byte*) this.cgxStyle_ + 28) & ~(7 << 20) | ((int) value & 7) << 20;
+			}
 			get
 			{
 				// The value type is a 3-bit field starting at bit 20 of the word at offset 28, so
@@ -242,7 +245,13 @@ namespace Cyrodor.Grid
 
 		public virtual unsafe Color TextColor
 		{
-			get { throw new System.NotImplementedException(); }
+			get
+			{
+				if (!this.IncludeTextColor)
+					return GetDefaultStyle().TextColor;
+				uint bits = *(uint*) ((byte*) this.cgxStyle_ + 28);
+				return ColorTranslator.FromWin32((int) global::CGXBrush.ToRGB(bits >> 18 & 3, *(uint*) ((byte*) this.cgxStyle_ + 32)));
+			}
 			set
 			{
 				// ColorTranslator.ToWin32 packs the colour as 0x00BBGGRR, dropping alpha, before
@@ -425,6 +434,46 @@ namespace Cyrodor.Grid
 		{
 			this.Format = NumericFormat.Default;
 			this.Places = 0;
+			this.Control = ControlType.TextBox;
+			this.Enabled = true;
+			this.ReadOnly = false;
+			this.MergeCell = MergeCellType.Disabled;
+			this.HorzAlign = HorizontalAlignment.Left;
+			this.VertAlign = VerticalAlignment.Top;
+			this.WrapText = true;
+			this.AllowEnter = false;
+			this.VerticalScroll = true;
+			this.MaxLength = 0;
+			this.TriState = false;
+			this.FloatCell = true;
+			this.FloodCell = true;
+			this.AutoSize = false;
+			this.Draw3dFrame = Draw3dFrameType.Normal;
+			this.TextColor = SystemColors.WindowText;
+			this.Interior = new OGBrush(SystemColors.Window);
+			this.TextFont = new OGFont();
+		}
+
+		/// <summary>The bool attribute n: its value is bit n of the word at offset 40.</summary>
+		private unsafe bool GetBool(int n)
+		{
+			return (*(int*) ((byte*) this.cgxStyle_ + 40) >> n & 1) != 0;
+		}
+
+		/// <summary>Sets the bool attribute n and marks it as set (bit n of the flag word).</summary>
+		private unsafe void SetBool(int n, bool b)
+		{
+			int* word = (int*) ((byte*) this.cgxStyle_ + 40);
+			*word = *word & ~(1 << n) | (b ? 1 << n : 0);
+			*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << n;
+		}
+
+		/// <summary>A numeric user attribute, 0 when it is not set.</summary>
+		private unsafe int GetUserNumber(UserAttributeID id)
+		{
+			int n;
+			int.TryParse(global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) id), out n);
+			return n;
 		}
 		/// <summary>Frees the native style if this object owns it.</summary>
 		protected virtual unsafe void Dispose(bool disposing)
@@ -442,8 +491,12 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe ControlType Control
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeControl ? (ControlType) (*(ushort*) ((byte*) this.cgxStyle_ + 24)) : GetDefaultStyle().Control; }
+			set
+			{
+				*(ushort*) ((byte*) this.cgxStyle_ + 24) = (ushort) value;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 3;
+			}
 		}
 		/// <summary>The value of the cell, as text.</summary>
 		public virtual unsafe string Value
@@ -457,133 +510,198 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe string ChoiceList
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeChoiceList ? ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*) ((byte*) this.cgxStyle_ + 56)) : string.Empty; }
+			set
+			{
+				ATL.CSimpleStringW s;
+				ATL.CSimpleStringW.Init(&s);
+				ATL.CSimpleStringW.Set(&s, value);
+				global::Module.__clrcall_old_SetChoiceList(this.cgxStyle_, (ATL.CStringW*) &s);
+				ATL.CSimpleStringW.Destroy(&s);
+			}
 		}
 		public virtual unsafe bool Enabled
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeEnabled ? this.GetBool(15) : GetDefaultStyle().Enabled; }
+			set { global::Module.__clrcall_old_SetEnabled(this.cgxStyle_, value ? 1 : 0); }
 		}
 		public virtual unsafe bool ReadOnly
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeReadOnly ? this.GetBool(2) : GetDefaultStyle().ReadOnly; }
+			set { this.SetBool(2, value); }
 		}
 		public virtual unsafe MergeCellType MergeCell
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeMergeCell ? (MergeCellType) (*(int*) ((byte*) this.cgxStyle_ + 64)) : GetDefaultStyle().MergeCell; }
+			set
+			{
+				*(int*) ((byte*) this.cgxStyle_ + 64) = (int) value;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 23;
+			}
 		}
 		public virtual unsafe HorizontalAlignment HorzAlign
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeHorzAlign ? (HorizontalAlignment) global::Module.__clrcall_old_GetAlignment(this.cgxStyle_) : GetDefaultStyle().HorzAlign; }
+			set { global::Module.__clrcall_old_SetAlignment(this.cgxStyle_, (uint) value); }
 		}
 		public virtual unsafe VerticalAlignment VertAlign
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			// Module's SetControl and GetControl handle the vertical alignment (bits 16-17 at offset 28).
+			get { return this.IncludeVertAlign ? (VerticalAlignment) global::Module.__clrcall_old_GetControl(this.cgxStyle_) : GetDefaultStyle().VertAlign; }
+			set { global::Module.__clrcall_old_SetControl(this.cgxStyle_, (uint) value); }
 		}
 		public virtual unsafe bool WrapText
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeWrapText ? this.GetBool(6) : GetDefaultStyle().WrapText; }
+			set { this.SetBool(6, value); }
 		}
 		public virtual unsafe bool AllowEnter
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeAllowEnter ? this.GetBool(7) : GetDefaultStyle().AllowEnter; }
+			set { this.SetBool(7, value); }
 		}
 		public virtual unsafe bool VerticalScroll
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeVerticalScroll ? this.GetBool(12) : GetDefaultStyle().VerticalScroll; }
+			set { this.SetBool(12, value); }
 		}
 		public virtual unsafe int MaxLength
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeMaxLength ? *(int*) ((byte*) this.cgxStyle_ + 8) : GetDefaultStyle().MaxLength; }
+			set
+			{
+				*(int*) ((byte*) this.cgxStyle_ + 8) = value;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 13;
+			}
 		}
 		public virtual unsafe bool TriState
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeTriState ? this.GetBool(16) : GetDefaultStyle().TriState; }
+			set { this.SetBool(16, value); }
 		}
 		public virtual unsafe bool FloatCell
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeFloatCell ? this.GetBool(22) : GetDefaultStyle().FloatCell; }
+			set { this.SetBool(22, value); }
 		}
 		public virtual unsafe bool FloodCell
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeFloodCell ? this.GetBool(21) : GetDefaultStyle().FloodCell; }
+			set { this.SetBool(21, value); }
 		}
 		public virtual unsafe bool AutoSize
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeAutoSize ? this.GetBool(19) : GetDefaultStyle().AutoSize; }
+			set { this.SetBool(19, value); }
 		}
 		public virtual unsafe void* ItemData
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeItemData ? *(void**) ((byte*) this.cgxStyle_ + 72) : null; }
+			set
+			{
+				*(void**) ((byte*) this.cgxStyle_ + 72) = value;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 20;
+			}
 		}
 		public virtual unsafe CellBorders Borders
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			// CellBorders carries no attributes of its own, so a style only records whether it has
+			// borders.
+			get { return this.IncludeBorders ? new CellBorders() : null; }
+			set
+			{
+				if (value != null)
+					*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 8;
+				else
+					*(int*) ((byte*) this.cgxStyle_ + 4) &= ~(1 << 8);
+			}
 		}
 		public virtual unsafe Draw3dFrameType Draw3dFrame
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeDraw3dFrame ? (Draw3dFrameType) (*(int*) ((byte*) this.cgxStyle_ + 68)) : GetDefaultStyle().Draw3dFrame; }
+			set
+			{
+				*(int*) ((byte*) this.cgxStyle_ + 68) = (int) value;
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 17;
+			}
 		}
 		public virtual unsafe OGFont TextFont
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get
+			{
+				if (!this.IncludeTextFont)
+					return GetDefaultStyle().TextFont;
+				global::CGXFont font;
+				global::Module.__clrcall_old_SetFont(this.cgxStyle_, &font);
+				return new Cyrodor.Grid._reversemarshal.OGFont(&font);
+			}
+			set
+			{
+				// Only the attributes set in the OGFont are carried over.
+				global::CGXFont font;
+				global::CGXFont.Init(&font);
+				if (value.bold.HasValue)
+					global::Module.__clrcall_old_SetBold(&font, value.bold.Value ? 1 : 0);
+				if (value.italic.HasValue)
+					global::Module.__clrcall_old_SetItalic(&font, value.italic.Value ? 1 : 0);
+				if (value.underline.HasValue)
+					global::Module.__clrcall_old_SetUnderline(&font, value.underline.Value ? 1 : 0);
+				if (value.strikeOut.HasValue)
+					global::Module.__clrcall_old_SetStrikeOut(&font, value.strikeOut.Value ? 1 : 0);
+				if (value.orientation.HasValue)
+					global::Module.__clrcall_old_SetOrientation(&font, value.orientation.Value * 10);
+				if (value.size.HasValue)
+					global::Module.__clrcall_old_SetHeight(&font, value.size.Value);
+				if (value.faceName != null)
+					fixed (char* face = value.faceName)
+						global::Module.__clrcall_old_SetFaceName(&font, (ushort*) face);
+				*(int*) ((byte*) this.cgxStyle_ + 44) = global::CGXFont.Index(&font);
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 9;
+			}
 		}
 		public virtual unsafe OGBrush Interior
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return this.IncludeInterior ? new Cyrodor.Grid._reversemarshal.OGBrush((CGXBrush*) ((byte*) this.cgxStyle_ + 12)) : GetDefaultStyle().Interior; }
+			set
+			{
+				global::Module.op_Assign((Cyrodor.Grid._marshal.CGXBrush*) ((byte*) this.cgxStyle_ + 12), value);
+				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 4;
+			}
 		}
 		public virtual unsafe EllipseType EllipseType
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return (EllipseType) this.GetUserNumber(UserAttributeID.ELLIPSISTYPE); }
+			set { global::Module.vm(this.cgxStyle_, (ushort) UserAttributeID.ELLIPSISTYPE, (int) value); }
 		}
 		public virtual unsafe string ToolTip
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.NMTTDISPINFOW) ?? string.Empty; }
+			set { global::CGXStyle.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.NMTTDISPINFOW, value); }
 		}
 		public virtual unsafe string Mask
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.INPUTMASK) ?? string.Empty; }
+			set { global::CGXStyle.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.INPUTMASK, value); }
 		}
 		public virtual unsafe string Prompt
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.INPUTPROMPT) ?? string.Empty; }
+			set { global::CGXStyle.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.INPUTPROMPT, value); }
 		}
 		public virtual unsafe string ValidMinimum
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.VALID_MIN) ?? string.Empty; }
+			set { global::CGXStyle.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.VALID_MIN, value); }
 		}
 		public virtual unsafe string ValidMaximum
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.VALID_MAX) ?? string.Empty; }
+			set { global::CGXStyle.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.VALID_MAX, value); }
 		}
 		public virtual unsafe string ValidateMessage
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return global::CGXStyle.GetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.VALID_MSG) ?? string.Empty; }
+			set { global::CGXStyle.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.VALID_MSG, value); }
 		}
 	}
 }

@@ -58,11 +58,6 @@ internal unsafe partial struct CGXPen
 {
 }
 
-[StructLayout(LayoutKind.Explicit, Size = 16)]
-internal unsafe partial struct CGXFont
-{
-}
-
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 internal unsafe partial struct CGXRange
 {
@@ -162,14 +157,6 @@ internal partial class Module
 
     public static unsafe int bfq(CGXGridParam* param, ushort wFlags) { throw new NotImplementedException(); }
 
-    public static unsafe int bgk(CGXStyle* style, ushort id) { throw new NotImplementedException(); }
-
-    public static unsafe void bgj(CGXStyle* style, ushort id, int b) { throw new NotImplementedException(); }
-
-    public static unsafe void vm(CGXStyle* style, ushort id, int value) { throw new NotImplementedException(); }
-
-    public static unsafe void awe(CGXGridCore* core) { throw new NotImplementedException(); }
-
     public static unsafe void GXEnableWorksheetFunctions() { throw new NotImplementedException(); }
 
     public static unsafe void awd(CGXGridCore* core) { throw new NotImplementedException(); }
@@ -202,17 +189,7 @@ internal partial class Module
 
     public static unsafe void CGXRange_CGXRange(CGXRange* dst, CGXRange* src) { throw new NotImplementedException(); }
 
-    public static unsafe void __clrcall_old_DeleteAtFont(CGXFont* font, long key) { throw new NotImplementedException(); }
-
     public static unsafe CGXPen* __clrcall_old_SetPen(CGXPen* pen, int b) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_SetFontIndex(CGXFont* font, int index) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_ResetBrush(CGXBrush* brush) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_SetHatch(CGXBrush* brush, int hatch) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_ReleaseFont(CGXFont* font) { throw new NotImplementedException(); }
 
     public static unsafe CGXRange* __clrcall_old_SetCells(CGXRange* range, uint top, uint left, uint bottom, uint right) { throw new NotImplementedException(); }
 
@@ -278,8 +255,6 @@ internal partial class Module
 
     public static unsafe void aql(IGXExHierarchyGrid* hier, uint nRow, uint nCount) { throw new NotImplementedException(); }
 
-    public static unsafe int bbe(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType) { throw new NotImplementedException(); }
-
     public static unsafe void bdz(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
 
     public static unsafe void bcm(CGXGridCore* grid, uint nFromCol, uint nToCol, int bHide, int pArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
@@ -334,8 +309,6 @@ internal partial class Module
 
     public static unsafe void xp(CGXRange* range, uint top, uint left, uint bottom, uint right) { throw new NotImplementedException(); }
 
-    public static unsafe int bfk(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType) { throw new NotImplementedException(); }
-
     public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
 
     public static unsafe int bav(CGXGridCore* grid, uint nRow) { throw new NotImplementedException(); }
@@ -368,25 +341,7 @@ internal partial class Module
 
     public static unsafe void ayd(CWnd* wnd) { throw new NotImplementedException(); }
 
-    public static unsafe int auq(uint logWeight) { throw new NotImplementedException(); }
-
-    public static unsafe int aus(uint logOrientation) { throw new NotImplementedException(); }
-
-    public static unsafe double aur(uint logHeight) { throw new NotImplementedException(); }
-
-    public static unsafe ushort* awm(uint nFaceName) { throw new NotImplementedException(); }
-
     public static unsafe void bbo(CByteArray* bytes) { throw new NotImplementedException(); }
-
-    public static unsafe uint __clrcall_old_ConvWeightWin2Log(int nWeight) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_old_ConvWeightLog2Win(uint logWeight) { throw new NotImplementedException(); }
-
-    public static unsafe uint __clrcall_old_ConvHeightWin2Log(double size) { throw new NotImplementedException(); }
-
-    public static unsafe uint __clrcall_old_ConvOrientationWin2Log(int orientation) { throw new NotImplementedException(); }
-
-    public static unsafe uint __clrcall_old_AddFaceName(ushort* facename) { throw new NotImplementedException(); }
 
     public static unsafe void __clrcall_old_FreeNodes(uint ptr) { throw new NotImplementedException(); }
 

@@ -24,6 +24,7 @@ internal sealed unsafe class GridState
 	public bool ReadOnly;
 	public bool LockUpdate;
 	public bool Initialized;
+	public bool FormulaEngine;
 	public int TopRow = 1, LeftCol = 1;
 	public int FloatCellsMode, MergeCellsMode;
 	public readonly uint[] ScrollBarMode = new uint[2];
@@ -319,15 +320,28 @@ internal unsafe partial struct CGXGridCore
 			CGXStyle.ChangeStyle(pStyle, map->m_pColHeader, CellModifyType.Override);
 		else if (nCol == 0)
 			CGXStyle.ChangeStyle(pStyle, map->m_pRowHeader, CellModifyType.Override);
-		CGXStyle* cell = State(Self).CellStyle(nRow, nCol);
-		if (cell != null)
-			CGXStyle.ChangeStyle(pStyle, cell, CellModifyType.Override);
+		Ctrl(Self)->GetStyleRowCol(nRow, nCol, pStyle, (int)CellModifyType.Override, 0);
 	}
 
-	/// <summary>The value of a cell as it shows.</summary>
+	/// <summary>Combines the stored style of a cell into pStyle as mt says; false when the cell has none.</summary>
+	public int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
+	{
+		CGXStyle* cell = State(Self).CellStyle(nRow, nCol);
+		if (cell == null)
+			return 0;
+		CGXStyle.ChangeStyle(pStyle, cell, (CellModifyType)mt);
+		return 1;
+	}
+
+	/// <summary>The value of a cell as it shows: with the formula engine on, an expression gives its result.</summary>
 	public CString* GetValueRowCol(uint nRow, uint nCol)
 	{
-		return GetExpressionRowCol(nRow, nCol);
+		CGXGridCore* self = Self;
+		CString* value = GetExpressionRowCol(nRow, nCol);
+		string text = ATL.CSimpleStringW.ToString(&self->m_sValue);
+		if (State(self).FormulaEngine && text.StartsWith("="))
+			ATL.CSimpleStringW.Set(&self->m_sValue, Formula.Evaluate(self, text, 0));
+		return value;
 	}
 
 	/// <summary>The value of a cell as it was entered.</summary>
@@ -368,7 +382,7 @@ internal unsafe partial struct CGXGridCore
 		int ok = 1;
 		for (uint r = top; r <= bottom; r++)
 			for (uint c = left; c <= right; c++)
-				ok &= StoreStyleRowCol(r, c, pStyle, mt, nType);
+				ok &= Ctrl(Self)->StoreStyleRowCol(r, c, pStyle, mt, nType);
 		Redraw(flags);
 		return ok;
 	}
@@ -525,8 +539,72 @@ internal unsafe partial struct CGXRange
 	}
 }
 
+/// <summary>
+/// The formula engine of the stand-in: an expression "=..." has its cell references (A1 is row 1,
+/// column 1) replaced by the cells' values and is computed by System.Data.
+/// </summary>
+internal static unsafe class Formula
+{
+	private static readonly System.Text.RegularExpressions.Regex cellRef = new System.Text.RegularExpressions.Regex("\\$?([A-Za-z]+)\\$?([0-9]+)");
+
+	public static string Evaluate(CGXGridCore* core, string expression, int depth)
+	{
+		if (depth > 32)
+			return "#REF";
+		try
+		{
+			string text = cellRef.Replace(expression.Substring(1), m =>
+			{
+				uint col = 0;
+				foreach (char ch in m.Groups[1].Value.ToUpperInvariant())
+					col = col * 26 + (uint)(ch - 'A' + 1);
+				string value = Value(core, uint.Parse(m.Groups[2].Value), col, depth);
+				double d;
+				return double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)
+					? d.ToString("R", System.Globalization.CultureInfo.InvariantCulture)
+					: "'" + value.Replace("'", "''") + "'";
+			});
+			object result = new System.Data.DataTable().Compute(text, "");
+			return Convert.ToString(result, System.Globalization.CultureInfo.InvariantCulture);
+		}
+		catch (Exception)
+		{
+			return "#ERROR";
+		}
+	}
+
+	private static string Value(CGXGridCore* core, uint nRow, uint nCol, int depth)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		try
+		{
+			core->ComposeStyleRowCol(nRow, nCol, style);
+			string value = CGXStyle.GetValue(style);
+			return value.StartsWith("=") ? Evaluate(core, value, depth + 1) : value;
+		}
+		finally
+		{
+			CGXStyle.Destroy(style);
+		}
+	}
+}
+
 internal partial class Module
 {
+    public static unsafe void awe(CGXGridCore* core)
+    {
+        CGXGridCore.State(core).FormulaEngine = true;
+    }
+
+    public static unsafe int bfk(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType)
+    {
+        return grid->GetStyleRowCol(nRow, nCol, style, mt, nType);
+    }
+
+    public static unsafe int bbe(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
+    {
+        return grid->StoreStyleRowCol(nRow, nCol, pStyle, mt, nType);
+    }
     /// <summary>The line mode every grid draws with (GXSetNewGridLineMode).</summary>
     internal static int gxNewGridLineMode, gxGridLineStyle, gxNoHeaderBorders;
 

@@ -12,8 +12,8 @@ using Cyrodor.Grid;
 /// A cell style: +4 include flags (bit n: attribute n is set), +8 maximum length, +12 interior brush,
 /// +24 control id, +28 alignment, text-colour type and value type bits, +32 text colour, +36 format
 /// and places, +40 the values of the bool attributes (bit n for attribute n), +44 font index,
-/// +48 value, +56 choice list, +64 merge type, +68 3D frame, +72 item data, +80 ellipsis type,
-/// +84 the GCHandle of the user attributes.
+/// +48 value, +56 choice list, +64 merge type, +68 3D frame, +72 item data, +80 the GCHandle of the
+/// user attributes.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 88)]
 internal unsafe partial struct CGXStyle
@@ -32,8 +32,7 @@ internal unsafe partial struct CGXStyle
 	[FieldOffset(64)] public int m_nMergeCell;
 	[FieldOffset(68)] public int m_nDraw3dFrame;
 	[FieldOffset(72)] public void* m_pItemData;
-	[FieldOffset(80)] public int m_nEllipse;
-	[FieldOffset(84)] public int m_hUserAttributes;
+	[FieldOffset(80)] public int m_hUserAttributes;
 
 	public const int Value = 10, ChoiceList = 11;
 
@@ -72,12 +71,23 @@ internal unsafe partial struct CGXStyle
 		return ATL.CSimpleStringW.ToString(&p->m_sValue);
 	}
 
-	/// <summary>The user attributes (ids from 51000) of a style, made on first use.</summary>
-	public static Dictionary<ushort, int> UserAttributes(CGXStyle* p)
+	/// <summary>The user attributes (ids from 51000) of a style, as text, made on first use.</summary>
+	public static Dictionary<ushort, string> UserAttributes(CGXStyle* p)
 	{
 		if (p->m_hUserAttributes == 0)
-			p->m_hUserAttributes = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new Dictionary<ushort, int>()));
-		return (Dictionary<ushort, int>)GCHandle.FromIntPtr((IntPtr)p->m_hUserAttributes).Target;
+			p->m_hUserAttributes = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new Dictionary<ushort, string>()));
+		return (Dictionary<ushort, string>)GCHandle.FromIntPtr((IntPtr)p->m_hUserAttributes).Target;
+	}
+
+	public static string GetUserAttribute(CGXStyle* p, ushort id)
+	{
+		string value;
+		return p->m_hUserAttributes != 0 && UserAttributes(p).TryGetValue(id, out value) ? value : null;
+	}
+
+	public static void SetUserAttribute(CGXStyle* p, ushort id, string value)
+	{
+		UserAttributes(p)[id] = value;
 	}
 
 	/// <summary>
@@ -105,8 +115,8 @@ internal unsafe partial struct CGXStyle
 		}
 		if (src->m_hUserAttributes != 0)
 		{
-			Dictionary<ushort, int> to = UserAttributes(dst);
-			foreach (KeyValuePair<ushort, int> ua in UserAttributes(src))
+			Dictionary<ushort, string> to = UserAttributes(dst);
+			foreach (KeyValuePair<ushort, string> ua in UserAttributes(src))
 			{
 				if (mt == CellModifyType.Exclude)
 					to.Remove(ua.Key);
@@ -114,8 +124,6 @@ internal unsafe partial struct CGXStyle
 					to[ua.Key] = ua.Value;
 			}
 		}
-		if (mt != CellModifyType.Exclude && mt != CellModifyType.ApplyNew || dst->m_nEllipse == 0)
-			dst->m_nEllipse = src->m_nEllipse;
 	}
 
 	private static void Exclude(CGXStyle* p, int n)
@@ -179,8 +187,194 @@ internal unsafe partial struct CGXBrush
 	}
 }
 
+/// <summary>
+/// A font: +8 flags (bit 0 cached, bits 1-3 italic, underline and strike-out set, bits 4-7 weight
+/// in hundreds with 15 for unset, bits 8-17 size in tenths of a point with 0 for unset, bits 18-20
+/// italic, underline and strike-out, bits 21-29 orientation in degrees with 511 for unset), +12 the
+/// face name's index in the face table (1023 for none). Styles hold fonts as an index into the font
+/// table (index 0: no font).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal unsafe partial struct CGXFont
+{
+	[FieldOffset(8)] public uint m_nFlags;
+	[FieldOffset(12)] public uint m_nFace;
+
+	private static readonly List<long> table = new List<long> { 0 };
+	private static readonly List<IntPtr> faces = new List<IntPtr>();
+	private static readonly Dictionary<long, Font> cache = new Dictionary<long, Font>();
+
+	/// <summary>A font with no attribute set.</summary>
+	public static void Init(CGXFont* font)
+	{
+		font->m_nFlags = 15u << 4 | 511u << 21;
+		font->m_nFace = 1023;
+	}
+
+	/// <summary>The index of a font in the font table, added when new.</summary>
+	public static int Index(CGXFont* font)
+	{
+		long key = (long)font->m_nFace << 32 | (font->m_nFlags & ~1u);
+		int n = table.IndexOf(key);
+		if (n < 0)
+		{
+			table.Add(key);
+			n = table.Count - 1;
+		}
+		return n;
+	}
+
+	public static void FromIndex(CGXFont* font, int index)
+	{
+		Init(font);
+		if (index <= 0 || index >= table.Count)
+			return;
+		font->m_nFlags = (uint)table[index];
+		font->m_nFace = (uint)(table[index] >> 32);
+	}
+
+	public static uint AddFaceName(string name)
+	{
+		for (int n = 0; n < faces.Count; n++)
+			if (new string((char*)faces[n]) == name)
+				return (uint)n;
+		faces.Add(Marshal.StringToHGlobalUni(name));
+		return (uint)(faces.Count - 1);
+	}
+
+	public static ushort* FaceName(uint index)
+	{
+		return (ushort*)faces[(int)index];
+	}
+
+	/// <summary>The GDI+ font a style's font index stands for, with base supplying what the font leaves unset.</summary>
+	public static Font GdiFont(int index, Font baseFont)
+	{
+		CGXFont f;
+		FromIndex(&f, index);
+		long key = (long)index << 32 | (uint)baseFont.GetHashCode();
+		Font font;
+		if (cache.TryGetValue(key, out font))
+			return font;
+		uint flags = f.m_nFlags;
+		FontStyle style = baseFont.Style;
+		if ((flags >> 4 & 15) != 15)
+			style = (flags >> 4 & 15) >= 7 ? style | FontStyle.Bold : style & ~FontStyle.Bold;
+		if ((flags & 2) != 0)
+			style = (flags >> 18 & 1) != 0 ? style | FontStyle.Italic : style & ~FontStyle.Italic;
+		if ((flags & 4) != 0)
+			style = (flags >> 19 & 1) != 0 ? style | FontStyle.Underline : style & ~FontStyle.Underline;
+		if ((flags & 8) != 0)
+			style = (flags >> 20 & 1) != 0 ? style | FontStyle.Strikeout : style & ~FontStyle.Strikeout;
+		float size = (flags >> 8 & 1023) != 0 ? (flags >> 8 & 1023) / 10f : baseFont.SizeInPoints;
+		string face = f.m_nFace != 1023 ? new string((char*)FaceName(f.m_nFace)) : baseFont.FontFamily.Name;
+		font = new Font(face, size, style);
+		cache[key] = font;
+		return font;
+	}
+
+	/// <summary>Drops the cached GDI+ fonts.</summary>
+	public static void Uncache()
+	{
+		cache.Clear();
+	}
+}
+
 internal partial class Module
 {
+    public static unsafe void vm(CGXStyle* style, ushort id, int value)
+    {
+        CGXStyle.SetUserAttribute(style, id, value.ToString());
+    }
+
+    /// <summary>Adds (b != 0) or removes the user attribute id.</summary>
+    public static unsafe void bgj(CGXStyle* style, ushort id, int b)
+    {
+        if (b == 0)
+            CGXStyle.UserAttributes(style).Remove(id);
+        else if (CGXStyle.GetUserAttribute(style, id) == null)
+            CGXStyle.SetUserAttribute(style, id, string.Empty);
+    }
+
+    public static unsafe int bgk(CGXStyle* style, ushort id)
+    {
+        return CGXStyle.GetUserAttribute(style, id) != null ? 1 : 0;
+    }
+
+    public static unsafe void __clrcall_old_ResetBrush(CGXBrush* brush)
+    {
+        *brush = default(CGXBrush);
+    }
+
+    public static unsafe void __clrcall_old_SetHatch(CGXBrush* brush, int hatch)
+    {
+        brush->m_nStyle = brush->m_nStyle & ~3u | 2;
+        ((byte*)brush)[7] = (byte)(hatch & 127);
+    }
+
+    public static unsafe void __clrcall_old_SetFontIndex(CGXFont* font, int index)
+    {
+        CGXFont.FromIndex(font, index);
+    }
+
+    public static unsafe void __clrcall_old_DeleteAtFont(CGXFont* font, long key)
+    {
+        CGXFont.Uncache();
+        font->m_nFlags &= ~1u;
+    }
+
+    public static unsafe void __clrcall_old_ReleaseFont(CGXFont* font)
+    {
+        if ((font->m_nFlags & 1) != 0)
+            Module.__clrcall_old_DeleteAtFont(font, *(long*)&font->m_nFlags >> 1);
+    }
+
+    public static unsafe uint __clrcall_old_ConvWeightWin2Log(int nWeight)
+    {
+        return (uint)Math.Max(0, Math.Min(9, (nWeight + 50) / 100));
+    }
+
+    public static unsafe int __clrcall_old_ConvWeightLog2Win(uint logWeight)
+    {
+        return (int)logWeight * 100;
+    }
+
+    public static unsafe int auq(uint logWeight)
+    {
+        return Module.__clrcall_old_ConvWeightLog2Win(logWeight);
+    }
+
+    public static unsafe uint __clrcall_old_ConvHeightWin2Log(double size)
+    {
+        return (uint)Math.Max(0, Math.Min(1023, Math.Round(size * 10)));
+    }
+
+    public static unsafe double aur(uint logHeight)
+    {
+        return logHeight / 10.0;
+    }
+
+    /// <summary>Orientation in tenths of a degree, as Win32 gives it, to whole degrees (0 to 359).</summary>
+    public static unsafe uint __clrcall_old_ConvOrientationWin2Log(int orientation)
+    {
+        return (uint)((orientation / 10 % 360 + 360) % 360);
+    }
+
+    public static unsafe int aus(uint logOrientation)
+    {
+        return (int)logOrientation * 10;
+    }
+
+    public static unsafe uint __clrcall_old_AddFaceName(ushort* facename)
+    {
+        return CGXFont.AddFaceName(new string((char*)facename));
+    }
+
+    public static unsafe ushort* awm(uint nFaceName)
+    {
+        return CGXFont.FaceName(nFaceName);
+    }
+
     public static unsafe void vh(CGXStyle* style, uint rgbColor)
     {
         // The text colour: bits 18-19 and the word at +32, include bit 5 (written by the function

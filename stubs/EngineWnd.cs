@@ -137,9 +137,10 @@ internal unsafe partial struct CGXGridCore
 		c->bottom = RowToY(nEndRow) + Zoomed(GetRowHeight(nEndRow));
 	}
 
-	/// <summary>Draws the visible cells, with their headers and grid lines, into g.</summary>
-	public void DrawGrid(Graphics g)
+	/// <summary>Draws the visible cells, with their headers and grid lines, through the grid's DrawGridItem override.</summary>
+	public void DrawGrid(CDC* pDC)
 	{
+		Graphics g = CDC.Graphics(pDC);
 		Control control = CWnd.Control(m_pGridWnd);
 		Rectangle client = control != null ? control.ClientRectangle : Rectangle.Round(g.VisibleClipBounds);
 		CGXStyle* standard = m_pParam->m_StylesMap->m_pStandard;
@@ -156,7 +157,7 @@ internal unsafe partial struct CGXGridCore
 					if (rc.right <= rc.left || rc.bottom <= rc.top)
 						continue;
 					ComposeStyleRowCol(r, c, style);
-					DrawCell(g, r, c, Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom), style, control);
+					Ctrl(Self)->DrawGridItem(pDC, r, c, &rc, style);
 				}
 		}
 		finally
@@ -166,16 +167,24 @@ internal unsafe partial struct CGXGridCore
 	}
 
 	/// <summary>Draws one cell: its interior, its text and its grid lines.</summary>
-	public void DrawCell(Graphics g, uint nRow, uint nCol, Rectangle rect, CGXStyle* style, Control control)
+	public void DrawGridItem(CDC* pDC, uint nRow, uint nCol, CRect* rc, CGXStyle* style)
 	{
+		Graphics g = CDC.Graphics(pDC);
+		Control control = CWnd.Control(m_pGridWnd);
+		Rectangle rect = Rectangle.FromLTRB(rc->left, rc->top, rc->right, rc->bottom);
 		CGXProperties* prop = m_pParam->m_pProperties;
 		bool header = nRow == 0 || nCol == 0;
-		if (style->Includes(4) && (style->m_brInterior.m_nStyle & 3) != 1)
-			using (Brush b = new SolidBrush(ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior))))
+		uint brush = style->m_brInterior.m_nStyle & 3;
+		if (style->Includes(4) && brush != 1)
+			using (Brush b = brush == 0 ? (Brush)new SolidBrush(ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior)))
+				: new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)((((byte*)&style->m_brInterior)[7] & 127) - 41),
+					ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior)), ColorTranslator.FromWin32((int)Module.up(&style->m_brInterior))))
 				g.FillRectangle(b, rect);
 		if (header && prop->m_b3dButtons != 0)
 			ControlPaint.DrawBorder3D(g, rect, Border3DStyle.RaisedInner);
 		string text = CGXStyle.GetValue(style);
+		if (State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("="))
+			text = Formula.Evaluate(Self, text, 0);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
 			text = nCol.ToString();
 		else if (text.Length == 0 && nCol == 0 && nRow > 0 && m_pParam->m_boNumberedRowHeaders != 0)
@@ -183,6 +192,8 @@ internal unsafe partial struct CGXGridCore
 		if (text.Length > 0)
 		{
 			Font font = control != null ? control.Font : Control.DefaultFont;
+			if (style->Includes(9))
+				font = CGXFont.GdiFont(style->m_nFont, font);
 			using (Font zoomed = new Font(font.FontFamily, font.SizeInPoints * State(Self).Zoom / 100, font.Style))
 			using (Brush fore = new SolidBrush(ColorTranslator.FromWin32((int)CGXBrush.ToRGB(style->m_nBits >> 18 & 3, style->m_clrText))))
 			using (StringFormat sf = new StringFormat())
@@ -231,7 +242,7 @@ internal partial class Module
 
     public static unsafe void __clrcall_CallDrawGridObj(CGXGridCore* core, CDC* pDC)
     {
-        core->DrawGrid(CDC.Graphics(pDC));
+        core->DrawGrid(pDC);
     }
 
     /// <summary>Draws the grid into a bitmap first, then copies it to the device context.</summary>
@@ -242,7 +253,11 @@ internal partial class Module
         using (Bitmap bm = new Bitmap(Math.Max(1, bounds.Right), Math.Max(1, bounds.Bottom)))
         {
             using (Graphics bg = Graphics.FromImage(bm))
-                ((CGXGridCore*)core)->DrawGrid(bg);
+            {
+                CDC* dc = CDC.FromGraphics(bg);
+                ((CGXGridCore*)core)->DrawGrid(dc);
+                CDC.Delete(dc);
+            }
             g.DrawImage(bm, 0, 0);
         }
     }

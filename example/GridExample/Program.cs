@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Cyrodor.Grid;
 
@@ -18,6 +19,7 @@ namespace GridExample
 			((ISupportInitialize) grid).BeginInit();
 			grid.RowCount = 10;
 			grid.ColCount = 5;
+			grid.Features.EnableFormulaEngine = true;
 			form.Controls.Add(grid);
 			((ISupportInitialize) grid).EndInit();
 			form.Load += (s, e) =>
@@ -28,6 +30,8 @@ namespace GridExample
 					grid.SetValueRange(Range.Cell(r, 1), new Style { Value = fruit[r - 1] });
 					grid.SetValueRange(Range.Cell(r, 2), new Style { Value = (r * 1.25).ToString("0.00") });
 				}
+				grid[6, 1].Style = new Style { Value = "Total", TextColor = Color.White, Interior = new OGBrush(Color.SteelBlue) };
+				grid[6, 2].Formula = "=B1+B2+B3+B4+B5";
 			};
 			Application.Run(form);
 		}

@@ -1,0 +1,181 @@
+using System;
+using System.Drawing;
+using Cyrodor.Grid;
+using Xunit;
+
+namespace Cyrodor.Grid.Tests
+{
+	public class CellTests
+	{
+		/// <summary>The style cell (r, c) is drawn with, as the DrawGridItem event hands it out.</summary>
+		internal static Style DrawnStyle(GridControl grid, int r, int c)
+		{
+			Style drawn = null;
+			DrawGridItemEventHandler h = (s, e) => { if (e.Row == r && e.Col == c) drawn = (Style)e.Style.Clone(); };
+			grid.DrawGridItem += h;
+			grid.Refresh();
+			grid.DrawGridItem -= h;
+			return drawn;
+		}
+
+		// J4: values set through SetValueRange and a cell's Style read back; an expression reads
+		// back verbatim and, with the formula engine on, gives its result.
+		[Fact]
+		public void ValuesAndFormulasReadBack()
+		{
+			var grid = new GridControl();
+			grid.BeginInit();
+			grid.Features.EnableFormulaEngine = true;
+			grid.EndInit();
+			using (new GridForm(grid))
+			{
+				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "40" });
+				grid[2, 1].Style = new Style { Value = "pear" };
+				grid.SetExpressionRowCol(1, 2, "=A1+2");
+				Assert.Equal("40", grid.GetValueRowCol(1, 1));
+				Assert.Equal("pear", grid.GetValueRowCol(2, 1));
+				Assert.Equal("=A1+2", grid.GetExpressionRowCol(1, 2));
+				Assert.Equal("42", grid.GetValueRowCol(1, 2));
+				Assert.Equal("", grid.GetValueRowCol(3, 3));
+			}
+		}
+
+		// Without the formula engine an expression is only text; a feature set outside
+		// BeginInit/EndInit changes nothing.
+		[Fact]
+		public void FormulaNeedsTheEngineSwitchedOnDuringInit()
+		{
+			var grid = new GridControl();
+			grid.Features.EnableFormulaEngine = true;
+			Assert.False(grid.Features.EnableFormulaEngine);
+			using (new GridForm(grid))
+			{
+				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "40" });
+				grid.SetExpressionRowCol(1, 2, "=A1+2");
+				Assert.Equal("=A1+2", grid.GetValueRowCol(1, 2));
+			}
+		}
+
+		[Fact]
+		public void OutOfRangeCellsThrowBeforeReachingTheEngine()
+		{
+			using (var f = new GridForm())
+			{
+				Assert.Throws<ArgumentOutOfRangeException>(() => f.Grid.GetValueRowCol(31, 1));
+				Assert.Throws<ArgumentOutOfRangeException>(() => f.Grid.GetValueRowCol(1, -1));
+				Assert.Throws<ArgumentOutOfRangeException>(() => f.Grid.SetValueRange(Range.Cells(1, 1, 2, 31), new Style { Value = "x" }));
+				Assert.Throws<ArgumentOutOfRangeException>(() => f.Grid[0, 40]);
+			}
+		}
+
+		// J5: a formatted cell is drawn with the attributes it was given; ExcludeStyle removes only
+		// those given, ClearValue keeps the style and ClearStyle drops both.
+		[Fact]
+		public void CellStyleAttributesComeBack()
+		{
+			using (var f = new GridForm())
+			{
+				var grid = f.Grid;
+				var font = new OGFont();
+				font.SetBold(true);
+				font.SetSize(12);
+				var s = new Style
+				{
+					Value = "x", TextColor = Color.Red, Interior = new OGBrush(Color.Blue), TextFont = font,
+					HorzAlign = HorizontalAlignment.Right, Control = ControlType.ComboBox, ChoiceList = "a\nb"
+				};
+				grid[2, 2].Style = s;
+				Style d = DrawnStyle(grid, 2, 2);
+				Assert.True(d.IncludeTextColor && d.IncludeInterior && d.IncludeTextFont && d.IncludeHorzAlign && d.IncludeControl && d.IncludeChoiceList);
+				Assert.Equal(Color.Red.ToArgb(), d.TextColor.ToArgb());
+				Assert.Equal(Color.Blue.ToArgb(), d.Interior.ForeColor.ToArgb());
+				Assert.True(d.TextFont.GetGdiPlusFont().Bold);
+				Assert.Equal(12, (int)d.TextFont.GetGdiPlusFont().SizeInPoints);
+				Assert.Equal(HorizontalAlignment.Right, d.HorzAlign);
+				Assert.Equal(ControlType.ComboBox, d.Control);
+				Assert.Equal("a\nb", d.ChoiceList);
+
+				grid[2, 2].ExcludeStyle(new Style { TextColor = Color.Red });
+				d = DrawnStyle(grid, 2, 2);
+				Assert.Equal(SystemColors.WindowText.ToArgb(), d.TextColor.ToArgb());
+				Assert.Equal(Color.Blue.ToArgb(), d.Interior.ForeColor.ToArgb());
+				Assert.Equal("x", d.Value);
+
+				grid[2, 2].ClearValue();
+				d = DrawnStyle(grid, 2, 2);
+				Assert.Equal("", d.Value);
+				Assert.Equal(Color.Blue.ToArgb(), d.Interior.ForeColor.ToArgb());
+
+				grid[2, 2].ClearStyle();
+				d = DrawnStyle(grid, 2, 2);
+				Assert.NotEqual(Color.Blue.ToArgb(), d.Interior.ForeColor.ToArgb());
+			}
+		}
+
+		// The control's BackColor, ForeColor and Font are the standard style: cells without their
+		// own interior, colour or font show them; a cell's own attributes win.
+		[Fact]
+		public void ControlColorsAndFontAreTheStandardStyle()
+		{
+			using (var f = new GridForm())
+			{
+				var grid = f.Grid;
+				grid[1, 1].Style = new Style { Interior = new OGBrush(Color.Yellow) };
+				grid.BackColor = Color.Green;
+				grid.ForeColor = Color.Navy;
+				grid.Font = new Font(FontFamily.GenericSansSerif, 14);
+				Style plain = DrawnStyle(grid, 2, 2), own = DrawnStyle(grid, 1, 1);
+				Assert.Equal(Color.Green.ToArgb(), plain.Interior.ForeColor.ToArgb());
+				Assert.Equal(Color.Navy.ToArgb(), plain.TextColor.ToArgb());
+				Assert.Equal(14, (int)Math.Round(plain.TextFont.GetGdiPlusFont().SizeInPoints));
+				Assert.Equal(Color.Yellow.ToArgb(), own.Interior.ForeColor.ToArgb());
+			}
+		}
+
+		// ApplyNewStyle adds only what a cell lacks; OverrideStyle replaces; CopyStyle makes the
+		// cell's style equal to the one given.
+		[Fact]
+		public void StyleCompositionRules()
+		{
+			using (var f = new GridForm())
+			{
+				var grid = f.Grid;
+				grid[1, 1].Style = new Style { Value = "a", TextColor = Color.Red };
+				grid[1, 1].ApplyNewStyle(new Style { Value = "b", HorzAlign = HorizontalAlignment.Center });
+				Style d = DrawnStyle(grid, 1, 1);
+				Assert.Equal("a", d.Value);
+				Assert.Equal(HorizontalAlignment.Center, d.HorzAlign);
+				grid[1, 1].OverrideStyle(new Style { Value = "c" });
+				Assert.Equal("c", grid.GetValueRowCol(1, 1));
+				grid[1, 1].CopyStyle(new Style { Value = "d" });
+				d = DrawnStyle(grid, 1, 1);
+				Assert.Equal("d", d.Value);
+				Assert.Equal(SystemColors.WindowText.ToArgb(), d.TextColor.ToArgb());
+				Assert.Equal(HorizontalAlignment.Left, d.HorzAlign);
+			}
+		}
+
+		// A style carries only the attributes set on it, and a clone is independent of its source.
+		[Fact]
+		public void IncludeBitsAndCloneIndependence()
+		{
+			var s = new Style();
+			Assert.False(s.IncludeTextColor || s.IncludeValue || s.IncludeInterior || s.IncludeVertAlign || s.IncludeEnabled);
+			s.Value = "x";
+			s.VertAlign = VerticalAlignment.Bottom;
+			s.Enabled = false;
+			Assert.True(s.IncludeValue && s.IncludeVertAlign && s.IncludeEnabled);
+			Assert.False(s.IncludeControl || s.IncludeTextColor);
+			Assert.Equal(VerticalAlignment.Bottom, s.VertAlign);
+			Assert.False(s.Enabled);
+			var c = (Style)s.Clone();
+			c.Value = "y";
+			c.Enabled = true;
+			Assert.Equal("x", s.Value);
+			Assert.False(s.Enabled);
+			Assert.Equal("y", c.Value);
+			s.Dispose();
+			Assert.Equal(VerticalAlignment.Bottom, c.VertAlign);
+		}
+	}
+}
