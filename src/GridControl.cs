@@ -5110,14 +5110,26 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public bool HideCols(int nFromCol, int nToCol, bool bHide, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Hides or displays a range of grid columns; hidden columns keep their widths.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool HideCols(int nFromCol, int nToCol, [MarshalAs(UnmanagedType.I1)] bool bHide, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRowCol(0, nFromCol);
+			this.validateRowCol(0, nToCol);
+			return module.aat(m_pCtrl, nFromCol, nToCol, bHide, flags, ctCmd);
 		}
 
-		public bool HideRows(int nFromRow, int nToRow, bool bHide, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Hides or displays a range of grid rows; hidden rows keep their heights.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool HideRows(int nFromRow, int nToRow, [MarshalAs(UnmanagedType.I1)] bool bHide, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRowCol(nFromRow, 0);
+			this.validateRowCol(nToRow, 0);
+			return module.aas(m_pCtrl, nFromRow, nToRow, bHide, flags, ctCmd);
 		}
 
 		public bool InsertCols(int nCol, int nCount, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
@@ -5175,14 +5187,26 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		public bool SetColWidth(int nFromCol, int nToCol, int nWidth, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Sets the width of a range of columns, or one width per column from anWidthArray.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool SetColWidth(int nFromCol, int nToCol, int nWidth, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRowCol(0, nFromCol);
+			this.validateRowCol(0, nToCol);
+			return module.abo(m_pCtrl, nFromCol, nToCol, nWidth, anWidthArray, flags, ctCmd);
 		}
 
-		public bool SetRowHeight(int nFromRow, int nToRow, int nHeight, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Sets the height of a range of rows, or one height per row from anHeightArray.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool SetRowHeight(int nFromRow, int nToRow, int nHeight, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRowCol(nFromRow, 0);
+			this.validateRowCol(nToRow, 0);
+			return module.abq(m_pCtrl, nFromRow, nToRow, nHeight, anHeightArray, flags, ctCmd);
 		}
 
 		/// <summary>Sets the Cell's Expression/Calculation; with the formula engine on, GetValueRowCol gives its result.</summary>

@@ -71,19 +71,19 @@ namespace Cyrodor.Grid
 		}
 		// In the hierarchy layout client row n is explicit row 2n+1 and client column n is explicit
 		// column n+1; the header row and column 0 stay where they are.
-		private static uint ClientToAbsRow(int bShowHierarchy, uint nRow)
+		internal static uint ClientToAbsRow(int bShowHierarchy, uint nRow)
 		{
 		return IsFlagSet(bShowHierarchy) && nRow > 0 ? nRow * 2 + 1 : nRow;
 		}
-		private static uint ClientToAbsCol(int bShowHierarchy, uint nCol)
+		internal static uint ClientToAbsCol(int bShowHierarchy, uint nCol)
 		{
 		return IsFlagSet(bShowHierarchy) && nCol > 0 ? nCol + 1 : nCol;
 		}
-		private static uint AbsToClientRow(int bShowHierarchy, uint nRow)
+		internal static uint AbsToClientRow(int bShowHierarchy, uint nRow)
 		{
 		return IsFlagSet(bShowHierarchy) && nRow > 0 ? (nRow - 1) >> 1 : nRow;
 		}
-		private static uint AbsToClientCol(int bShowHierarchy, uint nCol)
+		internal static uint AbsToClientCol(int bShowHierarchy, uint nCol)
 		{
 		return IsFlagSet(bShowHierarchy) && nCol > 0 ? nCol - 1 : nCol;
 		}
@@ -309,6 +309,58 @@ namespace Cyrodor.Grid
 		public unsafe bool OnGridStoreZoomBase(StoreZoomEventArgs e)
 		{
 		return _cast._bool(this.CGXGridCore.StoreZoom(e.Zoom, e.CreateHint ? 1 : 0));
+		}
+		public unsafe int StoreColWidth(uint nCol, int nWidth)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreColWidthEventArgs e = new StoreColWidthEventArgs();
+		e.Col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		e.Width = nWidth;
+		return gridControl.InvokeOnStoreColWidth(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreColWidthBase(StoreColWidthEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreColWidth(ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Width));
+		}
+		public unsafe int StoreRowHeight(uint nRow, int nHeight)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreRowHeightEventArgs e = new StoreRowHeightEventArgs();
+		e.Row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow);
+		e.Height = nHeight;
+		return gridControl.InvokeOnStoreRowHeight(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreRowHeightBase(StoreRowHeightEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreRowHeight(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), e.Height));
+		}
+		public unsafe int StoreHideRow(uint nRow, int bHide)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreHideRowEventArgs e = new StoreHideRowEventArgs();
+		e.Row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow);
+		e.Hide = bHide != 0;
+		return gridControl.InvokeOnStoreHideRow(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreHideRowBase(StoreHideRowEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreHideRow(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), e.Hide ? 1 : 0));
+		}
+		public unsafe int StoreHideCol(uint nCol, int bHide)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreHideColEventArgs e = new StoreHideColEventArgs();
+		e.Col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		e.Hide = bHide != 0;
+		return gridControl.InvokeOnStoreHideCol(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreHideColBase(StoreHideColEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreHideCol(ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Hide ? 1 : 0));
 		}
 		public unsafe int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
 		{

@@ -5,8 +5,14 @@ using Cyrodor.Grid;
 internal partial class Module
 {
     public static unsafe void afl(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-    public static unsafe bool aar(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
-    public static unsafe bool aau(MFCGridControl* ctrl, int nCol) { throw new NotImplementedException(); }
+    public static unsafe bool aar(MFCGridControl* ctrl, int nRow)
+    {
+        return ctrl->CGXGridCore.IsRowHidden(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow)) != 0;
+    }
+    public static unsafe bool aau(MFCGridControl* ctrl, int nCol)
+    {
+        return ctrl->CGXGridCore.IsColHidden(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol)) != 0;
+    }
     public static unsafe CString* afm(MFCGridControl* ctrl, uint nRow, uint nCol)
     {
         return ctrl->GetExpressionRowCol(nRow, nCol);
@@ -20,17 +26,33 @@ internal partial class Module
     public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate) { throw new NotImplementedException(); }
     public static unsafe int abp(MFCGridControl* ctrl, int nCol)
     {
-        return ctrl->CGXGridCore.GetColWidth((uint)nCol);
+        return ctrl->CGXGridCore.GetColWidth(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol));
     }
     public static unsafe int abr(MFCGridControl* ctrl, int nRow)
     {
-        return ctrl->CGXGridCore.GetRowHeight((uint)nRow);
+        return ctrl->CGXGridCore.GetRowHeight(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow));
     }
-    public static unsafe bool abt(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags) { throw new NotImplementedException(); }
-    public static unsafe bool abv(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags) { throw new NotImplementedException(); }
+    public static unsafe bool abt(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg;
+        Module.op_Assign(&rg, range);
+        return ctrl->CGXGridCore.ResizeRowHeightsToFit((CGXRange*)&rg, bResizeCoveredCells ? 1 : 0, (uint)flags) != 0;
+    }
+    public static unsafe bool abv(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg;
+        Module.op_Assign(&rg, range);
+        return ctrl->CGXGridCore.ResizeColWidthsToFit((CGXRange*)&rg, bResizeCoveredCells ? 1 : 0, (uint)flags) != 0;
+    }
     public static unsafe bool abx(MFCGridControl* ctrl, int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
-    public static unsafe int abz(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe int acb(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe int abz(MFCGridControl* ctrl)
+    {
+        return Module.__clrcall_old_BaseGetFontHeight(ctrl);
+    }
+    public static unsafe int acb(MFCGridControl* ctrl)
+    {
+        return Module.__clrcall_old_BaseGetFontWidth(ctrl);
+    }
     public static unsafe int agc(MFCGridControl* ctrl, uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
     public static unsafe void yr(MFCGridControl* ctrl)
     {
@@ -44,7 +66,10 @@ internal partial class Module
     public static unsafe bool acd(MFCGridControl* ctrl, DirectionType direction, int nCell, bool bCanSelectRange) { throw new NotImplementedException(); }
     public static unsafe bool acf(MFCGridControl* ctrl, bool bSaveAndValidate, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
     public static unsafe bool ach(MFCGridControl* ctrl, bool bSelect, int dwSelectRow, int dwSelectCol, int dwOldRow, int dwOldCol) { throw new NotImplementedException(); }
-    public static unsafe int agk(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
+    public static unsafe int agk(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bFloatCell)
+    {
+        return ctrl->SetValueRange(nRow, nCol, flags, bFloatCell);
+    }
     public static unsafe bool yv(MFCGridControl* ctrl, CancelEditingEventArgs e) { throw new NotImplementedException(); }
     public static unsafe void yx(MFCGridControl* ctrl, CanceledEditingEventArgs e) { throw new NotImplementedException(); }
     public static unsafe void yz(MFCGridControl* ctrl, ClickedButtonRowColEventArgs e) { throw new NotImplementedException(); }
@@ -107,7 +132,10 @@ internal partial class Module
     public static unsafe bool ada(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool adc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool adf(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool adn(MFCGridControl* ctrl, StoreColWidthEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adn(MFCGridControl* ctrl, StoreColWidthEventArgs e)
+    {
+        return ctrl->OnGridStoreColWidthBase(e);
+    }
     public static unsafe bool adp(MFCGridControl* ctrl, StoreDefaultColWidthEventArgs e)
     {
         return ctrl->OnGridStoreDefaultColWidthBase(e);
@@ -124,8 +152,14 @@ internal partial class Module
     {
         return ctrl->OnGridStoreFrozenRowsBase(e);
     }
-    public static unsafe bool adx(MFCGridControl* ctrl, StoreHideColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool adz(MFCGridControl* ctrl, StoreHideRowEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool adx(MFCGridControl* ctrl, StoreHideColEventArgs e)
+    {
+        return ctrl->OnGridStoreHideColBase(e);
+    }
+    public static unsafe bool adz(MFCGridControl* ctrl, StoreHideRowEventArgs e)
+    {
+        return ctrl->OnGridStoreHideRowBase(e);
+    }
     public static unsafe bool aeb(MFCGridControl* ctrl, StoreInsertColsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aed(MFCGridControl* ctrl, StoreInsertRowsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aef(MFCGridControl* ctrl, StoreMoveColsEventArgs e) { throw new NotImplementedException(); }
@@ -137,7 +171,10 @@ internal partial class Module
     }
     public static unsafe bool aen(MFCGridControl* ctrl, StoreRemoveColsEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aep(MFCGridControl* ctrl, StoreRemoveRowsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aer(MFCGridControl* ctrl, StoreRowHeightEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aer(MFCGridControl* ctrl, StoreRowHeightEventArgs e)
+    {
+        return ctrl->OnGridStoreRowHeightBase(e);
+    }
     public static unsafe bool aet(MFCGridControl* ctrl, StoreStyleRowColEventArgs e)
     {
         return ctrl->StoreStyleRowColBase(e);
@@ -226,5 +263,27 @@ internal partial class Module
         Cyrodor.Grid._marshal.CGXRange rg;
         Module.op_Assign(&rg, range);
         return ctrl->CGXGridCore.SetStyleRange((CGXRange*)&rg, style, (int)mt, nType, (uint)flags) != 0;
+    }
+    // GridControl.SetColWidth
+    public static unsafe bool abo(MFCGridControl* ctrl, int nFromCol, int nToCol, int nWidth, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
+    {
+        fixed (int* a = anWidthArray)
+            return ctrl->SetColWidth((uint)nFromCol, (uint)nToCol, nWidth, a, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.SetRowHeight
+    public static unsafe bool abq(MFCGridControl* ctrl, int nFromRow, int nToRow, int nHeight, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
+    {
+        fixed (int* a = anHeightArray)
+            return ctrl->SetRowHeight((uint)nFromRow, (uint)nToRow, nHeight, a, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.HideRows
+    public static unsafe bool aas(MFCGridControl* ctrl, int nFromRow, int nToRow, bool bHide, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.HideRows(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nFromRow), MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nToRow), bHide ? 1 : 0, null, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.HideCols
+    public static unsafe bool aat(MFCGridControl* ctrl, int nFromCol, int nToCol, bool bHide, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.HideCols(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nFromCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), bHide ? 1 : 0, null, (uint)flags, (int)ctCmd) != 0;
     }
 }

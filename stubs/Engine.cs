@@ -33,12 +33,10 @@ internal unsafe partial struct CGXGridCore
 	public int IsCurrentCell(uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
 	public uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell) { throw new NotImplementedException(); }
 	public uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell) { throw new NotImplementedException(); }
-	public int SetValueRange(uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
 	public CGXControl* GetControl(uint nRow, uint nCol) { throw new NotImplementedException(); }
 	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 	public int QuerySplitGrid(uint nRow, uint nCol, uint flags) { throw new NotImplementedException(); }
 	public void InvalidateRowCol(uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
-	public void HideCols(uint nFromCol, uint nToCol, int bHide, int* abHideArray, uint flags, int ctCmd) { throw new NotImplementedException(); }
 }
 
 internal unsafe partial struct CGXGridWnd
@@ -208,10 +206,6 @@ internal partial class Module
     public static unsafe int __clrcall_CallOnLButtonDblClkRowCol(CGXGridCore* core, uint nRow) { throw new NotImplementedException(); }
 
     public static unsafe int __clrcall_old_CallOnLButtonDblClkRowCol(CGXDLLCoreImpl* core, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_CallGetFontHeight(CGXGridCore* core) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_CallGetFontWidth(CGXGridCore* core) { throw new NotImplementedException(); }
 
     public static unsafe int __clrcall_CallMoveCurrentCell(CGXGridCore* core, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
 

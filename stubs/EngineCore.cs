@@ -142,21 +142,170 @@ internal unsafe partial struct CGXGridCore
 		return st.RowHeights.TryGetValue((int)nRow, out h) ? h : st.DefaultRowHeight;
 	}
 
+	/// <summary>Sets column widths, each through the grid's StoreColWidth override.</summary>
 	public int SetColWidth(uint nFromCol, uint nToCol, int nWidth, int* anWidthArray, uint flags, int ctCmd)
 	{
-		GridState st = State(Self);
+		int ok = 0;
 		for (uint c = nFromCol; c <= nToCol; c++)
-			st.ColWidths[(int)c] = anWidthArray != null ? anWidthArray[c - nFromCol] : nWidth;
+			ok |= Ctrl(Self)->StoreColWidth(c, anWidthArray != null ? anWidthArray[c - nFromCol] : nWidth);
 		Redraw(flags);
-		return 1;
+		return ok;
 	}
 
 	public int SetRowHeight(uint nFromRow, uint nToRow, int nHeight, int* anHeightArray, uint flags, int ctCmd)
 	{
-		GridState st = State(Self);
+		int ok = 0;
 		for (uint r = nFromRow; r <= nToRow; r++)
-			st.RowHeights[(int)r] = anHeightArray != null ? anHeightArray[r - nFromRow] : nHeight;
+			ok |= Ctrl(Self)->StoreRowHeight(r, anHeightArray != null ? anHeightArray[r - nFromRow] : nHeight);
 		Redraw(flags);
+		return ok;
+	}
+
+	public int StoreColWidth(uint nCol, int nWidth)
+	{
+		State(Self).ColWidths[(int)nCol] = nWidth;
+		return 1;
+	}
+
+	public int StoreRowHeight(uint nRow, int nHeight)
+	{
+		State(Self).RowHeights[(int)nRow] = nHeight;
+		return 1;
+	}
+
+	public int StoreHideRow(uint nRow, int bHide)
+	{
+		GridState st = State(Self);
+		if (bHide != 0)
+			st.HiddenRows.Add((int)nRow);
+		else
+			st.HiddenRows.Remove((int)nRow);
+		return 1;
+	}
+
+	public int StoreHideCol(uint nCol, int bHide)
+	{
+		GridState st = State(Self);
+		if (bHide != 0)
+			st.HiddenCols.Add((int)nCol);
+		else
+			st.HiddenCols.Remove((int)nCol);
+		return 1;
+	}
+
+	public int IsRowHidden(uint nRow)
+	{
+		return State(Self).HiddenRows.Contains((int)nRow) ? 1 : 0;
+	}
+
+	public int IsColHidden(uint nCol)
+	{
+		return State(Self).HiddenCols.Contains((int)nCol) ? 1 : 0;
+	}
+
+	/// <summary>Hides or shows rows, each through the grid's StoreHideRow override; hidden rows keep their heights.</summary>
+	public int HideRows(uint nFromRow, uint nToRow, int bHide, int* abHideArray, uint flags, int ctCmd)
+	{
+		int ok = 0;
+		for (uint r = nFromRow; r <= nToRow; r++)
+			ok |= Ctrl(Self)->StoreHideRow(r, abHideArray != null ? abHideArray[r - nFromRow] : bHide);
+		Redraw(flags);
+		return ok;
+	}
+
+	public int HideCols(uint nFromCol, uint nToCol, int bHide, int* abHideArray, uint flags, int ctCmd)
+	{
+		int ok = 0;
+		for (uint c = nFromCol; c <= nToCol; c++)
+			ok |= Ctrl(Self)->StoreHideCol(c, abHideArray != null ? abHideArray[c - nFromCol] : bHide);
+		Redraw(flags);
+		return ok;
+	}
+
+	/// <summary>Makes each row of range as high as the text of its tallest cell.</summary>
+	public int ResizeRowHeightsToFit(CGXRange* range, int bResizeCoveredCells, uint flags)
+	{
+		uint top, left, bottom, right;
+		CGXRange.Cells(range, Ctrl(Self)->GetRowCount(), Ctrl(Self)->GetColCount(), out top, out left, out bottom, out right);
+		if (((int*)range)[0] == (int)RangeType.RowRange)
+			left = 0;
+		int ok = 0;
+		for (uint r = top; r <= bottom; r++)
+		{
+			int h = 0;
+			for (uint c = left; c <= right; c++)
+				h = Math.Max(h, TextSize(r, c).Height + 4);
+			ok |= SetRowHeight(r, r, h, null, flags, 0);
+		}
+		return ok;
+	}
+
+	/// <summary>Makes each column of range as wide as the text of its widest cell.</summary>
+	public int ResizeColWidthsToFit(CGXRange* range, int bResizeCoveredCells, uint flags)
+	{
+		uint top, left, bottom, right;
+		CGXRange.Cells(range, Ctrl(Self)->GetRowCount(), Ctrl(Self)->GetColCount(), out top, out left, out bottom, out right);
+		if (((int*)range)[0] == (int)RangeType.ColRange)
+			top = 0;
+		int ok = 0;
+		for (uint c = left; c <= right; c++)
+		{
+			int w = 0;
+			for (uint r = top; r <= bottom; r++)
+				w = Math.Max(w, TextSize(r, c).Width + 6);
+			ok |= SetColWidth(c, c, w, null, flags, 0);
+		}
+		return ok;
+	}
+
+	/// <summary>The size of a cell's text in its font, at zoom 100.</summary>
+	public System.Drawing.Size TextSize(uint nRow, uint nCol)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		try
+		{
+			ComposeStyleRowCol(nRow, nCol, style);
+			string text = CGXStyle.GetValue(style);
+			return TextRenderer.MeasureText(text.Length > 0 ? text : " ", StyleFont(style));
+		}
+		finally
+		{
+			CGXStyle.Destroy(style);
+		}
+	}
+
+	/// <summary>The font a style draws with: its own, else the window's.</summary>
+	public System.Drawing.Font StyleFont(CGXStyle* style)
+	{
+		Control control = CWnd.Control(m_pGridWnd);
+		System.Drawing.Font font = control != null ? control.Font : Control.DefaultFont;
+		return style->Includes(9) ? CGXFont.GdiFont(style->m_nFont, font) : font;
+	}
+
+	/// <summary>Scrolls so that the cell is in view (the engine's ScrollCellInView).</summary>
+	public int SetValueRange(uint nRow, uint nCol, uint flags, int bFloatCell)
+	{
+		GridState st = State(Self);
+		Control control = CWnd.Control(m_pGridWnd);
+		if (control == null)
+			return 0;
+		int top = st.TopRow, left = st.LeftCol;
+		if (nRow > m_nFrozenRows)
+		{
+			if (nRow < st.TopRow)
+				st.TopRow = (int)nRow;
+			while (st.TopRow < nRow && RowToY(nRow) + Zoomed(GetRowHeight(nRow)) > control.ClientSize.Height)
+				st.TopRow++;
+		}
+		if (nCol > m_nFrozenCols)
+		{
+			if (nCol < st.LeftCol)
+				st.LeftCol = (int)nCol;
+			while (st.LeftCol < nCol && ColToX(nCol) + Zoomed(GetColWidth(nCol)) > control.ClientSize.Width)
+				st.LeftCol++;
+		}
+		if (top != st.TopRow || left != st.LeftCol)
+			Redraw(flags);
 		return 1;
 	}
 
@@ -591,6 +740,16 @@ internal static unsafe class Formula
 
 internal partial class Module
 {
+    public static unsafe int __clrcall_CallGetFontHeight(CGXGridCore* core)
+    {
+        return core->StyleFont(core->m_pParam->m_StylesMap->m_pStandard).Height;
+    }
+
+    public static unsafe int __clrcall_CallGetFontWidth(CGXGridCore* core)
+    {
+        return TextRenderer.MeasureText("0", core->StyleFont(core->m_pParam->m_StylesMap->m_pStandard)).Width;
+    }
+
     public static unsafe void awe(CGXGridCore* core)
     {
         CGXGridCore.State(core).FormulaEngine = true;
