@@ -5132,14 +5132,24 @@ namespace Cyrodor.Grid
 			return module.aas(m_pCtrl, nFromRow, nToRow, bHide, flags, ctCmd);
 		}
 
-		public bool InsertCols(int nCol, int nCount, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Inserts nCount columns before nCol, with their widths from anWidthArray when given.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool InsertCols(int nCol, int nCount, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRowCol(0, nCol - 1);
+			return module.aca(m_pCtrl, nCol, nCount, anWidthArray, flags, ctCmd);
 		}
 
-		public bool InsertRows(int nRow, int nCount, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Inserts nCount rows before nRow, with their heights from anHeightArray when given.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool InsertRows(int nRow, int nCount, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRowCol(nRow - 1, 0);
+			return module.aby(m_pCtrl, nRow, nCount, anHeightArray, flags, ctCmd);
 		}
 
 		/// <summary>Holds painting back while bLock is true; painting resumes when it is released.</summary>
@@ -5153,14 +5163,26 @@ namespace Cyrodor.Grid
 			return module.agd(m_pCtrl, bLock);
 		}
 
-		public bool MoveCols(int nFromCol, int nToCol, int nDestCol, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Moves the columns nFromCol to nToCol so that they start at nDestCol.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool MoveCols(int nFromCol, int nToCol, int nDestCol, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRange(Range.Cols(nFromCol, nToCol));
+			this.validateRowCol(0, nDestCol);
+			return module.abm(m_pCtrl, nFromCol, nToCol, nDestCol, flags, ctCmd);
 		}
 
-		public bool MoveRows(int nFromRow, int nToRow, int nDestRow, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Moves the rows nFromRow to nToRow so that they start at nDestRow.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool MoveRows(int nFromRow, int nToRow, int nDestRow, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRange(Range.Rows(nFromRow, nToRow));
+			this.validateRowCol(nDestRow, 0);
+			return module.abk(m_pCtrl, nFromRow, nToRow, nDestRow, flags, ctCmd);
 		}
 
 		/// <summary>Redraws the grid as the flags say.</summary>
@@ -5172,14 +5194,24 @@ namespace Cyrodor.Grid
 			module.age(m_pCtrl, flags);
 		}
 
-		public bool RemoveCols(int nFromCol, int nToCol, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Removes the columns nFromCol to nToCol.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool RemoveCols(int nFromCol, int nToCol, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRange(Range.Cols(nFromCol, nToCol));
+			return module.ace(m_pCtrl, nFromCol, nToCol, flags, ctCmd);
 		}
 
-		public bool RemoveRows(int nFromRow, int nToRow, RedrawFlags flags, CmdType ctCmd)
+		/// <summary>Removes the rows nFromRow to nToRow.</summary>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public unsafe bool RemoveRows(int nFromRow, int nToRow, RedrawFlags flags, CmdType ctCmd)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRange(Range.Rows(nFromRow, nToRow));
+			return module.acc(m_pCtrl, nFromRow, nToRow, flags, ctCmd);
 		}
 
 		public void ResetCurrentCell(bool bUpdate)

@@ -362,6 +362,111 @@ namespace Cyrodor.Grid
 		{
 		return _cast._bool(this.CGXGridCore.StoreHideCol(ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Hide ? 1 : 0));
 		}
+		public unsafe int StoreInsertRows(uint nRow, uint nCount, int bProcessed)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreInsertRowsEventArgs e = new StoreInsertRowsEventArgs();
+		e.Row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow);
+		e.Count = (int)nCount;
+		e.Processed = bProcessed != 0;
+		return gridControl.InvokeOnStoreInsertRows(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreInsertRowsBase(StoreInsertRowsEventArgs e)
+		{
+		fixed (MFCGridControl* p = &this)
+			return _cast._bool(Module.anj((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), (uint)e.Count, e.Processed ? 1 : 0));
+		}
+		public unsafe int StoreRemoveRows(uint nFromRow, uint nToRow, int bProcessed)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreRemoveRowsEventArgs e = new StoreRemoveRowsEventArgs();
+		e.FromRow = (int)AbsToClientRow(this.m_bShowHierarchy, nFromRow);
+		e.ToRow = (int)AbsToClientRow(this.m_bShowHierarchy, nToRow);
+		e.Processed = bProcessed != 0;
+		return gridControl.InvokeOnStoreRemoveRows(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreRemoveRowsBase(StoreRemoveRowsEventArgs e)
+		{
+		fixed (MFCGridControl* p = &this)
+			return _cast._bool(Module.anh((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.FromRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.ToRow), e.Processed ? 1 : 0));
+		}
+		public unsafe int StoreMoveRows(uint nFromRow, uint nToRow, uint nDestRow, int bProcessed)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreMoveRowsEventArgs e = new StoreMoveRowsEventArgs();
+		e.FromRow = (int)AbsToClientRow(this.m_bShowHierarchy, nFromRow);
+		e.ToRow = (int)AbsToClientRow(this.m_bShowHierarchy, nToRow);
+		e.DestinationRow = (int)AbsToClientRow(this.m_bShowHierarchy, nDestRow);
+		e.Processed = bProcessed != 0;
+		return gridControl.InvokeOnStoreMoveRows(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreMoveRowsBase(StoreMoveRowsEventArgs e)
+		{
+		fixed (MFCGridControl* p = &this)
+			return _cast._bool(Module.ani((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.FromRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.ToRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.DestinationRow), e.Processed ? 1 : 0));
+		}
+		public unsafe int StoreInsertCols(uint nCol, uint nCount, int bProcessed)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreInsertColsEventArgs e = new StoreInsertColsEventArgs();
+		e.Col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		e.Count = (int)nCount;
+		e.Processed = bProcessed != 0;
+		return gridControl.InvokeOnStoreInsertCols(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreInsertColsBase(StoreInsertColsEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreInsertCols(ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), (uint)e.Count, e.Processed ? 1 : 0));
+		}
+		public unsafe int StoreRemoveCols(uint nFromCol, uint nToCol, int bProcessed)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreRemoveColsEventArgs e = new StoreRemoveColsEventArgs();
+		e.FromCol = (int)AbsToClientCol(this.m_bShowHierarchy, nFromCol);
+		e.ToCol = (int)AbsToClientCol(this.m_bShowHierarchy, nToCol);
+		e.Processed = bProcessed != 0;
+		return gridControl.InvokeOnStoreRemoveCols(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreRemoveColsBase(StoreRemoveColsEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreRemoveCols(ClientToAbsCol(this.m_bShowHierarchy, (uint)e.FromCol), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.ToCol), e.Processed ? 1 : 0));
+		}
+		public unsafe int StoreMoveCols(uint nFromCol, uint nToCol, uint nDestCol, int bProcessed)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreMoveColsEventArgs e = new StoreMoveColsEventArgs();
+		e.FromCol = (int)AbsToClientCol(this.m_bShowHierarchy, nFromCol);
+		e.ToCol = (int)AbsToClientCol(this.m_bShowHierarchy, nToCol);
+		e.DestinationCol = (int)AbsToClientCol(this.m_bShowHierarchy, nDestCol);
+		e.Processed = bProcessed != 0;
+		return gridControl.InvokeOnStoreMoveCols(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreMoveColsBase(StoreMoveColsEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.StoreMoveCols(ClientToAbsCol(this.m_bShowHierarchy, (uint)e.FromCol), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.ToCol), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.DestinationCol), e.Processed ? 1 : 0));
+		}
+		public unsafe int StoreCopyCells(CGXRange* range, uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StoreCopyCellsEventArgs e = new StoreCopyCellsEventArgs();
+		e.Range = new Cyrodor.Grid._reversemarshal.Range(range);
+		e.Row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow);
+		e.Col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		return gridControl.InvokeOnStoreCopyCells(e) ? 1 : 0;
+		}
+		public unsafe bool OnGridStoreCopyCellsBase(StoreCopyCellsEventArgs e)
+		{
+		Cyrodor.Grid._marshal.CGXRange rg;
+		Module.op_Assign(&rg, e.Range);
+		return _cast._bool(this.CGXGridCore.StoreCopyCells((CGXRange*)&rg, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
 		public unsafe int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
 		{
 

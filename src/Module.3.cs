@@ -21,8 +21,18 @@ internal partial class Module
     {
         return ctrl->GetValueRowCol(nRow, nCol);
     }
-    public static unsafe bool abj(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
-    public static unsafe bool abl(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags) { throw new NotImplementedException(); }
+    public static unsafe bool abj(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags, CmdType ctCmd)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg;
+        Module.op_Assign(&rg, range);
+        return ctrl->CGXGridCore.MoveCells((CGXRange*)&rg, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)flags, (int)ctCmd) != 0;
+    }
+    public static unsafe bool abl(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg;
+        Module.op_Assign(&rg, range);
+        return ctrl->CGXGridCore.CopyCells((CGXRange*)&rg, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)flags) != 0;
+    }
     public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate) { throw new NotImplementedException(); }
     public static unsafe int abp(MFCGridControl* ctrl, int nCol)
     {
@@ -126,8 +136,14 @@ internal partial class Module
     public static unsafe bool acw(MFCGridControl* ctrl, bool bStyle) { throw new NotImplementedException(); }
     public static unsafe void adg(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe void adh(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool adj(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool adl(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool adj(MFCGridControl* ctrl)
+    {
+        return ctrl->OnEditUndoBase();
+    }
+    public static unsafe bool adl(MFCGridControl* ctrl)
+    {
+        return ctrl->OnEditRedoBase();
+    }
     public static unsafe bool acy(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool ada(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool adc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
@@ -160,17 +176,38 @@ internal partial class Module
     {
         return ctrl->OnGridStoreHideRowBase(e);
     }
-    public static unsafe bool aeb(MFCGridControl* ctrl, StoreInsertColsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aed(MFCGridControl* ctrl, StoreInsertRowsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aef(MFCGridControl* ctrl, StoreMoveColsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aeh(MFCGridControl* ctrl, StoreMoveRowsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aej(MFCGridControl* ctrl, StoreCopyCellsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aeb(MFCGridControl* ctrl, StoreInsertColsEventArgs e)
+    {
+        return ctrl->OnGridStoreInsertColsBase(e);
+    }
+    public static unsafe bool aed(MFCGridControl* ctrl, StoreInsertRowsEventArgs e)
+    {
+        return ctrl->OnGridStoreInsertRowsBase(e);
+    }
+    public static unsafe bool aef(MFCGridControl* ctrl, StoreMoveColsEventArgs e)
+    {
+        return ctrl->OnGridStoreMoveColsBase(e);
+    }
+    public static unsafe bool aeh(MFCGridControl* ctrl, StoreMoveRowsEventArgs e)
+    {
+        return ctrl->OnGridStoreMoveRowsBase(e);
+    }
+    public static unsafe bool aej(MFCGridControl* ctrl, StoreCopyCellsEventArgs e)
+    {
+        return ctrl->OnGridStoreCopyCellsBase(e);
+    }
     public static unsafe bool ael(MFCGridControl* ctrl, StoreReadOnlyEventArgs e)
     {
         return ctrl->OnGridStoreReadOnlyBase(e);
     }
-    public static unsafe bool aen(MFCGridControl* ctrl, StoreRemoveColsEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aep(MFCGridControl* ctrl, StoreRemoveRowsEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aen(MFCGridControl* ctrl, StoreRemoveColsEventArgs e)
+    {
+        return ctrl->OnGridStoreRemoveColsBase(e);
+    }
+    public static unsafe bool aep(MFCGridControl* ctrl, StoreRemoveRowsEventArgs e)
+    {
+        return ctrl->OnGridStoreRemoveRowsBase(e);
+    }
     public static unsafe bool aer(MFCGridControl* ctrl, StoreRowHeightEventArgs e)
     {
         return ctrl->OnGridStoreRowHeightBase(e);
@@ -285,5 +322,37 @@ internal partial class Module
     public static unsafe bool aat(MFCGridControl* ctrl, int nFromCol, int nToCol, bool bHide, RedrawFlags flags, CmdType ctCmd)
     {
         return ctrl->CGXGridCore.HideCols(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nFromCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), bHide ? 1 : 0, null, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.InsertRows
+    public static unsafe bool aby(MFCGridControl* ctrl, int nRow, int nCount, int[] anHeightArray, RedrawFlags flags, CmdType ctCmd)
+    {
+        fixed (int* a = anHeightArray)
+            return ctrl->CGXGridCore.InsertRows(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), (uint)nCount, a, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.InsertCols
+    public static unsafe bool aca(MFCGridControl* ctrl, int nCol, int nCount, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
+    {
+        fixed (int* a = anWidthArray)
+            return ctrl->MergeCells((uint)nCol, (uint)nCount, a, null, null, 0, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.RemoveRows
+    public static unsafe bool acc(MFCGridControl* ctrl, int nFromRow, int nToRow, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.RemoveRows(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nFromRow), MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nToRow), (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.RemoveCols
+    public static unsafe bool ace(MFCGridControl* ctrl, int nFromCol, int nToCol, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.RemoveCols(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nFromCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.MoveRows
+    public static unsafe bool abk(MFCGridControl* ctrl, int nFromRow, int nToRow, int nDestRow, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.MoveRows(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nFromRow), MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nToRow), MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nDestRow), (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.MoveCols
+    public static unsafe bool abm(MFCGridControl* ctrl, int nFromCol, int nToCol, int nDestCol, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.MoveCols(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nFromCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nDestCol), (uint)flags, (int)ctCmd) != 0;
     }
 }

@@ -18,12 +18,9 @@ internal unsafe partial struct CGXGridCore
 	public int CanEditPaste() { throw new NotImplementedException(); }
 	public int CanEditClear() { throw new NotImplementedException(); }
 	public void SetTracking(int b) { throw new NotImplementedException(); }
-	public int OnEditUndo() { throw new NotImplementedException(); }
-	public int OnEditRedo() { throw new NotImplementedException(); }
 	public uint GetNumberCols() { throw new NotImplementedException(); }
 	public uint GetNumberParentGridCols() { throw new NotImplementedException(); }
 	public int OnLButtonClickedRowCol(uint flags, CPoint point) { throw new NotImplementedException(); }
-	public int MergeCells(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt) { throw new NotImplementedException(); }
 	public uint GetClientRow(uint nRow) { throw new NotImplementedException(); }
@@ -229,8 +226,6 @@ internal partial class Module
 
     public static unsafe void bes(CGXGridCore* grid, uint nRow, CGXSortInfoArray* sortInfo, CStringArray* keys) { throw new NotImplementedException(); }
 
-    public static unsafe int bbl(CGXGridCore* grid, uint nFromRow, uint nToRow, uint nDestRow, int bProcessed) { throw new NotImplementedException(); }
-
     public static unsafe void bbk(CGXBitArray* bits, uint nIndex, int value) { throw new NotImplementedException(); }
 
     public static unsafe int bas(CGXBitArray* bits, uint nIndex) { throw new NotImplementedException(); }
@@ -239,11 +234,7 @@ internal partial class Module
 
     public static unsafe void aqn(IGXExHierarchyGrid* hier, uint nFromRow, uint nToRow, uint nDestRow) { throw new NotImplementedException(); }
 
-    public static unsafe int bbi(CGXGridCore* grid, uint nFromRow, uint nToRow, int bProcessed) { throw new NotImplementedException(); }
-
     public static unsafe void bbh(CGXBitArray* bits, uint nFrom, uint nTo) { throw new NotImplementedException(); }
-
-    public static unsafe int bbg(CGXGridCore* grid, uint nRow, uint nCount, int bProcessed) { throw new NotImplementedException(); }
 
     public static unsafe void bbf(CGXBitArray* bits, uint nIndex, uint nCount) { throw new NotImplementedException(); }
 
@@ -271,17 +262,11 @@ internal partial class Module
 
     public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 
-    public static unsafe int bfe(CGXGridCore* grid, uint nFirstCol, uint nLastCol, uint nDestCol) { throw new NotImplementedException(); }
-
     public static unsafe int bex(CGXGridCore* grid, CGXRange* sortRange, CDWordArray* awRowIndex) { throw new NotImplementedException(); }
 
     public static unsafe void bfb(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 
-    public static unsafe void bez(CGXGridCore* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-
     public static unsafe void azt(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void bff(CGXGridCore* grid, uint nRow, uint nCount, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 
     public static unsafe void azu(CGXGridCore* grid, uint nFromRow, uint nToRow, int nHeight, int anHeightArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
 

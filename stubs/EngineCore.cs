@@ -28,6 +28,8 @@ internal sealed unsafe class GridState
 	public int TopRow = 1, LeftCol = 1;
 	public int FloatCellsMode, MergeCellsMode;
 	public readonly uint[] ScrollBarMode = new uint[2];
+	public readonly List<GridSnapshot> UndoStack = new List<GridSnapshot>();
+	public readonly List<GridSnapshot> RedoStack = new List<GridSnapshot>();
 
 	public static long Key(uint nRow, uint nCol)
 	{
@@ -72,6 +74,10 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(core);
 		foreach (IntPtr p in st.Cells.Values)
 			CGXStyle.Destroy((CGXStyle*)p);
+		foreach (GridSnapshot s in st.UndoStack)
+			s.Free();
+		foreach (GridSnapshot s in st.RedoStack)
+			s.Free();
 		if (core->m_pParam != null)
 			CGXGridParam.Destroy(core->m_pParam);
 		Engine.Free(core->m_pData);
@@ -145,6 +151,7 @@ internal unsafe partial struct CGXGridCore
 	/// <summary>Sets column widths, each through the grid's StoreColWidth override.</summary>
 	public int SetColWidth(uint nFromCol, uint nToCol, int nWidth, int* anWidthArray, uint flags, int ctCmd)
 	{
+		Record(ctCmd);
 		int ok = 0;
 		for (uint c = nFromCol; c <= nToCol; c++)
 			ok |= Ctrl(Self)->StoreColWidth(c, anWidthArray != null ? anWidthArray[c - nFromCol] : nWidth);
@@ -154,6 +161,7 @@ internal unsafe partial struct CGXGridCore
 
 	public int SetRowHeight(uint nFromRow, uint nToRow, int nHeight, int* anHeightArray, uint flags, int ctCmd)
 	{
+		Record(ctCmd);
 		int ok = 0;
 		for (uint r = nFromRow; r <= nToRow; r++)
 			ok |= Ctrl(Self)->StoreRowHeight(r, anHeightArray != null ? anHeightArray[r - nFromRow] : nHeight);
@@ -206,6 +214,7 @@ internal unsafe partial struct CGXGridCore
 	/// <summary>Hides or shows rows, each through the grid's StoreHideRow override; hidden rows keep their heights.</summary>
 	public int HideRows(uint nFromRow, uint nToRow, int bHide, int* abHideArray, uint flags, int ctCmd)
 	{
+		Record(ctCmd);
 		int ok = 0;
 		for (uint r = nFromRow; r <= nToRow; r++)
 			ok |= Ctrl(Self)->StoreHideRow(r, abHideArray != null ? abHideArray[r - nFromRow] : bHide);
@@ -215,6 +224,7 @@ internal unsafe partial struct CGXGridCore
 
 	public int HideCols(uint nFromCol, uint nToCol, int bHide, int* abHideArray, uint flags, int ctCmd)
 	{
+		Record(ctCmd);
 		int ok = 0;
 		for (uint c = nFromCol; c <= nToCol; c++)
 			ok |= Ctrl(Self)->StoreHideCol(c, abHideArray != null ? abHideArray[c - nFromCol] : bHide);
@@ -528,6 +538,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		uint top, left, bottom, right;
 		CGXRange.Cells(range, Ctrl(Self)->GetRowCount(), Ctrl(Self)->GetColCount(), out top, out left, out bottom, out right);
+		Record((int)CmdType.Do);
 		int ok = 1;
 		for (uint r = top; r <= bottom; r++)
 			for (uint c = left; c <= right; c++)
