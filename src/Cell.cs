@@ -27,7 +27,18 @@ namespace Cyrodor.Grid
 		
 		[Browsable(false),
 		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public bool IsCurrent { get { return Grid.IsCurrentCell(row, col); } set { throw new NotImplementedException(); } }
+		public bool IsCurrent
+		{
+			get { return Grid.IsCurrentCell(row, col); }
+			// Setting true moves the current cell here; false leaves the grid with none.
+			set
+			{
+				if (!value)
+					Grid.ResetCurrentCell();
+				else
+					unsafe { global::Module.agh(Core, row, col); }
+			}
+		}
 
 		private GridControl Grid;
 		private unsafe  MFCGridControl* Core;

@@ -5100,14 +5100,42 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		public Array GetSelectedCols(bool bRangeColsOnly, bool bCanUseCurrentCell)
+		/// <summary>Returns the selected cols; with bRangeColsOnly only whole selected cols, and with bCanUseCurrentCell the current cell's when nothing is selected.</summary>
+		public unsafe Array GetSelectedCols([MarshalAs(UnmanagedType.I1)] bool bRangeColsOnly, [MarshalAs(UnmanagedType.I1)] bool bCanUseCurrentCell)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			CDWordArray* a = CDWordArray.Create();
+			try
+			{
+				int[] result = new int[module.acj(m_pCtrl, a, bRangeColsOnly, bCanUseCurrentCell)];
+				for (int i = 0; i < result.Length; i++)
+					result[i] = (int)*module.__clrcall_old_GetAtGrow(a, i);
+				return result;
+			}
+			finally
+			{
+				CDWordArray.Destroy(a);
+			}
 		}
 
-		public Array GetSelectedRows(bool bRangeRowsOnly, bool bCanUseCurrentCell)
+		/// <summary>Returns the selected rows; with bRangeRowsOnly only whole selected rows, and with bCanUseCurrentCell the current cell's when nothing is selected.</summary>
+		public unsafe Array GetSelectedRows([MarshalAs(UnmanagedType.I1)] bool bRangeRowsOnly, [MarshalAs(UnmanagedType.I1)] bool bCanUseCurrentCell)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			CDWordArray* a = CDWordArray.Create();
+			try
+			{
+				int[] result = new int[module.aci(m_pCtrl, a, bRangeRowsOnly, bCanUseCurrentCell)];
+				for (int i = 0; i < result.Length; i++)
+					result[i] = (int)*module.__clrcall_old_GetAtGrow(a, i);
+				return result;
+			}
+			finally
+			{
+				CDWordArray.Destroy(a);
+			}
 		}
 
 		/// <summary>Hides or displays a range of grid columns; hidden columns keep their widths.</summary>
@@ -5214,9 +5242,13 @@ namespace Cyrodor.Grid
 			return module.acc(m_pCtrl, nFromRow, nToRow, flags, ctCmd);
 		}
 
-		public void ResetCurrentCell(bool bUpdate)
+		/// <summary>Leaves no current cell; an edit in progress is stored first.</summary>
+		/// <param name="bUpdate">[in] true to redraw the cell at once.</param>
+		public unsafe void ResetCurrentCell([MarshalAs(UnmanagedType.I1)] bool bUpdate)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			module.acg(m_pCtrl, bUpdate);
 		}
 
 		/// <summary>Sets the width of a range of columns, or one width per column from anWidthArray.</summary>

@@ -467,6 +467,136 @@ namespace Cyrodor.Grid
 		Module.op_Assign(&rg, e.Range);
 		return _cast._bool(this.CGXGridCore.StoreCopyCells((CGXRange*)&rg, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
 		}
+		public unsafe int OnLeftCell(uint nRow, uint nCol, uint nNewRow, uint nNewCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		LeftCellEventArgs e = new LeftCellEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		e.NewRow = (int)AbsToClientRow(this.m_bShowHierarchy, nNewRow);
+		e.NewCol = (int)AbsToClientCol(this.m_bShowHierarchy, nNewCol);
+		// Allowed unless a handler or the grid says otherwise.
+		e.Refresh = true;
+		return gridControl.InvokeOnLeftCell(e) ? 1 : 0;
+		}
+		public unsafe bool OnLeftCellBase(LeftCellEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnLeftCell(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.NewRow), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.NewCol)));
+		}
+		public unsafe void OnMovedCurrentCell(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		MovedCurrentCellEventArgs e = new MovedCurrentCellEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		gridControl.InvokeOnMovedCurrentCell(e);
+		}
+		public unsafe void OnMovedCurrentCellBase(MovedCurrentCellEventArgs e)
+		{
+		this.CGXGridCore.OnMovedCurrentCell(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col));
+		}
+		public unsafe void OnInitCurrentCell(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		InitCurrentCellEventArgs e = new InitCurrentCellEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		gridControl.InvokeOnInitCurrentCell(e);
+		}
+		public unsafe void OnInitCurrentCellBase(InitCurrentCellEventArgs e)
+		{
+		this.CGXGridCore.OnInitCurrentCell(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col));
+		}
+		public unsafe int OnStartEditing(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		StartEditingEventArgs e = new StartEditingEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		// Allowed unless a handler or the grid says otherwise.
+		e.CanStart = true;
+		return gridControl.InvokeOnStartEditing(e) ? 1 : 0;
+		}
+		public unsafe bool OnStartEditingBase(StartEditingEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnStartEditing(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
+		public unsafe void OnModifyCell(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		ModifyCellEventArgs e = new ModifyCellEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		gridControl.InvokeOnModifyCell(e);
+		}
+		public unsafe void OnModifyCellBase(ModifyCellEventArgs e)
+		{
+		this.CGXGridCore.OnModifyCell(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col));
+		}
+		public unsafe int OnValidateCell(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		ValidateCellEventArgs e = new ValidateCellEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		// Allowed unless a handler or the grid says otherwise.
+		e.IsValid = true;
+		return gridControl.InvokeOnValidateCell(e) ? 1 : 0;
+		}
+		public unsafe bool OnValidateCellBase(ValidateCellEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnValidateCell(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
+		public unsafe int OnEndEditing(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		EndEditingEventArgs e = new EndEditingEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		// Allowed unless a handler or the grid says otherwise.
+		e.IsValid = true;
+		return gridControl.InvokeOnEndEditing(e) ? 1 : 0;
+		}
+		public unsafe bool OnEndEditingBase(EndEditingEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnEndEditing(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
+		public unsafe int OnCancelEditing(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		CancelEditingEventArgs e = new CancelEditingEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		// Allowed unless a handler or the grid says otherwise.
+		e.CanCancel = true;
+		return gridControl.InvokeOnCancelEditing(e) ? 1 : 0;
+		}
+		public unsafe bool OnCancelEditingBase(CancelEditingEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnCancelEditing(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
+		public unsafe void OnCanceledEditing(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		CanceledEditingEventArgs e = new CanceledEditingEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		gridControl.InvokeOnCanceledEditing(e);
+		}
+		public unsafe void OnCanceledEditingBase(CanceledEditingEventArgs e)
+		{
+		this.CGXGridCore.OnCanceledEditing(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col));
+		}
+		public unsafe int OnDeleteCell(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		DeleteCellEventArgs e = new DeleteCellEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol));
+		// Allowed unless a handler or the grid says otherwise.
+		e.CanDelete = true;
+		return gridControl.InvokeOnDeleteCell(e) ? 1 : 0;
+		}
+		public unsafe bool OnDeleteCellBase(DeleteCellEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnDeleteCell(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
+		public unsafe int CanSelectCurrentCell(int bSelect, uint nRow, uint nCol, uint nOldRow, uint nOldCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		return gridControl.CanSelectCurrentCell(bSelect != 0, (int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol), (int)AbsToClientRow(this.m_bShowHierarchy, nOldRow), (int)AbsToClientCol(this.m_bShowHierarchy, nOldCol)) ? 1 : 0;
+		}
 		public unsafe int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
 		{
 

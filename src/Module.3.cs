@@ -33,7 +33,12 @@ internal partial class Module
         Module.op_Assign(&rg, range);
         return ctrl->CGXGridCore.CopyCells((CGXRange*)&rg, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)flags) != 0;
     }
-    public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate) { throw new NotImplementedException(); }
+    public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg;
+        Module.op_Assign(&rg, range);
+        ctrl->CGXGridCore.SelectRange((CGXRange*)&rg, bSelect ? 1 : 0, bUpdate ? 1 : 0);
+    }
     public static unsafe int abp(MFCGridControl* ctrl, int nCol)
     {
         return ctrl->CGXGridCore.GetColWidth(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol));
@@ -63,7 +68,10 @@ internal partial class Module
     {
         return Module.__clrcall_old_BaseGetFontWidth(ctrl);
     }
-    public static unsafe int agc(MFCGridControl* ctrl, uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
+    public static unsafe int agc(MFCGridControl* ctrl, uint nRow, uint nCol, int bIgnorePrint)
+    {
+        return ctrl->IsCurrentCell(nRow, nCol, bIgnorePrint);
+    }
     public static unsafe void yr(MFCGridControl* ctrl)
     {
         // The native window takes over the control's window.
@@ -73,23 +81,47 @@ internal partial class Module
     {
         ctrl->CGXGridCore.OnGridInitialUpdate();
     }
-    public static unsafe bool acd(MFCGridControl* ctrl, DirectionType direction, int nCell, bool bCanSelectRange) { throw new NotImplementedException(); }
-    public static unsafe bool acf(MFCGridControl* ctrl, bool bSaveAndValidate, RedrawFlags flags, bool bCreateHint) { throw new NotImplementedException(); }
-    public static unsafe bool ach(MFCGridControl* ctrl, bool bSelect, int dwSelectRow, int dwSelectCol, int dwOldRow, int dwOldCol) { throw new NotImplementedException(); }
+    public static unsafe bool acd(MFCGridControl* ctrl, DirectionType direction, int nCell, bool bCanSelectRange)
+    {
+        return Module.__clrcall_old_MoveCurrentCell(ctrl, direction, nCell, bCanSelectRange);
+    }
+    public static unsafe bool acf(MFCGridControl* ctrl, bool bSaveAndValidate, RedrawFlags flags, bool bCreateHint)
+    {
+        return Module.__clrcall_old_TransferCurrentCell(ctrl, bSaveAndValidate, flags, bCreateHint);
+    }
+    public static unsafe bool ach(MFCGridControl* ctrl, bool bSelect, int dwSelectRow, int dwSelectCol, int dwOldRow, int dwOldCol)
+    {
+        return ctrl->CGXGridCore.CanSelectCurrentCell(bSelect ? 1 : 0, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)dwSelectRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)dwSelectCol), (uint)dwOldRow, (uint)dwOldCol) != 0;
+    }
     public static unsafe int agk(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bFloatCell)
     {
         return ctrl->SetValueRange(nRow, nCol, flags, bFloatCell);
     }
-    public static unsafe bool yv(MFCGridControl* ctrl, CancelEditingEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe void yx(MFCGridControl* ctrl, CanceledEditingEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool yv(MFCGridControl* ctrl, CancelEditingEventArgs e)
+    {
+        return ctrl->OnCancelEditingBase(e);
+    }
+    public static unsafe void yx(MFCGridControl* ctrl, CanceledEditingEventArgs e)
+    {
+        ctrl->OnCanceledEditingBase(e);
+    }
     public static unsafe void yz(MFCGridControl* ctrl, ClickedButtonRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool zb(MFCGridControl* ctrl, DeleteCellEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool zd(MFCGridControl* ctrl, EndEditingEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zb(MFCGridControl* ctrl, DeleteCellEventArgs e)
+    {
+        return ctrl->OnDeleteCellBase(e);
+    }
+    public static unsafe bool zd(MFCGridControl* ctrl, EndEditingEventArgs e)
+    {
+        return ctrl->OnEndEditingBase(e);
+    }
     public static unsafe void zf(MFCGridControl* ctrl, GridDrawEventArgs e)
     {
         Module.__clrcall_old_OnGridDraw(ctrl, e);
     }
-    public static unsafe void zh(MFCGridControl* ctrl, InitCurrentCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zh(MFCGridControl* ctrl, InitCurrentCellEventArgs e)
+    {
+        ctrl->OnInitCurrentCellBase(e);
+    }
     public static unsafe void zj(MFCGridControl* ctrl, DrawTopLeftBottomRightEventArgs e) { throw new NotImplementedException(); }
     public static unsafe void zl(MFCGridControl* ctrl, DrawGridItemEventArgs e)
     {
@@ -97,18 +129,36 @@ internal partial class Module
     }
     public static unsafe bool zp(MFCGridControl* ctrl, LButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zr(MFCGridControl* ctrl, LButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool zt(MFCGridControl* ctrl, LeftCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zt(MFCGridControl* ctrl, LeftCellEventArgs e)
+    {
+        return ctrl->OnLeftCellBase(e);
+    }
     public static unsafe bool zv(MFCGridControl* ctrl, MButtonClickedRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zx(MFCGridControl* ctrl, MButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool zz(MFCGridControl* ctrl, MButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe void aab(MFCGridControl* ctrl, ModifyCellEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe void aad(MFCGridControl* ctrl, MovedCurrentCellEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aaf(MFCGridControl* ctrl, ProcessKeysEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void aab(MFCGridControl* ctrl, ModifyCellEventArgs e)
+    {
+        ctrl->OnModifyCellBase(e);
+    }
+    public static unsafe void aad(MFCGridControl* ctrl, MovedCurrentCellEventArgs e)
+    {
+        ctrl->OnMovedCurrentCellBase(e);
+    }
+    public static unsafe bool aaf(MFCGridControl* ctrl, ProcessKeysEventArgs e)
+    {
+        return Module.__clrcall_old_OnProcessKeys(ctrl, e);
+    }
     public static unsafe bool aah(MFCGridControl* ctrl, RButtonClickedRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aaj(MFCGridControl* ctrl, RButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
     public static unsafe bool aal(MFCGridControl* ctrl, RButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aan(MFCGridControl* ctrl, StartEditingEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aap(MFCGridControl* ctrl, ValidateCellEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aan(MFCGridControl* ctrl, StartEditingEventArgs e)
+    {
+        return ctrl->OnStartEditingBase(e);
+    }
+    public static unsafe bool aap(MFCGridControl* ctrl, ValidateCellEventArgs e)
+    {
+        return ctrl->OnValidateCellBase(e);
+    }
     public static unsafe bool aex(MFCGridControl* ctrl, GetStyleRowColEventArgs e)
     {
         // A handler that supplied the style itself (Stored) leaves the engine out.
@@ -130,10 +180,22 @@ internal partial class Module
     {
         ctrl->FreezeColsBase(nOldFrozenCols, nOldHeaderCols, flags, bCreateHint);
     }
-    public static unsafe bool acq(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool acs(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool acu(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool acw(MFCGridControl* ctrl, bool bStyle) { throw new NotImplementedException(); }
+    public static unsafe bool acq(MFCGridControl* ctrl)
+    {
+        return ctrl->OnEditCopyBase();
+    }
+    public static unsafe bool acs(MFCGridControl* ctrl)
+    {
+        return ctrl->OnEditPasteBase();
+    }
+    public static unsafe bool acu(MFCGridControl* ctrl)
+    {
+        return ctrl->OnEditCutBase();
+    }
+    public static unsafe bool acw(MFCGridControl* ctrl, bool bStyle)
+    {
+        return ctrl->OnEditClearBase(bStyle);
+    }
     public static unsafe void adg(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe void adh(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool adj(MFCGridControl* ctrl)
@@ -144,10 +206,22 @@ internal partial class Module
     {
         return ctrl->OnEditRedoBase();
     }
-    public static unsafe bool acy(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool ada(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool adc(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool adf(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe bool acy(MFCGridControl* ctrl)
+    {
+        return ctrl->CanEditCopyBase();
+    }
+    public static unsafe bool ada(MFCGridControl* ctrl)
+    {
+        return ctrl->CanEditCutBase();
+    }
+    public static unsafe bool adc(MFCGridControl* ctrl)
+    {
+        return ctrl->CanEditPasteBase();
+    }
+    public static unsafe bool adf(MFCGridControl* ctrl)
+    {
+        return ctrl->CanEditClearBase();
+    }
     public static unsafe bool adn(MFCGridControl* ctrl, StoreColWidthEventArgs e)
     {
         return ctrl->OnGridStoreColWidthBase(e);
@@ -354,5 +428,16 @@ internal partial class Module
     public static unsafe bool abm(MFCGridControl* ctrl, int nFromCol, int nToCol, int nDestCol, RedrawFlags flags, CmdType ctCmd)
     {
         return ctrl->CGXGridCore.MoveCols(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nFromCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nDestCol), (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridControl.ResetCurrentCell
+    public static unsafe void acg(MFCGridControl* ctrl, bool bUpdate) { ctrl->CGXGridCore.ResetCurrentCell(bUpdate ? 1 : 0); }
+    // GridControl.GetSelectedRows
+    public static unsafe uint aci(MFCGridControl* ctrl, CDWordArray* awRows, bool bRangeRowsOnly, bool bCanUseCurrentCell) { return ctrl->GetClientRowHeights(awRows, bRangeRowsOnly ? 1 : 0, bCanUseCurrentCell ? 1 : 0); }
+    // GridControl.GetSelectedCols
+    public static unsafe uint acj(MFCGridControl* ctrl, CDWordArray* awCols, bool bRangeColsOnly, bool bCanUseCurrentCell) { return ctrl->GetClientColWidths(awCols, bRangeColsOnly ? 1 : 0, bCanUseCurrentCell ? 1 : 0); }
+    // Cell.IsCurrent set
+    public static unsafe bool agh(MFCGridControl* ctrl, int nRow, int nCol)
+    {
+        return ctrl->CGXGridCore.SetCurrentCell(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)RedrawFlags.Invalidate) != 0;
     }
 }

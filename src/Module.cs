@@ -826,7 +826,7 @@ unsafe internal partial class Module
     {
         // Out-of-range indexes throw instead of growing the array, whatever the name says.
         if ((((0 <= nIndex) 
-                    && (nIndex < *(int*)((nint)array + 8))))) {
+                    && (nIndex < *(int*)((nint)array + 12))))) {
             return (*(System.UInt32**)((nint)array + 4) 
                     + nIndex);
         }

@@ -9,14 +9,6 @@ using Cyrodor.Grid;
 [StructLayout(LayoutKind.Explicit, Size = 1912)]
 internal unsafe partial struct CGXGridCore
 {
-	public int OnEditCopy() { throw new NotImplementedException(); }
-	public int OnEditPaste() { throw new NotImplementedException(); }
-	public int OnEditCut() { throw new NotImplementedException(); }
-	public int OnEditClear(int bStyleOrValue) { throw new NotImplementedException(); }
-	public int CanEditCopy() { throw new NotImplementedException(); }
-	public int CanEditCut() { throw new NotImplementedException(); }
-	public int CanEditPaste() { throw new NotImplementedException(); }
-	public int CanEditClear() { throw new NotImplementedException(); }
 	public void SetTracking(int b) { throw new NotImplementedException(); }
 	public uint GetNumberCols() { throw new NotImplementedException(); }
 	public uint GetNumberParentGridCols() { throw new NotImplementedException(); }
@@ -27,9 +19,6 @@ internal unsafe partial struct CGXGridCore
 	public uint GetClientCol(uint nCol) { throw new NotImplementedException(); }
 	public uint GetRow(uint nClientRow) { throw new NotImplementedException(); }
 	public uint GetCol(uint nClientCol) { throw new NotImplementedException(); }
-	public int IsCurrentCell(uint nRow, uint nCol, int bIgnorePrint) { throw new NotImplementedException(); }
-	public uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell) { throw new NotImplementedException(); }
-	public uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell) { throw new NotImplementedException(); }
 	public CGXControl* GetControl(uint nRow, uint nCol) { throw new NotImplementedException(); }
 	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 	public int QuerySplitGrid(uint nRow, uint nCol, uint flags) { throw new NotImplementedException(); }
@@ -138,8 +127,6 @@ internal partial class Module
 {
     public static unsafe void axh(CGXGridCore* core, int bSet, int arg2) { throw new NotImplementedException(); }
 
-    public static unsafe int axt(CGXGridCore* core) { throw new NotImplementedException(); }
-
     public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
 
     public static unsafe void avv(CGXGridParam* param, int nListMode) { throw new NotImplementedException(); }
@@ -147,10 +134,6 @@ internal partial class Module
     public static unsafe void avw(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
 
     public static unsafe void avx(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
-
-    public static unsafe void bfp(CGXGridParam* param, uint wFlags) { throw new NotImplementedException(); }
-
-    public static unsafe int bfq(CGXGridParam* param, ushort wFlags) { throw new NotImplementedException(); }
 
     public static unsafe void GXEnableWorksheetFunctions() { throw new NotImplementedException(); }
 
@@ -196,19 +179,11 @@ internal partial class Module
 
     public static unsafe void __clrcall_CleanupBase(CGXDLLCoreObj* core) { throw new NotImplementedException(); }
 
-    public static unsafe int __clrcall_CallOnProcessKeys(CGXGridCore* core, CWnd* sender, uint nMessage, uint nChar, uint nRepCnt, uint flags) { throw new NotImplementedException(); }
-
     public static unsafe uint GXGetOldRow(nint map, uint nRow) { throw new NotImplementedException(); }
 
     public static unsafe int __clrcall_CallOnLButtonDblClkRowCol(CGXGridCore* core, uint nRow) { throw new NotImplementedException(); }
 
     public static unsafe int __clrcall_old_CallOnLButtonDblClkRowCol(CGXDLLCoreImpl* core, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_CallMoveCurrentCell(CGXGridCore* core, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_old_CallMoveCurrentCell(CGXDLLCoreObj* core, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_CallTransferCurrentCell(CGXGridCore* core, int bSaveAndValidate, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 
     public static unsafe CRect* ajd(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag) { throw new NotImplementedException(); }
 
@@ -287,8 +262,6 @@ internal partial class Module
     public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
 
     public static unsafe void xp(CGXRange* range, uint top, uint left, uint bottom, uint right) { throw new NotImplementedException(); }
-
-    public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
 
     public static unsafe int bav(CGXGridCore* grid, uint nRow) { throw new NotImplementedException(); }
 

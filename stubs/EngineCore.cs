@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using Cyrodor.Grid;
 
 /// <summary>What the stand-in keeps of one grid beside the fields of its core.</summary>
-internal sealed unsafe class GridState
+internal sealed unsafe partial class GridState
 {
 	public int RowCount, ColCount;
 	public int DefaultColWidth = 70, DefaultRowHeight = 15;
@@ -550,8 +550,8 @@ internal unsafe partial struct CGXGridCore
 
 /// <summary>
 /// The parameter object of a grid: +8 properties, +16 styles map, the flags from +24 that Param
-/// reads, +88 draw order, +92 undo switch, +96 the grid, +448 the initialising bracket, +456 the grid
-/// line style.
+/// reads, +88 draw order, +92 undo switch, +96 the grid, +104 the selections allowed, +448 the
+/// initialising bracket, +456 the grid line style.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 464)]
 internal unsafe partial struct CGXGridParam
@@ -576,6 +576,7 @@ internal unsafe partial struct CGXGridParam
 	[FieldOffset(88)] public short m_drawOrder;
 	[FieldOffset(92)] public int m_bUndoEnabled;
 	[FieldOffset(96)] public CGXGridCore* m_pGrid;
+	[FieldOffset(104)] public int m_wAllowSelection;
 	[FieldOffset(448)] public int m_bInitializing;
 	[FieldOffset(456)] public short m_nGridLineStyle;
 
@@ -595,6 +596,7 @@ internal unsafe partial struct CGXGridParam
 		param->m_nExpressionDisplay = 1;
 		param->m_nActivateCurCell = 1;
 		param->m_bUndoEnabled = 1;
+		param->m_wAllowSelection = (int)CellSelections.SelectFull;
 		return param;
 	}
 

@@ -14,7 +14,7 @@ using Cyrodor.Grid;
 [StructLayout(LayoutKind.Explicit, Size = 80)]
 internal unsafe partial struct CGXGridWnd
 {
-	public const int WM_PAINT = 0x000F, WM_ERASEBKGND = 0x0014, WM_NCDESTROY = 0x0082;
+	public const int WM_PAINT = 0x000F, WM_ERASEBKGND = 0x0014, WM_NCDESTROY = 0x0082, WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102;
 
 	public static CGXGridCore* Core(CGXGridWnd* wnd)
 	{
@@ -182,8 +182,12 @@ internal unsafe partial struct CGXGridCore
 				g.FillRectangle(b, rect);
 		if (header && prop->m_b3dButtons != 0)
 			ControlPaint.DrawBorder3D(g, rect, Border3DStyle.RaisedInner);
-		string text = CGXStyle.GetValue(style);
-		if (State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("="))
+		GridState st = State(Self);
+		bool current = st.HasCurrent && st.CurRow == nRow && st.CurCol == nCol, selected = !current && IsSelected(nRow, nCol);
+		if (selected)
+			g.FillRectangle(SystemBrushes.Highlight, rect);
+		string text = current && st.Editing ? st.EditText : CGXStyle.GetValue(style);
+		if (!(current && st.Editing) && State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("="))
 			text = Formula.Evaluate(Self, text, 0);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
 			text = nCol.ToString();
@@ -195,7 +199,7 @@ internal unsafe partial struct CGXGridCore
 			if (style->Includes(9))
 				font = CGXFont.GdiFont(style->m_nFont, font);
 			using (Font zoomed = new Font(font.FontFamily, font.SizeInPoints * State(Self).Zoom / 100, font.Style))
-			using (Brush fore = new SolidBrush(ColorTranslator.FromWin32((int)CGXBrush.ToRGB(style->m_nBits >> 18 & 3, style->m_clrText))))
+			using (Brush fore = new SolidBrush(selected ? SystemColors.HighlightText : ColorTranslator.FromWin32((int)CGXBrush.ToRGB(style->m_nBits >> 18 & 3, style->m_clrText))))
 			using (StringFormat sf = new StringFormat())
 			{
 				uint h = style->Includes(0) ? style->m_nBits >> 14 & 3 : 0, v = style->Includes(1) ? style->m_nBits >> 16 & 3 : 0;
@@ -215,6 +219,9 @@ internal unsafe partial struct CGXGridCore
 			if (prop->m_bDisplayHorzLines != 0 || header)
 				g.DrawLine(pen, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
 		}
+		if (current)
+			using (Pen frame = new Pen(SystemColors.WindowText, 2))
+				g.DrawRectangle(frame, rect.Left + 1, rect.Top + 1, rect.Width - 3, rect.Height - 3);
 	}
 }
 
@@ -230,6 +237,12 @@ internal partial class Module
                 return 0;
             case CGXGridWnd.WM_ERASEBKGND:
                 return 1;
+            case CGXGridWnd.WM_KEYDOWN:
+            case CGXGridWnd.WM_CHAR:
+                // Keys go through the grid's ProcessKeys override; what it leaves gets the default processing.
+                if (Module.__clrcall_old_InvokeOnProcessKeys((MFCGridControl*)wnd, (CWnd*)wnd, message, wParam, (uint)(lParam & 0xFFFF), (uint)(lParam >> 16 & 0xFFFF)) != 0)
+                    return 0;
+                return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
             case CGXGridWnd.WM_NCDESTROY:
                 int result = CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
                 ((CWnd*)wnd)->m_hWnd = IntPtr.Zero;

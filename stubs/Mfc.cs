@@ -86,9 +86,35 @@ internal unsafe partial struct CStringArray
 {
 }
 
+/// <summary>An array of 32-bit values: +4 the data, +12 the count, +16 the room allocated.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 internal unsafe partial struct CDWordArray
 {
+	[FieldOffset(4)] public uint* m_pData;
+	[FieldOffset(12)] public int m_nSize;
+	[FieldOffset(16)] public int m_nMaxSize;
+
+	public static CDWordArray* Create()
+	{
+		return Engine.Alloc<CDWordArray>();
+	}
+
+	public static void Add(CDWordArray* a, uint value)
+	{
+		if (a->m_nSize == a->m_nMaxSize)
+		{
+			a->m_nMaxSize = Math.Max(8, a->m_nMaxSize * 2);
+			a->m_pData = (uint*)(a->m_pData == null ? Marshal.AllocHGlobal(a->m_nMaxSize * 4) : Marshal.ReAllocHGlobal((IntPtr)a->m_pData, (IntPtr)(a->m_nMaxSize * 4)));
+		}
+		a->m_pData[a->m_nSize++] = value;
+	}
+
+	public static void Destroy(CDWordArray* a)
+	{
+		if (a->m_pData != null)
+			Marshal.FreeHGlobal((IntPtr)a->m_pData);
+		Engine.Free(a);
+	}
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 24)]
@@ -217,7 +243,10 @@ internal partial class Module
 
     public static unsafe void* CreateFontIndirectW(tagLOGFONTW* lf) { throw new NotImplementedException(); }
 
-    public static unsafe void AfxThrowInvalidArgException() { throw new NotImplementedException(); }
+    public static unsafe void AfxThrowInvalidArgException()
+    {
+        throw new ArgumentException();
+    }
 
     public static unsafe int Rectangle(int hdc, int left, int top, int right, int bottom) { throw new NotImplementedException(); }
 

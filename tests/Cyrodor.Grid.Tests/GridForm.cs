@@ -6,6 +6,29 @@ using Xunit;
 
 namespace Cyrodor.Grid.Tests
 {
+	/// <summary>A grid that takes window messages as a user's mouse and keyboard would send them.</summary>
+	internal class MessageGrid : GridControl
+	{
+		public const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102;
+
+		public void Send(int msg, int wParam, int lParam = 0)
+		{
+			Message m = Message.Create(Handle, msg, (IntPtr)wParam, (IntPtr)lParam);
+			WndProc(ref m);
+		}
+
+		public void Type(string text)
+		{
+			foreach (char ch in text)
+				Send(WM_CHAR, ch);
+		}
+
+		public void Key(Keys key)
+		{
+			Send(WM_KEYDOWN, (int)key);
+		}
+	}
+
 	/// <summary>Shows a grid on a form, as a program would, for the time of a test.</summary>
 	internal sealed class GridForm : IDisposable
 	{

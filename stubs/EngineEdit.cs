@@ -1,0 +1,521 @@
+// Stand-in for the native grid engine, its current cell: moving it, editing its value as text
+// typed into it (a plain text edit), the selection, the clipboard as tab-separated text and the
+// keys that drive them. Each step calls the grid's overrides (LeftCell, StartEditing, ModifyCell,
+// ValidateCell, EndEditing, CancelEditing, ...). It is not the engine's current-cell code.
+
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Cyrodor.Grid;
+
+internal sealed unsafe partial class GridState
+{
+	public bool HasCurrent, Editing;
+	public uint CurRow, CurCol;
+	public string EditText = string.Empty;
+	/// <summary>Selected ranges: top, left, bottom, right; whole rows or columns span the grid.</summary>
+	public readonly List<uint[]> Selections = new List<uint[]>();
+}
+
+internal unsafe partial struct CGXGridCore
+{
+	public const uint Invalid = 0xFFFFFFFF;
+
+	public int IsCurrentCell(uint nRow, uint nCol, int bIgnorePrint)
+	{
+		GridState st = State(Self);
+		return st.HasCurrent && (nRow == Invalid || nRow == st.CurRow) && (nCol == Invalid || nCol == st.CurCol) ? 1 : 0;
+	}
+
+	public int IsActiveCurrentCell()
+	{
+		return State(Self).Editing ? 1 : 0;
+	}
+
+	/// <summary>Whether a cell can become current: a cell of the grid that is not a header and not hidden.</summary>
+	public int CanSelectCurrentCell(int bSelect, uint nRow, uint nCol, uint nOldRow, uint nOldCol)
+	{
+		MFCGridControl* ctrl = Ctrl(Self);
+		return nRow >= 1 && nCol >= 1 && nRow <= ctrl->GetRowCount() && nCol <= ctrl->GetColCount()
+			&& GetRowHeight(nRow) > 0 && GetColWidth(nCol) > 0 ? 1 : 0;
+	}
+
+	/// <summary>Makes (nRow, nCol) the current cell: the old one is stored and left first.</summary>
+	public int SetCurrentCell(uint nRow, uint nCol, uint flags)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		if (st.HasCurrent && st.CurRow == nRow && st.CurCol == nCol)
+			return 1;
+		if (ctrl->CanSelectCurrentCell(1, nRow, nCol, st.HasCurrent ? st.CurRow : 0, st.HasCurrent ? st.CurCol : 0) == 0)
+			return 0;
+		if (st.HasCurrent)
+		{
+			if (Module.__clrcall_old_TransferCurrentCell(ctrl, 1, flags, 1) == 0 || ctrl->OnLeftCell(st.CurRow, st.CurCol, nRow, nCol) == 0)
+				return 0;
+			RedrawRowCol(st.CurRow, st.CurCol);
+		}
+		st.HasCurrent = true;
+		st.CurRow = nRow;
+		st.CurCol = nCol;
+		ctrl->OnMovedCurrentCell(nRow, nCol);
+		ctrl->OnInitCurrentCell(nRow, nCol);
+		return 1;
+	}
+
+	/// <summary>The engine lets the current cell be left; a handler may refuse.</summary>
+	public int OnLeftCell(uint nRow, uint nCol, uint nNewRow, uint nNewCol)
+	{
+		return 1;
+	}
+
+	/// <summary>The new current cell is scrolled into view.</summary>
+	public void OnMovedCurrentCell(uint nRow, uint nCol)
+	{
+		SetValueRange(nRow, nCol, (uint)RedrawFlags.Invalidate, 0);
+	}
+
+	/// <summary>The new current cell is drawn as current.</summary>
+	public void OnInitCurrentCell(uint nRow, uint nCol)
+	{
+		RedrawRowCol(nRow, nCol);
+	}
+
+	public int OnStartEditing(uint nRow, uint nCol)
+	{
+		return CanEdit(nRow, nCol);
+	}
+
+	public void OnModifyCell(uint nRow, uint nCol)
+	{
+		RedrawRowCol(nRow, nCol);
+	}
+
+	/// <summary>A value is valid unless the cell gives bounds (ValidMinimum, ValidMaximum) that it is not a number within.</summary>
+	public int OnValidateCell(uint nRow, uint nCol)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		ComposeStyleRowCol(nRow, nCol, style);
+		string min = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.VALID_MIN), max = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.VALID_MAX);
+		CGXStyle.Destroy(style);
+		if (string.IsNullOrEmpty(min) && string.IsNullOrEmpty(max))
+			return 1;
+		double v, bound;
+		if (!double.TryParse(State(Self).EditText, out v))
+			return 0;
+		return (string.IsNullOrEmpty(min) || double.TryParse(min, out bound) && v >= bound)
+			&& (string.IsNullOrEmpty(max) || double.TryParse(max, out bound) && v <= bound) ? 1 : 0;
+	}
+
+	/// <summary>The engine lets an edit end once it is stored; a handler may refuse.</summary>
+	public int OnEndEditing(uint nRow, uint nCol)
+	{
+		return 1;
+	}
+
+	/// <summary>The engine lets an edit be cancelled; a handler may refuse.</summary>
+	public int OnCancelEditing(uint nRow, uint nCol)
+	{
+		return 1;
+	}
+
+	public void OnCanceledEditing(uint nRow, uint nCol)
+	{
+		RedrawRowCol(nRow, nCol);
+	}
+
+	public int OnDeleteCell(uint nRow, uint nCol)
+	{
+		return CanEdit(nRow, nCol);
+	}
+
+	/// <summary>Leaves no current cell; an edit is stored first.</summary>
+	public void ResetCurrentCell(int bUpdate)
+	{
+		GridState st = State(Self);
+		if (!st.HasCurrent || Module.__clrcall_old_TransferCurrentCell(Ctrl(Self), 1, (uint)RedrawFlags.NoRedraw, 1) == 0)
+			return;
+		st.HasCurrent = false;
+		if (bUpdate != 0)
+			RedrawRowCol(st.CurRow, st.CurCol);
+	}
+
+	/// <summary>Moves the current cell nCell cells, or to an edge, in a direction; hidden rows and columns are passed over.</summary>
+	public int MoveCurrentCell(int direction, uint nCell, int bCanSelectRange)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		int rows = (int)ctrl->GetRowCount(), cols = (int)ctrl->GetColCount();
+		if (rows == 0 || cols == 0)
+			return 0;
+		int r = st.HasCurrent ? (int)st.CurRow : 1, c = st.HasCurrent ? (int)st.CurCol : 1;
+		int page = Math.Max(1, VisibleRows(CWnd.Control(m_pGridWnd) != null ? CWnd.Control(m_pGridWnd).ClientSize.Height : 0).Count - 2);
+		switch ((DirectionType)direction)
+		{
+			case DirectionType.Up: r = Step(r, -(int)nCell, rows, true); break;
+			case DirectionType.Down: r = Step(r, (int)nCell, rows, true); break;
+			case DirectionType.Left: c = Step(c, -(int)nCell, cols, false); break;
+			case DirectionType.Right: c = Step(c, (int)nCell, cols, false); break;
+			case DirectionType.PgUp: r = Step(r, -page, rows, true); break;
+			case DirectionType.PgDown: r = Step(r, page, rows, true); break;
+			case DirectionType.Top: r = Step(0, 1, rows, true); break;
+			case DirectionType.Bottom: r = Step(rows + 1, -1, rows, true); break;
+			case DirectionType.MostLeft: c = Step(0, 1, cols, false); break;
+			case DirectionType.MostRight: c = Step(cols + 1, -1, cols, false); break;
+			case DirectionType.TopLeft: r = Step(0, 1, rows, true); c = Step(0, 1, cols, false); break;
+			case DirectionType.BottomRight: r = Step(rows + 1, -1, rows, true); c = Step(cols + 1, -1, cols, false); break;
+		}
+		return SetCurrentCell((uint)r, (uint)c, (uint)RedrawFlags.Invalidate);
+	}
+
+	/// <summary>The row (or column) n cells away from n0, within 1 to count, passing over hidden ones.</summary>
+	private int Step(int n0, int delta, int count, bool bRows)
+	{
+		int n = n0, dir = Math.Sign(delta), left = Math.Abs(delta);
+		while (left > 0 && n + dir >= 1 && n + dir <= count)
+		{
+			n += dir;
+			if ((bRows ? GetRowHeight((uint)n) : GetColWidth((uint)n)) > 0)
+			{
+				left--;
+				n0 = n;
+			}
+		}
+		return Math.Max(1, Math.Min(count, n0));
+	}
+
+	/// <summary>Stores the value being edited (bSaveAndValidate) once ValidateCell accepts it, or drops it.</summary>
+	public int TransferCurrentCell(int bSaveAndValidate, uint flags, int bCreateHint)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		if (!st.Editing)
+			return 1;
+		if (bSaveAndValidate != 0)
+		{
+			if (ctrl->OnValidateCell(st.CurRow, st.CurCol) == 0)
+				return 0;
+			if (StoreValue(st.CurRow, st.CurCol, st.EditText) == 0 || ctrl->OnEndEditing(st.CurRow, st.CurCol) == 0)
+				return 0;
+		}
+		st.Editing = false;
+		if ((flags & (uint)(RedrawFlags.Invalidate | RedrawFlags.UpdateNow)) != 0)
+			RedrawRowCol(st.CurRow, st.CurCol);
+		return 1;
+	}
+
+	/// <summary>Stores a value into a cell through the grid's StoreStyleRowCol override, as a command that can be undone.</summary>
+	public int StoreValue(uint nRow, uint nCol, string value)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		ATL.CSimpleStringW.Set(&style->m_sValue, value);
+		style->m_nInclude |= 1u << CGXStyle.Value;
+		Record((int)CmdType.Do);
+		int ok = Ctrl(Self)->StoreStyleRowCol(nRow, nCol, style, (int)CellModifyType.Override, 0);
+		CGXStyle.Destroy(style);
+		return ok;
+	}
+
+	/// <summary>Whether a cell may be edited: not while the grid or the cell is read-only.</summary>
+	public int CanEdit(uint nRow, uint nCol)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		ComposeStyleRowCol(nRow, nCol, style);
+		bool readOnly = style->Includes(2) && (style->m_nBools >> 2 & 1) != 0 || State(Self).ReadOnly && m_pParam->m_boLockReadOnly != 0;
+		CGXStyle.Destroy(style);
+		return readOnly ? 0 : 1;
+	}
+
+	/// <summary>A typed character edits the current cell: the first starts editing, each one modifies it.</summary>
+	public int OnChar(char ch)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		if (!st.HasCurrent || ch < ' ' && ch != '\b')
+			return 0;
+		if (!st.Editing)
+		{
+			if (ch == '\b' || ctrl->OnStartEditing(st.CurRow, st.CurCol) == 0)
+				return 0;
+			st.Editing = true;
+			st.EditText = string.Empty;
+		}
+		st.EditText = ch == '\b' ? st.EditText.Substring(0, Math.Max(0, st.EditText.Length - 1)) : st.EditText + ch;
+		ctrl->OnModifyCell(st.CurRow, st.CurCol);
+		return 1;
+	}
+
+	/// <summary>Escape: the edit is cancelled when CancelEditing allows it, and the old value stays.</summary>
+	public int CancelEditing()
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		if (!st.Editing || ctrl->OnCancelEditing(st.CurRow, st.CurCol) == 0)
+			return 0;
+		st.Editing = false;
+		ctrl->OnCanceledEditing(st.CurRow, st.CurCol);
+		return 1;
+	}
+
+	/// <summary>The keys of the grid: arrows, Tab and Enter move the current cell, Escape cancels, Delete empties the cell, characters edit it.</summary>
+	public int OnProcessKeys(CWnd* pSender, uint nMessage, uint nChar, uint nRepCnt, uint flags)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		if (nMessage == CGXGridWnd.WM_CHAR)
+			return OnChar((char)nChar);
+		if (nMessage != CGXGridWnd.WM_KEYDOWN)
+			return 0;
+		DirectionType dir;
+		switch ((Keys)nChar)
+		{
+			case Keys.Up: dir = DirectionType.Up; break;
+			case Keys.Down: case Keys.Return: dir = DirectionType.Down; break;
+			case Keys.Left: dir = DirectionType.Left; break;
+			case Keys.Right: case Keys.Tab: dir = DirectionType.Right; break;
+			case Keys.PageUp: dir = DirectionType.PgUp; break;
+			case Keys.PageDown: dir = DirectionType.PgDown; break;
+			case Keys.Home: dir = DirectionType.MostLeft; break;
+			case Keys.End: dir = DirectionType.MostRight; break;
+			case Keys.Escape:
+				return CancelEditing();
+			case Keys.Delete:
+				if (!st.HasCurrent || st.Editing || CanEdit(st.CurRow, st.CurCol) == 0 || ctrl->OnDeleteCell(st.CurRow, st.CurCol) == 0)
+					return 0;
+				StoreValue(st.CurRow, st.CurCol, string.Empty);
+				RedrawRowCol(st.CurRow, st.CurCol);
+				return 1;
+			default:
+				return 0;
+		}
+		return Module.__clrcall_old_MoveCurrentCell(ctrl, (int)dir, 1, 0);
+	}
+
+	/// <summary>The selected cells as ranges top, left, bottom, right.</summary>
+	private static uint[] Cells(uint[] sel, uint rows, uint cols)
+	{
+		return new uint[] { sel[0], sel[1], Math.Min(sel[2], rows), Math.Min(sel[3], cols) };
+	}
+
+	/// <summary>Selects or deselects a range, if the grid allows that kind of selection.</summary>
+	public void SelectRange(CGXRange* range, int bSelect, int bUpdate)
+	{
+		GridState st = State(Self);
+		uint top, left, bottom, right;
+		CGXRange.Cells(range, Invalid, Invalid, out top, out left, out bottom, out right);
+		RangeType type = (RangeType)((int*)range)[0];
+		CellSelections kind = type == RangeType.RowRange ? CellSelections.SelectRow : type == RangeType.ColRange ? CellSelections.SelectCol
+			: type == RangeType.TableRange ? CellSelections.SelectTable : CellSelections.SelectCell;
+		if (bSelect != 0)
+		{
+			if ((m_pParam->m_wAllowSelection & (int)kind) == 0)
+				return;
+			if ((m_pParam->m_wAllowSelection & (int)CellSelections.SelectMultiple) == 0)
+				st.Selections.Clear();
+			st.Selections.Add(new uint[] { top, left, bottom, right });
+		}
+		else
+		{
+			List<uint[]> kept = new List<uint[]>();
+			foreach (uint[] s in st.Selections)
+				for (uint r = s[0]; r <= s[2] && r < 0x7FFFFFFF; r++)
+					for (uint c = s[1]; c <= s[3] && c < 0x7FFFFFFF; c++)
+						if (r < top || r > bottom || c < left || c > right)
+							kept.Add(new uint[] { r, c, r, c });
+			st.Selections.Clear();
+			st.Selections.AddRange(kept);
+		}
+		if (bUpdate != 0)
+			Redraw((uint)RedrawFlags.UpdateNow);
+		else
+			Redraw((uint)RedrawFlags.Invalidate);
+	}
+
+	public bool IsSelected(uint nRow, uint nCol)
+	{
+		foreach (uint[] s in State(Self).Selections)
+			if (nRow >= s[0] && nRow <= s[2] && nCol >= s[1] && nCol <= s[3])
+				return true;
+		return false;
+	}
+
+	/// <summary>The selected rows (bRows) or columns into a; only whole selected rows or columns with bRangeOnly, the current cell's when nothing is selected and bCanUseCurrentCell.</summary>
+	private uint GetSelected(CDWordArray* a, bool bRows, int bRangeOnly, int bCanUseCurrentCell)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		SortedSet<uint> found = new SortedSet<uint>();
+		foreach (uint[] s in st.Selections)
+		{
+			uint[] cells = Cells(s, ctrl->GetRowCount(), ctrl->GetColCount());
+			bool whole = bRows ? s[1] <= 1 && s[3] >= ctrl->GetColCount() : s[0] <= 1 && s[2] >= ctrl->GetRowCount();
+			if (bRangeOnly == 0 || whole)
+				for (uint n = bRows ? cells[0] : cells[1]; n <= (bRows ? cells[2] : cells[3]); n++)
+					found.Add(n);
+		}
+		if (found.Count == 0 && bCanUseCurrentCell != 0 && st.HasCurrent)
+			found.Add(bRows ? st.CurRow : st.CurCol);
+		foreach (uint n in found)
+			CDWordArray.Add(a, n);
+		return (uint)found.Count;
+	}
+
+	public uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell)
+	{
+		return GetSelected(awRows, true, bRangeRowsOnly, bCanUseCurrentCell);
+	}
+
+	public uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell)
+	{
+		return GetSelected(awCols, false, bRangeColsOnly, bCanUseCurrentCell);
+	}
+
+	/// <summary>The cells the clipboard commands work on: the first selected range, else the current cell.</summary>
+	private bool Target(out uint top, out uint left, out uint bottom, out uint right)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		top = left = bottom = right = 0;
+		if (st.Selections.Count > 0)
+		{
+			uint[] c = Cells(st.Selections[0], ctrl->GetRowCount(), ctrl->GetColCount());
+			top = c[0]; left = c[1]; bottom = c[2]; right = c[3];
+			return true;
+		}
+		if (!st.HasCurrent)
+			return false;
+		top = bottom = st.CurRow;
+		left = right = st.CurCol;
+		return true;
+	}
+
+	/// <summary>Puts the values of the target cells on the clipboard as tab-separated lines.</summary>
+	public int OnEditCopy()
+	{
+		uint top, left, bottom, right;
+		if (!Target(out top, out left, out bottom, out right))
+			return 0;
+		StringBuilder text = new StringBuilder();
+		for (uint r = top; r <= bottom; r++)
+		{
+			for (uint c = left; c <= right; c++)
+				text.Append(c > left ? "\t" : "").Append(ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)GetValueRowCol(r, c)));
+			if (r < bottom)
+				text.Append("\r\n");
+		}
+		Clipboard.SetText(text.ToString());
+		return 1;
+	}
+
+	public int OnEditCut()
+	{
+		return OnEditCopy() != 0 && OnEditClear(0) != 0 ? 1 : 0;
+	}
+
+	/// <summary>Writes the clipboard's tab-separated text into the cells from the current cell on.</summary>
+	public int OnEditPaste()
+	{
+		GridState st = State(Self);
+		if (!st.HasCurrent || CanEditPaste() == 0 || CanEdit(st.CurRow, st.CurCol) == 0)
+			return 0;
+		string[] lines = Clipboard.GetText().Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+		Record((int)CmdType.Do);
+		for (int i = 0; i < lines.Length; i++)
+		{
+			string[] values = lines[i].Split('\t');
+			for (int j = 0; j < values.Length; j++)
+				if (st.CurRow + i <= Ctrl(Self)->GetRowCount() && st.CurCol + j <= Ctrl(Self)->GetColCount())
+					StoreValue((uint)(st.CurRow + i), (uint)(st.CurCol + j), values[j]);
+		}
+		Redraw((uint)RedrawFlags.UpdateNow);
+		return 1;
+	}
+
+	/// <summary>Clears the values of the target cells, or (bStyleOrValue) their styles and values.</summary>
+	public int OnEditClear(int bStyleOrValue)
+	{
+		uint top, left, bottom, right;
+		if (!Target(out top, out left, out bottom, out right))
+			return 0;
+		Record((int)CmdType.Do);
+		CGXStyle* style = CGXStyle.Create();
+		Module.op_Assign(style, (ushort*)null);
+		for (uint r = top; r <= bottom; r++)
+			for (uint c = left; c <= right; c++)
+				Ctrl(Self)->StoreStyleRowCol(r, c, style, (int)(bStyleOrValue != 0 ? CellModifyType.Remove : CellModifyType.Exclude), 0);
+		CGXStyle.Destroy(style);
+		Redraw((uint)RedrawFlags.UpdateNow);
+		return 1;
+	}
+
+	public int CanEditCopy()
+	{
+		uint top, left, bottom, right;
+		return Target(out top, out left, out bottom, out right) ? 1 : 0;
+	}
+
+	public int CanEditCut()
+	{
+		return CanEditCopy();
+	}
+
+	public int CanEditClear()
+	{
+		return CanEditCopy();
+	}
+
+	public int CanEditPaste()
+	{
+		return State(Self).HasCurrent && Clipboard.ContainsText() ? 1 : 0;
+	}
+
+	public void RedrawRowCol(uint nRow, uint nCol)
+	{
+		Redraw((uint)RedrawFlags.Invalidate);
+	}
+}
+
+internal partial class Module
+{
+    public static unsafe int axt(CGXGridCore* core)
+    {
+        return core->IsActiveCurrentCell();
+    }
+
+    public static unsafe void bfp(CGXGridParam* param, uint wFlags)
+    {
+        param->m_wAllowSelection = (int)wFlags;
+    }
+
+    public static unsafe int bfq(CGXGridParam* param, ushort wFlags)
+    {
+        return param->m_wAllowSelection & wFlags;
+    }
+
+    public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange)
+    {
+        return grid->MoveCurrentCell(direction, nCell, bCanSelectRange);
+    }
+
+    public static unsafe int __clrcall_CallMoveCurrentCell(CGXGridCore* core, int direction, uint nCell, int bCanSelectRange)
+    {
+        return Module.bar(core, direction, nCell, bCanSelectRange);
+    }
+
+    public static unsafe int __clrcall_old_CallMoveCurrentCell(CGXDLLCoreObj* core, int direction, uint nCell, int bCanSelectRange)
+    {
+        return Module.anl((ColumnHierarchy*)core, direction, nCell, bCanSelectRange);
+    }
+
+    public static unsafe int __clrcall_CallTransferCurrentCell(CGXGridCore* core, int bSaveAndValidate, uint flags, int bCreateHint)
+    {
+        return core->TransferCurrentCell(bSaveAndValidate, flags, bCreateHint);
+    }
+
+    public static unsafe int __clrcall_CallOnProcessKeys(CGXGridCore* core, CWnd* sender, uint nMessage, uint nChar, uint nRepCnt, uint flags)
+    {
+        return core->OnProcessKeys(sender, nMessage, nChar, nRepCnt, flags);
+    }
+}
