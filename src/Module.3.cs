@@ -44,7 +44,11 @@ internal partial class Module
         Module.op_Assign(&rg, range);
         return ctrl->CGXGridCore.ResizeColWidthsToFit((CGXRange*)&rg, bResizeCoveredCells ? 1 : 0, (uint)flags) != 0;
     }
-    public static unsafe bool abx(MFCGridControl* ctrl, int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd) { throw new NotImplementedException(); }
+    public static unsafe bool abx(MFCGridControl* ctrl, int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd)
+    {
+        return ctrl->CGXGridCore.SetCoveredCellsRowCol(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol),
+            MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nToRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), (uint)flags, (int)ctCmd) != 0;
+    }
     public static unsafe int abz(MFCGridControl* ctrl)
     {
         return Module.__clrcall_old_BaseGetFontHeight(ctrl);

@@ -267,7 +267,6 @@ internal partial class Module
 
     public static unsafe void bfd(CGXGridCore* grid, CGXRange* range) { throw new NotImplementedException(); }
 
-    public static unsafe CGXRange* beo(CGXGridCore* grid, uint nRow, uint nCol, CGXRange* range) { throw new NotImplementedException(); }
 
     public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 
@@ -301,7 +300,6 @@ internal partial class Module
 
     public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
 
-    public static unsafe void xp(CGXRange* range, uint top, uint left, uint bottom, uint right) { throw new NotImplementedException(); }
 
     public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
 

@@ -27,6 +27,8 @@ internal sealed unsafe class GridState
 	public bool FormulaEngine;
 	public int TopRow = 1, LeftCol = 1;
 	public int FloatCellsMode, MergeCellsMode;
+	/// <summary>The covered blocks: top, left, bottom and right.</summary>
+	public readonly List<uint[]> Covered = new List<uint[]>();
 	public readonly uint[] ScrollBarMode = new uint[2];
 
 	public static long Key(uint nRow, uint nCol)
@@ -482,6 +484,29 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
+	/// <summary>Makes the cells from (nRow, nCol) to (nToRow, nToCol) one covered block, or for a single cell none; blocks it overlaps end.</summary>
+	public int SetCoveredCellsRowCol(uint nRow, uint nCol, uint nToRow, uint nToCol, uint flags, int ctCmd)
+	{
+		List<uint[]> covered = State(Self).Covered;
+		covered.RemoveAll(b => b[0] <= nToRow && nRow <= b[2] && b[1] <= nToCol && nCol <= b[3]);
+		if (nToRow > nRow || nToCol > nCol)
+			covered.Add(new[] { nRow, nCol, nToRow, nToCol });
+		Redraw(flags);
+		return 1;
+	}
+
+	/// <summary>The covered block that holds a cell, written into range; null when the cell is not covered.</summary>
+	public CGXRange* GetCoveredCellsRowCol(uint nRow, uint nCol, CGXRange* range)
+	{
+		foreach (uint[] b in State(Self).Covered)
+			if (b[0] <= nRow && nRow <= b[2] && b[1] <= nCol && nCol <= b[3])
+			{
+				Module.xp(range, b[0], b[1], b[2], b[3]);
+				return range;
+			}
+		return null;
+	}
+
 	/// <summary>The value of a cell as it shows: with the formula engine on, an expression gives its result.</summary>
 	public CString* GetValueRowCol(uint nRow, uint nCol)
 	{
@@ -758,6 +783,23 @@ internal partial class Module
     public static unsafe int bfk(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType)
     {
         return grid->GetStyleRowCol(nRow, nCol, style, mt, nType);
+    }
+
+    public static unsafe CGXRange* beo(CGXGridCore* grid, uint nRow, uint nCol, CGXRange* range)
+    {
+        return grid->GetCoveredCellsRowCol(nRow, nCol, range);
+    }
+
+    /// <summary>Makes range the block of cells from (top, left) to (bottom, right).</summary>
+    public static unsafe void xp(CGXRange* range, uint top, uint left, uint bottom, uint right)
+    {
+        int* r = (int*)range;
+        r[0] = (int)RangeType.BlockRange;
+        r[1] = (int)top;
+        r[2] = (int)left;
+        r[3] = (int)bottom;
+        r[4] = (int)right;
+        r[5] = 1;
     }
 
     public static unsafe int bbe(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)

@@ -147,23 +147,164 @@ internal unsafe partial struct CGXGridCore
 		using (Brush back = new SolidBrush(ColorTranslator.FromWin32((int)Module.um(&standard->m_brInterior))))
 			g.FillRectangle(back, client);
 		CGXStyle* style = CGXStyle.Create();
+		Dictionary<long, IntPtr> cache = new Dictionary<long, IntPtr>();
+		HashSet<long> drawn = new HashSet<long>();
 		try
 		{
 			foreach (uint r in VisibleRows(client.Height))
 				foreach (uint c in VisibleCols(client.Width))
 				{
+					if (drawn.Contains(GridState.Key(r, c)))
+						continue;
+					uint top, left, bottom, right;
+					Span(cache, r, c, out top, out left, out bottom, out right);
+					for (uint rr = top; rr <= bottom; rr++)
+						for (uint cc = left; cc <= right; cc++)
+							drawn.Add(GridState.Key(rr, cc));
 					CRect rc;
-					CalcRectFromRowColEx(&rc, r, c);
+					CalcRectFromRowColEx(&rc, top, left, bottom, right);
 					if (rc.right <= rc.left || rc.bottom <= rc.top)
 						continue;
-					ComposeStyleRowCol(r, c, style);
-					Ctrl(Self)->DrawGridItem(pDC, r, c, &rc, style);
+					ComposeStyleRowCol(top, left, style);
+					Ctrl(Self)->DrawGridItem(pDC, top, left, &rc, style);
 				}
 		}
 		finally
 		{
 			CGXStyle.Destroy(style);
+			foreach (IntPtr p in cache.Values)
+				CGXStyle.Destroy((CGXStyle*)p);
 		}
+	}
+
+	/// <summary>
+	/// The block a cell paints as: the covered block that holds it; else, with merging on, its equal
+	/// neighbours marked MergeCell, across first, then down; else, with floating on, the empty
+	/// neighbours on its right that its text floats into.
+	/// </summary>
+	private void Span(Dictionary<long, IntPtr> cache, uint nRow, uint nCol, out uint top, out uint left, out uint bottom, out uint right)
+	{
+		GridState st = State(Self);
+		CGXRange range;
+		top = bottom = nRow;
+		left = right = nCol;
+		if (Module.alp((ColumnHierarchy*)Self, nRow, nCol, &range) != null)
+			CGXRange.Cells(&range, 0, 0, out top, out left, out bottom, out right);
+		else if (nRow > 0 && nCol > 0)
+		{
+			if (st.MergeCellsMode != 0 && MergeRun(cache, nRow, nCol, false, out left, out right) == 0)
+				MergeRun(cache, nRow, nCol, true, out top, out bottom);
+			if (st.FloatCellsMode != 0 && top == bottom && left == right)
+				right = FloatRun(cache, nRow, nCol);
+		}
+	}
+
+	/// <summary>The composed style of a cell, kept in cache for one paint.</summary>
+	private CGXStyle* Composed(Dictionary<long, IntPtr> cache, uint nRow, uint nCol)
+	{
+		IntPtr p;
+		if (!cache.TryGetValue(GridState.Key(nRow, nCol), out p))
+		{
+			cache[GridState.Key(nRow, nCol)] = p = (IntPtr)CGXStyle.Create();
+			ComposeStyleRowCol(nRow, nCol, (CGXStyle*)p);
+		}
+		return (CGXStyle*)p;
+	}
+
+	/// <summary>The cell control the grid registered for a custom control id (60000 and up) in style, or null.</summary>
+	private MFCCellControl* CustomControl(CGXStyle* style)
+	{
+		if (!style->Includes(3) || style->m_nControl < 60000)
+			return null;
+		CellControl control = ((GridControl)GCHandle.FromIntPtr(Ctrl(Self)->GridForm).Target).GetCellControl(style->m_nControl);
+		return control != null ? control.MFCControl : null;
+	}
+
+	/// <summary>
+	/// The rows (bDown) or columns from..to that merge with (nRow, nCol) as the merge mode allows
+	/// (4 across only, 8 down only, 16 over hidden cells); a cell merged across does not merge down.
+	/// Returns to - from.
+	/// </summary>
+	private uint MergeRun(Dictionary<long, IntPtr> cache, uint nRow, uint nCol, bool bDown, out uint from, out uint to)
+	{
+		int mode = State(Self).MergeCellsMode;
+		uint at = bDown ? nRow : nCol, count = bDown ? Ctrl(Self)->GetRowCount() : Ctrl(Self)->GetColCount();
+		from = to = at;
+		if ((mode & (bDown ? 4 : 8)) != 0)
+			return 0;
+		for (int d = -1; d <= 1; d += 2)
+			for (uint last = at, n; ; last = n)
+			{
+				for (n = (uint)(last + d); n >= 1 && n <= count && (bDown ? IsRowHidden(n) : IsColHidden(n)) != 0 && (mode & 16) != 0; n = (uint)(n + d))
+					;
+				uint f, t;
+				if (n < 1 || n > count || (bDown ? IsRowHidden(n) : IsColHidden(n)) != 0
+					|| !Merges(cache, bDown ? last : nRow, bDown ? nCol : last, bDown ? n : nRow, bDown ? nCol : n, bDown ? 2 : 1)
+					|| bDown && MergeRun(cache, n, nCol, false, out f, out t) != 0)
+					break;
+				if (d < 0)
+					from = n;
+				else
+					to = n;
+			}
+		return to - from;
+	}
+
+	/// <summary>
+	/// Whether two neighbours merge in direction dir (1 across, 2 down): both are marked so (a custom
+	/// control agreeing) and have equal values and, unless both ask for equal values only, equal styles.
+	/// </summary>
+	private bool Merges(Dictionary<long, IntPtr> cache, uint nRow, uint nCol, uint nRow2, uint nCol2, int dir)
+	{
+		CGXStyle* a = Composed(cache, nRow, nCol), b = Composed(cache, nRow2, nCol2);
+		int mt = MergeType(a, nRow, nCol) & MergeType(b, nRow2, nCol2);
+		return (mt & dir) != 0 && CGXStyle.GetValue(a) == CGXStyle.GetValue(b) && ((mt & 4) != 0
+			|| a->m_nInclude == b->m_nInclude && a->m_nBits == b->m_nBits && a->m_clrText == b->m_clrText && a->m_nFont == b->m_nFont
+			&& a->m_brInterior.m_nStyle == b->m_brInterior.m_nStyle && Module.um(&a->m_brInterior) == Module.um(&b->m_brInterior));
+	}
+
+	/// <summary>The MergeCell type of a style (1 across, 2 down, 4 equal values only), 0 when its custom control refuses it.</summary>
+	private int MergeType(CGXStyle* style, uint nRow, uint nCol)
+	{
+		int mt = style->Includes(23) ? style->m_nMergeCell : 0;
+		MFCCellControl* control = CustomControl(style);
+		return mt != 0 && control != null && Module.aor(control, nRow, nCol, style, mt) == 0 ? 0 : mt;
+	}
+
+	/// <summary>Whether a cell may float (bFloat 1) or be flooded (0): so unless its style says no, and as its custom control answers.</summary>
+	private bool CanFloat(CGXStyle* style, uint nRow, uint nCol, int bFloat)
+	{
+		int n = bFloat != 0 ? 22 : 21;
+		if (style->Includes(n) && (style->m_nBools >> n & 1) == 0)
+			return false;
+		MFCCellControl* control = CustomControl(style);
+		return control == null || Module.aoq(control, nRow, nCol, style, bFloat) != 0;
+	}
+
+	/// <summary>The text a cell shows: with the formula engine on, an expression gives its result.</summary>
+	private string Shown(CGXStyle* style)
+	{
+		string text = CGXStyle.GetValue(style);
+		return State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("=") ? Formula.Evaluate(Self, text, 0) : text;
+	}
+
+	/// <summary>The last column the text of (nRow, nCol) floats into: the empty, uncovered neighbours on its right that may be flooded, as far as the text reaches.</summary>
+	private uint FloatRun(Dictionary<long, IntPtr> cache, uint nRow, uint nCol)
+	{
+		CGXStyle* style = Composed(cache, nRow, nCol);
+		string text = Shown(style);
+		if (text.Length == 0 || !CanFloat(style, nRow, nCol, 1))
+			return nCol;
+		int need = Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width) + 4;
+		uint c = nCol;
+		CGXRange range;
+		for (int width = Zoomed(GetColWidth(c)); width < need && c < Ctrl(Self)->GetColCount(); width += Zoomed(GetColWidth(++c)))
+		{
+			CGXStyle* next = Composed(cache, nRow, c + 1);
+			if (CGXStyle.GetValue(next).Length > 0 || !CanFloat(next, nRow, c + 1, 0) || Module.alp((ColumnHierarchy*)Self, nRow, c + 1, &range) != null)
+				break;
+		}
+		return c;
 	}
 
 	/// <summary>Draws one cell: its interior, its text and its grid lines.</summary>
@@ -182,9 +323,7 @@ internal unsafe partial struct CGXGridCore
 				g.FillRectangle(b, rect);
 		if (header && prop->m_b3dButtons != 0)
 			ControlPaint.DrawBorder3D(g, rect, Border3DStyle.RaisedInner);
-		string text = CGXStyle.GetValue(style);
-		if (State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("="))
-			text = Formula.Evaluate(Self, text, 0);
+		string text = Shown(style);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
 			text = nCol.ToString();
 		else if (text.Length == 0 && nCol == 0 && nRow > 0 && m_pParam->m_boNumberedRowHeaders != 0)

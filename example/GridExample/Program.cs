@@ -20,6 +20,8 @@ namespace GridExample
 			grid.RowCount = 10;
 			grid.ColCount = 5;
 			grid.Features.EnableFormulaEngine = true;
+			grid.MergeCells = MergeCellsMode.EvalOnDisplay;
+			grid.FloatCells = FloatCellsMode.EvalOnDisplay;
 			form.Controls.Add(grid);
 			((ISupportInitialize) grid).EndInit();
 			form.Load += (s, e) =>
@@ -32,6 +34,12 @@ namespace GridExample
 				}
 				grid[6, 1].Style = new Style { Value = "Total", TextColor = Color.White, Interior = new OGBrush(Color.SteelBlue) };
 				grid[6, 2].Formula = "=B1+B2+B3+B4+B5";
+				for (int r = 1; r <= 3; r++)
+					grid.SetValueRange(Range.Cell(r, 3), new Style { Value = "fresh", MergeCell = MergeCellType.VerticalAndSameValue });
+				grid.SetValueRange(Range.Cell(7, 1), new Style { Value = "A long note floats into the empty cells on its right" });
+				grid.SetValueRange(Range.Cell(7, 5), new Style { Value = "stop" });
+				grid.SetValueRange(Range.Cell(8, 2), new Style { Value = "One cell over 3 columns and 2 rows", Interior = new OGBrush(Color.LightYellow) });
+				grid.SetCoveredCellsRowCol(8, 2, 9, 4);
 			};
 			Application.Run(form);
 		}
