@@ -267,7 +267,6 @@ internal partial class Module
 
     public static unsafe void bfd(CGXGridCore* grid, CGXRange* range) { throw new NotImplementedException(); }
 
-
     public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 
     public static unsafe int bfe(CGXGridCore* grid, uint nFirstCol, uint nLastCol, uint nDestCol) { throw new NotImplementedException(); }
@@ -299,7 +298,6 @@ internal partial class Module
     public static unsafe void bel(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 
     public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
-
 
     public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
 
