@@ -4963,14 +4963,21 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		protected virtual bool OnLButtonClickedRowCol(LButtonClickedRowColEventArgs e)
+		/// <summary>Raises the LButtonClickedRowCol event; a handler that sets Handled takes the click.</summary>
+		/// <param name="e">[out] LButtonClickedRowColEventArgs containing information on the <see cref="LButtonClickedRowColEventHandler">LButtonClickedRowCol notification</see>.  </param>
+		/// <returns>true if the message should be passed on to the grid; false otherwise.</returns>
+		[return: MarshalAs(UnmanagedType.I1)]
+		protected virtual unsafe bool OnLButtonClickedRowCol(LButtonClickedRowColEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (this.LButtonClickedRowCol != null)
+				this.LButtonClickedRowCol(this, e);
+			return module.zn(m_pCtrl, e);
 		}
 
+		/// <summary>Redraws the cells of the grid.</summary>
 		internal void RedrawGridItems()
 		{
-			throw new NotImplementedException();
+			this.RedrawGrid(RedrawFlags.Invalidate);
 		}
 
 		/// <summary>Specifies when the scroll bars show. Before the window exists the mode is kept and applied by Initialize.</summary>
@@ -5012,10 +5019,24 @@ namespace Cyrodor.Grid
 		/// <param name="m">Type: <b>ref System.Windows.Forms.Message</b></param>
 		protected override void WndProc(ref Message m)
 		{
+			// A scroll bar's message becomes the VerticalScroll or HorizontalScroll event.
+			if (m.Msg == 0x0115 || m.Msg == 0x0114)
+			{
+				ScrollEventArgs e = new ScrollEventArgs(_SBToScrollEventType((int)(long)m.WParam & 0xFFFF), (int)((long)m.WParam >> 16 & 0xFFFF),
+					m.Msg == 0x0115 ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll);
+				if (m.Msg == 0x0115)
+					OnVerticalScroll(e);
+				else
+					OnHorizontalScroll(e);
+				return;
+			}
 			m_mStack.Push(new WMessage(ref m));
 			try
 			{
 				base.WndProc(ref m);
+				// Mouse buttons have no OnX here that passes them on, so the native side gets them now.
+				if (m.Msg >= 0x0201 && m.Msg <= 0x0209)
+					this._callDefaultHandler();
 			}
 			finally
 			{
@@ -5079,10 +5100,17 @@ namespace Cyrodor.Grid
 			throw new NotImplementedException();
 		}
 
-		private void _handleScrollEvent(ScrollEventArgs e)
+		/// <summary>Scrolls the grid as the scroll event says.</summary>
+		private unsafe void _handleScrollEvent(ScrollEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			module.agi(m_pCtrl, e);
 		}
+
+		internal void InvokeOnVerticalScroll(ScrollEventArgs e) { this.OnVerticalScroll(e); }
+
+		internal void InvokeOnHorizontalScroll(ScrollEventArgs e) { this.OnHorizontalScroll(e); }
 
 		/// <summary>Clears a range of cells: their styles and values, or with bStyleOrValue false their values only.</summary>
 		/// <param name="range">[in] Range of cells to clear.</param>
@@ -5316,9 +5344,15 @@ namespace Cyrodor.Grid
 			return module.abw(m_pCtrl, range, style.CGXStyle, mt, nType, flags);
 		}
 
-		public void RedrawRowCol(Range range, RedrawFlags flags)
+		/// <summary>Redraws a range of cells.</summary>
+		/// <param name="range">[in] The cells.</param>
+		/// <param name="flags">[in] RedrawFlags.</param>
+		public unsafe void RedrawRowCol(Range range, RedrawFlags flags)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			this.validateRange(range);
+			module.afl(m_pCtrl, (uint)range.Top, (uint)range.Left, (uint)flags, 1);
 		}
     }
 }

@@ -597,6 +597,59 @@ namespace Cyrodor.Grid
 		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
 		return gridControl.CanSelectCurrentCell(bSelect != 0, (int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol), (int)AbsToClientRow(this.m_bShowHierarchy, nOldRow), (int)AbsToClientCol(this.m_bShowHierarchy, nOldCol)) ? 1 : 0;
 		}
+		/// <summary>A mouse button (0 left, 1 right, 2 middle) pressed on a cell: its Hit event.</summary>
+		public unsafe int OnButtonHitRowCol(int button, uint nRow, uint nCol, uint flags, System.Drawing.Point point)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		int row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow), col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		bool go = button == 0 ? gridControl.InvokeOnLButtonHitRowCol(new LButtonHitRowColEventArgs(row, col, (int)flags, point))
+			: button == 1 ? gridControl.InvokeOnRButtonHitRowCol(new RButtonHitRowColEventArgs(row, col, (int)flags, point))
+			: gridControl.InvokeOnMButtonHitRowCol(new MButtonHitRowColEventArgs(row, col, (int)flags, point));
+		return go ? 1 : 0;
+		}
+		public unsafe int OnButtonClickedRowCol(int button, uint nRow, uint nCol, uint flags, System.Drawing.Point point)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		int row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow), col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		bool go = button == 0 ? gridControl.InvokeOnLButtonClickedRowCol(new LButtonClickedRowColEventArgs(row, col, (int)flags, point))
+			: button == 1 ? gridControl.InvokeOnRButtonClickedRowCol(new RButtonClickedRowColEventArgs(row, col, (int)flags, point))
+			: gridControl.InvokeOnMButtonClickedRowCol(new MButtonClickedRowColEventArgs(row, col, (int)flags, point));
+		return go ? 1 : 0;
+		}
+		public unsafe bool OnLButtonClickedRowColBase(LButtonClickedRowColEventArgs e)
+		{
+		return _cast._bool(this.CGXGridCore.OnButtonClicked(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		}
+		public unsafe int OnButtonDblClkRowCol(int button, uint nRow, uint nCol, uint flags, System.Drawing.Point point)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		int row = (int)AbsToClientRow(this.m_bShowHierarchy, nRow), col = (int)AbsToClientCol(this.m_bShowHierarchy, nCol);
+		bool go = button == 0 ? gridControl.InvokeOnLButtonDblClkRowCol(new LButtonDblClkRowColEventArgs(row, col, (int)flags, point))
+			: button == 1 ? gridControl.InvokeOnRButtonDblClkRowCol(new RButtonDblClkRowColEventArgs(row, col, (int)flags, point))
+			: gridControl.InvokeOnMButtonDblClkRowCol(new MButtonDblClkRowColEventArgs(row, col, (int)flags, point));
+		return go ? 1 : 0;
+		}
+		public unsafe void OnClickedButtonRowCol(uint nRow, uint nCol)
+		{
+
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		gridControl.InvokeOnClickedButtonRowCol(new ClickedButtonRowColEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nRow), (int)AbsToClientCol(this.m_bShowHierarchy, nCol)));
+		}
+		public unsafe void OnDrawTopLeftBottomRight(uint nTop, uint nLeft, uint nBottom, uint nRight, CDC* pDC)
+		{
+
+		// The cells of the range are drawn through the managed DrawTopLeftBottomRight event;
+		// DrawTopLeftBottomRightBase draws them.
+		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(GridForm).Target);
+		gridControl.InvokeOnDrawTopLeftBottomRight(new DrawTopLeftBottomRightEventArgs((int)AbsToClientRow(this.m_bShowHierarchy, nTop), (int)AbsToClientCol(this.m_bShowHierarchy, nLeft), (int)AbsToClientRow(this.m_bShowHierarchy, nBottom), (int)AbsToClientCol(this.m_bShowHierarchy, nRight), new CDCPointer((IntPtr)pDC)));
+		}
+		public unsafe void OnDrawTopLeftBottomRightBase(DrawTopLeftBottomRightEventArgs e)
+		{
+		this.CGXGridCore.DrawTopLeftBottomRight(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Top), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Left), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Bottom), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Right), (CDC*)e.CDC.CDC);
+		}
 		public unsafe int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
 		{
 

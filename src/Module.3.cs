@@ -4,7 +4,10 @@ using Cyrodor.Grid;
 
 internal partial class Module
 {
-    public static unsafe void afl(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe void afl(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bCreateHint)
+    {
+        ctrl->CGXGridCore.Redraw(flags);
+    }
     public static unsafe bool aar(MFCGridControl* ctrl, int nRow)
     {
         return ctrl->CGXGridCore.IsRowHidden(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow)) != 0;
@@ -109,7 +112,10 @@ internal partial class Module
     {
         ctrl->OnCanceledEditingBase(e);
     }
-    public static unsafe void yz(MFCGridControl* ctrl, ClickedButtonRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void yz(MFCGridControl* ctrl, ClickedButtonRowColEventArgs e)
+    {
+        ctrl->CGXGridCore.Redraw((uint)RedrawFlags.Invalidate);
+    }
     public static unsafe bool zb(MFCGridControl* ctrl, DeleteCellEventArgs e)
     {
         return ctrl->OnDeleteCellBase(e);
@@ -126,20 +132,42 @@ internal partial class Module
     {
         ctrl->OnInitCurrentCellBase(e);
     }
-    public static unsafe void zj(MFCGridControl* ctrl, DrawTopLeftBottomRightEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe void zj(MFCGridControl* ctrl, DrawTopLeftBottomRightEventArgs e)
+    {
+        ctrl->OnDrawTopLeftBottomRightBase(e);
+    }
     public static unsafe void zl(MFCGridControl* ctrl, DrawGridItemEventArgs e)
     {
         ctrl->DrawGridItemBase(e);
     }
-    public static unsafe bool zp(MFCGridControl* ctrl, LButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool zr(MFCGridControl* ctrl, LButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zp(MFCGridControl* ctrl, LButtonDblClkRowColEventArgs e)
+    {
+        return !e.Handled && Module.__clrcall_old_OnLButtonDblClkRowCol(ctrl, e.Row);
+    }
+    public static unsafe bool zr(MFCGridControl* ctrl, LButtonHitRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
     public static unsafe bool zt(MFCGridControl* ctrl, LeftCellEventArgs e)
     {
         return ctrl->OnLeftCellBase(e);
     }
-    public static unsafe bool zv(MFCGridControl* ctrl, MButtonClickedRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool zx(MFCGridControl* ctrl, MButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool zz(MFCGridControl* ctrl, MButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool zv(MFCGridControl* ctrl, MButtonClickedRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
+    public static unsafe bool zx(MFCGridControl* ctrl, MButtonDblClkRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
+    public static unsafe bool zz(MFCGridControl* ctrl, MButtonHitRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
     public static unsafe void aab(MFCGridControl* ctrl, ModifyCellEventArgs e)
     {
         ctrl->OnModifyCellBase(e);
@@ -152,9 +180,21 @@ internal partial class Module
     {
         return Module.__clrcall_old_OnProcessKeys(ctrl, e);
     }
-    public static unsafe bool aah(MFCGridControl* ctrl, RButtonClickedRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aaj(MFCGridControl* ctrl, RButtonDblClkRowColEventArgs e) { throw new NotImplementedException(); }
-    public static unsafe bool aal(MFCGridControl* ctrl, RButtonHitRowColEventArgs e) { throw new NotImplementedException(); }
+    public static unsafe bool aah(MFCGridControl* ctrl, RButtonClickedRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
+    public static unsafe bool aaj(MFCGridControl* ctrl, RButtonDblClkRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
+    public static unsafe bool aal(MFCGridControl* ctrl, RButtonHitRowColEventArgs e)
+    {
+        // The engine goes on unless a handler took the event.
+        return !e.Handled;
+    }
     public static unsafe bool aan(MFCGridControl* ctrl, StartEditingEventArgs e)
     {
         return ctrl->OnStartEditingBase(e);
@@ -306,12 +346,30 @@ internal partial class Module
     {
         return (int)ctrl->GetColCount();
     }
-    public static unsafe uint afy(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
-    public static unsafe uint afz(MFCGridControl* ctrl, uint nCol) { throw new NotImplementedException(); }
-    public static unsafe uint aga(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
-    public static unsafe uint agb(MFCGridControl* ctrl, uint nCol) { throw new NotImplementedException(); }
-    public static unsafe uint agp(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe uint agq(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe uint afy(MFCGridControl* ctrl, uint nRow)
+    {
+        return ctrl->GetClientRow(nRow);
+    }
+    public static unsafe uint afz(MFCGridControl* ctrl, uint nCol)
+    {
+        return ctrl->GetClientCol(nCol);
+    }
+    public static unsafe uint aga(MFCGridControl* ctrl, uint nRow)
+    {
+        return ctrl->GetRow(nRow);
+    }
+    public static unsafe uint agb(MFCGridControl* ctrl, uint nCol)
+    {
+        return ctrl->GetCol(nCol);
+    }
+    public static unsafe uint agp(MFCGridControl* ctrl)
+    {
+        return (uint)ctrl->CGXGridCore.GetTopRow();
+    }
+    public static unsafe uint agq(MFCGridControl* ctrl)
+    {
+        return (uint)ctrl->CGXGridCore.GetLeftCol();
+    }
     public static unsafe GridControl agu(MFCGridControl* ctrl, int nRow, bool bForceCreation) { throw new NotImplementedException(); }
     public static unsafe GridControl agv(MFCGridControl* ctrl) { throw new NotImplementedException(); }
     public static unsafe bool agy(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
@@ -443,5 +501,12 @@ internal partial class Module
     public static unsafe bool agh(MFCGridControl* ctrl, int nRow, int nCol)
     {
         return ctrl->CGXGridCore.SetCurrentCell(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)RedrawFlags.Invalidate) != 0;
+    }
+    // GridControl.OnLButtonClickedRowCol
+    public static unsafe bool zn(MFCGridControl* ctrl, LButtonClickedRowColEventArgs e) { return !e.Handled && ctrl->OnLButtonClickedRowColBase(e); }
+    // GridControl._handleScrollEvent
+    public static unsafe void agi(MFCGridControl* ctrl, System.Windows.Forms.ScrollEventArgs e)
+    {
+        ctrl->CGXGridCore.OnScroll(e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.VerticalScroll, e.Type, e.NewValue);
     }
 }

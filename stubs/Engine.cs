@@ -12,13 +12,8 @@ internal unsafe partial struct CGXGridCore
 	public void SetTracking(int b) { throw new NotImplementedException(); }
 	public uint GetNumberCols() { throw new NotImplementedException(); }
 	public uint GetNumberParentGridCols() { throw new NotImplementedException(); }
-	public int OnLButtonClickedRowCol(uint flags, CPoint point) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt) { throw new NotImplementedException(); }
-	public uint GetClientRow(uint nRow) { throw new NotImplementedException(); }
-	public uint GetClientCol(uint nCol) { throw new NotImplementedException(); }
-	public uint GetRow(uint nClientRow) { throw new NotImplementedException(); }
-	public uint GetCol(uint nClientCol) { throw new NotImplementedException(); }
 	public CGXControl* GetControl(uint nRow, uint nCol) { throw new NotImplementedException(); }
 	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 	public int QuerySplitGrid(uint nRow, uint nCol, uint flags) { throw new NotImplementedException(); }
@@ -178,12 +173,6 @@ internal partial class Module
     }
 
     public static unsafe void __clrcall_CleanupBase(CGXDLLCoreObj* core) { throw new NotImplementedException(); }
-
-    public static unsafe uint GXGetOldRow(nint map, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_CallOnLButtonDblClkRowCol(CGXGridCore* core, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe int __clrcall_old_CallOnLButtonDblClkRowCol(CGXDLLCoreImpl* core, uint nRow) { throw new NotImplementedException(); }
 
     public static unsafe CRect* ajd(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag) { throw new NotImplementedException(); }
 

@@ -122,6 +122,7 @@ internal unsafe partial struct CGXGridCore
 		sizes.Clear();
 		foreach (KeyValuePair<int, int> kv in renumbered)
 			sizes[kv.Key] = kv.Value;
+		CGXGridCore.RenumberIds(bRows ? st.RowIds : st.ColIds, bRows ? st.RowCount : st.ColCount, map);
 		HashSet<int> hidden = bRows ? st.HiddenRows : st.HiddenCols;
 		List<int> old = new List<int>(hidden);
 		hidden.Clear();

@@ -439,6 +439,8 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		bool old = st.LockUpdate;
 		st.LockUpdate = bLock != 0;
+		if (old && bLock == 0)
+			Redraw((uint)RedrawFlags.Invalidate);
 		return old ? 1 : 0;
 	}
 

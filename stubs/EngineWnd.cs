@@ -38,6 +38,7 @@ internal unsafe partial struct CGXGridWnd
 		Control control = CWnd.Control((CWnd*)wnd);
 		if (control == null || !CGXGridCore.State(Core(wnd)).Initialized)
 			return;
+		Core(wnd)->UpdateScrollBars();
 		using (Graphics g = control.CreateGraphics())
 		{
 			CDC* dc = CDC.FromGraphics(g);
@@ -146,6 +147,14 @@ internal unsafe partial struct CGXGridCore
 		CGXStyle* standard = m_pParam->m_StylesMap->m_pStandard;
 		using (Brush back = new SolidBrush(ColorTranslator.FromWin32((int)Module.um(&standard->m_brInterior))))
 			g.FillRectangle(back, client);
+		List<uint> rows = VisibleRows(client.Height), cols = VisibleCols(client.Width);
+		Ctrl(Self)->OnDrawTopLeftBottomRight(0, 0, rows[rows.Count - 1], cols[cols.Count - 1], pDC);
+	}
+
+	/// <summary>Draws the visible cells from (nTop, nLeft) to (nBottom, nRight), each block once, through the grid's DrawGridItem override.</summary>
+	public void DrawTopLeftBottomRight(uint nTop, uint nLeft, uint nBottom, uint nRight, CDC* pDC)
+	{
+		Size client = CWnd.Control(m_pGridWnd) != null ? CWnd.Control(m_pGridWnd).ClientSize : Size.Empty;
 		CGXStyle* style = CGXStyle.Create();
 		Dictionary<long, IntPtr> cache = new Dictionary<long, IntPtr>();
 		HashSet<long> drawn = new HashSet<long>();
@@ -154,7 +163,7 @@ internal unsafe partial struct CGXGridCore
 			foreach (uint r in VisibleRows(client.Height))
 				foreach (uint c in VisibleCols(client.Width))
 				{
-					if (drawn.Contains(GridState.Key(r, c)))
+					if (r < nTop || r > nBottom || c < nLeft || c > nRight || drawn.Contains(GridState.Key(r, c)))
 						continue;
 					uint top, left, bottom, right;
 					Span(cache, r, c, out top, out left, out bottom, out right);
@@ -376,6 +385,10 @@ internal partial class Module
                 return 0;
             case CGXGridWnd.WM_ERASEBKGND:
                 return 1;
+            case 0x0201: case 0x0202: case 0x0203: case 0x0204: case 0x0205: case 0x0206: case 0x0207: case 0x0208: case 0x0209:
+                if (CGXGridWnd.Core(wnd)->OnMouse(message, wParam, (short)(lParam & 0xFFFF), (short)(lParam >> 16 & 0xFFFF)) != 0)
+                    return 0;
+                return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
             case CGXGridWnd.WM_KEYDOWN:
             case CGXGridWnd.WM_CHAR:
                 // Keys go through the grid's ProcessKeys override; what it leaves gets the default processing.

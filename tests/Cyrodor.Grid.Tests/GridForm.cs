@@ -27,6 +27,20 @@ namespace Cyrodor.Grid.Tests
 		{
 			Send(WM_KEYDOWN, (int)key);
 		}
+
+		/// <summary>Presses and releases a mouse button (msg is its WM_xBUTTONDOWN) at the centre of a rectangle.</summary>
+		public void Click(int msg, System.Drawing.Rectangle rect)
+		{
+			int at = (rect.Left + rect.Width / 2) | (rect.Top + rect.Height / 2) << 16;
+			Send(msg, 1, at);
+			Send(msg + 1, 0, at);
+		}
+
+		public void DoubleClick(int msg, System.Drawing.Rectangle rect)
+		{
+			Click(msg, rect);
+			Send(msg + 2, 1, (rect.Left + rect.Width / 2) | (rect.Top + rect.Height / 2) << 16);
+		}
 	}
 
 	/// <summary>Shows a grid on a form, as a program would, for the time of a test.</summary>

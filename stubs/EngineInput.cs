@@ -1,0 +1,276 @@
+// Stand-in for the native grid engine, its input: the mouse on cells and headers (hit, click and
+// double-click of each button through the grid's overrides), the grid's scroll bars and scrolling,
+// and the numbering of moved rows and columns. It is not the engine's input code.
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Cyrodor.Grid;
+
+internal sealed unsafe partial class GridState
+{
+	public uint PressedRow, PressedCol;
+	public int PressedButton;
+	public ScrollBar VScroll, HScroll;
+	/// <summary>The unmoved number of each row and column, by its place now; missing entries are unmoved.</summary>
+	public readonly List<int> RowIds = new List<int>(), ColIds = new List<int>();
+}
+
+internal unsafe partial struct CGXGridWnd
+{
+	public const int WM_MOUSEFIRST = 0x0200, WM_MOUSELAST = 0x0209, WM_HSCROLL = 0x0114, WM_VSCROLL = 0x0115;
+}
+
+internal unsafe partial struct CGXGridCore
+{
+	/// <summary>The cell under a point of the window; false outside the cells.</summary>
+	public bool HitTest(int x, int y, out uint nRow, out uint nCol)
+	{
+		Size client = ClientSize();
+		nRow = nCol = 0;
+		bool row = false, col = false;
+		foreach (uint r in VisibleRows(client.Height))
+			if (y >= RowToY(r) && y < RowToY(r) + Zoomed(GetRowHeight(r)))
+			{
+				nRow = r;
+				row = true;
+			}
+		foreach (uint c in VisibleCols(client.Width))
+			if (x >= ColToX(c) && x < ColToX(c) + Zoomed(GetColWidth(c)))
+			{
+				nCol = c;
+				col = true;
+			}
+		return row && col;
+	}
+
+	/// <summary>The part of the window the cells show in: the client area less the scroll bars shown.</summary>
+	public Size ClientSize()
+	{
+		GridState st = State(Self);
+		Control control = CWnd.Control(m_pGridWnd);
+		if (control == null)
+			return Size.Empty;
+		Size size = control.ClientSize;
+		if (st.VScroll != null && st.VScroll.Visible)
+			size.Width -= st.VScroll.Width;
+		if (st.HScroll != null && st.HScroll.Visible)
+			size.Height -= st.HScroll.Height;
+		return size;
+	}
+
+	/// <summary>A mouse message: hit, click and double-click of a button go through the grid's overrides.</summary>
+	public int OnMouse(uint message, uint flags, int x, int y)
+	{
+		GridState st = State(Self);
+		MFCGridControl* ctrl = Ctrl(Self);
+		uint nRow, nCol;
+		if (!HitTest(x, y, out nRow, out nCol))
+			return 0;
+		Point pt = new Point(x, y);
+		int button = message <= 0x0203 ? 0 : message <= 0x0206 ? 1 : 2;
+		switch (message - 0x0201 - button * 3)
+		{
+			case 0:
+				st.PressedRow = nRow;
+				st.PressedCol = nCol;
+				st.PressedButton = button;
+				if (ctrl->OnButtonHitRowCol(button, nRow, nCol, flags, pt) != 0 && button == 0)
+					OnLButtonHit(nRow, nCol);
+				return 1;
+			case 1:
+				if (st.PressedRow != nRow || st.PressedCol != nCol || st.PressedButton != button)
+					return 1;
+				if (button == 0)
+				{
+					CPoint point;
+					point.x = x;
+					point.y = y;
+					return ctrl->OnLButtonClickedRowCol(flags, point);
+				}
+				return ctrl->OnButtonClickedRowCol(button, nRow, nCol, flags, pt);
+			default:
+				st.PressedRow = nRow;
+				st.PressedCol = nCol;
+				return ctrl->OnButtonDblClkRowCol(button, nRow, nCol, flags, pt);
+		}
+	}
+
+	/// <summary>The left button down on a cell makes it current; on a header it selects the row or column.</summary>
+	private void OnLButtonHit(uint nRow, uint nCol)
+	{
+		CGXRange range;
+		int* r = (int*)&range;
+		if (nRow > 0 && nCol > 0)
+		{
+			State(Self).Selections.Clear();
+			SetCurrentCell(nRow, nCol, (uint)RedrawFlags.Invalidate);
+			return;
+		}
+		r[0] = (int)(nRow == 0 && nCol == 0 ? RangeType.TableRange : nRow == 0 ? RangeType.ColRange : RangeType.RowRange);
+		r[1] = r[3] = (int)nRow;
+		r[2] = r[4] = (int)nCol;
+		r[5] = 1;
+		State(Self).Selections.Clear();
+		SelectRange(&range, 1, 1);
+	}
+
+	/// <summary>A left click that began and ended on one cell: a push-button cell reports it as ClickedButtonRowCol.</summary>
+	public int OnLButtonClickedRowCol(uint flags, CPoint point)
+	{
+		uint nRow, nCol;
+		if (!HitTest(point.x, point.y, out nRow, out nCol))
+			return 0;
+		return Ctrl(Self)->OnButtonClickedRowCol(0, nRow, nCol, flags, new Point(point.x, point.y));
+	}
+
+	/// <summary>The engine's own part of a click: a push-button cell is clicked.</summary>
+	public int OnButtonClicked(uint nRow, uint nCol)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		ComposeStyleRowCol(nRow, nCol, style);
+		bool button = style->Includes(3) && (ControlType)style->m_nControl == ControlType.Button;
+		CGXStyle.Destroy(style);
+		if (button)
+			Ctrl(Self)->OnClickedButtonRowCol(nRow, nCol);
+		return 1;
+	}
+
+	/// <summary>The engine's own part of a double-click: none beyond the grid's handlers.</summary>
+	public int OnLButtonDblClkRowCol(uint nRow)
+	{
+		return 1;
+	}
+
+	public int GetTopRow()
+	{
+		return State(Self).TopRow;
+	}
+
+	public int GetLeftCol()
+	{
+		return State(Self).LeftCol;
+	}
+
+	/// <summary>Scrolls by a scroll bar's event: lines, pages, the thumb or the ends.</summary>
+	public void OnScroll(bool bVert, ScrollEventType type, int nNewValue)
+	{
+		GridState st = State(Self);
+		Size client = ClientSize();
+		int first = (bVert ? m_nFrozenRows : m_nFrozenCols) + 1;
+		int last = (int)(bVert ? Ctrl(Self)->GetRowCount() : Ctrl(Self)->GetColCount());
+		int page = Math.Max(1, (bVert ? VisibleRows(client.Height).Count : VisibleCols(client.Width).Count) - first);
+		int n = bVert ? st.TopRow : st.LeftCol;
+		switch (type)
+		{
+			case ScrollEventType.SmallDecrement: n--; break;
+			case ScrollEventType.SmallIncrement: n++; break;
+			case ScrollEventType.LargeDecrement: n -= page; break;
+			case ScrollEventType.LargeIncrement: n += page; break;
+			case ScrollEventType.ThumbPosition: case ScrollEventType.ThumbTrack: n = first + nNewValue; break;
+			case ScrollEventType.First: n = first; break;
+			case ScrollEventType.Last: n = last; break;
+			default: return;
+		}
+		n = Math.Max(first, Math.Min(Math.Max(first, last), n));
+		if (bVert)
+			st.TopRow = n;
+		else
+			st.LeftCol = n;
+		Redraw((uint)RedrawFlags.UpdateNow);
+	}
+
+	/// <summary>Shows the scroll bars the grid needs and its modes allow, with their ranges.</summary>
+	public void UpdateScrollBars()
+	{
+		GridState st = State(Self);
+		Control control = CWnd.Control(m_pGridWnd);
+		if (control == null || !st.Initialized)
+			return;
+		if (st.VScroll == null)
+		{
+			st.VScroll = new VScrollBar { Dock = DockStyle.Right, Visible = false };
+			st.HScroll = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
+			GridControl grid = (GridControl)control;
+			st.VScroll.Scroll += (s, e) => grid.InvokeOnVerticalScroll(e);
+			st.HScroll.Scroll += (s, e) => grid.InvokeOnHorizontalScroll(e);
+			control.Controls.Add(st.VScroll);
+			control.Controls.Add(st.HScroll);
+		}
+		Size client = control.ClientSize;
+		UpdateScrollBar(st.VScroll, st.ScrollBarMode[1], (int)Ctrl(Self)->GetRowCount() - m_nFrozenRows, st.TopRow - m_nFrozenRows - 1, VisibleRows(client.Height).Count - m_nFrozenRows - 1, RowToY(Ctrl(Self)->GetRowCount()) + Zoomed(GetRowHeight(Ctrl(Self)->GetRowCount())) > client.Height || st.TopRow > m_nFrozenRows + 1);
+		UpdateScrollBar(st.HScroll, st.ScrollBarMode[0], (int)Ctrl(Self)->GetColCount() - m_nFrozenCols, st.LeftCol - m_nFrozenCols - 1, VisibleCols(client.Width).Count - m_nFrozenCols - 1, ColToX(Ctrl(Self)->GetColCount()) + Zoomed(GetColWidth(Ctrl(Self)->GetColCount())) > client.Width || st.LeftCol > m_nFrozenCols + 1);
+	}
+
+	private static void UpdateScrollBar(ScrollBar bar, uint mode, int count, int value, int page, bool needed)
+	{
+		bar.Visible = mode != (uint)ScrollBarVisibility.Never && needed;
+		bar.Minimum = 0;
+		bar.LargeChange = Math.Max(1, page);
+		bar.Maximum = Math.Max(0, count - 1);
+		bar.Value = Math.Max(0, Math.Min(bar.Maximum, value));
+	}
+
+	/// <summary>The unmoved number of a row or column (bRows) now at place n.</summary>
+	public uint GetUnmoved(List<int> ids, uint n)
+	{
+		return n < ids.Count ? (uint)ids[(int)n] : n;
+	}
+
+	/// <summary>The place now of the row or column whose unmoved number is n.</summary>
+	public uint GetMoved(List<int> ids, uint n)
+	{
+		int i = ids.IndexOf((int)n);
+		return i >= 0 ? (uint)i : n < ids.Count ? Invalid : n;
+	}
+
+	public uint GetClientRow(uint nRow) { return GetUnmoved(State(Self).RowIds, nRow); }
+
+	public uint GetClientCol(uint nCol) { return GetUnmoved(State(Self).ColIds, nCol); }
+
+	public uint GetRow(uint nClientRow) { return GetMoved(State(Self).RowIds, nClientRow); }
+
+	public uint GetCol(uint nClientCol) { return GetMoved(State(Self).ColIds, nClientCol); }
+
+	/// <summary>Keeps the unmoved numbers in step when rows or columns are renumbered by map (-1: removed).</summary>
+	public static void RenumberIds(List<int> ids, int count, Func<int, int> map)
+	{
+		int size = Math.Max(ids.Count, count + 1), next = size;
+		foreach (int id in ids)
+			next = Math.Max(next, id + 1);
+		int[] old = new int[size];
+		for (int i = 0; i < size; i++)
+			old[i] = i < ids.Count ? ids[i] : i;
+		Dictionary<int, int> moved = new Dictionary<int, int>();
+		for (int i = 0; i < size; i++)
+			if (map(i) >= 0)
+				moved[map(i)] = old[i];
+		int newSize = 0;
+		foreach (int n in moved.Keys)
+			newSize = Math.Max(newSize, n + 1);
+		ids.Clear();
+		for (int i = 0; i < newSize; i++)
+			ids.Add(moved.ContainsKey(i) ? moved[i] : next++);
+	}
+}
+
+internal partial class Module
+{
+    public static unsafe int __clrcall_CallOnLButtonDblClkRowCol(CGXGridCore* core, uint nRow)
+    {
+        return core->OnLButtonDblClkRowCol(nRow);
+    }
+
+    public static unsafe int __clrcall_old_CallOnLButtonDblClkRowCol(CGXDLLCoreImpl* core, uint nRow)
+    {
+        return ((CGXGridCore*)core)->OnLButtonDblClkRowCol(nRow);
+    }
+
+    /// <summary>The row before the hierarchy layout when the grid has one (its map counts rows 2n+2).</summary>
+    public static unsafe uint GXGetOldRow(nint map, uint nRow)
+    {
+        return Module.__clrcall_old_FrozenInRange(map) ? Module.asg((InternalArgs*)map, nRow) : nRow;
+    }
+}
