@@ -63,6 +63,8 @@ namespace Cyrodor.Grid
 			// Any formula assignment marks the current cell dirty, even if the expression is
 			// unchanged.
 			set { Grid.SetExpressionRowCol(row, col, value); Grid.CurrentCellDirty = true; }
+			// The cell's expression, or its value when it has none.
+			get { return Grid.GetExpressionRowCol(row, col); }
 		}
 
 		[ DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

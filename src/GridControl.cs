@@ -3812,7 +3812,7 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		/// <summary>Sets the Current Cell. </summary>
+		/// <summary>Gets or sets the Current Cell. </summary>
 		/// <value>Sets the Current Cell indicated by row and column, or resets it when null. </value>  
 		[
 		Category("Configurations"),
@@ -3820,16 +3820,32 @@ namespace Cyrodor.Grid
 		]
 		public Cell CurrentCell
 		{
-			
+			// null when there is no current cell. The designer serializes the cell through this.
+			get
+			{
+				int nRow, nCol;
+				unsafe
+				{
+					if (m_pCtrl == null)
+						throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+					return module.agi(m_pCtrl, out nRow, out nCol) ? this[nRow, nCol] : null;
+				}
+			}
 			set
 			{
-				// Set-only. Assigning null resets the current cell, and any other value marks that
+				// Assigning null resets the current cell, and any other value marks that
 				// cell current.
 				if (value != null)
 					value.IsCurrent = true;
 				else
 					this.ResetCurrentCell();
 			}
+		}
+
+		/// <summary>The designer writes the current cell only when there is one.</summary>
+		private bool ShouldSerializeCurrentCell()
+		{
+			return this.CurrentCell != null;
 		}
 
         #region convert row/col
@@ -4875,9 +4891,12 @@ namespace Cyrodor.Grid
 			innerParam.CacheLockReadOnly = true;
 		}
 
-		internal void DesignerWndProc(ref Message m)
+		/// <summary>Gives a message the designer trapped to the native grid window procedure.</summary>
+		internal unsafe void DesignerWndProc(ref Message m)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			m.Result = (IntPtr)module.__clrcall_old_WindowProc(m_pCtrl, (uint)m.Msg, (uint)(long)m.WParam, m.LParam);
 		}
 
 		/// <summary>Specifies the number of frozen Columns, which stay in place when the grid scrolls.</summary>
@@ -5074,9 +5093,10 @@ namespace Cyrodor.Grid
 			module.agg(m_pCtrl);
 		}
 
+		/// <summary>Stores the text being edited in the current cell into the cell.</summary>
 		private void _TransferControlText()
 		{
-			throw new NotImplementedException();
+			this.TransferCurrentCell();
 		}
 
 		private void _handleScrollEvent(ScrollEventArgs e)
@@ -5280,8 +5300,20 @@ namespace Cyrodor.Grid
 		/// <param name="flags">[in] RedrawFlags.</param>
 		/// <returns>true if successful; false otherwise.</returns>
 		[return: MarshalAs(UnmanagedType.I1)]
-		public bool SetExpressionRowCol(int nRow, int nCol, string formula, RedrawFlags flags)
+		public unsafe bool SetExpressionRowCol(int nRow, int nCol, string formula, RedrawFlags flags)
 		{
+			// Before the window exists, as in designer-generated code, the cell is kept as a
+			// designer cell, which Initialize applies through ApplyDesignerCells.
+			if (m_pCtrl != null && !this.IsHandleCreated)
+			{
+				this.validateRowCol(nRow, nCol);
+				Cyrodor.Grid.Design.DesignerCell cell = new Cyrodor.Grid.Design.DesignerCell();
+				cell.Row = nRow;
+				cell.Col = nCol;
+				cell.Formula = formula;
+				designerCells[nRow + "," + nCol] = cell;
+				return true;
+			}
 			using (Style style = new Style())
 			{
 				style.Value = formula;

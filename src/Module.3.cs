@@ -440,4 +440,13 @@ internal partial class Module
     {
         return ctrl->CGXGridCore.SetCurrentCell(MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)RedrawFlags.Invalidate) != 0;
     }
+    // GridControl.CurrentCell get
+    public static unsafe bool agi(MFCGridControl* ctrl, out int nRow, out int nCol)
+    {
+        uint r, c;
+        bool b = ctrl->CGXGridCore.GetCurrentCell(&r, &c) != 0;
+        nRow = (int)MFCGridControl.AbsToClientRow(ctrl->m_bShowHierarchy, r);
+        nCol = (int)MFCGridControl.AbsToClientCol(ctrl->m_bShowHierarchy, c);
+        return b;
+    }
 }

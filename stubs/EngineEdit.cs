@@ -29,6 +29,15 @@ internal unsafe partial struct CGXGridCore
 		return st.HasCurrent && (nRow == Invalid || nRow == st.CurRow) && (nCol == Invalid || nCol == st.CurCol) ? 1 : 0;
 	}
 
+	/// <summary>The current cell's position; 0 when there is none.</summary>
+	public int GetCurrentCell(uint* nRow, uint* nCol)
+	{
+		GridState st = State(Self);
+		*nRow = st.CurRow;
+		*nCol = st.CurCol;
+		return st.HasCurrent ? 1 : 0;
+	}
+
 	public int IsActiveCurrentCell()
 	{
 		return State(Self).Editing ? 1 : 0;

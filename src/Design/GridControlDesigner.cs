@@ -181,9 +181,18 @@ namespace Cyrodor.Grid.Design
 		{
 		}
 
+		/// <summary>
+		/// Sets whether the next serialization stores the current cell's statements; a change is
+		/// also reported to the host, so that it generates the form's code again.
+		/// </summary>
 		private void ChangeCell(bool bChanged)
 		{
-			throw new NotImplementedException();
+			GridControlSerializer.Dirty = bChanged;
+			if (bChanged)
+			{
+				ChangeService.OnComponentChanging(Control, null);
+				ChangeService.OnComponentChanged(Control, null, null, null);
+			}
 		}
 	} 
 
@@ -333,14 +342,46 @@ namespace Cyrodor.Grid.Design
 			}
 		}
 
+		/// <summary>Appends the statements stored for each cell, after the grid's own.</summary>
 		private void AddCellSpecificCode(CodeStatementCollection code)
 		{
-			throw new NotImplementedException();
+			if (code == null)
+				return;
+			foreach (CodeStatementCollection cellCode in grid.CellStatements.Values)
+				code.AddRange(cellCode);
 		}
 
+		/// <summary>
+		/// Sorts out the statements that set a feature (final: PrependFeatures puts them back) and
+		/// those that set the current cell (stored: they are kept for that cell, and address it
+		/// as grid[row, col] so that the code sets the same cell again at run time).
+		/// </summary>
 		private void ProcessStatement(CodeStatement statement, out bool bFinal, out bool bStore)
 		{
-			throw new NotImplementedException();
+			bFinal = false;
+			bStore = false;
+			CodeAssignStatement assign = statement as CodeAssignStatement;
+			if (assign == null)
+				return;
+			CodePropertyReferenceExpression outer = null;
+			for (CodePropertyReferenceExpression p = assign.Left as CodePropertyReferenceExpression; p != null;
+				outer = p, p = p.TargetObject as CodePropertyReferenceExpression)
+			{
+				if (p.PropertyName == "Features")
+				{
+					bFinal = ProcessFeatureStatement(statement);
+					return;
+				}
+				if (p.PropertyName == "CurrentCell" && outer != null)
+				{
+					Cell cell = grid.CurrentCell;
+					hashKey = cell.Row + "," + cell.Col;
+					outer.TargetObject = new CodeIndexerExpression(p.TargetObject,
+						new CodePrimitiveExpression(cell.Row), new CodePrimitiveExpression(cell.Col));
+					bStore = ProcessStoreableStatement(statement);
+					return;
+				}
+			}
 		}
 	} 
 

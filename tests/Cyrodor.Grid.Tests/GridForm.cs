@@ -7,7 +7,7 @@ using Xunit;
 namespace Cyrodor.Grid.Tests
 {
 	/// <summary>A grid that takes window messages as a user's mouse and keyboard would send them.</summary>
-	internal class MessageGrid : GridControl
+	public class MessageGrid : GridControl
 	{
 		public const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102;
 
