@@ -509,4 +509,13 @@ internal partial class Module
     {
         ctrl->CGXGridCore.OnScroll(e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.VerticalScroll, e.Type, e.NewValue);
     }
+    // GridControl.CurrentCell get
+    public static unsafe bool agj(MFCGridControl* ctrl, out int nRow, out int nCol)
+    {
+        uint r, c;
+        bool b = ctrl->CGXGridCore.GetCurrentCell(&r, &c) != 0;
+        nRow = (int)MFCGridControl.AbsToClientRow(ctrl->m_bShowHierarchy, r);
+        nCol = (int)MFCGridControl.AbsToClientCol(ctrl->m_bShowHierarchy, c);
+        return b;
+    }
 }
