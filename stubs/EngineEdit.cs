@@ -64,6 +64,7 @@ internal unsafe partial struct CGXGridCore
 		{
 			if (Module.__clrcall_old_TransferCurrentCell(ctrl, 1, flags, 1) == 0 || ctrl->OnLeftCell(st.CurRow, st.CurCol, nRow, nCol) == 0)
 				return 0;
+			st.Editing = false;
 			RedrawRowCol(st.CurRow, st.CurCol);
 		}
 		st.HasCurrent = true;
@@ -146,7 +147,7 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		if (!st.HasCurrent || Module.__clrcall_old_TransferCurrentCell(Ctrl(Self), 1, (uint)RedrawFlags.NoRedraw, 1) == 0)
 			return;
-		st.HasCurrent = false;
+		st.HasCurrent = st.Editing = false;
 		if (bUpdate != 0)
 			RedrawRowCol(st.CurRow, st.CurCol);
 	}
@@ -195,7 +196,7 @@ internal unsafe partial struct CGXGridCore
 		return Math.Max(1, Math.Min(count, n0));
 	}
 
-	/// <summary>Stores the value being edited (bSaveAndValidate) once ValidateCell accepts it, or drops it.</summary>
+	/// <summary>Stores the value being edited (bSaveAndValidate) once ValidateCell accepts it, the edit going on; or drops the edit.</summary>
 	public int TransferCurrentCell(int bSaveAndValidate, uint flags, int bCreateHint)
 	{
 		GridState st = State(Self);
@@ -209,7 +210,8 @@ internal unsafe partial struct CGXGridCore
 			if (StoreValue(st.CurRow, st.CurCol, st.EditText) == 0 || ctrl->OnEndEditing(st.CurRow, st.CurCol) == 0)
 				return 0;
 		}
-		st.Editing = false;
+		else
+			st.Editing = false;
 		if ((flags & (uint)(RedrawFlags.Invalidate | RedrawFlags.UpdateNow)) != 0)
 			RedrawRowCol(st.CurRow, st.CurCol);
 		return 1;

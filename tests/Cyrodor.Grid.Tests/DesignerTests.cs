@@ -138,10 +138,10 @@ namespace Cyrodor.Grid.Tests
 				Assert.Same(d.Grid, d.Selection.PrimarySelection);
 
 				d.Grid.CurrentCell = d.Grid[1, 1];
-				d.Grid.Type("7");
+				d.Grid.Type("47");
 				code = d.Code();
 			}
-			Assert.Contains("this.grid1[1, 1].Formula = \"7\";", code);
+			Assert.Contains("this.grid1[1, 1].Formula = \"47\";", code);
 			Assert.Equal("this.grid1.Features.EnableFormulaEngine = true;", code[5]);
 			Assert.DoesNotContain(code, line => line.Contains("CurrentCell."));
 
@@ -151,7 +151,7 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal("", grid.GetValueRowCol(1, 1));
 				form.Show();
 				Application.DoEvents();
-				Assert.Equal("7", CellTests.DrawnStyle(grid, 1, 1).Value);
+				Assert.Equal("47", CellTests.DrawnStyle(grid, 1, 1).Value);
 				Assert.True(grid.Features.EnableFormulaEngine);
 			}
 		}
