@@ -190,10 +190,10 @@ return CGdiObject_Attach((CGdiObject*)(b), (void*)CreateFontIndirectW(lpLogFont)
 }
 
 public static unsafe ushort* ari(CWordArray* b, int nIndex){
-// Indices outside 0 up to, but not including, the count at offset 8 throw. Valid indices return
+// Indices outside 0 up to, but not including, the count at offset 12 throw. Valid indices return
 // the address of the 2-byte element.
-if (nIndex >= 0 && nIndex < *(int*)((long)(byte*)b+8)) {
-return (ushort*)(nIndex*2+*(int*)((long)(byte*)b+4));
+if (nIndex >= 0 && nIndex < *(int*)((long)(byte*)b+12)) {
+return *(ushort**)((byte*)b+4) + nIndex;
 }
 AfxThrowInvalidArgException();
 return (ushort*)0;

@@ -147,7 +147,26 @@ internal partial class Module
         *(ushort**)v = data->Chars;
     }
 
-    public static unsafe int __clrcall_LoadString(ATL.CStringW* v, HINSTANCE__* hInst, uint nID) { throw new NotImplementedException(); }
+    public static unsafe int __clrcall_LoadString(ATL.CStringW* v, HINSTANCE__* hInst, uint nID)
+    {
+        ATL.ATLSTRINGRESOURCEIMAGE* image = Module.__clrcall_old_LoadStringResourceInstance(hInst, nID);
+        if (image == null)
+            return 0;
+        Module.__clrcall_DoSetString((ATL.CSimpleStringW*)v, (ushort*)image + 1, *(ushort*)image);
+        Marshal.FreeHGlobal((IntPtr)image);
+        return 1;
+    }
 
-    public static unsafe ATL.ATLSTRINGRESOURCEIMAGE* __clrcall_old_AtlGetStringResourceImage(HINSTANCE__* hInst, HRSRC__* hRes, uint id) { throw new NotImplementedException(); }
+    public static unsafe ATL.ATLSTRINGRESOURCEIMAGE* __clrcall_old_AtlGetStringResourceImage(HINSTANCE__* hInst, HRSRC__* hRes, uint id)
+    {
+        // The string's image: a length and its characters, made from the module's string table.
+        string text;
+        if (!Mfc.Strings.TryGetValue(id, out text))
+            return null;
+        ushort* image = (ushort*)Marshal.AllocHGlobal((text.Length + 1) * 2);
+        image[0] = (ushort)text.Length;
+        for (int i = 0; i < text.Length; i++)
+            image[i + 1] = text[i];
+        return (ATL.ATLSTRINGRESOURCEIMAGE*)image;
+    }
 }

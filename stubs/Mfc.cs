@@ -152,9 +152,11 @@ internal unsafe partial struct CWinApp
 {
 }
 
+/// <summary>A GDI object: +4 its handle.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct CGdiObject
 {
+	[FieldOffset(4)] public int m_hObject;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -212,9 +214,16 @@ internal unsafe partial struct _AFX_WIN_STATE
 {
 }
 
+/// <summary>A logical font: height, weight, italic, underline, strike-out and face name.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 92)]
 internal unsafe partial struct tagLOGFONTW
 {
+	[FieldOffset(0)] public int lfHeight;
+	[FieldOffset(16)] public int lfWeight;
+	[FieldOffset(20)] public byte lfItalic;
+	[FieldOffset(21)] public byte lfUnderline;
+	[FieldOffset(22)] public byte lfStrikeOut;
+	[FieldOffset(28)] public fixed ushort lfFaceName[32];
 }
 
 /// <summary>The process-wide state of the MFC stand-in.</summary>
@@ -223,6 +232,21 @@ internal static unsafe class Mfc
 	public static CWinApp* App;
 	public static CWinApp* ExtensionModule;
 	public static bool CommonControls;
+	public static int ExceptionFrames;
+	/// <summary>The module handle of the library, and its string table (none of the grid's strings are loaded into it here).</summary>
+	public static readonly int Module = 1;
+	public static readonly System.Collections.Generic.Dictionary<uint, string> Strings = new System.Collections.Generic.Dictionary<uint, string>();
+
+	/// <summary>A GDI handle for an object: its GCHandle.</summary>
+	public static int Handle(object o)
+	{
+		return (int)GCHandle.ToIntPtr(GCHandle.Alloc(o));
+	}
+
+	public static object Object(int handle)
+	{
+		return GCHandle.FromIntPtr((IntPtr)handle).Target;
+	}
 }
 
 internal partial class Module
@@ -235,22 +259,52 @@ internal partial class Module
 
     public static unsafe int CDialog_DoModal(CDialog* dlg) { throw new NotImplementedException(); }
 
-    public static unsafe void SendMessageW(int hWnd, uint msg, uint wParam, int lParam) { throw new NotImplementedException(); }
+    public static unsafe void SendMessageW(int hWnd, uint msg, uint wParam, int lParam)
+    {
+        // The grid sends WM_SETFONT (48): the window takes the font whose handle wParam is.
+        System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle((IntPtr)hWnd);
+        if (control != null && msg == 48 && wParam != 0)
+            control.Font = (System.Drawing.Font)Mfc.Object((int)wParam);
+    }
 
-    public static unsafe void CWnd_MoveWindow(CWnd* wnd, int x, int y, int cx, int cy, int bRepaint) { throw new NotImplementedException(); }
+    public static unsafe void CWnd_MoveWindow(CWnd* wnd, int x, int y, int cx, int cy, int bRepaint)
+    {
+        System.Windows.Forms.Control control = CWnd.Control(wnd);
+        if (control != null)
+            control.Bounds = new System.Drawing.Rectangle(x, y, cx, cy);
+    }
 
-    public static unsafe int CGdiObject_Attach(CGdiObject* obj, void* h) { throw new NotImplementedException(); }
+    public static unsafe int CGdiObject_Attach(CGdiObject* obj, void* h)
+    {
+        obj->m_hObject = (int)(long)h;
+        return h != null ? 1 : 0;
+    }
 
-    public static unsafe void* CreateFontIndirectW(tagLOGFONTW* lf) { throw new NotImplementedException(); }
+    public static unsafe void* CreateFontIndirectW(tagLOGFONTW* lf)
+    {
+        System.Drawing.FontStyle style = (lf->lfWeight >= 700 ? System.Drawing.FontStyle.Bold : 0) | (lf->lfItalic != 0 ? System.Drawing.FontStyle.Italic : 0)
+            | (lf->lfUnderline != 0 ? System.Drawing.FontStyle.Underline : 0) | (lf->lfStrikeOut != 0 ? System.Drawing.FontStyle.Strikeout : 0);
+        string face = new string((char*)lf->lfFaceName);
+        return (void*)Mfc.Handle(new System.Drawing.Font(face.Length > 0 ? face : System.Drawing.FontFamily.GenericSansSerif.Name, Math.Max(1, Math.Abs(lf->lfHeight)), style, System.Drawing.GraphicsUnit.Pixel));
+    }
 
     public static unsafe void AfxThrowInvalidArgException()
     {
         throw new ArgumentException();
     }
 
-    public static unsafe int Rectangle(int hdc, int left, int top, int right, int bottom) { throw new NotImplementedException(); }
+    public static unsafe int Rectangle(int hdc, int left, int top, int right, int bottom)
+    {
+        System.Drawing.Graphics g = (System.Drawing.Graphics)Mfc.Object(hdc);
+        g.DrawRectangle(System.Drawing.Pens.Black, left, top, right - left - 1, bottom - top - 1);
+        return 1;
+    }
 
-    public static unsafe void FillRect(int hdc, tagRECT* rect, int hbrush) { throw new NotImplementedException(); }
+    public static unsafe void FillRect(int hdc, tagRECT* rect, int hbrush)
+    {
+        System.Drawing.Graphics g = (System.Drawing.Graphics)Mfc.Object(hdc);
+        g.FillRectangle((System.Drawing.Brush)Mfc.Object(hbrush), rect->left, rect->top, rect->right - rect->left, rect->bottom - rect->top);
+    }
 
     public static unsafe void AfxInitExtensionModule(CWinApp* app)
     {
@@ -276,23 +330,64 @@ internal partial class Module
         return 1;
     }
 
-    public static unsafe void AfxThrowMemoryException() { throw new NotImplementedException(); }
+    public static unsafe void AfxThrowMemoryException()
+    {
+        throw new OutOfMemoryException();
+    }
 
-    public static unsafe void AfxThrowOleException(int hr) { throw new NotImplementedException(); }
+    public static unsafe void AfxThrowOleException(int hr)
+    {
+        throw new COMException(null, hr);
+    }
 
-    public static unsafe void* CreateBitmap(int w, int h, uint planes, uint bitcount, void* bits) { throw new NotImplementedException(); }
+    public static unsafe void* CreateBitmap(int w, int h, uint planes, uint bitcount, void* bits)
+    {
+        // A monochrome bitmap (1 bit a pixel, rows padded to 16 bits), as the grid makes for its patterns.
+        System.Drawing.Bitmap bm = new System.Drawing.Bitmap(w, h);
+        byte* p = (byte*)bits;
+        int stride = (w + 15) / 16 * 2;
+        for (int y = 0; y < h; y++)
+            for (int x = 0; x < w; x++)
+                bm.SetPixel(x, y, p != null && (p[y * stride + x / 8] >> (7 - x % 8) & 1) != 0 ? System.Drawing.Color.White : System.Drawing.Color.Black);
+        return (void*)Mfc.Handle(bm);
+    }
 
-    public static unsafe void EnableWindow(int hWnd, int bEnable) { throw new NotImplementedException(); }
+    public static unsafe void EnableWindow(int hWnd, int bEnable)
+    {
+        System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle((IntPtr)hWnd);
+        if (control != null)
+            control.Enabled = bEnable != 0;
+    }
 
-    public static unsafe HINSTANCE__* AfxFindStringResourceHandle(uint nID) { throw new NotImplementedException(); }
+    public static unsafe HINSTANCE__* AfxFindStringResourceHandle(uint nID)
+    {
+        // The module whose string table holds the id; the stand-in's single module has a table.
+        return Mfc.Strings.ContainsKey(nID) ? (HINSTANCE__*)Mfc.Module : null;
+    }
 
-    public static unsafe HRSRC__* FindResourceW(HINSTANCE__* hInst, ushort name, int type) { throw new NotImplementedException(); }
+    public static unsafe HRSRC__* FindResourceW(HINSTANCE__* hInst, ushort name, int type)
+    {
+        // RT_STRING (6) resources come in blocks of 16 strings; name is the block number plus 1.
+        if (type != 6 || hInst != (HINSTANCE__*)Mfc.Module)
+            return null;
+        foreach (uint id in Mfc.Strings.Keys)
+            if (id / 16 + 1 == name)
+                return (HRSRC__*)(name);
+        return null;
+    }
 
-    public static unsafe void AfxTryCleanup() { throw new NotImplementedException(); }
+    public static unsafe void AfxTryCleanup()
+    {
+        // Ends the innermost MFC exception frame; the stand-in keeps none beyond the CLR's own.
+        Mfc.ExceptionFrames = Math.Max(0, Mfc.ExceptionFrames - 1);
+    }
 
     public static unsafe void MessageBeep(uint type) { throw new NotImplementedException(); }
 
     public static unsafe void ShowScrollBar(int hWnd, int nBar, int bShow) { throw new NotImplementedException(); }
 
-    public static unsafe int __clrcall_AttachHandle(CGdiObject* obj, void* h) { throw new NotImplementedException(); }
+    public static unsafe int __clrcall_AttachHandle(CGdiObject* obj, void* h)
+    {
+        return Module.CGdiObject_Attach(obj, h);
+    }
 }

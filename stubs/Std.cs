@@ -22,19 +22,25 @@ internal unsafe partial struct ContainerC
 {
 }
 
+/// <summary>A container's value: +0 its storage.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct ContainerValA
 {
+	[FieldOffset(0)] public void* m_pData;
 }
 
+/// <summary>A container's value: +0 its storage.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct ContainerValB
 {
+	[FieldOffset(0)] public void* m_pData;
 }
 
+/// <summary>A container's value: +0 its storage.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct ContainerValC
 {
+	[FieldOffset(0)] public void* m_pData;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 28)]
@@ -81,13 +87,41 @@ internal unsafe partial struct std_CGXRange___Scalar_ptr_iterator_tag
 
 internal partial class Module
 {
-    public static unsafe void __clrcall_CleanupVal(std.ContainerValA* c) { throw new NotImplementedException(); }
+    public static unsafe void __clrcall_CleanupVal(std.ContainerValA* c)
+    {
+        // The container's storage is freed and the container left empty.
+        if (c->m_pData != null)
+            Marshal.FreeHGlobal((IntPtr)c->m_pData);
+        c->m_pData = null;
+    }
 
-    public static unsafe void __clrcall_CleanupVal(std.ContainerValB* c) { throw new NotImplementedException(); }
+    public static unsafe void __clrcall_CleanupVal(std.ContainerValB* c)
+    {
+        // The container's storage is freed and the container left empty.
+        if (c->m_pData != null)
+            Marshal.FreeHGlobal((IntPtr)c->m_pData);
+        c->m_pData = null;
+    }
 
-    public static unsafe void __clrcall_CleanupVal(std.ContainerValC* c) { throw new NotImplementedException(); }
+    public static unsafe void __clrcall_CleanupVal(std.ContainerValC* c)
+    {
+        // The container's storage is freed and the container left empty.
+        if (c->m_pData != null)
+            Marshal.FreeHGlobal((IntPtr)c->m_pData);
+        c->m_pData = null;
+    }
 
-    public static unsafe int _wtoi(ushort* s) { throw new NotImplementedException(); }
+    public static unsafe int _wtoi(ushort* s)
+    {
+        int i = 0, sign = 1, n = 0;
+        while (s[i] == ' ' || s[i] == '\t')
+            i++;
+        if (s[i] == '-' || s[i] == '+')
+            sign = s[i++] == '-' ? -1 : 1;
+        while (s[i] >= '0' && s[i] <= '9')
+            n = n * 10 + (s[i++] - '0');
+        return sign * n;
+    }
 
     public static unsafe uint* std_deque_back_uint_(std_deque_unsigned_int* dq) { throw new NotImplementedException(); }
 
@@ -95,15 +129,53 @@ internal partial class Module
 
     public static unsafe uint* std_deque_back_unsigned_int_(std_deque_unsigned_int* dq) { throw new NotImplementedException(); }
 
-    public static unsafe uint strlen(sbyte* s) { throw new NotImplementedException(); }
+    public static unsafe uint strlen(sbyte* s)
+    {
+        uint n = 0;
+        while (s[n] != 0)
+            n++;
+        return n;
+    }
 
-    public static unsafe void std_basic_string_char_std_char_traits_char_std_allocator_char__assign_char_unsigned_int_(std_basic_string_char_std_char_traits_char_std_allocator_char__* s, sbyte* p, uint n) { throw new NotImplementedException(); }
+    public static unsafe void std_basic_string_char_std_char_traits_char_std_allocator_char__assign_char_unsigned_int_(std_basic_string_char_std_char_traits_char_std_allocator_char__* s, sbyte* p, uint n)
+    {
+        // Up to 15 characters are kept inline at +4, more in a buffer of their own.
+        if (*(int*)((byte*)s + 24) >= 16)
+            Marshal.FreeHGlobal(*(IntPtr*)((byte*)s + 4));
+        sbyte* to = (sbyte*)((byte*)s + 4);
+        if (n >= 16)
+        {
+            to = (sbyte*)Marshal.AllocHGlobal((int)n + 1);
+            *(IntPtr*)((byte*)s + 4) = (IntPtr)to;
+        }
+        Module.memmove(to, p, n);
+        to[n] = 0;
+        *(int*)((byte*)s + 20) = (int)n;
+        *(int*)((byte*)s + 24) = n >= 16 ? (int)n : 15;
+    }
 
-    public static unsafe void* memmove(void* dst, void* src, uint count) { throw new NotImplementedException(); }
+    public static unsafe void* memmove(void* dst, void* src, uint count)
+    {
+        // Copies front to back or back to front, so that overlapping blocks come out right.
+        byte* d = (byte*)dst, from = (byte*)src;
+        if (d < from)
+            for (uint i = 0; i < count; i++)
+                d[i] = from[i];
+        else
+            for (uint i = count; i > 0; i--)
+                d[i - 1] = from[i - 1];
+        return dst;
+    }
 
-    public static unsafe sbyte* std_basic_string_char_std_char_traits_char_std_allocator_char__c_str(std_basic_string_char_std_char_traits_char_std_allocator_char__* s) { throw new NotImplementedException(); }
+    public static unsafe sbyte* std_basic_string_char_std_char_traits_char_std_allocator_char__c_str(std_basic_string_char_std_char_traits_char_std_allocator_char__* s)
+    {
+        return Module.__clrcall__current_buffer((std.basic_string*)s);
+    }
 
-    public static unsafe void delete(void* p) { throw new NotImplementedException(); }
+    public static unsafe void delete(void* p)
+    {
+        Marshal.FreeHGlobal((IntPtr)p);
+    }
 
     public static unsafe uint wcslen(ushort* s)
     {
