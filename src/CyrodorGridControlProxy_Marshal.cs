@@ -101,15 +101,15 @@ return CDialog_DoModal((CDialog*)b);
 
 public static unsafe ATL.d* aps(CFindReplaceDialog* b, ATL.d* c){
 uint flag = 0U;
-// The string is built from the word at offset 132; apt does the same with offset 128.
-XString_XString(c, *(int*)((long)(byte*)b+132));
+// The string is built from the pointer at offset 136; apt does the same with offset 128.
+XString_XString(c, *(nint*)((long)(byte*)b+136));
 flag = 1U;
 return c;
 }
 
 public static unsafe ATL.d* apt(CFindReplaceDialog* b, ATL.d* c){
 uint flag = 0U;
-XString_XString(c, *(int*)((long)(byte*)b+128));
+XString_XString(c, *(nint*)((long)(byte*)b+128));
 flag = 1U;
 return c;
 }

@@ -240,8 +240,14 @@ internal partial class Module
     {
         return ctrl->OnEditClearBase(bStyle);
     }
-    public static unsafe void adg(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe void adh(MFCGridControl* ctrl) { throw new NotImplementedException(); }
+    public static unsafe void adg(MFCGridControl* ctrl)
+    {
+        ctrl->CGXGridCore.OnEditFindReplace(false);
+    }
+    public static unsafe void adh(MFCGridControl* ctrl)
+    {
+        ctrl->CGXGridCore.OnEditFindReplace(true);
+    }
     public static unsafe bool adj(MFCGridControl* ctrl)
     {
         return ctrl->OnEditUndoBase();

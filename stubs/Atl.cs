@@ -95,7 +95,12 @@ internal unsafe partial struct ATLSTRINGRESOURCEIMAGE
 
 internal partial class Module
 {
-    public static unsafe void XString_XString(ATL.d* str, int psz) { throw new NotImplementedException(); }
+    /// <summary>Makes str a new string with the characters at psz, up to their terminating 0.</summary>
+    public static unsafe void XString_XString(ATL.d* str, nint psz)
+    {
+        ATL.CSimpleStringW.Init((ATL.CSimpleStringW*)str);
+        ATL.CSimpleStringW.Set((ATL.CSimpleStringW*)str, new string((char*)psz));
+    }
 
     public static unsafe void __clrcall_old_Empty(ATL.CSimpleStringW* s)
     {

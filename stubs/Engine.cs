@@ -146,8 +146,6 @@ internal partial class Module
         CGXGridCore.Ctrl(core)->ShowTooltipWindow(bEnable);
     }
 
-    public static unsafe void avy(CGXGridCore* core) { throw new NotImplementedException(); }
-
     public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle) { throw new NotImplementedException(); }
 
     public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.d* sChar, uint nRepCnt, uint nFlags) { throw new NotImplementedException(); }
@@ -188,8 +186,6 @@ internal partial class Module
 
     public static unsafe int beq(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit) { throw new NotImplementedException(); }
 
-    public static unsafe void bes(CGXGridCore* grid, uint nRow, CGXSortInfoArray* sortInfo, CStringArray* keys) { throw new NotImplementedException(); }
-
     public static unsafe void bbk(CGXBitArray* bits, uint nIndex, int value) { throw new NotImplementedException(); }
 
     public static unsafe int bas(CGXBitArray* bits, uint nIndex) { throw new NotImplementedException(); }
@@ -218,13 +214,9 @@ internal partial class Module
 
     public static unsafe int bdy(CGXGridCore* grid, int direction, uint nCell) { throw new NotImplementedException(); }
 
-    public static unsafe void bfh(CGXGridCore* grid, ushort* lpszFind) { throw new NotImplementedException(); }
-
     public static unsafe void bfd(CGXGridCore* grid, CGXRange* range) { throw new NotImplementedException(); }
 
     public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-
-    public static unsafe int bex(CGXGridCore* grid, CGXRange* sortRange, CDWordArray* awRowIndex) { throw new NotImplementedException(); }
 
     public static unsafe void bfb(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
 

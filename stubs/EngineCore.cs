@@ -74,6 +74,8 @@ internal unsafe partial struct CGXGridCore
 	public static void Destruct(CGXGridCore* core)
 	{
 		GridState st = State(core);
+		if (st.FindDialog != null)
+			st.FindDialog.Dispose();
 		foreach (IntPtr p in st.Cells.Values)
 			CGXStyle.Destroy((CGXStyle*)p);
 		foreach (GridSnapshot s in st.UndoStack)

@@ -206,13 +206,14 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
-	/// <summary>Stores a value into a cell through the grid's StoreStyleRowCol override, as a command that can be undone.</summary>
-	public int StoreValue(uint nRow, uint nCol, string value)
+	/// <summary>Stores a value into a cell through the grid's StoreStyleRowCol override, as a command that can be undone (or, without bRecord, as part of one).</summary>
+	public int StoreValue(uint nRow, uint nCol, string value, bool bRecord = true)
 	{
 		CGXStyle* style = CGXStyle.Create();
 		ATL.CSimpleStringW.Set(&style->m_sValue, value);
 		style->m_nInclude |= 1u << CGXStyle.Value;
-		Record((int)CmdType.Do);
+		if (bRecord)
+			Record((int)CmdType.Do);
 		int ok = Ctrl(Self)->StoreStyleRowCol(nRow, nCol, style, (int)CellModifyType.Override, 0);
 		CGXStyle.Destroy(style);
 		return ok;

@@ -138,9 +138,14 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
-	/// <summary>The engine's own part of a double-click: none beyond the grid's handlers.</summary>
+	/// <summary>The engine's own part of a double-click: on a column header, with vertical sorting on, it sorts the rows by that column; on a row header, with horizontal sorting on, the columns by that row.</summary>
 	public int OnLButtonDblClkRowCol(uint nRow)
 	{
+		GridState st = State(Self);
+		if (nRow == 0 && st.PressedCol > 0 && m_pParam->m_boSortVertical != 0)
+			return SortRowsOrCols(true, st.PressedCol);
+		if (nRow > 0 && st.PressedCol == 0 && m_pParam->m_boSortHorizontal != 0)
+			return SortRowsOrCols(false, nRow);
 		return 1;
 	}
 

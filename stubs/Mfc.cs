@@ -81,9 +81,25 @@ internal unsafe partial struct CString
 {
 }
 
+/// <summary>An array of strings: +0 the GCHandle of the list that holds them, made on first use.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 internal unsafe partial struct CStringArray
 {
+	[FieldOffset(0)] public int m_hList;
+
+	public static System.Collections.Generic.List<string> List(CStringArray* a)
+	{
+		if (a->m_hList == 0)
+			a->m_hList = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new System.Collections.Generic.List<string>()));
+		return (System.Collections.Generic.List<string>)GCHandle.FromIntPtr((IntPtr)a->m_hList).Target;
+	}
+
+	public static void Free(CStringArray* a)
+	{
+		if (a->m_hList != 0)
+			GCHandle.FromIntPtr((IntPtr)a->m_hList).Free();
+		a->m_hList = 0;
+	}
 }
 
 /// <summary>An array of 32-bit values: +4 the data, +12 the count, +16 the room allocated.</summary>
@@ -182,9 +198,79 @@ internal unsafe partial struct CDataExchange
 {
 }
 
+/// <summary>The data of the find and replace dialog: +124 the button pressed, +128 the text to find, +136 the text to put instead.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 144)]
 internal unsafe partial struct CFindReplaceDialog
 {
+	public const uint FR_FINDNEXT = 0x8, FR_REPLACE = 0x10, FR_REPLACEALL = 0x20;
+	[FieldOffset(124)] public uint Flags;
+	[FieldOffset(128)] public char* m_lpszFindWhat;
+	[FieldOffset(136)] public char* m_lpszReplaceWith;
+}
+
+/// <summary>
+/// The find and replace dialog (CFindReplaceDialog) as a plain modeless Windows Forms dialog: the
+/// text to find and, for replacing, the text to put instead, with Find Next, Replace and Replace All.
+/// A button writes its flag and both texts into the dialog's data and hands that to the grid.
+/// </summary>
+internal sealed unsafe class FindReplaceForm : System.Windows.Forms.Form
+{
+	private readonly CGXGridCore* core;
+	private CFindReplaceDialog* data = Engine.Alloc<CFindReplaceDialog>();
+	private readonly System.Windows.Forms.TextBox find = new System.Windows.Forms.TextBox { Left = 90, Top = 8, Width = 160 }, replace = new System.Windows.Forms.TextBox { Left = 90, Top = 36, Width = 160 };
+	private readonly System.Windows.Forms.Label replaceLabel = new System.Windows.Forms.Label { Text = "Replace with:", Left = 8, Top = 39, AutoSize = true };
+	private readonly System.Windows.Forms.Button replaceButton, replaceAll;
+
+	public FindReplaceForm(CGXGridCore* core)
+	{
+		this.core = core;
+		FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+		MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+		ClientSize = new System.Drawing.Size(350, 96);
+		Controls.Add(new System.Windows.Forms.Label { Text = "Find what:", Left = 8, Top = 11, AutoSize = true });
+		Controls.AddRange(new System.Windows.Forms.Control[] { find, replaceLabel, replace });
+		Button("Find Next", 8, CFindReplaceDialog.FR_FINDNEXT);
+		replaceButton = Button("Replace", 36, CFindReplaceDialog.FR_REPLACE);
+		replaceAll = Button("Replace All", 64, CFindReplaceDialog.FR_REPLACEALL);
+	}
+
+	private System.Windows.Forms.Button Button(string text, int top, uint flag)
+	{
+		System.Windows.Forms.Button b = new System.Windows.Forms.Button { Text = text, Left = 262, Top = top, Width = 80 };
+		b.Click += (s, e) =>
+		{
+			Marshal.FreeHGlobal((IntPtr)data->m_lpszFindWhat);
+			Marshal.FreeHGlobal((IntPtr)data->m_lpszReplaceWith);
+			data->m_lpszFindWhat = (char*)Marshal.StringToHGlobalUni(find.Text);
+			data->m_lpszReplaceWith = (char*)Marshal.StringToHGlobalUni(replace.Text);
+			data->Flags = flag;
+			core->OnFindReplace(data);
+		};
+		Controls.Add(b);
+		return b;
+	}
+
+	/// <summary>Shows the dialog over the form that holds the grid, for finding or (bReplace) replacing.</summary>
+	public void Open(bool bReplace, System.Windows.Forms.Control grid)
+	{
+		Text = bReplace ? "Replace" : "Find";
+		replaceLabel.Visible = replace.Visible = replaceButton.Visible = replaceAll.Visible = bReplace;
+		if (!Visible)
+			Show(grid != null ? grid.FindForm() : null);
+		Activate();
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (data != null)
+		{
+			Marshal.FreeHGlobal((IntPtr)data->m_lpszFindWhat);
+			Marshal.FreeHGlobal((IntPtr)data->m_lpszReplaceWith);
+			Engine.Free(data);
+			data = null;
+		}
+		base.Dispose(disposing);
+	}
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -290,7 +376,10 @@ internal partial class Module
 
     public static unsafe void AfxTryCleanup() { throw new NotImplementedException(); }
 
-    public static unsafe void MessageBeep(uint type) { throw new NotImplementedException(); }
+    public static unsafe void MessageBeep(uint type)
+    {
+        System.Media.SystemSounds.Beep.Play();
+    }
 
     public static unsafe void ShowScrollBar(int hWnd, int nBar, int bShow) { throw new NotImplementedException(); }
 

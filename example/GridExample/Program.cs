@@ -20,9 +20,20 @@ namespace GridExample
 			grid.RowCount = 10;
 			grid.ColCount = 5;
 			grid.Features.EnableFormulaEngine = true;
+			grid.Features.EnableFindReplace = true;
+			grid.Param.EnableVerticalSorting = true;
 			grid.MergeCells = MergeCellsMode.EvalOnDisplay;
 			grid.FloatCells = FloatCellsMode.EvalOnDisplay;
 			form.Controls.Add(grid);
+			// Ctrl+F finds and Ctrl+H replaces; a double-click on a column header sorts by it.
+			form.KeyPreview = true;
+			form.KeyDown += (s, e) =>
+			{
+				if (e.Control && e.KeyCode == Keys.F)
+					grid.OnFind();
+				if (e.Control && e.KeyCode == Keys.H)
+					grid.OnReplace();
+			};
 			((ISupportInitialize) grid).EndInit();
 			form.Load += (s, e) =>
 			{
