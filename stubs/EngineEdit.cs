@@ -439,7 +439,7 @@ internal unsafe partial struct CGXGridCore
 			string[] values = lines[i].Split('\t');
 			for (int j = 0; j < values.Length; j++)
 				if (st.CurRow + i <= Ctrl(Self)->GetRowCount() && st.CurCol + j <= Ctrl(Self)->GetColCount())
-					StoreValue((uint)(st.CurRow + i), (uint)(st.CurCol + j), values[j]);
+					StoreValue((uint)(st.CurRow + i), (uint)(st.CurCol + j), values[j], false);
 		}
 		Redraw((uint)RedrawFlags.UpdateNow);
 		return 1;
