@@ -32,6 +32,7 @@ namespace Cyrodor.Grid {
         ]
         public unsafe bool DisplayHorizontalLines
         {
+            get { return *(int*)((byte*)gxProp + 168) != 0; }
             // Writes the native flag as 1 or 0 straight into the properties block, then redraws so
             // the change shows at once.
             set 
@@ -47,6 +48,7 @@ namespace Cyrodor.Grid {
         ]
         public unsafe bool DisplayVerticalLines
         {
+            get { return *(int*)((byte*)gxProp + 164) != 0; }
             set 
             { 
                 *(int*)((byte*)gxProp + 164) = value ? 1 : 0;
@@ -116,10 +118,11 @@ namespace Cyrodor.Grid {
             gxProp = prop;
         }
 
-        public bool DisplayColHeaders
+        /// <summary>Shows or hides the row of column headers (row 0); hiding it is not undone by Undo.</summary>
+        public unsafe bool DisplayColHeaders
         {
-            get { throw new System.NotImplementedException(); }
-            set { throw new System.NotImplementedException(); }
+            get { return Grid->IsRowHidden(0) == 0; }
+            set { Grid->HideRows(0, 0, value ? 0 : 1, null, (uint)RedrawFlags.Invalidate, (int)CmdType.Rollback); }
         }
 
         /// <summary>Redraws the grid of these properties at once.</summary>

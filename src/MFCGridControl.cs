@@ -89,7 +89,7 @@ namespace Cyrodor.Grid
 		}
 		public void EnableTooltips(bool bEnable)
 		{
-		throw new NotImplementedException();
+		this.CGXGridCore.EnableToolTips(bEnable ? 1 : 0);
 		}
 		public void OnShowChildGrid(uint nRecord, int bShow)
 		{

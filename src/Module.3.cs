@@ -87,6 +87,9 @@ internal partial class Module
     public static unsafe void ys(MFCGridControl* ctrl)
     {
         ctrl->CGXGridCore.OnGridInitialUpdate();
+        // Tool tip help starts with the window: the setting ShowTooltipWindow stored takes effect now.
+        ctrl->m_iTooltipHelpInitialized = 1;
+        ctrl->ShowTooltipWindow(ctrl->m_iShowTooltip);
     }
     public static unsafe bool acd(MFCGridControl* ctrl, DirectionType direction, int nCell, bool bCanSelectRange)
     {

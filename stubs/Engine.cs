@@ -124,22 +124,6 @@ internal partial class Module
 
     public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
 
-    public static unsafe void avv(CGXGridParam* param, int nListMode) { throw new NotImplementedException(); }
-
-    public static unsafe void avw(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
-
-    public static unsafe void avx(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
-
-    public static unsafe void GXEnableWorksheetFunctions() { throw new NotImplementedException(); }
-
-    public static unsafe void awd(CGXGridCore* core) { throw new NotImplementedException(); }
-
-    public static unsafe void awc(CGXGridCore* core) { throw new NotImplementedException(); }
-
-    public static unsafe void awb(CGXGridCore* core) { throw new NotImplementedException(); }
-
-    public static unsafe void awa(CGXGridCore* core, int a1, int a2, int a3, int delay) { throw new NotImplementedException(); }
-
     public static unsafe void avz(CGXGridCore* core, int bEnable)
     {
         // Tool tips are the grid window's to show; it is told through its override.

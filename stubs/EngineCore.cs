@@ -82,6 +82,8 @@ internal unsafe partial struct CGXGridCore
 			s.Free();
 		if (core->m_pParam != null)
 			CGXGridParam.Destroy(core->m_pParam);
+		if (st.Tips != null)
+			st.Tips.Dispose();
 		Engine.Free(core->m_pData);
 		ATL.CSimpleStringW.Destroy(&core->m_sValue);
 		GCHandle.FromIntPtr((IntPtr)core->m_hState).Free();
@@ -577,8 +579,8 @@ internal unsafe partial struct CGXGridCore
 
 /// <summary>
 /// The parameter object of a grid: +8 properties, +16 styles map, the flags from +24 that Param
-/// reads, +88 draw order, +92 undo switch, +96 the grid, +104 the selections allowed, +448 the
-/// initialising bracket, +456 the grid line style.
+/// reads, +88 draw order, +92 undo switch, +96 the grid, +104 the selections allowed, +108 and
+/// +112 the sizes the user may track, +448 the initialising bracket, +456 the grid line style.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 464)]
 internal unsafe partial struct CGXGridParam
@@ -604,6 +606,8 @@ internal unsafe partial struct CGXGridParam
 	[FieldOffset(92)] public int m_bUndoEnabled;
 	[FieldOffset(96)] public CGXGridCore* m_pGrid;
 	[FieldOffset(104)] public int m_wAllowSelection;
+	[FieldOffset(108)] public uint m_wAllowTrackColWidth;
+	[FieldOffset(112)] public uint m_wAllowTrackRowHeight;
 	[FieldOffset(448)] public int m_bInitializing;
 	[FieldOffset(456)] public short m_nGridLineStyle;
 
@@ -624,6 +628,7 @@ internal unsafe partial struct CGXGridParam
 		param->m_nActivateCurCell = 1;
 		param->m_bUndoEnabled = 1;
 		param->m_wAllowSelection = (int)CellSelections.SelectFull;
+		param->m_wAllowTrackColWidth = param->m_wAllowTrackRowHeight = 178;
 		return param;
 	}
 
@@ -730,16 +735,21 @@ internal unsafe partial struct CGXRange
 
 /// <summary>
 /// The formula engine of the stand-in: an expression "=..." has its cell references (A1 is row 1,
-/// column 1) replaced by the cells' values and is computed by System.Data.
+/// column 1) replaced by the cells' values and is computed by System.Data. Its functions (LEN, IIF,
+/// ...) are the worksheet functions, there once GXEnableWorksheetFunctions has run.
 /// </summary>
 internal static unsafe class Formula
 {
 	private static readonly System.Text.RegularExpressions.Regex cellRef = new System.Text.RegularExpressions.Regex("\\$?([A-Za-z]+)\\$?([0-9]+)");
+	private static readonly System.Text.RegularExpressions.Regex call = new System.Text.RegularExpressions.Regex("[A-Za-z]\\s*\\(");
+	public static bool WorksheetFunctions;
 
 	public static string Evaluate(CGXGridCore* core, string expression, int depth)
 	{
 		if (depth > 32)
 			return "#REF";
+		if (!WorksheetFunctions && call.IsMatch(expression))
+			return "#NAME";
 		try
 		{
 			string text = cellRef.Replace(expression.Substring(1), m =>
@@ -847,6 +857,12 @@ internal partial class Module
     public static unsafe int awf(CGXGridParam* param) { return param->m_bUndoEnabled; }
 
     public static unsafe void awg(CGXGridParam* param, int bEnable) { param->m_bUndoEnabled = bEnable; }
+
+    public static unsafe void avw(CGXGridParam* param, uint tracking) { param->m_wAllowTrackColWidth = tracking; }
+
+    public static unsafe void avx(CGXGridParam* param, uint tracking) { param->m_wAllowTrackRowHeight = tracking; }
+
+    public static unsafe void GXEnableWorksheetFunctions() { Formula.WorksheetFunctions = true; }
 
     public static unsafe int awh(CGXGridCore* core) { return CGXGridCore.State(core).FloatCellsMode; }
 

@@ -60,8 +60,27 @@ internal unsafe partial struct CGXGridCore
 		st.HasCurrent = true;
 		st.CurRow = nRow;
 		st.CurCol = nCol;
+		// In list-box mode the current cell's row is selected, alone with single selection.
+		if (m_pParam->m_nListMode == 1)
+			st.Selections.Clear();
+		if (m_pParam->m_nListMode != 0)
+			st.Selections.Add(new uint[] { nRow, 1, nRow, Invalid });
 		ctrl->OnMovedCurrentCell(nRow, nCol);
 		ctrl->OnInitCurrentCell(nRow, nCol);
+		if ((m_pParam->m_nActivateCurCell & 4) != 0)
+			Activate();
+		return 1;
+	}
+
+	/// <summary>Starts editing the current cell with its value, as the activation mode asks, unless StartEditing refuses.</summary>
+	public int Activate()
+	{
+		GridState st = State(Self);
+		if (!st.HasCurrent || st.Editing || Ctrl(Self)->OnStartEditing(st.CurRow, st.CurCol) == 0)
+			return 0;
+		st.Editing = true;
+		st.EditText = ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)GetExpressionRowCol(st.CurRow, st.CurCol));
+		RedrawRowCol(st.CurRow, st.CurCol);
 		return 1;
 	}
 
@@ -482,6 +501,11 @@ internal partial class Module
     public static unsafe int axt(CGXGridCore* core)
     {
         return core->IsActiveCurrentCell();
+    }
+
+    public static unsafe void avv(CGXGridParam* param, int nListMode)
+    {
+        param->m_nListMode = nListMode;
     }
 
     public static unsafe void bfp(CGXGridParam* param, uint wFlags)

@@ -1,6 +1,7 @@
 // Stand-in for the native grid engine, its input: the mouse on cells and headers (hit, click and
-// double-click of each button through the grid's overrides), the grid's scroll bars and scrolling,
-// and the numbering of moved rows and columns. It is not the engine's input code.
+// double-click of each button through the grid's overrides, the wheel, the tips shown under the
+// mouse), the grid's scroll bars and scrolling, and the numbering of moved rows and columns. It is
+// not the engine's input code.
 
 using System;
 using System.Collections.Generic;
@@ -13,6 +14,10 @@ internal sealed unsafe partial class GridState
 {
 	public uint PressedRow, PressedCol;
 	public int PressedButton;
+	public Point PressedAt;
+	public bool MouseWheel, ToolTips, CellTips, ScrollTips;
+	/// <summary>The tips of the window and its scroll bars, once a kind of tip is switched on.</summary>
+	public ToolTip Tips;
 	public ScrollBar VScroll, HScroll;
 	/// <summary>The unmoved number of each row and column, by its place now; missing entries are unmoved.</summary>
 	public readonly List<int> RowIds = new List<int>(), ColIds = new List<int>();
@@ -77,6 +82,7 @@ internal unsafe partial struct CGXGridCore
 				st.PressedRow = nRow;
 				st.PressedCol = nCol;
 				st.PressedButton = button;
+				st.PressedAt = pt;
 				if (ctrl->OnButtonHitRowCol(button, nRow, nCol, flags, pt) != 0 && button == 0)
 					OnLButtonHit(nRow, nCol);
 				return 1;
@@ -105,7 +111,8 @@ internal unsafe partial struct CGXGridCore
 		int* r = (int*)&range;
 		if (nRow > 0 && nCol > 0)
 		{
-			State(Self).Selections.Clear();
+			if (m_pParam->m_nListMode != 2)
+				State(Self).Selections.Clear();
 			SetCurrentCell(nRow, nCol, (uint)RedrawFlags.Invalidate);
 			return;
 		}
@@ -126,22 +133,91 @@ internal unsafe partial struct CGXGridCore
 		return Ctrl(Self)->OnButtonClickedRowCol(0, nRow, nCol, flags, new Point(point.x, point.y));
 	}
 
-	/// <summary>The engine's own part of a click: a push-button cell is clicked.</summary>
+	/// <summary>The engine's own part of a click: a push-button cell is clicked; the current cell starts editing when the activation mode asks for a click, or one on its text.</summary>
 	public int OnButtonClicked(uint nRow, uint nCol)
 	{
 		CGXStyle* style = CGXStyle.Create();
 		ComposeStyleRowCol(nRow, nCol, style);
 		bool button = style->Includes(3) && (ControlType)style->m_nControl == ControlType.Button;
+		int mode = m_pParam->m_nActivateCurCell;
+		bool activate = IsCurrentCell(nRow, nCol, 0) != 0 && ((mode & 2) != 0 || (mode & 1) != 0 && InText(nRow, nCol, style, State(Self).PressedAt.X));
 		CGXStyle.Destroy(style);
 		if (button)
 			Ctrl(Self)->OnClickedButtonRowCol(nRow, nCol);
+		else if (activate)
+			Activate();
 		return 1;
 	}
 
-	/// <summary>The engine's own part of a double-click: none beyond the grid's handlers.</summary>
+	/// <summary>Whether x lies on the text of a cell as it is drawn, aligned in the cell.</summary>
+	private bool InText(uint nRow, uint nCol, CGXStyle* style, int x)
+	{
+		CRect rc;
+		CalcRectFromRowColEx(&rc, nRow, nCol);
+		string text = Shown(style);
+		int w = text.Length == 0 ? 0 : Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width), h = style->Includes(0) ? (int)(style->m_nBits >> 14 & 3) : 0;
+		int left = rc.left + 2 + (rc.right - rc.left - 4 - w) * h / 2;
+		return x >= left && x < left + w;
+	}
+
+	/// <summary>The engine's own part of a double-click: the current cell that was double-clicked starts editing when the activation mode asks for it.</summary>
 	public int OnLButtonDblClkRowCol(uint nRow)
 	{
+		GridState st = State(Self);
+		if ((m_pParam->m_nActivateCurCell & 8) != 0 && IsCurrentCell(st.PressedRow, st.PressedCol, 0) != 0)
+			Activate();
 		return 1;
+	}
+
+	/// <summary>The wheel scrolls three rows a notch once the mouse wheel (or IntelliMouse) is switched on.</summary>
+	public int OnMouseWheel(int delta)
+	{
+		if (!State(Self).MouseWheel)
+			return 0;
+		for (int i = 0; i < Math.Abs(delta) / 120 * 3; i++)
+			OnScroll(true, delta > 0 ? ScrollEventType.SmallDecrement : ScrollEventType.SmallIncrement, 0);
+		return 1;
+	}
+
+	/// <summary>Switches the tool tips of the window on or off (CWnd::EnableToolTips): each cell's ToolTip shows under the mouse.</summary>
+	public void EnableToolTips(int bEnable)
+	{
+		State(Self).ToolTips = bEnable != 0;
+		if (bEnable != 0)
+			Tips();
+	}
+
+	/// <summary>The tips of the window, made when first needed.</summary>
+	public ToolTip Tips()
+	{
+		GridState st = State(Self);
+		return st.Tips ?? (st.Tips = new ToolTip { ShowAlways = true });
+	}
+
+	/// <summary>The mouse moved: the tip of the cell under it shows, its tool tip or, with cell tips on, its text that does not fit.</summary>
+	public void OnMouseMove(int x, int y)
+	{
+		GridState st = State(Self);
+		Control control = CWnd.Control(m_pGridWnd);
+		uint nRow, nCol;
+		if (st.Tips == null || control == null)
+			return;
+		string tip = string.Empty;
+		if (HitTest(x, y, out nRow, out nCol))
+		{
+			CGXStyle* style = CGXStyle.Create();
+			ComposeStyleRowCol(nRow, nCol, style);
+			CRect rc;
+			CalcRectFromRowColEx(&rc, nRow, nCol);
+			string text = Shown(style);
+			if (st.ToolTips)
+				tip = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.NMTTDISPINFOW) ?? string.Empty;
+			if (tip.Length == 0 && st.CellTips && text.Length > 0 && Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width) + 4 > rc.right - rc.left)
+				tip = text;
+			CGXStyle.Destroy(style);
+		}
+		if (st.Tips.GetToolTip(control) != tip)
+			st.Tips.SetToolTip(control, tip);
 	}
 
 	public int GetTopRow()
@@ -179,6 +255,9 @@ internal unsafe partial struct CGXGridCore
 			st.TopRow = n;
 		else
 			st.LeftCol = n;
+		// With scroll tips on, a scroll bar's tip names the row or column the thumb brings to the top or left.
+		if (st.ScrollTips && type == ScrollEventType.ThumbTrack)
+			Tips().SetToolTip(bVert ? (Control)st.VScroll : st.HScroll, (bVert ? "Row " : "Col ") + n);
 		Redraw((uint)RedrawFlags.UpdateNow);
 	}
 
@@ -266,6 +345,20 @@ internal partial class Module
     public static unsafe int __clrcall_old_CallOnLButtonDblClkRowCol(CGXDLLCoreImpl* core, uint nRow)
     {
         return ((CGXGridCore*)core)->OnLButtonDblClkRowCol(nRow);
+    }
+
+    public static unsafe void awd(CGXGridCore* core) { CGXGridCore.State(core).ScrollTips = true; }
+
+    /// <summary>IntelliMouse: the wheel scrolls; panning with the wheel button is ayd's.</summary>
+    public static unsafe void awc(CGXGridCore* core) { CGXGridCore.State(core).MouseWheel = true; }
+
+    public static unsafe void awb(CGXGridCore* core) { CGXGridCore.State(core).MouseWheel = true; }
+
+    /// <summary>Cell tips: a cell's text that does not fit shows as its tip after delay milliseconds.</summary>
+    public static unsafe void awa(CGXGridCore* core, int a1, int a2, int a3, int delay)
+    {
+        CGXGridCore.State(core).CellTips = true;
+        core->Tips().InitialDelay = delay;
     }
 
     /// <summary>The row before the hierarchy layout when the grid has one (its map counts rows 2n+2).</summary>

@@ -330,9 +330,13 @@ internal unsafe partial struct CGXGridCore
 				: new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)((((byte*)&style->m_brInterior)[7] & 127) - 41),
 					ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior)), ColorTranslator.FromWin32((int)Module.up(&style->m_brInterior))))
 				g.FillRectangle(b, rect);
-		if (header && prop->m_b3dButtons != 0)
-			ControlPaint.DrawBorder3D(g, rect, Border3DStyle.RaisedInner);
 		GridState st = State(Self);
+		// The headers of the current cell's row and column show pressed, as far as they are marked.
+		bool marked = st.HasCurrent && (nRow == 0 && nCol == st.CurCol && prop->m_bMarkColHeader != 0 || nCol == 0 && nRow == st.CurRow && prop->m_bMarkRowHeader != 0);
+		if (marked)
+			g.FillRectangle(SystemBrushes.ControlDark, rect);
+		if (header && prop->m_b3dButtons != 0)
+			ControlPaint.DrawBorder3D(g, rect, marked ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
 		bool current = st.HasCurrent && st.CurRow == nRow && st.CurCol == nCol, selected = !current && IsSelected(nRow, nCol);
 		if (selected)
 			g.FillRectangle(SystemBrushes.Highlight, rect);
@@ -387,6 +391,13 @@ internal partial class Module
                 return 1;
             case 0x0201: case 0x0202: case 0x0203: case 0x0204: case 0x0205: case 0x0206: case 0x0207: case 0x0208: case 0x0209:
                 if (CGXGridWnd.Core(wnd)->OnMouse(message, wParam, (short)(lParam & 0xFFFF), (short)(lParam >> 16 & 0xFFFF)) != 0)
+                    return 0;
+                return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
+            case 0x0200:
+                CGXGridWnd.Core(wnd)->OnMouseMove((short)(lParam & 0xFFFF), (short)(lParam >> 16 & 0xFFFF));
+                return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
+            case 0x020A:
+                if (CGXGridWnd.Core(wnd)->OnMouseWheel((short)(wParam >> 16)) != 0)
                     return 0;
                 return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
             case CGXGridWnd.WM_KEYDOWN:

@@ -20,6 +20,8 @@ namespace GridExample
 			grid.RowCount = 10;
 			grid.ColCount = 5;
 			grid.Features.EnableFormulaEngine = true;
+			grid.Features.EnableToolTips = true;
+			grid.Features.EnableMouseWheel = true;
 			grid.MergeCells = MergeCellsMode.EvalOnDisplay;
 			grid.FloatCells = FloatCellsMode.EvalOnDisplay;
 			form.Controls.Add(grid);
@@ -32,7 +34,7 @@ namespace GridExample
 					grid.SetValueRange(Range.Cell(r, 1), new Style { Value = fruit[r - 1] });
 					grid.SetValueRange(Range.Cell(r, 2), new Style { Value = (r * 1.25).ToString("0.00") });
 				}
-				grid[6, 1].Style = new Style { Value = "Total", TextColor = Color.White, Interior = new OGBrush(Color.SteelBlue) };
+				grid[6, 1].Style = new Style { Value = "Total", TextColor = Color.White, Interior = new OGBrush(Color.SteelBlue), ToolTip = "The sum of the prices" };
 				grid[6, 2].Formula = "=B1+B2+B3+B4+B5";
 				for (int r = 1; r <= 3; r++)
 					grid.SetValueRange(Range.Cell(r, 3), new Style { Value = "fresh", MergeCell = MergeCellType.VerticalAndSameValue });
@@ -40,6 +42,7 @@ namespace GridExample
 				grid.SetValueRange(Range.Cell(7, 5), new Style { Value = "stop" });
 				grid.SetValueRange(Range.Cell(8, 2), new Style { Value = "One cell over 3 columns and 2 rows", Interior = new OGBrush(Color.LightYellow) });
 				grid.SetCoveredCellsRowCol(8, 2, 9, 4);
+				grid.CurrentCell = grid[2, 2];
 			};
 			Application.Run(form);
 		}
