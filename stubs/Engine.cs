@@ -253,8 +253,6 @@ internal partial class Module
 
     public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle) { throw new NotImplementedException(); }
 
-    public static unsafe void ayd(CWnd* wnd) { throw new NotImplementedException(); }
-
     public static unsafe void bbo(CByteArray* bytes) { throw new NotImplementedException(); }
 
     public static unsafe void __clrcall_old_FreeNodes(uint ptr) { throw new NotImplementedException(); }

@@ -341,6 +341,21 @@ internal unsafe partial struct CGXGridCore
 
 internal partial class Module
 {
+    /// <summary>While the middle button drags outside the cells, the grid scrolls toward the mouse, a row or column at a time.</summary>
+    public static unsafe void ayd(CWnd* wnd)
+    {
+        Control control = CWnd.Control(wnd);
+        if (control == null)
+            return;
+        CGXGridCore* core = CGXGridWnd.Core((CGXGridWnd*)wnd);
+        Point pt = control.PointToClient(Control.MousePosition);
+        Size client = core->ClientSize();
+        if (pt.Y >= client.Height || pt.Y < 0)
+            core->OnScroll(true, pt.Y < 0 ? ScrollEventType.SmallDecrement : ScrollEventType.SmallIncrement, 0);
+        if (pt.X >= client.Width || pt.X < 0)
+            core->OnScroll(false, pt.X < 0 ? ScrollEventType.SmallDecrement : ScrollEventType.SmallIncrement, 0);
+    }
+
     public static unsafe int __clrcall_CallOnLButtonDblClkRowCol(CGXGridCore* core, uint nRow)
     {
         return core->OnLButtonDblClkRowCol(nRow);
