@@ -515,29 +515,70 @@ namespace Cyrodor.Grid
         return GetControlText(nRow, nCol, sValue, style);
       }
 
+      /// <summary>
+      /// The control now serves the cell; Reset, Validate, Hide and the other steps name it.
+      /// </summary>
       protected virtual void OnInit(InitCurrentCellEventArgs e)
       {
-        throw new NotImplementedException();
+        row_ = e.Row;
+        col_ = e.Col;
+        if (InitCurrentCell != null)
+          InitCurrentCell(this, e);
       }
 
+      /// <summary>
+      /// For the current cell, while the control is active, the control is shown in the cell's
+      /// rectangle, with the cell's font and colors when UseCellStyle is on, and takes the focus from
+      /// the grid; then the handlers draw.
+      /// </summary>
       protected virtual void OnDraw(DrawCellControlEventArgs e)
       {
-        throw new NotImplementedException();
+        if (e.IsCurrent && IsActive())
+        {
+          rect_ = e.WindowRect;
+          ApplyGridStyles(e.Style);
+          control_.Bounds = rect_;
+          control_.Visible = true;
+          if (grid_.ContainsFocus)
+            control_.Focus();
+        }
+        if (DrawCellControl != null)
+          DrawCellControl(this, e);
       }
 
+      /// <summary>
+      /// The text a cell shows for its value: the value itself.
+      /// </summary>
       public virtual string GetControlText(int nRow, int nCol, string sValue, Style style)
       {
-        throw new NotImplementedException();
+        return sValue;
       }
 
-      private void HandleKeyDownEvent(object sender, KeyEventArgs e)
+      /// <summary>
+      /// The arrow keys that the grid processes (ProcessVerticalArrows, ProcessHorizontalArrows) move
+      /// its current cell instead of reaching the control; the other arrows and the modifier keys are
+      /// the control's own. Any other key goes to the grid, which cancels on Escape and otherwise
+      /// takes the key for an edit of the cell, and keeps it from the control when editing is refused.
+      /// </summary>
+      private unsafe void HandleKeyDownEvent(object sender, KeyEventArgs e)
       {
-        throw new NotImplementedException();
+        bool vertical = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down, horizontal = e.KeyCode == Keys.Left || e.KeyCode == Keys.Right;
+        if (vertical && processVerticalArrows_ || horizontal && processHorizontalArrows_)
+        {
+          e.Handled = true;
+          grid_.MoveCurrentCell(e.KeyCode == Keys.Up ? DirectionType.Up : e.KeyCode == Keys.Down ? DirectionType.Down : e.KeyCode == Keys.Left ? DirectionType.Left : DirectionType.Right);
+        }
+        else if (!vertical && !horizontal && (e.KeyCode < Keys.ShiftKey || e.KeyCode > Keys.Menu))
+          e.SuppressKeyPress = global::Module.ape(mfcControl_, e.KeyCode);
       }
 
+      /// <summary>
+      /// A control that takes the focus makes its cell the grid's current cell.
+      /// </summary>
       private void HandleEnterEvent(object sender, EventArgs e)
       {
-        throw new NotImplementedException();
+        if (!grid_.IsCurrentCell(row_, col_))
+          grid_[row_, col_].IsCurrent = true;
       }
     }
 

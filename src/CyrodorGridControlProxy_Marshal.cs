@@ -30,6 +30,11 @@ GCHandle handle = (GCHandle)handlePtr;
 return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsWindowlessControl() ? 1 : 0;
 }
 
+// CellControl.InvokeGetCurrentText
+public static unsafe string aov(Cyrodor.Grid.MFCCellControl* b){
+return b->Managed.InvokeGetCurrentText();
+}
+
 public static unsafe void aow(Cyrodor.Grid.MFCCellControl* b, ATL.d* str){
 IntPtr handlePtr;
 int textPtr;
@@ -44,12 +49,22 @@ textPtr = *(int*)str;
 control.InvokeSetCurrentText(new string((char*)textPtr));
 }
 
+// CellControl.InvokeGetValue
+public static unsafe string aox(Cyrodor.Grid.MFCCellControl* b){
+return b->Managed.InvokeGetValue();
+}
+
 public static unsafe void aoy(Cyrodor.Grid.MFCCellControl* b, ushort* pszRawValue){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
 GCHandle handle = (GCHandle)handlePtr;
 (handle.Target as Cyrodor.Grid.CellControl).InvokeSetValue(new string((char*)pszRawValue));
+}
+
+// CellControl.InvokeGetControlText
+public static unsafe string aoz(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, string sValue, CGXStyle* style){
+return b->Managed.InvokeGetControlText((int)nRow, (int)nCol, sValue, new Cyrodor.Grid.Style(style));
 }
 
 public static unsafe int apa(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle){
@@ -85,6 +100,19 @@ GCHandle handle = (GCHandle)handlePtr;
 control = handle.Target as Cyrodor.Grid.CellControl;
 
 control.InvokeOnRefresh(new Cyrodor.Grid.RefreshCurrentCellEventArgs(control.Row, control.Col));
+}
+
+// CellControl.InvokeOnDraw
+public static unsafe void apd(Cyrodor.Grid.MFCCellControl* b, CDC* pDC, CRect* rect, uint nRow, uint nCol, CGXStyle* style){
+CRect rc;
+// The control is drawn in the rectangle it takes in the cell, and told whether the cell is current.
+aop(b, &rc, nRow, nCol, (tagRECT*)rect, style);
+b->Managed.InvokeOnDraw(new Cyrodor.Grid.DrawCellControlEventArgs(CDC.Graphics(pDC), (int)nRow, (int)nCol, System.Drawing.Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom), new Cyrodor.Grid.Style(style), b->CGXControl.m_pGrid->IsCurrentCell(nRow, nCol, 0) != 0));
+}
+
+// CellControl.HandleKeyDownEvent
+public static unsafe bool ape(Cyrodor.Grid.MFCCellControl* b, System.Windows.Forms.Keys key){
+return b->CGXControl.m_pGrid->OnControlKey(b, (uint)key) != 0;
 }
 
 public static unsafe int apf(Cyrodor.Grid.MFCCellControl* b, ATL.d* sChar, uint nRepCnt, uint nFlags){

@@ -2581,6 +2581,19 @@ namespace Cyrodor.Grid
         #endregion end scroll in view
 
 		#region Cell Controls
+		/// <summary>Registers a control as the in-place editor of cells.</summary>
+		/// <param name="control">[in] The control; the grid hosts it and shows it over the current cell.</param>
+		/// <returns>The control's id, from 60000 on: a style takes it as its Control, and GetCellControl gives the CellControl that drives the control.</returns>
+		public unsafe int RegisterCellControl(Control control)
+		{
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			int id = 60000 + currentCustomControl++;
+			cellControls[id] = new CellControl(this, control, id);
+			this.Controls.Add(control);
+			return id;
+		}
+
 		public CellControl GetCellControl(int handle)
 		{
 			CellControl r = null;

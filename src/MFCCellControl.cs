@@ -10,6 +10,7 @@ namespace Cyrodor.Grid
 	[StructLayout(LayoutKind.Explicit, Size = 56)]
 	internal unsafe struct MFCCellControl
 	{
+		[FieldOffset(0)] public CGXControl CGXControl;
 		[FieldOffset(48)] public int hCellControl;
 		[FieldOffset(52)] public sbyte bFlag;
 
@@ -20,10 +21,17 @@ namespace Cyrodor.Grid
 			return (void*) p;
 		}
 
+		/// <summary>Builds the peer in place: its control base serves the grid of the CellControl.</summary>
 		public static MFCCellControl* ctor(MFCCellControl* p, CellControl control)
 		{
+			p->CGXControl.m_pGrid = &control.Grid.MFCGrid->CGXGridCore;
 			p->hCellControl = checked((int) GCHandle.ToIntPtr(GCHandle.Alloc(control)));
 			return p;
+		}
+
+		public CellControl Managed
+		{
+			get { return (CellControl) GCHandle.FromIntPtr(new IntPtr(hCellControl)).Target; }
 		}
 
 		public static void Free(MFCCellControl* p)

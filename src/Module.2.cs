@@ -729,6 +729,14 @@ internal partial class Module {
         // from the native side.
         control.InvokeOnReset(new Cyrodor.Grid.ResetCurrentCellEventArgs(control.Row, control.Col));
     }
+    // CellControl.InvokeOnStore
+    public static unsafe int aoh(Cyrodor.Grid.MFCCellControl* cell) {
+        Cyrodor.Grid.CellControl control = cell->Managed;
+        Cyrodor.Grid.StoreCurrentCellEventArgs e = new Cyrodor.Grid.StoreCurrentCellEventArgs(control.Row, control.Col);
+        // Stored unless a handler clears CanStore; the base then stores the control's value into its cell.
+        e.CanStore = true;
+        return control.InvokeOnStore(e) && cell->CGXControl.Store(aox(cell)) != 0 ? 1 : 0;
+    }
     public static unsafe int aoi(Cyrodor.Grid.MFCCellControl* cell) {
         Cyrodor.Grid.CellControl control;
         bool valid;
@@ -741,7 +749,7 @@ internal partial class Module {
         control = handle.Target as Cyrodor.Grid.CellControl;
         // Both the managed handler and the native base are always called. The cell is valid only
         // if both agree, so either one can veto.
-        valid = control.InvokeOnValidate(new Cyrodor.Grid.ValidateCellEventArgs(control.Row, control.Col));
+        valid = control.InvokeOnValidate(new Cyrodor.Grid.ValidateCellEventArgs(control.Row, control.Col) { IsValid = true });
         baseValid = bga((CGXControl*)cell);
         if (valid && baseValid != 0) {
             result = 1;
@@ -749,6 +757,14 @@ internal partial class Module {
             result = 0;
         }
         return result;
+    }
+    // CellControl.InvokeOnStartEditing
+    public static unsafe int aoj(Cyrodor.Grid.MFCCellControl* cell) {
+        Cyrodor.Grid.CellControl control = cell->Managed;
+        Cyrodor.Grid.StartEditingEventArgs e = new Cyrodor.Grid.StartEditingEventArgs(control.Row, control.Col);
+        // As in aoi, both are asked and either one can refuse.
+        e.CanStart = true;
+        return control.InvokeOnStartEditing(e) & cell->CGXControl.OnStartEditing() != 0 ? 1 : 0;
     }
     public static unsafe void aok(Cyrodor.Grid.MFCCellControl* cell) {
         Cyrodor.Grid.CellControl control;
@@ -774,7 +790,7 @@ internal partial class Module {
         control = handle.Target as Cyrodor.Grid.CellControl;
         // The managed handler runs first and the base second. Cancelling is allowed only if both
         // allow it.
-        canCancel = control.InvokeOnCancelEditing(new Cyrodor.Grid.CancelEditingEventArgs(control.Row, control.Col));
+        canCancel = control.InvokeOnCancelEditing(new Cyrodor.Grid.CancelEditingEventArgs(control.Row, control.Col) { CanCancel = true });
         baseCanCancel = bgd((CGXControl*)cell);
         if (canCancel && baseCanCancel != 0) {
             result = 1;
@@ -807,7 +823,7 @@ internal partial class Module {
         control = handle.Target as Cyrodor.Grid.CellControl;
         // Editing ends only when both the managed handler and the native base return success. Both
         // are called even if the first one refuses.
-        canEnd = control.InvokeOnEndEditing(new Cyrodor.Grid.EndEditingEventArgs(control.Row, control.Col));
+        canEnd = control.InvokeOnEndEditing(new Cyrodor.Grid.EndEditingEventArgs(control.Row, control.Col) { IsValid = true });
         baseCanEnd = bgf((CGXControl*)cell);
         if (canEnd && baseCanEnd != 0) {
             result = 1;
@@ -815,6 +831,16 @@ internal partial class Module {
             result = 0;
         }
         return result;
+    }
+    // CellControl.InvokeOnLeftCell
+    public static unsafe int aoo(Cyrodor.Grid.MFCCellControl* cell, uint nNewRow, uint nNewCol) {
+        Cyrodor.Grid.CellControl control = cell->Managed;
+        Cyrodor.Grid.LeftCellEventArgs e = new Cyrodor.Grid.LeftCellEventArgs(control.Row, control.Col);
+        e.NewRow = (int)nNewRow;
+        e.NewCol = (int)nNewCol;
+        // As in aoi, both are asked and either one can keep the cell current.
+        e.Refresh = true;
+        return control.InvokeOnLeftCell(e) & cell->CGXControl.OnLeftCell(nNewRow, nNewCol) != 0 ? 1 : 0;
     }
     public static unsafe CRect* aop(Cyrodor.Grid.MFCCellControl* cell, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle) {
         bfu((CGXStatic*)cell, result, nRow, nCol, rectItem, pStyle);

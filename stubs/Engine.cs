@@ -14,7 +14,6 @@ internal unsafe partial struct CGXGridCore
 	public uint GetNumberParentGridCols() { throw new NotImplementedException(); }
 	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt) { throw new NotImplementedException(); }
 	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt) { throw new NotImplementedException(); }
-	public CGXControl* GetControl(uint nRow, uint nCol) { throw new NotImplementedException(); }
 	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 	public int QuerySplitGrid(uint nRow, uint nCol, uint flags) { throw new NotImplementedException(); }
 	public void InvalidateRowCol(uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
@@ -262,20 +261,6 @@ internal partial class Module
     public static unsafe void bei(CGXGridCore* grid, CDC* pDC) { throw new NotImplementedException(); }
 
     public static unsafe void bft(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe void bfz(CGXControl* control, uint nRow, uint nCol) { throw new NotImplementedException(); }
-
-    public static unsafe int bga(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe void bgc(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe int bgd(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe void bge(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe int bgf(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle) { throw new NotImplementedException(); }
 
     public static unsafe void ayd(CWnd* wnd) { throw new NotImplementedException(); }
 

@@ -53,7 +53,10 @@ internal unsafe partial struct CGXGridCore
 			return 0;
 		if (st.HasCurrent)
 		{
-			if (Module.__clrcall_old_TransferCurrentCell(ctrl, 1, flags, 1) == 0 || ctrl->OnLeftCell(st.CurRow, st.CurCol, nRow, nCol) == 0)
+			// A cell with a custom control is left through the control.
+			MFCCellControl* old = CurrentControl();
+			if (Module.__clrcall_old_TransferCurrentCell(ctrl, 1, flags, 1) == 0
+				|| (old != null ? Module.aoo(old, nRow, nCol) : ctrl->OnLeftCell(st.CurRow, st.CurCol, nRow, nCol)) == 0)
 				return 0;
 			RedrawRowCol(st.CurRow, st.CurCol);
 		}
@@ -62,7 +65,51 @@ internal unsafe partial struct CGXGridCore
 		st.CurCol = nCol;
 		ctrl->OnMovedCurrentCell(nRow, nCol);
 		ctrl->OnInitCurrentCell(nRow, nCol);
+		// A custom control is bound to the new cell, given its value and made active; it shows when the cell is drawn.
+		MFCCellControl* cc = CurrentControl();
+		if (cc != null)
+		{
+			Module.aof(cc, nRow, nCol);
+			LoadControl(cc);
+			Module.aoa(cc, 1);
+		}
 		return 1;
+	}
+
+	/// <summary>The custom control of the current cell, or null.</summary>
+	private MFCCellControl* CurrentControl()
+	{
+		GridState st = State(Self);
+		return st.HasCurrent ? (MFCCellControl*)GetControl(st.CurRow, st.CurCol) : null;
+	}
+
+	/// <summary>Puts the current cell's value, as entered, into its custom control.</summary>
+	private void LoadControl(MFCCellControl* cc)
+	{
+		GridState st = State(Self);
+		fixed (char* p = ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)GetExpressionRowCol(st.CurRow, st.CurCol)))
+			Module.aoy(cc, (ushort*)p);
+	}
+
+	/// <summary>
+	/// A key typed into the current cell's custom control: Escape cancels the edit; any other key
+	/// edits the cell, the first one starting the edit unless the control is read-only or
+	/// StartEditing refuses. Returns 1 when the key is not to reach the control.
+	/// </summary>
+	public int OnControlKey(MFCCellControl* cc, uint nChar)
+	{
+		GridState st = State(Self);
+		if ((Keys)nChar == Keys.Escape)
+			return CancelEditing();
+		if (!st.Editing)
+		{
+			if (Module.aos(cc) != 0 || Module.aoj(cc) == 0)
+				return 1;
+			st.Editing = true;
+			Module.aod(cc, 1);
+		}
+		Module.aok(cc);
+		return 0;
 	}
 
 	/// <summary>The engine lets the current cell be left; a handler may refuse.</summary>
@@ -135,9 +182,15 @@ internal unsafe partial struct CGXGridCore
 	public void ResetCurrentCell(int bUpdate)
 	{
 		GridState st = State(Self);
+		MFCCellControl* cc = CurrentControl();
 		if (!st.HasCurrent || Module.__clrcall_old_TransferCurrentCell(Ctrl(Self), 1, (uint)RedrawFlags.NoRedraw, 1) == 0)
 			return;
 		st.HasCurrent = false;
+		if (cc != null)
+		{
+			Module.aoa(cc, 0);
+			Module.apb(cc);
+		}
 		if (bUpdate != 0)
 			RedrawRowCol(st.CurRow, st.CurCol);
 	}
@@ -193,11 +246,16 @@ internal unsafe partial struct CGXGridCore
 		MFCGridControl* ctrl = Ctrl(Self);
 		if (!st.Editing)
 			return 1;
+		// A custom control's text is validated, stored and ended through the control.
+		MFCCellControl* cc = CurrentControl();
 		if (bSaveAndValidate != 0)
 		{
-			if (ctrl->OnValidateCell(st.CurRow, st.CurCol) == 0)
+			if (cc != null)
+				st.EditText = Module.aov(cc);
+			if ((cc != null ? Module.aoi(cc) : ctrl->OnValidateCell(st.CurRow, st.CurCol)) == 0)
 				return 0;
-			if (StoreValue(st.CurRow, st.CurCol, st.EditText) == 0 || ctrl->OnEndEditing(st.CurRow, st.CurCol) == 0)
+			if ((cc != null ? Module.aoh(cc) : StoreValue(st.CurRow, st.CurCol, st.EditText)) == 0
+				|| (cc != null ? Module.aon(cc) : ctrl->OnEndEditing(st.CurRow, st.CurCol)) == 0)
 				return 0;
 		}
 		st.Editing = false;
@@ -252,10 +310,20 @@ internal unsafe partial struct CGXGridCore
 	{
 		GridState st = State(Self);
 		MFCGridControl* ctrl = Ctrl(Self);
-		if (!st.Editing || ctrl->OnCancelEditing(st.CurRow, st.CurCol) == 0)
+		MFCCellControl* cc = CurrentControl();
+		if (!st.Editing || (cc != null ? Module.aol(cc) : ctrl->OnCancelEditing(st.CurRow, st.CurCol)) == 0)
 			return 0;
 		st.Editing = false;
-		ctrl->OnCanceledEditing(st.CurRow, st.CurCol);
+		if (cc == null)
+		{
+			ctrl->OnCanceledEditing(st.CurRow, st.CurCol);
+			return 1;
+		}
+		// A custom control gets the cell's value back.
+		LoadControl(cc);
+		Module.aod(cc, 0);
+		Module.aog(cc);
+		Module.aom(cc);
 		return 1;
 	}
 

@@ -229,6 +229,16 @@ internal unsafe partial struct CGXGridCore
 		return control != null ? control.MFCControl : null;
 	}
 
+	/// <summary>The custom control of a cell, or null: the engine's own text edit serves the others.</summary>
+	public CGXControl* GetControl(uint nRow, uint nCol)
+	{
+		CGXStyle* style = CGXStyle.Create();
+		ComposeStyleRowCol(nRow, nCol, style);
+		MFCCellControl* control = CustomControl(style);
+		CGXStyle.Destroy(style);
+		return (CGXControl*)control;
+	}
+
 	/// <summary>
 	/// The rows (bDown) or columns from..to that merge with (nRow, nCol) as the merge mode allows
 	/// (4 across only, 8 down only, 16 over hidden cells); a cell merged across does not merge down.
@@ -336,7 +346,9 @@ internal unsafe partial struct CGXGridCore
 		bool current = st.HasCurrent && st.CurRow == nRow && st.CurCol == nCol, selected = !current && IsSelected(nRow, nCol);
 		if (selected)
 			g.FillRectangle(SystemBrushes.Highlight, rect);
-		string text = current && st.Editing ? st.EditText : Shown(style);
+		// A cell with a custom control shows the control's text for its value; the current one shows the control over it.
+		MFCCellControl* cc = CustomControl(style);
+		string text = cc != null ? Module.aoz(cc, nRow, nCol, Shown(style), style) : current && st.Editing ? st.EditText : Shown(style);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
 			text = nCol.ToString();
 		else if (text.Length == 0 && nCol == 0 && nRow > 0 && m_pParam->m_boNumberedRowHeaders != 0)
@@ -370,6 +382,8 @@ internal unsafe partial struct CGXGridCore
 		if (current)
 			using (Pen frame = new Pen(SystemColors.WindowText, 2))
 				g.DrawRectangle(frame, rect.Left + 1, rect.Top + 1, rect.Width - 3, rect.Height - 3);
+		if (cc != null)
+			Module.apd(cc, pDC, rc, nRow, nCol, style);
 	}
 }
 

@@ -40,6 +40,13 @@ namespace GridExample
 				grid.SetValueRange(Range.Cell(7, 5), new Style { Value = "stop" });
 				grid.SetValueRange(Range.Cell(8, 2), new Style { Value = "One cell over 3 columns and 2 rows", Interior = new OGBrush(Color.LightYellow) });
 				grid.SetCoveredCellsRowCol(8, 2, 9, 4);
+				// A TextBox edits the cells of column 4, in the cells' colours; Up and Down leave it.
+				int editor = grid.RegisterCellControl(new TextBox { BorderStyle = BorderStyle.None });
+				grid.GetCellControl(editor).UseCellStyle = true;
+				grid.GetCellControl(editor).ProcessVerticalArrows = true;
+				for (int r = 1; r <= 5; r++)
+					grid.SetValueRange(Range.Cell(r, 4), new Style { Value = "note " + r, Control = (ControlType)editor, Interior = new OGBrush(Color.Honeydew) });
+				grid.CurrentCell = grid[2, 4];
 			};
 			Application.Run(form);
 		}

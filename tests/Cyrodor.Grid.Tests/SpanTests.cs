@@ -131,5 +131,27 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal(70, drawn[new Point(1, 3)].Width);
 			}
 		}
+
+		// A cell whose custom control refuses (CanMergeCell, CanFloatCell) neither merges, floats
+		// nor is flooded.
+		[Fact]
+		public void CustomControlsAreAsked()
+		{
+			using (var f = new GridForm(null, g => { g.MergeCells = MergeCellsMode.EvalOnDisplay; g.FloatCells = FloatCellsMode.EvalOnDisplay; }))
+			{
+				var grid = f.Grid;
+				var control = (ControlType)grid.RegisterCellControl(new System.Windows.Forms.TextBox());
+				string text = new string('W', 60);
+				Set(grid, 1, 1, new Style { Value = "m", MergeCell = MergeCellType.VerticalAndSameValue, Control = control });
+				Set(grid, 2, 1, new Style { Value = "m", MergeCell = MergeCellType.VerticalAndSameValue, Control = control });
+				Set(grid, 3, 1, new Style { Value = text, Control = control });
+				Set(grid, 4, 1, new Style { Value = text });
+				Set(grid, 4, 2, new Style { Control = control });
+				var drawn = LayoutTests.Drawn(grid);
+				Assert.True(drawn.ContainsKey(new Point(1, 2)));
+				Assert.Equal(70, drawn[new Point(1, 3)].Width);
+				Assert.Equal(70, drawn[new Point(1, 4)].Width);
+			}
+		}
 	}
 }

@@ -1,0 +1,63 @@
+// Stand-in for the native grid engine's control base (CGXControl, CGXStatic) that the project's cell
+// controls (MFCCellControl) stand on: a control knows its grid and the cell it serves, and its base
+// behaviour hands each step to the grid's overrides, which raise the grid's events and do the
+// engine's own part. It is not the engine's control code.
+
+using System;
+using System.Runtime.InteropServices;
+using Cyrodor.Grid;
+
+internal unsafe partial struct CGXControl
+{
+	[FieldOffset(0)] public CGXGridCore* m_pGrid;
+	[FieldOffset(8)] public uint m_nRow;
+	[FieldOffset(12)] public uint m_nCol;
+
+	public MFCGridControl* Ctrl { get { return CGXGridCore.Ctrl(m_pGrid); } }
+
+	/// <summary>Stores a value into the control's cell.</summary>
+	public int Store(string value)
+	{
+		return m_pGrid->StoreValue(m_nRow, m_nCol, value);
+	}
+
+	public int OnStartEditing()
+	{
+		return Ctrl->OnStartEditing(m_nRow, m_nCol);
+	}
+
+	public int OnLeftCell(uint nNewRow, uint nNewCol)
+	{
+		return Ctrl->OnLeftCell(m_nRow, m_nCol, nNewRow, nNewCol);
+	}
+}
+
+internal partial class Module
+{
+    /// <summary>CGXControl::Init: the control now serves the cell.</summary>
+    public static unsafe void bfz(CGXControl* control, uint nRow, uint nCol)
+    {
+        control->m_nRow = nRow;
+        control->m_nCol = nCol;
+    }
+
+    // The base notifications go to the grid's overrides for the control's cell.
+    public static unsafe int bga(CGXControl* control) { return control->Ctrl->OnValidateCell(control->m_nRow, control->m_nCol); }
+
+    public static unsafe void bgc(CGXControl* control) { control->Ctrl->OnModifyCell(control->m_nRow, control->m_nCol); }
+
+    public static unsafe int bgd(CGXControl* control) { return control->Ctrl->OnCancelEditing(control->m_nRow, control->m_nCol); }
+
+    public static unsafe void bge(CGXControl* control) { control->Ctrl->OnCanceledEditing(control->m_nRow, control->m_nCol); }
+
+    public static unsafe int bgf(CGXControl* control) { return control->Ctrl->OnEndEditing(control->m_nRow, control->m_nCol); }
+
+    /// <summary>CGXControl::GetCellRect: the control fills the cell inside its grid lines.</summary>
+    public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle)
+    {
+        result->left = rectItem->left;
+        result->top = rectItem->top;
+        result->right = rectItem->right - 1;
+        result->bottom = rectItem->bottom - 1;
+    }
+}
