@@ -127,17 +127,17 @@ return IGXExHierarchyGrid_iLookupChildHierGrid((IGXExHierarchyGrid*)(b), IGXExHi
 }
 
 public static unsafe IGXExHierarchyGrid* aqh(IGXExHierarchyGrid* b){
-return (IGXExHierarchyGrid*)(*(int*)((long)(byte*)b+12));
+return *(IGXExHierarchyGrid**)((byte*)b+12);
 }
 
 /// <summary>
-/// Both ends are inclusive. When nFromLogRow is greater than nToLogRow, nothing is rebuilt.
+/// Both ends are inclusive. When nFromLogRow is greater than nToLogRow, nothing is deleted.
 /// </summary>
 public static unsafe void aqk(IGXExHierarchyGrid* b, uint nFromLogRow, uint nToLogRow){
 uint i = nFromLogRow;
 if (nFromLogRow <= nToLogRow) {
 do {
-IGXExHierarchyGrid_ReconstructCachedSummaryInfo((IGXExHierarchyGrid*)(b), i);
+aqj(b, i);
 i++;
 }
 while (i <= nToLogRow);
@@ -145,6 +145,7 @@ while (i <= nToLogRow);
 }
 
 public static unsafe void aqp(IGXExHierarchyGrid* b, uint nRow, ushort nControlID, IGXExHierarchyGrid** pHierGrid, int* bPM){
+((Cyrodor.Grid.MFCGridControl*)((long)(byte*)b-1820))->CreateChildGrid(nRow, nControlID, pHierGrid, bPM);
 }
 
 public static unsafe void aqt(CGXGridHint* b){
@@ -155,6 +156,7 @@ return *(int*)((long)(byte*)b+4);
 }
 
 public static unsafe void aqz(IGXExHierarchyGrid* b, uint nRow, IGXExHierarchyGrid* pChild){
+((Cyrodor.Grid.MFCGridControl*)((long)(byte*)b-1820))->AttachChildGrid(nRow, pChild);
 }
 
 public static unsafe void arb(CGXExHierGridWrapper* b){

@@ -5084,9 +5084,12 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		private void EnableHierarchicalGrid(bool b)
+		/// <summary>Switches the hierarchy layout on or off: each row gets a child row under it.</summary>
+		private unsafe void EnableHierarchicalGrid(bool b)
 		{
-			throw new NotImplementedException();
+			if (m_pCtrl == null)
+				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+			module.agx(m_pCtrl, b);
 		}
 
 		/// <summary>Gives the native grid its parameter object, unless it has one.</summary>

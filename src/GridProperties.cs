@@ -116,10 +116,15 @@ namespace Cyrodor.Grid {
             gxProp = prop;
         }
 
-        public bool DisplayColHeaders
+        public unsafe bool DisplayColHeaders
         {
-            get { throw new System.NotImplementedException(); }
-            set { throw new System.NotImplementedException(); }
+            // The column headers are row 0 of the grid, shown or hidden.
+            get { return Module.avp(gxProp)->IsRowHidden(0) == 0; }
+            set
+            {
+                Module.avp(gxProp)->StoreHideRow(0, value ? 0 : 1);
+                RedrawGridNow();
+            }
         }
 
         /// <summary>Redraws the grid of these properties at once.</summary>

@@ -31,6 +31,7 @@ namespace Cyrodor.Grid
 		[FieldOffset(1848)] public int m_bIsHeaderTableOfMainTable;
 		[FieldOffset(1872)] public IntPtr GridForm;
 		[FieldOffset(1884)] public CGXBitArray m_abShowChildGrid;
+		[FieldOffset(1908)] public int m_bHierarchyMode;
 		[FieldOffset(1956)] public InternalArgs* m_HierGrid;
 		[FieldOffset(1992)] public IntPtr ParentGridForm;
 		[FieldOffset(2000)] public CGXNoToolTipCtrlProxy* m_pCtrlTip;
@@ -54,7 +55,9 @@ namespace Cyrodor.Grid
 		public static MFCGridControl* ctor(MFCGridControl* p, Cyrodor.Grid.GridControl gridControl)
 		{
 		global::CGXGridCore.Construct(&p->CGXGridCore, (CWnd*)p);
-		p->GridForm = GCHandle.ToIntPtr(GCHandle.Alloc(gridControl));
+		p->GridForm = p->ParentGridForm = GCHandle.ToIntPtr(GCHandle.Alloc(gridControl));
+		p->m_HierGrid = (InternalArgs*)Marshal.AllocHGlobal(sizeof(InternalArgs));
+		*p->m_HierGrid = default(InternalArgs);
 		return p;
 		}
 		public static void Free(MFCGridControl* p)
@@ -63,6 +66,8 @@ namespace Cyrodor.Grid
 			GCHandle.FromIntPtr(p->GridForm).Free();
 		if (p->CGXGridCore.m_hState != 0)
 			global::CGXGridCore.Destruct(&p->CGXGridCore);
+		Module.anv(&p->m_abShowChildGrid);
+		Marshal.FreeHGlobal((IntPtr)p->m_HierGrid);
 		Marshal.FreeHGlobal((IntPtr)p);
 		}
 		private static bool IsFlagSet(int flag)
@@ -93,7 +98,13 @@ namespace Cyrodor.Grid
 		}
 		public void OnShowChildGrid(uint nRecord, int bShow)
 		{
-		throw new NotImplementedException();
+		fixed (MFCGridControl* p = &this)
+			Module.aqs(&p->m_hierarchyGrid, nRecord, bShow);
+		}
+		/// <summary>The managed grid whose hierarchy interface (at +1820) h is, or null.</summary>
+		internal static Cyrodor.Grid.GridControl FromHierarchy(IGXExHierarchyGrid* h)
+		{
+		return h == null ? null : (Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(((MFCGridControl*)((byte*)h - 1820))->GridForm).Target;
 		}
 		[DllImport("user32.dll")]
 		private static extern IntPtr SetCapture(IntPtr hWnd);

@@ -27,7 +27,7 @@ internal partial class Module {
         return result;
     }
     public static unsafe void aje(Cyrodor.Grid.BasicGridUI* grid, ushort* lpszFind) {
-        if (*(int*)((nint)grid + 1752) == 0) {
+        if (*(nint*)((nint)grid + 1752) == 0) {
             MessageBeep(0u);
         }
     }
@@ -153,9 +153,7 @@ internal partial class Module {
         // bit array. Every other record returns 1 when its bit is set and 2 when it is clear.
         bit = nRow + 1u >> 1;
         if (bit == 1u) {
-            // This reads a field at a negative offset, so the grid pointer is expected to point
-            // inside a larger object.
-            if (*(int*)((nint)grid + 24) == 0 || *(int*)((nint)grid - 460) != 0) {
+            if (*(int*)((nint)grid + 24) == 0 || *(int*)((nint)grid + 28) != 0) {
                 result = 2;
             } else {
                 result = 1;
@@ -279,7 +277,7 @@ internal partial class Module {
     public static unsafe void aln(Cyrodor.Grid.ColumnHierarchy* grid, ushort* lpszFind) {
         if (*(int*)((nint)grid + 1828) == 0) {
             bfh((CGXGridCore*)grid, lpszFind);
-        } else if (*(int*)((nint)grid + 1752) == 0) {
+        } else if (*(nint*)((nint)grid + 1752) == 0) {
             MessageBeep(0u);
         }
     }

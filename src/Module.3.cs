@@ -210,11 +210,13 @@ internal partial class Module
     }
     public static unsafe int afa(MFCGridControl* ctrl)
     {
-        return (int)ctrl->CGXGridCore.GetRowCount();
+        // In the hierarchy view the engine holds 2n+2 rows and n+2 columns for n of data.
+        return (int)MFCGridControl.AbsToClientRow(ctrl->m_bHierarchyView, ctrl->CGXGridCore.GetRowCount());
     }
     public static unsafe int afd(MFCGridControl* ctrl)
     {
-        return (int)ctrl->CGXGridCore.GetColCount();
+        uint n = ctrl->CGXGridCore.GetColCount();
+        return (int)(ctrl->m_bHierarchyView != 0 && n > 1 ? n - 2 : n);
     }
     public static unsafe void acm(MFCGridControl* ctrl, int nOldFrozenRows, int nOldHeaderRows, RedrawFlags flags, bool bCreateHint)
     {
@@ -340,11 +342,12 @@ internal partial class Module
     }
     public static unsafe int aez(MFCGridControl* ctrl)
     {
-        return (int)ctrl->GetRowCount();
+        return (int)MFCGridControl.AbsToClientRow(ctrl->m_bHierarchyView, ctrl->GetRowCount());
     }
     public static unsafe int afc(MFCGridControl* ctrl)
     {
-        return (int)ctrl->GetColCount();
+        uint n = ctrl->GetColCount();
+        return (int)(ctrl->m_bHierarchyView != 0 && n > 1 ? n - 2 : n);
     }
     public static unsafe uint afy(MFCGridControl* ctrl, uint nRow)
     {
@@ -370,11 +373,19 @@ internal partial class Module
     {
         return (uint)ctrl->CGXGridCore.GetLeftCol();
     }
-    public static unsafe GridControl agu(MFCGridControl* ctrl, int nRow, bool bForceCreation) { throw new NotImplementedException(); }
-    public static unsafe GridControl agv(MFCGridControl* ctrl) { throw new NotImplementedException(); }
-    public static unsafe bool agy(MFCGridControl* ctrl, int nRow) { throw new NotImplementedException(); }
-    public static unsafe void aha(MFCGridControl* ctrl, uint nRow) { throw new NotImplementedException(); }
-    public static unsafe void agw(MFCGridControl* ctrl, bool bEnable) { throw new NotImplementedException(); }
+    public static unsafe GridControl agu(MFCGridControl* ctrl, int nRow, bool bForceCreation) { return MFCGridControl.FromHierarchy(aqf(&ctrl->m_hierarchyGrid, (uint)nRow, bForceCreation ? 1 : 0)); }
+    public static unsafe GridControl agv(MFCGridControl* ctrl) { return MFCGridControl.FromHierarchy(aqh(&ctrl->m_hierarchyGrid)); }
+    public static unsafe bool agy(MFCGridControl* ctrl, int nRow) { return ako((ColumnHierarchy*)&ctrl->m_hierarchyGrid, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow)) != 0; }
+    public static unsafe void aha(MFCGridControl* ctrl, uint nRow) { amq((ColumnHierarchy*)&ctrl->m_hierarchyGrid, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, nRow), 1); }
+    public static unsafe void agw(MFCGridControl* ctrl, bool bEnable) { asb(ctrl->m_HierGrid, bEnable); }
+    // GridControl.EnableHierarchicalGrid
+    public static unsafe void agx(MFCGridControl* ctrl, bool b)
+    {
+        // Client and view rows and columns map to the 2n+2 rows and n+2 columns, and the engine takes the hierarchy overrides.
+        ctrl->m_bShowHierarchy = ctrl->m_bHierarchyView = ctrl->m_bHierarchyMode = b ? 1 : 0;
+        agw(ctrl, b);
+        ctrl->CGXGridCore.Redraw((uint)RedrawFlags.Invalidate);
+    }
     public static unsafe void asi(InternalArgs* args, CGXRange* result, CGXRange* rg) { throw new NotImplementedException(); }
     public static unsafe void __clrcall_ConstructPens(CGXGdipDrawingAndFormatting* idx) { throw new NotImplementedException(); }
     public static unsafe void akg(BasicGridUI* grid) { throw new NotImplementedException(); }
@@ -388,18 +399,26 @@ internal partial class Module
     public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
     public static unsafe int ajb(BasicGridUI* grid, int direction, uint nCell) { throw new NotImplementedException(); }
     public static unsafe void ajf(ActiveAppearance* grid, CGXRange* range) { throw new NotImplementedException(); }
-    public static unsafe CGXRange* ajg(ActiveAppearance* grid, uint nRow, uint nCol, CGXRange* range) { throw new NotImplementedException(); }
+    public static unsafe CGXRange* ajg(ActiveAppearance* grid, uint nRow, uint nCol, CGXRange* range)
+    {
+        // A child grid's cells, from column 2 on, are one block: the room its window takes.
+        uint id;
+        if (nRow == 0 || akq((ColumnHierarchy*)((nint)grid + 1740), nRow, nCol, &id) == 0)
+            return beo((CGXGridCore*)grid, nRow, nCol, range);
+        xp(range, nRow, 2, nRow, CGXGridCore.Ctrl((CGXGridCore*)grid)->GetColCount());
+        return range;
+    }
     public static unsafe void ajo(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
     public static unsafe int ajv(ActiveAppearance* grid, CGXRange* sortRange, CDWordArray* awRowIndex) { throw new NotImplementedException(); }
     public static unsafe void ajw(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-    public static unsafe void ajx(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe void ajx(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { bez((CGXGridCore*)grid, nCol, nCount, flags, bCreateHint); }
     public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
     public static unsafe void akj(BasicGridUI* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
     public static unsafe int akk(ActiveAppearance* grid) { throw new NotImplementedException(); }
     public static unsafe void akc(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
     public static unsafe int ajc(BasicGridUI* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
-    public static unsafe int akd(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType) { throw new NotImplementedException(); }
-    public static unsafe int aiz(BasicGridUI* grid, int direction, uint nCell, int bCanSelectRange) { throw new NotImplementedException(); }
+    public static unsafe int akd(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType) { return bfk((CGXGridCore*)grid, nRow, nCol, style, mt, nType); }
+    public static unsafe int aiz(BasicGridUI* grid, int direction, uint nCell, int bCanSelectRange) { return bar((CGXGridCore*)grid, direction, nCell, bCanSelectRange); }
     public static unsafe int ajs(ActiveAppearance* grid, uint nRow) { throw new NotImplementedException(); }
     public static unsafe int ajp(ActiveAppearance* grid, uint nCol) { throw new NotImplementedException(); }
     public static unsafe int ajq(ActiveAppearance* grid, uint nRow) { throw new NotImplementedException(); }

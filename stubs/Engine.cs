@@ -29,7 +29,6 @@ internal unsafe partial struct CGXGridWnd
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 internal unsafe partial struct CGXBitArray
 {
-	public int GetAt(uint nIndex) { throw new NotImplementedException(); }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -122,8 +121,6 @@ internal partial class Module
 {
     public static unsafe void axh(CGXGridCore* core, int bSet, int arg2) { throw new NotImplementedException(); }
 
-    public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
-
     public static unsafe void avv(CGXGridParam* param, int nListMode) { throw new NotImplementedException(); }
 
     public static unsafe void avw(CGXGridParam* param, uint tracking) { throw new NotImplementedException(); }
@@ -151,12 +148,6 @@ internal partial class Module
     public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle) { throw new NotImplementedException(); }
 
     public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.d* sChar, uint nRepCnt, uint nFlags) { throw new NotImplementedException(); }
-
-    public static unsafe void* IGXExHierarchyGrid_iLookupHierRow(IGXExHierarchyGrid* hier, uint nRow, int bForceCreation) { throw new NotImplementedException(); }
-
-    public static unsafe IGXExHierarchyGrid* IGXExHierarchyGrid_iLookupChildHierGrid(IGXExHierarchyGrid* hier, void* hierRow) { throw new NotImplementedException(); }
-
-    public static unsafe void IGXExHierarchyGrid_ReconstructCachedSummaryInfo(IGXExHierarchyGrid* hier, uint nLogRow) { throw new NotImplementedException(); }
 
     public static unsafe void CGXWndWrapper_OnPostCalcRedrawFromScroll(CGXWndWrapper* w) { throw new NotImplementedException(); }
 
@@ -189,20 +180,6 @@ internal partial class Module
     public static unsafe int beq(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit) { throw new NotImplementedException(); }
 
     public static unsafe void bes(CGXGridCore* grid, uint nRow, CGXSortInfoArray* sortInfo, CStringArray* keys) { throw new NotImplementedException(); }
-
-    public static unsafe void bbk(CGXBitArray* bits, uint nIndex, int value) { throw new NotImplementedException(); }
-
-    public static unsafe int bas(CGXBitArray* bits, uint nIndex) { throw new NotImplementedException(); }
-
-    public static unsafe void bbj(CGXBitArray* bits, uint nFrom, uint nTo, uint nDest) { throw new NotImplementedException(); }
-
-    public static unsafe void aqn(IGXExHierarchyGrid* hier, uint nFromRow, uint nToRow, uint nDestRow) { throw new NotImplementedException(); }
-
-    public static unsafe void bbh(CGXBitArray* bits, uint nFrom, uint nTo) { throw new NotImplementedException(); }
-
-    public static unsafe void bbf(CGXBitArray* bits, uint nIndex, uint nCount) { throw new NotImplementedException(); }
-
-    public static unsafe void aql(IGXExHierarchyGrid* hier, uint nRow, uint nCount) { throw new NotImplementedException(); }
 
     public static unsafe void bdz(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
 
@@ -242,8 +219,6 @@ internal partial class Module
 
     public static unsafe void bee(CGXGridCore* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
 
-    public static unsafe void aqs(IGXExHierarchyGrid* hier, uint nRecord, int bShow) { throw new NotImplementedException(); }
-
     public static unsafe void bel(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 
     public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
@@ -278,8 +253,6 @@ internal partial class Module
     public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle) { throw new NotImplementedException(); }
 
     public static unsafe void ayd(CWnd* wnd) { throw new NotImplementedException(); }
-
-    public static unsafe void bbo(CByteArray* bytes) { throw new NotImplementedException(); }
 
     public static unsafe void __clrcall_old_FreeNodes(uint ptr) { throw new NotImplementedException(); }
 

@@ -147,6 +147,9 @@ internal unsafe partial struct CGXGridCore
 		int h;
 		if (st.HiddenRows.Contains((int)nRow))
 			return 0;
+		// In the hierarchy layout a child row has room only while its record is expanded.
+		if (*(int*)((byte*)Self + 1828) != 0 && nRow > 0 && (nRow & 1) == 0 && Module.bas((CGXBitArray*)((byte*)Self + 1804), nRow + 1 >> 1) == 0)
+			return 0;
 		return st.RowHeights.TryGetValue((int)nRow, out h) ? h : st.DefaultRowHeight;
 	}
 

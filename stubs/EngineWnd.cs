@@ -149,6 +149,7 @@ internal unsafe partial struct CGXGridCore
 			g.FillRectangle(back, client);
 		List<uint> rows = VisibleRows(client.Height), cols = VisibleCols(client.Width);
 		Ctrl(Self)->OnDrawTopLeftBottomRight(0, 0, rows[rows.Count - 1], cols[cols.Count - 1], pDC);
+		PlaceChildren();
 	}
 
 	/// <summary>Draws the visible cells from (nTop, nLeft) to (nBottom, nRight), each block once, through the grid's DrawGridItem override.</summary>

@@ -14,7 +14,7 @@ namespace GridExample
 		[STAThread]
 		private static void Main()
 		{
-			var form = new Form { Text = "Cyrodor.Grid example", Width = 640, Height = 400 };
+			var form = new Form { Text = "Cyrodor.Grid example", Width = 640, Height = 560 };
 			var grid = new GridControl { Dock = DockStyle.Fill };
 			((ISupportInitialize) grid).BeginInit();
 			grid.RowCount = 10;
@@ -24,6 +24,10 @@ namespace GridExample
 			grid.FloatCells = FloatCellsMode.EvalOnDisplay;
 			form.Controls.Add(grid);
 			((ISupportInitialize) grid).EndInit();
+			// A hierarchical grid under it: its row 1 expanded shows a child grid.
+			var tree = new GridControl { Dock = DockStyle.Bottom, Height = 160, HierarchicalGrid = true, RowCount = 3, ColCount = 3 };
+			form.Controls.Add(tree);
+			form.Shown += (s, e) => tree.ExpandRow(1, true);
 			form.Load += (s, e) =>
 			{
 				string[] fruit = { "Apple", "Banana", "Cherry", "Date", "Elderberry" };
