@@ -32,6 +32,7 @@ namespace Cyrodor.Grid
 		[FieldOffset(1872)] public IntPtr GridForm;
 		[FieldOffset(1884)] public CGXBitArray m_abShowChildGrid;
 		[FieldOffset(1908)] public int m_bHierarchyMode;
+		[FieldOffset(1912)] public int m_bRowSetupPending;
 		[FieldOffset(1956)] public InternalArgs* m_HierGrid;
 		[FieldOffset(1992)] public IntPtr ParentGridForm;
 		[FieldOffset(2000)] public CGXNoToolTipCtrlProxy* m_pCtrlTip;

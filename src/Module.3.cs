@@ -382,7 +382,7 @@ internal partial class Module
     public static unsafe void agx(MFCGridControl* ctrl, bool b)
     {
         // Client and view rows and columns map to the 2n+2 rows and n+2 columns, and the engine takes the hierarchy overrides.
-        ctrl->m_bShowHierarchy = ctrl->m_bHierarchyView = ctrl->m_bHierarchyMode = b ? 1 : 0;
+        ctrl->m_bShowHierarchy = ctrl->m_bHierarchyView = ctrl->m_bHierarchyMode = ctrl->m_bRowSetupPending = b ? 1 : 0;
         agw(ctrl, b);
         ctrl->CGXGridCore.Redraw((uint)RedrawFlags.Invalidate);
     }

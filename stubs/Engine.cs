@@ -207,12 +207,6 @@ internal partial class Module
 
     public static unsafe void azt(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
 
-    public static unsafe void azu(CGXGridCore* grid, uint nFromRow, uint nToRow, int nHeight, int anHeightArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void azh(CGXGridCore* grid, uint nFrozen, uint nHeader, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void bcl(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
     public static unsafe void beg(CGXGridCore* grid) { throw new NotImplementedException(); }
 
     public static unsafe void bfj(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }

@@ -119,8 +119,13 @@ internal unsafe partial struct CGXGridCore
 
 	public int SetRowCount(uint nRows, uint flags)
 	{
+		int old = State(Self).RowCount;
 		State(Self).RowCount = (int)nRows;
-		Redraw(flags);
+		// Rows added are announced as inserted rows (OnInsertedRows, through the hierarchy's override).
+		if (nRows > old)
+			Module.amc((ColumnHierarchy*)Self, (uint)old + 1, nRows - (uint)old, flags, 1);
+		else
+			Redraw(flags);
 		return 1;
 	}
 

@@ -60,6 +60,29 @@ internal unsafe partial struct CGXGridCore
 			children[map(child.Key)] = child.Value;
 	}
 
+	/// <summary>In the hierarchy layout, draws column 1 of the rows in view with the box of each record ("+" collapsed, "-" expanded), then places the child grids.</summary>
+	public void DrawHierarchy(Graphics g, List<uint> rows)
+	{
+		for (int i = 0; i < rows.Count && *(int*)((byte*)Self + 1828) != 0; i++)
+		{
+			uint r = rows[i];
+			CRect rc;
+			CalcRectFromRowColEx(&rc, r, 1);
+			Rectangle cell = Rectangle.FromLTRB(rc.left, rc.top, rc.right - 1, rc.bottom - 1);
+			if (r == 0 || cell.Height <= 0)
+				continue;
+			g.FillRectangle(SystemBrushes.Control, cell);
+			if (r < 3 || (r & 1) == 0)
+				continue;
+			Rectangle box = new Rectangle(cell.Left + cell.Width / 2 - 4, cell.Top + cell.Height / 2 - 4, 8, 8);
+			g.DrawRectangle(SystemPens.ControlDarkDark, box);
+			g.DrawLine(SystemPens.ControlText, box.Left + 2, box.Top + 4, box.Right - 2, box.Top + 4);
+			if (Module.ako((ColumnHierarchy*)((byte*)Self + 1740), r) == 2)
+				g.DrawLine(SystemPens.ControlText, box.Left + 4, box.Top + 2, box.Left + 4, box.Bottom - 2);
+		}
+		PlaceChildren();
+	}
+
 	/// <summary>Puts each child grid window on the room of its child row (cells from column 2 on), shown while its record is expanded and its row in view.</summary>
 	public void PlaceChildren()
 	{
@@ -161,6 +184,21 @@ internal partial class Module
         }
         core->PlaceChildren();
         core->Redraw((uint)RedrawFlags.Invalidate);
+    }
+
+    public static unsafe void azu(CGXGridCore* grid, uint nFromRow, uint nToRow, int nHeight, int anHeightArrayNull, uint flags, int ctCmd)
+    {
+        grid->SetRowHeight(nFromRow, nToRow, nHeight, null, flags, ctCmd);
+    }
+
+    public static unsafe void azh(CGXGridCore* grid, uint nFrozen, uint nHeader, uint flags, int ctCmd)
+    {
+        grid->SetFrozenRows(nFrozen, nHeader, flags);
+    }
+
+    public static unsafe void bcl(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd)
+    {
+        grid->HideRows(nFromRow, nToRow, bHide, null, flags, ctCmd);
     }
 
     /// <summary>Destroys the child grid of a record.</summary>

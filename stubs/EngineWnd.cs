@@ -149,7 +149,7 @@ internal unsafe partial struct CGXGridCore
 			g.FillRectangle(back, client);
 		List<uint> rows = VisibleRows(client.Height), cols = VisibleCols(client.Width);
 		Ctrl(Self)->OnDrawTopLeftBottomRight(0, 0, rows[rows.Count - 1], cols[cols.Count - 1], pDC);
-		PlaceChildren();
+		DrawHierarchy(g, rows);
 	}
 
 	/// <summary>Draws the visible cells from (nTop, nLeft) to (nBottom, nRight), each block once, through the grid's DrawGridItem override.</summary>
@@ -339,9 +339,9 @@ internal unsafe partial struct CGXGridCore
 			g.FillRectangle(SystemBrushes.Highlight, rect);
 		string text = current && st.Editing ? st.EditText : Shown(style);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
-			text = nCol.ToString();
+			text = Module.ash(Ctrl(Self)->m_HierGrid, nCol).ToString();
 		else if (text.Length == 0 && nCol == 0 && nRow > 0 && m_pParam->m_boNumberedRowHeaders != 0)
-			text = nRow.ToString();
+			text = Module.asg(Ctrl(Self)->m_HierGrid, nRow).ToString();
 		if (text.Length > 0)
 		{
 			Font font = control != null ? control.Font : Control.DefaultFont;

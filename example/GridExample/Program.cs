@@ -14,7 +14,7 @@ namespace GridExample
 		[STAThread]
 		private static void Main()
 		{
-			var form = new Form { Text = "Cyrodor.Grid example", Width = 640, Height = 560 };
+			var form = new Form { Text = "Cyrodor.Grid example", Width = 640, Height = 400 };
 			var grid = new GridControl { Dock = DockStyle.Fill };
 			((ISupportInitialize) grid).BeginInit();
 			grid.RowCount = 10;
