@@ -28,7 +28,6 @@ internal unsafe partial struct CGXGridWnd
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 internal unsafe partial struct CGXBitArray
 {
-	public int GetAt(uint nIndex) { throw new NotImplementedException(); }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -121,8 +120,6 @@ internal partial class Module
 {
     public static unsafe void axh(CGXGridCore* core, int bSet, int arg2) { throw new NotImplementedException(); }
 
-    public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
-
     public static unsafe void avz(CGXGridCore* core, int bEnable)
     {
         // Tool tips are the grid window's to show; it is told through its override.
@@ -132,12 +129,6 @@ internal partial class Module
     public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle) { throw new NotImplementedException(); }
 
     public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.d* sChar, uint nRepCnt, uint nFlags) { throw new NotImplementedException(); }
-
-    public static unsafe void* IGXExHierarchyGrid_iLookupHierRow(IGXExHierarchyGrid* hier, uint nRow, int bForceCreation) { throw new NotImplementedException(); }
-
-    public static unsafe IGXExHierarchyGrid* IGXExHierarchyGrid_iLookupChildHierGrid(IGXExHierarchyGrid* hier, void* hierRow) { throw new NotImplementedException(); }
-
-    public static unsafe void IGXExHierarchyGrid_ReconstructCachedSummaryInfo(IGXExHierarchyGrid* hier, uint nLogRow) { throw new NotImplementedException(); }
 
     public static unsafe void CGXWndWrapper_OnPostCalcRedrawFromScroll(CGXWndWrapper* w) { throw new NotImplementedException(); }
 
@@ -169,20 +160,6 @@ internal partial class Module
 
     public static unsafe int beq(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit) { throw new NotImplementedException(); }
 
-    public static unsafe void bbk(CGXBitArray* bits, uint nIndex, int value) { throw new NotImplementedException(); }
-
-    public static unsafe int bas(CGXBitArray* bits, uint nIndex) { throw new NotImplementedException(); }
-
-    public static unsafe void bbj(CGXBitArray* bits, uint nFrom, uint nTo, uint nDest) { throw new NotImplementedException(); }
-
-    public static unsafe void aqn(IGXExHierarchyGrid* hier, uint nFromRow, uint nToRow, uint nDestRow) { throw new NotImplementedException(); }
-
-    public static unsafe void bbh(CGXBitArray* bits, uint nFrom, uint nTo) { throw new NotImplementedException(); }
-
-    public static unsafe void bbf(CGXBitArray* bits, uint nIndex, uint nCount) { throw new NotImplementedException(); }
-
-    public static unsafe void aql(IGXExHierarchyGrid* hier, uint nRow, uint nCount) { throw new NotImplementedException(); }
-
     public static unsafe void bdz(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
 
     public static unsafe void bcm(CGXGridCore* grid, uint nFromCol, uint nToCol, int bHide, int pArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
@@ -205,24 +182,15 @@ internal partial class Module
 
     public static unsafe void azt(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
 
-    public static unsafe void azu(CGXGridCore* grid, uint nFromRow, uint nToRow, int nHeight, int anHeightArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void azh(CGXGridCore* grid, uint nFrozen, uint nHeader, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void bcl(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
     public static unsafe void beg(CGXGridCore* grid) { throw new NotImplementedException(); }
 
     public static unsafe void bfj(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
 
     public static unsafe void bee(CGXGridCore* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
 
-    public static unsafe void aqs(IGXExHierarchyGrid* hier, uint nRecord, int bShow) { throw new NotImplementedException(); }
-
     public static unsafe void bel(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
 
     public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
-
 
     public static unsafe int bav(CGXGridCore* grid, uint nRow) { throw new NotImplementedException(); }
 
@@ -237,9 +205,6 @@ internal partial class Module
     public static unsafe void bei(CGXGridCore* grid, CDC* pDC) { throw new NotImplementedException(); }
 
     public static unsafe void bft(CGXControl* control) { throw new NotImplementedException(); }
-
-
-    public static unsafe void bbo(CByteArray* bytes) { throw new NotImplementedException(); }
 
     public static unsafe void __clrcall_old_FreeNodes(uint ptr) { throw new NotImplementedException(); }
 

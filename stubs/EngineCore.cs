@@ -123,8 +123,13 @@ internal unsafe partial struct CGXGridCore
 
 	public int SetRowCount(uint nRows, uint flags)
 	{
+		int old = State(Self).RowCount;
 		State(Self).RowCount = (int)nRows;
-		Redraw(flags);
+		// Rows added are announced as inserted rows (OnInsertedRows, through the hierarchy's override).
+		if (nRows > old)
+			Module.amc((ColumnHierarchy*)Self, (uint)old + 1, nRows - (uint)old, flags, 1);
+		else
+			Redraw(flags);
 		return 1;
 	}
 
@@ -150,6 +155,9 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		int h;
 		if (st.HiddenRows.Contains((int)nRow))
+			return 0;
+		// In the hierarchy layout a child row has room only while its record is expanded.
+		if (*(int*)((byte*)Self + 1828) != 0 && nRow > 0 && (nRow & 1) == 0 && Module.bas((CGXBitArray*)((byte*)Self + 1804), nRow + 1 >> 1) == 0)
 			return 0;
 		return st.RowHeights.TryGetValue((int)nRow, out h) ? h : st.DefaultRowHeight;
 	}

@@ -37,6 +37,10 @@ namespace GridExample
 					grid.OnReplace();
 			};
 			((ISupportInitialize) grid).EndInit();
+			// A hierarchical grid under it: its row 1 expanded shows a child grid.
+			var tree = new GridControl { Dock = DockStyle.Bottom, Height = 160, HierarchicalGrid = true, RowCount = 3, ColCount = 3 };
+			form.Controls.Add(tree);
+			form.Shown += (s, e) => tree.ExpandRow(1, true);
 			form.Load += (s, e) =>
 			{
 				string[] fruit = { "Apple", "Banana", "Cherry", "Date", "Elderberry" };
