@@ -395,19 +395,84 @@ internal partial class Module
         agw(ctrl, b);
         ctrl->CGXGridCore.Redraw((uint)RedrawFlags.Invalidate);
     }
-    public static unsafe void asi(InternalArgs* args, CGXRange* result, CGXRange* rg) { throw new NotImplementedException(); }
-    public static unsafe void __clrcall_ConstructPens(CGXGdipDrawingAndFormatting* idx) { throw new NotImplementedException(); }
-    public static unsafe void akg(BasicGridUI* grid) { throw new NotImplementedException(); }
-    public static unsafe void aia(BasicGridUI* grid, int direction, int xCenterOfCurrentCell) { throw new NotImplementedException(); }
-    public static unsafe int aib(BasicGridUI* grid, uint nChildId, int direction, int xCenterOfCurrentCell) { throw new NotImplementedException(); }
-    public static unsafe ushort aif(ActiveAppearance* grid, IGXExHierarchyGrid* pHierGrid, ushort id) { throw new NotImplementedException(); }
-    public static unsafe void aih(ActiveAppearance* grid, uint nLogRow, int bShow) { throw new NotImplementedException(); }
-    public static unsafe void aiq(BasicGridUI* grid, CWnd* pNewWnd) { throw new NotImplementedException(); }
-    public static unsafe void air(BasicGridUI* grid, CDC* pDC) { throw new NotImplementedException(); }
+    public static unsafe void asi(InternalArgs* args, CGXRange* result, CGXRange* rg)
+    {
+        // The range in hierarchy coordinates: its rows and columns through the row and column maps.
+        int* r = (int*)result;
+        CGXRange_CGXRange(result, rg);
+        r[1] = (int)asd(args, (uint)r[1]);
+        r[2] = (int)ase(args, (uint)r[2]);
+        r[3] = (int)asd(args, (uint)r[3]);
+        r[4] = (int)ase(args, (uint)r[4]);
+    }
+    public static unsafe void __clrcall_ConstructPens(CGXGdipDrawingAndFormatting* idx)
+    {
+        // Each pattern slot gets its pen: the hatch patterns (0 to 52), then solid ones.
+        int* table = (int*)((nint)idx + 12);
+        for (int n = 0; n < *(int*)((nint)idx + 8); n++)
+            table[n] = Mfc.Handle(n <= 52 ? new System.Drawing.Pen(new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)n, System.Drawing.Color.Black)) : new System.Drawing.Pen(System.Drawing.Color.Black));
+    }
+    public static unsafe void akg(BasicGridUI* grid) { beg((CGXGridCore*)grid); }
+    public static unsafe void aia(BasicGridUI* grid, int direction, int xCenterOfCurrentCell)
+    {
+        // A child grid hands the current cell back: it moves on one cell in the direction, into the column under x.
+        CGXGridCore* core = (CGXGridCore*)grid;
+        GridState st = CGXGridCore.State(core);
+        uint row, col;
+        if (__clrcall_old_MoveCurrentCell(CGXGridCore.Ctrl(core), direction, 1, 0) != 0 && core->HitTest(xCenterOfCurrentCell, core->RowToY(st.CurRow), out row, out col) && col > 1)
+            core->SetCurrentCell(st.CurRow, col, (uint)RedrawFlags.Invalidate);
+    }
+    public static unsafe int aib(BasicGridUI* grid, uint nChildId, int direction, int xCenterOfCurrentCell)
+    {
+        // The current cell moves into a record's child grid, which takes the focus: to its last row
+        // going up, else its first, in the column under x.
+        IntPtr child;
+        if (!CGXGridCore.State((CGXGridCore*)grid).Children.TryGetValue(nChildId, out child))
+            return 0;
+        CGXGridCore* inner = CGXGridCore.FromHierarchy((IGXExHierarchyGrid*)child);
+        System.Windows.Forms.Control window = CWnd.Control(inner->m_pGridWnd);
+        uint row, col;
+        if (window == null)
+            return 0;
+        if (!inner->HitTest(xCenterOfCurrentCell - window.Left, 0, out row, out col) || col == 0)
+            col = 1;
+        window.Focus();
+        return inner->SetCurrentCell(direction == (int)DirectionType.Up ? CGXGridCore.Ctrl(inner)->GetRowCount() : 1, col, (uint)RedrawFlags.Invalidate);
+    }
+    public static unsafe ushort aif(ActiveAppearance* grid, IGXExHierarchyGrid* pHierGrid, ushort id)
+    {
+        // The control id of a child grid's window: id counted on by the child's record.
+        foreach (System.Collections.Generic.KeyValuePair<uint, IntPtr> child in CGXGridCore.State((CGXGridCore*)grid).Children)
+            if (child.Value == (IntPtr)pHierGrid)
+                return (ushort)(id + child.Key);
+        return id;
+    }
+    public static unsafe void aih(ActiveAppearance* grid, uint nLogRow, int bShow)
+    {
+        // The record's child grid is shown or hidden (made on its first showing).
+        aqs((IGXExHierarchyGrid*)((nint)grid + 1740), nLogRow, bShow);
+    }
+    public static unsafe void aiq(BasicGridUI* grid, CWnd* pNewWnd) { beh((CGXGridCore*)grid, pNewWnd); }
+    public static unsafe void air(BasicGridUI* grid, CDC* pDC) { bfg((CGXGridCore*)grid, pDC); }
     public static unsafe void ait(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
     public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-    public static unsafe int ajb(BasicGridUI* grid, int direction, uint nCell) { throw new NotImplementedException(); }
-    public static unsafe void ajf(ActiveAppearance* grid, CGXRange* range) { throw new NotImplementedException(); }
+    public static unsafe int ajb(BasicGridUI* grid, int direction, uint nCell)
+    {
+        // A record takes two rows, so a step of n records up or down is 2n rows.
+        return bdy((CGXGridCore*)grid, direction, direction == (int)DirectionType.Up || direction == (int)DirectionType.Down ? nCell * 2 : nCell);
+    }
+    public static unsafe void ajf(ActiveAppearance* grid, CGXRange* range)
+    {
+        // The rows are widened to whole records, as in ajj: an even top row to its header row, an
+        // odd bottom row to its child row.
+        CGXRange rg = *range;
+        int* r = (int*)&rg;
+        if ((r[1] & 1) == 0 && r[1] > 0)
+            r[1]--;
+        if ((r[3] & 1) == 1)
+            r[3]++;
+        bfd((CGXGridCore*)grid, &rg);
+    }
     public static unsafe CGXRange* ajg(ActiveAppearance* grid, uint nRow, uint nCol, CGXRange* range)
     {
         // A child grid's cells, from column 2 on, are one block: the room its window takes.
@@ -417,23 +482,52 @@ internal partial class Module
         xp(range, nRow, 2, nRow, CGXGridCore.Ctrl((CGXGridCore*)grid)->GetColCount());
         return range;
     }
-    public static unsafe void ajo(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-    public static unsafe int ajv(ActiveAppearance* grid, CGXRange* sortRange, CDWordArray* awRowIndex) { throw new NotImplementedException(); }
-    public static unsafe void ajw(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
+    public static unsafe void ajo(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { bfa((CGXGridCore*)grid, nFromCol, nToCol, anOldWidth, flags, bCreateHint); }
+    public static unsafe int ajv(ActiveAppearance* grid, CGXRange* sortRange, CDWordArray* awRowIndex)
+    {
+        // The rows move as records, each header row with its child row (they stand together in
+        // awRowIndex, as both have the header's key), through ajy, so that the record bits and the
+        // child grids move with them.
+        uint first = (uint)((int*)sortRange)[1];
+        System.Collections.Generic.List<uint> order = new System.Collections.Generic.List<uint>();
+        for (uint i = 0; i < awRowIndex->m_nSize; i += 2)
+            order.Add(first + i);
+        for (int i = 0; i < order.Count; i++)
+        {
+            uint row = awRowIndex->m_pData[i * 2];
+            int at = order.IndexOf(row);
+            if (at != i && ajy(grid, first + (uint)at * 2, first + (uint)at * 2 + 1, first + (uint)i * 2, 0) == 0)
+                return 0;
+            order.RemoveAt(at);
+            order.Insert(i, row);
+        }
+        return 1;
+    }
+    public static unsafe void ajw(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { bfb((CGXGridCore*)grid, nFromCol, nToCol, anOldWidths, flags, bCreateHint); }
     public static unsafe void ajx(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { bez((CGXGridCore*)grid, nCol, nCount, flags, bCreateHint); }
     public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-    public static unsafe void akj(BasicGridUI* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
-    public static unsafe int akk(ActiveAppearance* grid) { throw new NotImplementedException(); }
-    public static unsafe void akc(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
-    public static unsafe int ajc(BasicGridUI* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
+    public static unsafe void akj(BasicGridUI* grid, int mode, int bClientToRect) { bee((CGXGridCore*)grid, mode, bClientToRect); }
+    public static unsafe int akk(ActiveAppearance* grid)
+    {
+        // The number of child grids the records hold.
+        return CGXGridCore.State((CGXGridCore*)grid).Children.Count;
+    }
+    public static unsafe void akc(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { bel((CGXGridCore*)grid, nRow, nCol, pStyle, bApplyStandard); }
+    public static unsafe int ajc(BasicGridUI* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { return bao((CGXGridCore*)grid, nRow, nCol, flags, bFloatCell); }
     public static unsafe int akd(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType) { return bfk((CGXGridCore*)grid, nRow, nCol, style, mt, nType); }
     public static unsafe int aiz(BasicGridUI* grid, int direction, uint nCell, int bCanSelectRange) { return bar((CGXGridCore*)grid, direction, nCell, bCanSelectRange); }
-    public static unsafe int ajs(ActiveAppearance* grid, uint nRow) { throw new NotImplementedException(); }
-    public static unsafe int ajp(ActiveAppearance* grid, uint nCol) { throw new NotImplementedException(); }
-    public static unsafe int ajq(ActiveAppearance* grid, uint nRow) { throw new NotImplementedException(); }
-    public static unsafe int aiw(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
-    public static unsafe int aix(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
-    public static unsafe void ais(BasicGridUI* grid, CDC* pDC) { throw new NotImplementedException(); }
+    public static unsafe int ajs(ActiveAppearance* grid, uint nRow) { return bav((CGXGridCore*)grid, nRow); }
+    public static unsafe int ajp(ActiveAppearance* grid, uint nCol) { return bat((CGXGridCore*)grid, nCol); }
+    public static unsafe int ajq(ActiveAppearance* grid, uint nRow)
+    {
+        // A record's child row is hidden while the record is collapsed (its bit clear).
+        if (nRow > 0 && (nRow & 1) == 0 && bas((CGXBitArray*)((nint)grid + 1804), nRow + 1 >> 1) == 0)
+            return 1;
+        return bau((CGXGridCore*)grid, nRow);
+    }
+    public static unsafe int aiw(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { return bay((CGXGridCore*)grid, nRow, nCol, nFlags, pt); }
+    public static unsafe int aix(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { return bax((CGXGridCore*)grid, nRow, nCol, nFlags, pt); }
+    public static unsafe void ais(BasicGridUI* grid, CDC* pDC) { bei((CGXGridCore*)grid, pDC); }
     // GridControl.RowCount set
     public static unsafe bool afb(MFCGridControl* ctrl, int nRows) { return ctrl->SetRowCount((uint)nRows, (uint)RedrawFlags.Invalidate) != 0; }
     // GridControl.ColCount set

@@ -9,20 +9,6 @@ using Cyrodor.Grid;
 [StructLayout(LayoutKind.Explicit, Size = 1912)]
 internal unsafe partial struct CGXGridCore
 {
-	public void SetTracking(int b) { throw new NotImplementedException(); }
-	public uint GetNumberCols() { throw new NotImplementedException(); }
-	public uint GetNumberParentGridCols() { throw new NotImplementedException(); }
-	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt) { throw new NotImplementedException(); }
-	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt) { throw new NotImplementedException(); }
-	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
-	public int QuerySplitGrid(uint nRow, uint nCol, uint flags) { throw new NotImplementedException(); }
-	public void InvalidateRowCol(uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
-}
-
-internal unsafe partial struct CGXGridWnd
-{
-	public void OnGridActivate() { throw new NotImplementedException(); }
-	public void OnGridDeactivate() { throw new NotImplementedException(); }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 24)]
@@ -126,89 +112,23 @@ internal partial class Module
         CGXGridCore.Ctrl(core)->ShowTooltipWindow(bEnable);
     }
 
-    public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle) { throw new NotImplementedException(); }
-
-    public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.d* sChar, uint nRepCnt, uint nFlags) { throw new NotImplementedException(); }
-
-    public static unsafe void CGXWndWrapper_OnPostCalcRedrawFromScroll(CGXWndWrapper* w) { throw new NotImplementedException(); }
-
-    public static unsafe void CGXRange_CGXRange(CGXRange* dst, CGXRange* src) { throw new NotImplementedException(); }
-
-    public static unsafe CGXPen* __clrcall_old_SetPen(CGXPen* pen, int b) { throw new NotImplementedException(); }
-
-    public static unsafe CGXRange* __clrcall_old_SetCells(CGXRange* range, uint top, uint left, uint bottom, uint right) { throw new NotImplementedException(); }
-
     public static unsafe void __clrcall_old_ResetRange(CGXRange* range)
     {
         // An empty, invalid cell range.
         *range = default(CGXRange);
     }
 
-    public static unsafe void __clrcall_CleanupBase(CGXDLLCoreObj* core) { throw new NotImplementedException(); }
-
-    public static unsafe CRect* ajd(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag) { throw new NotImplementedException(); }
-
-    public static unsafe int bey(CGXGridCore* grid, uint nRow, uint nCol, uint flags, CPoint point) { throw new NotImplementedException(); }
-
-    public static unsafe void bet(CGXGridCore* grid, __POSITION* SelRectId, uint nTop, uint nLeft, uint nBottom, uint nRight) { throw new NotImplementedException(); }
-
-    public static unsafe void beu(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size) { throw new NotImplementedException(); }
-
-    public static unsafe void bev(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size) { throw new NotImplementedException(); }
-
-    public static unsafe int ber(CGXGridCore* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect) { throw new NotImplementedException(); }
-
-    public static unsafe int beq(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit) { throw new NotImplementedException(); }
-
-    public static unsafe void bdz(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint) { throw new NotImplementedException(); }
-
-    public static unsafe void bcm(CGXGridCore* grid, uint nFromCol, uint nToCol, int bHide, int pArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void beh(CGXGridCore* grid, CWnd* pNewWnd) { throw new NotImplementedException(); }
-
-    public static unsafe void bfg(CGXGridCore* grid, CDC* pDC) { throw new NotImplementedException(); }
+    public static unsafe void __clrcall_old_FreeNodes(uint ptr)
+    {
+        // A node chain is held, as the stand-in's other 32-bit handles, by its GCHandle.
+        GCHandle.FromIntPtr((IntPtr)ptr).Free();
+    }
 
     public static unsafe void bfi(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
 
     public static unsafe void bfo(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
 
-    public static unsafe int bdy(CGXGridCore* grid, int direction, uint nCell) { throw new NotImplementedException(); }
-
-    public static unsafe void bfd(CGXGridCore* grid, CGXRange* range) { throw new NotImplementedException(); }
-
-    public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-
-    public static unsafe void bfb(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-
-    public static unsafe void azt(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
-
-    public static unsafe void beg(CGXGridCore* grid) { throw new NotImplementedException(); }
-
     public static unsafe void bfj(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-
-    public static unsafe void bee(CGXGridCore* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
-
-    public static unsafe void bel(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
-
-    public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell) { throw new NotImplementedException(); }
-
-    public static unsafe int bav(CGXGridCore* grid, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe int bat(CGXGridCore* grid, uint nCol) { throw new NotImplementedException(); }
-
-    public static unsafe int bau(CGXGridCore* grid, uint nRow) { throw new NotImplementedException(); }
-
-    public static unsafe int bay(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
-
-    public static unsafe int bax(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { throw new NotImplementedException(); }
-
-    public static unsafe void bei(CGXGridCore* grid, CDC* pDC) { throw new NotImplementedException(); }
-
-    public static unsafe void bft(CGXControl* control) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_FreeNodes(uint ptr) { throw new NotImplementedException(); }
-
-    public static unsafe void __clrcall_old_DisplayWaitCursor(int n) { throw new NotImplementedException(); }
 
     internal static int _gxnPatternCount;
 }

@@ -52,6 +52,30 @@ internal partial class Module
 
     public static unsafe int bgf(CGXControl* control) { return control->Ctrl->OnEndEditing(control->m_nRow, control->m_nCol); }
 
+    /// <summary>The control's text becomes the value of its cell, shown as flags ask.</summary>
+    public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle)
+    {
+        int ok = ctl->m_pGrid->StoreValue(nRow, nCol, ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)str));
+        ctl->m_pGrid->Redraw(nFlags);
+        return ok;
+    }
+
+    /// <summary>Characters typed into the control's cell, nRepCnt times, edit it as the grid's typing does; 0 when none was taken.</summary>
+    public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.d* sChar, uint nRepCnt, uint nFlags)
+    {
+        int ok = 0;
+        for (uint i = 0; i < nRepCnt; i++)
+            foreach (char ch in ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)sChar))
+                ok |= ctl->m_pGrid->OnChar(ch);
+        return ok;
+    }
+
+    /// <summary>The control's end: it serves no grid and cell any more.</summary>
+    public static unsafe void bft(CGXControl* control)
+    {
+        *control = default(CGXControl);
+    }
+
     /// <summary>CGXControl::GetCellRect: the control fills the cell inside its grid lines.</summary>
     public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle)
     {

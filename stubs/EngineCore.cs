@@ -121,6 +121,18 @@ internal unsafe partial struct CGXGridCore
 		return (uint)State(Self).ColCount;
 	}
 
+	/// <summary>The engine's own row count; MFCGridControl.GetNumberCols maps it back from the 2n+2 rows of the hierarchy layout.</summary>
+	public uint GetNumberCols()
+	{
+		return GetRowCount();
+	}
+
+	/// <summary>The engine's own column count; MFCGridControl.GetNumberParentGridCols takes the 2 hierarchy columns off it.</summary>
+	public uint GetNumberParentGridCols()
+	{
+		return GetColCount();
+	}
+
 	public int SetRowCount(uint nRows, uint flags)
 	{
 		int old = State(Self).RowCount;
@@ -498,6 +510,15 @@ internal unsafe partial struct CGXGridCore
 		Ctrl(Self)->GetStyleRowCol(nRow, nCol, pStyle, (int)CellModifyType.Override, 0);
 	}
 
+	/// <summary>The engine's ComposeStyleRowCol with bApplyStandard: without it, only the cell's own style is put over pStyle.</summary>
+	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
+	{
+		if (bApplyStandard != 0)
+			ComposeStyleRowCol(nRow, nCol, pStyle);
+		else
+			Ctrl(Self)->GetStyleRowCol(nRow, nCol, pStyle, (int)CellModifyType.Override, 0);
+	}
+
 	/// <summary>Combines the stored style of a cell into pStyle as mt says; false when the cell has none.</summary>
 	public int GetStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
 	{
@@ -820,6 +841,48 @@ internal partial class Module
         return grid->GetStyleRowCol(nRow, nCol, style, mt, nType);
     }
 
+    public static unsafe void bel(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
+    {
+        grid->SetStyleRange(nRow, nCol, pStyle, bApplyStandard);
+    }
+
+    public static unsafe void beg(CGXGridCore* grid)
+    {
+        grid->OnGridInitialUpdate();
+    }
+
+    /// <summary>Scrolls the cell into view (the engine's ScrollCellInView).</summary>
+    public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell)
+    {
+        return grid->SetValueRange(nRow, nCol, flags, bFloatCell);
+    }
+
+    // The sizes of a row and a column as set, and whether a row is hidden.
+    public static unsafe int bav(CGXGridCore* grid, uint nRow) { return grid->GetRowHeight(nRow); }
+
+    public static unsafe int bat(CGXGridCore* grid, uint nCol) { return grid->GetColWidth(nCol); }
+
+    public static unsafe int bau(CGXGridCore* grid, uint nRow) { return grid->IsRowHidden(nRow); }
+
+    /// <summary>Shows the grid after column widths changed.</summary>
+    public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint)
+    {
+        grid->Redraw(flags);
+    }
+
+    public static unsafe void bfb(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint)
+    {
+        grid->Redraw(flags);
+    }
+
+    /// <summary>The core's own cleanup: what Construct and InitParamObject allocated, once.</summary>
+    public static unsafe void __clrcall_CleanupBase(CGXDLLCoreObj* core)
+    {
+        if (((CGXGridCore*)core)->m_hState != 0)
+            CGXGridCore.Destruct((CGXGridCore*)core);
+        ((CGXGridCore*)core)->m_hState = 0;
+    }
+
     public static unsafe CGXRange* beo(CGXGridCore* grid, uint nRow, uint nCol, CGXRange* range)
     {
         return grid->GetCoveredCellsRowCol(nRow, nCol, range);
@@ -835,6 +898,17 @@ internal partial class Module
         r[3] = (int)bottom;
         r[4] = (int)right;
         r[5] = 1;
+    }
+
+    public static unsafe CGXRange* __clrcall_old_SetCells(CGXRange* range, uint top, uint left, uint bottom, uint right)
+    {
+        xp(range, top, left, bottom, right);
+        return range;
+    }
+
+    public static unsafe void CGXRange_CGXRange(CGXRange* dst, CGXRange* src)
+    {
+        *dst = *src;
     }
 
     public static unsafe int bbe(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)

@@ -93,6 +93,12 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
+	/// <summary>The engine's SetCurrentCell by the name MFCGridControl.QuerySplitGrid gives it.</summary>
+	public int QuerySplitGrid(uint nRow, uint nCol, uint flags)
+	{
+		return SetCurrentCell(nRow, nCol, flags);
+	}
+
 	/// <summary>Starts editing the current cell with its value, as the activation mode asks, unless StartEditing refuses.</summary>
 	public int Activate()
 	{
@@ -596,6 +602,17 @@ internal partial class Module
     public static unsafe int bfq(CGXGridParam* param, ushort wFlags)
     {
         return param->m_wAllowSelection & wFlags;
+    }
+
+    /// <summary>Sets the selected range SelRectId (its place in the list, from 1) to the cells given; a null id clears the selection.</summary>
+    public static unsafe void bet(CGXGridCore* grid, __POSITION* SelRectId, uint nTop, uint nLeft, uint nBottom, uint nRight)
+    {
+        List<uint[]> selections = CGXGridCore.State(grid).Selections;
+        if (SelRectId == null)
+            selections.Clear();
+        else
+            selections[(int)SelRectId - 1] = new uint[] { nTop, nLeft, nBottom, nRight };
+        grid->Redraw((uint)RedrawFlags.Invalidate);
     }
 
     public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange)

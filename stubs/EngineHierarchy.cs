@@ -191,6 +191,11 @@ internal partial class Module
         grid->SetRowHeight(nFromRow, nToRow, nHeight, null, flags, ctCmd);
     }
 
+    public static unsafe void azt(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd)
+    {
+        grid->SetColWidth(nFromCol, nToCol, nWidth, null, flags, ctCmd);
+    }
+
     public static unsafe void azh(CGXGridCore* grid, uint nFrozen, uint nHeader, uint flags, int ctCmd)
     {
         grid->SetFrozenRows(nFrozen, nHeader, flags);
@@ -199,6 +204,17 @@ internal partial class Module
     public static unsafe void bcl(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd)
     {
         grid->HideRows(nFromRow, nToRow, bHide, null, flags, ctCmd);
+    }
+
+    public static unsafe void bcm(CGXGridCore* grid, uint nFromCol, uint nToCol, int bHide, int pArrayNull, uint flags, int ctCmd)
+    {
+        grid->HideCols(nFromCol, nToCol, bHide, null, flags, ctCmd);
+    }
+
+    /// <summary>After a scroll, the windows of the grid's cells (its child grids) go to their cells' new places.</summary>
+    public static unsafe void CGXWndWrapper_OnPostCalcRedrawFromScroll(CGXWndWrapper* w)
+    {
+        ((CGXControl*)w)->m_pGrid->PlaceChildren();
     }
 
     /// <summary>Destroys the child grid of a record.</summary>

@@ -26,6 +26,24 @@ internal sealed unsafe partial class GridState
 internal unsafe partial struct CGXGridWnd
 {
 	public const int WM_MOUSEFIRST = 0x0200, WM_MOUSELAST = 0x0209, WM_HSCROLL = 0x0114, WM_VSCROLL = 0x0115;
+
+	/// <summary>The grid becomes active: its window takes the focus.</summary>
+	public void OnGridActivate()
+	{
+		fixed (CGXGridWnd* p = &this)
+		{
+			Control control = CWnd.Control((CWnd*)p);
+			if (control != null)
+				control.Focus();
+		}
+	}
+
+	/// <summary>The grid is no longer active: the edit of its current cell is stored (TransferCurrentCell).</summary>
+	public void OnGridDeactivate()
+	{
+		fixed (CGXGridWnd* p = &this)
+			Module.__clrcall_old_TransferCurrentCell((MFCGridControl*)p, 1, (uint)RedrawFlags.Invalidate, 1);
+	}
 }
 
 internal unsafe partial struct CGXGridCore
@@ -105,7 +123,7 @@ internal unsafe partial struct CGXGridCore
 	}
 
 	/// <summary>The left button down on a cell makes it current; on a header it selects the row or column.</summary>
-	private void OnLButtonHit(uint nRow, uint nCol)
+	public void OnLButtonHit(uint nRow, uint nCol)
 	{
 		CGXRange range;
 		int* r = (int*)&range;
@@ -222,6 +240,14 @@ internal unsafe partial struct CGXGridCore
 		}
 		if (st.Tips.GetToolTip(control) != tip)
 			st.Tips.SetToolTip(control, tip);
+	}
+
+	/// <summary>Tracking (BeginTracking to EndTracking): the grid window keeps the mouse while it lasts.</summary>
+	public void SetTracking(int b)
+	{
+		Control control = CWnd.Control(m_pGridWnd);
+		if (control != null)
+			control.Capture = b != 0;
 	}
 
 	public int GetTopRow()
@@ -364,6 +390,87 @@ internal partial class Module
     public static unsafe int __clrcall_old_CallOnLButtonDblClkRowCol(CGXDLLCoreImpl* core, uint nRow)
     {
         return ((CGXGridCore*)core)->OnLButtonDblClkRowCol(nRow);
+    }
+
+    /// <summary>The grid lost the focus to pNewWnd: unless that is a window on the grid (a cell's control), the grid is deactivated (its OnGridDeactivate).</summary>
+    public static unsafe void beh(CGXGridCore* grid, CWnd* pNewWnd)
+    {
+        Control next = CWnd.Control(pNewWnd);
+        if (next == null || next.Parent != CWnd.Control(grid->m_pGridWnd))
+            CGXGridCore.Ctrl(grid)->OnGridDeactivate();
+    }
+
+    /// <summary>Where a point lies on a cell: 1 inside the cell's rectangle, which goes into rect; 0 outside.</summary>
+    public static unsafe int ber(CGXGridCore* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect)
+    {
+        grid->CalcRectFromRowColEx(rect, ncRow, ncCol);
+        return ptTest->x >= rect->left && ptTest->x < rect->right && ptTest->y >= rect->top && ptTest->y < rect->bottom ? 1 : 0;
+    }
+
+    /// <summary>The cell under a point, with its rectangle; 0 outside the cells.</summary>
+    public static unsafe int beq(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit)
+    {
+        uint row, col;
+        bool hit = grid->HitTest(pt->x, pt->y, out row, out col);
+        *pnRow = row;
+        *pnCol = col;
+        if (rectHit != null)
+            grid->CalcRectFromRowColEx(rectHit, row, col);
+        return hit ? 1 : 0;
+    }
+
+    /// <summary>The end of tracking a column's width (beu) or a row's height (bev): it takes the size tracked on screen.</summary>
+    public static unsafe void beu(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size)
+    {
+        grid->SetColWidth(nCol, nCol, size->cx * 100 / CGXGridCore.State(grid).Zoom, null, (uint)RedrawFlags.Invalidate, (int)CmdType.Do);
+    }
+
+    public static unsafe void bev(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size)
+    {
+        grid->SetRowHeight(nRow, nRow, size->cy * 100 / CGXGridCore.State(grid).Zoom, null, (uint)RedrawFlags.Invalidate, (int)CmdType.Do);
+    }
+
+    /// <summary>The left button starts on a cell: it becomes current, or a header selects its row or column.</summary>
+    public static unsafe int bey(CGXGridCore* grid, uint nRow, uint nCol, uint flags, CPoint point)
+    {
+        grid->OnLButtonHit(nRow, nCol);
+        return 1;
+    }
+
+    /// <summary>The engine's own part of a left click (bay) and of a left double-click (bax) on a cell.</summary>
+    public static unsafe int bay(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
+    {
+        return grid->OnButtonClicked(nRow, nCol);
+    }
+
+    public static unsafe int bax(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
+    {
+        CGXGridCore.State(grid).PressedRow = nRow;
+        CGXGridCore.State(grid).PressedCol = nCol;
+        return grid->OnLButtonDblClkRowCol(nRow);
+    }
+
+    /// <summary>Scrolls the grid nCell rows (up, down) or columns (left, right); 0 when it could not move.</summary>
+    public static unsafe int bdy(CGXGridCore* grid, int direction, uint nCell)
+    {
+        GridState st = CGXGridCore.State(grid);
+        int top = st.TopRow, left = st.LeftCol;
+        bool vert = direction == (int)DirectionType.Up || direction == (int)DirectionType.Down;
+        for (uint i = 0; i < nCell; i++)
+            grid->OnScroll(vert, direction == (int)DirectionType.Up || direction == (int)DirectionType.Left ? ScrollEventType.SmallDecrement : ScrollEventType.SmallIncrement, 0);
+        return top != st.TopRow || left != st.LeftCol ? 1 : 0;
+    }
+
+    /// <summary>The layout of the window changed: the scroll bars follow.</summary>
+    public static unsafe void bee(CGXGridCore* grid, int mode, int bClientToRect)
+    {
+        grid->UpdateScrollBars();
+    }
+
+    /// <summary>The wait cursor: shown while n is positive.</summary>
+    public static unsafe void __clrcall_old_DisplayWaitCursor(int n)
+    {
+        Cursor.Current = n > 0 ? Cursors.WaitCursor : Cursors.Default;
     }
 
     public static unsafe void awd(CGXGridCore* core) { CGXGridCore.State(core).ScrollTips = true; }

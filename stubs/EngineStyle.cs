@@ -301,6 +301,13 @@ internal partial class Module
         return CGXStyle.GetUserAttribute(style, id) != null ? 1 : 0;
     }
 
+    /// <summary>Marks a pen as set (b) or not: bit 21 of its first word, after the colour type.</summary>
+    public static unsafe CGXPen* __clrcall_old_SetPen(CGXPen* pen, int b)
+    {
+        *(int*)pen = *(int*)pen & ~(1 << 21) | (b != 0 ? 1 << 21 : 0);
+        return pen;
+    }
+
     public static unsafe void __clrcall_old_ResetBrush(CGXBrush* brush)
     {
         *brush = default(CGXBrush);

@@ -124,6 +124,32 @@ internal unsafe partial struct CGXGridCore
 		return y;
 	}
 
+	/// <summary>The width of the columns from nFromCol to nToCol as shown, added up no further than nAbortAt.</summary>
+	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt)
+	{
+		int width = 0;
+		for (uint c = nFromCol; c <= nToCol && width < nAbortAt; c++)
+			width += Zoomed(GetColWidth(c));
+		return width;
+	}
+
+	/// <summary>The height of the rows from nFromRow to nToRow as shown, added up no further than nAbortAt.</summary>
+	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt)
+	{
+		int height = 0;
+		for (uint r = nFromRow; r <= nToRow && height < nAbortAt; r++)
+			height += Zoomed(GetRowHeight(r));
+		return height;
+	}
+
+	/// <summary>Repaints a cell (the hint is for other views of the grid, of which the stand-in has none).</summary>
+	public void InvalidateRowCol(uint nRow, uint nCol, CObject* pHint)
+	{
+		CGXRange range;
+		Module.xp(&range, nRow, nCol, nRow, nCol);
+		Module.bfd(Self, &range);
+	}
+
 	public void CalcRectFromRowColEx(CRect* c, uint nRow, uint nCol)
 	{
 		CalcRectFromRowColEx(c, nRow, nCol, nRow, nCol);
@@ -429,6 +455,40 @@ internal partial class Module
             default:
                 return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
         }
+    }
+
+    public static unsafe CRect* ajd(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag)
+    {
+        grid->CalcRectFromRowColEx(result, nTopRow, nLeftCol, nBottomRow, nRightCol);
+        return result;
+    }
+
+    /// <summary>Repaints the cells of range, unless updates are locked.</summary>
+    public static unsafe void bfd(CGXGridCore* grid, CGXRange* range)
+    {
+        uint top, left, bottom, right;
+        CRect rc;
+        CGXRange.Cells(range, CGXGridCore.Ctrl(grid)->GetRowCount(), CGXGridCore.Ctrl(grid)->GetColCount(), out top, out left, out bottom, out right);
+        grid->CalcRectFromRowColEx(&rc, top, left, bottom, right);
+        Control control = CWnd.Control(grid->m_pGridWnd);
+        if (control != null && !CGXGridCore.State(grid).LockUpdate)
+            control.Invalidate(System.Drawing.Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom));
+    }
+
+    public static unsafe void bdz(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint)
+    {
+        grid->InvalidateRowCol(nRow, nCol, pHint);
+    }
+
+    /// <summary>The grid draws itself: directly (bfg) or through a bitmap (bei).</summary>
+    public static unsafe void bfg(CGXGridCore* grid, CDC* pDC)
+    {
+        grid->DrawGrid(pDC);
+    }
+
+    public static unsafe void bei(CGXGridCore* grid, CDC* pDC)
+    {
+        __clrcall_old_DoDoubleBuffer((CGXDLLCoreObj*)grid, pDC);
     }
 
     public static unsafe void __clrcall_CallDrawGridObj(CGXGridCore* core, CDC* pDC)

@@ -61,9 +61,12 @@ internal unsafe partial struct CRect
 	[FieldOffset(12)] public int bottom;
 }
 
+/// <summary>A size: cx, cy.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct CSize
 {
+	[FieldOffset(0)] public int cx;
+	[FieldOffset(4)] public int cy;
 }
 
 /// <summary>A rectangle: left, top, right, bottom.</summary>
@@ -473,7 +476,16 @@ internal partial class Module
         System.Media.SystemSounds.Beep.Play();
     }
 
-    public static unsafe void ShowScrollBar(int hWnd, int nBar, int bShow) { throw new NotImplementedException(); }
+    public static unsafe void ShowScrollBar(int hWnd, int nBar, int bShow)
+    {
+        // The scroll bars of a grid window are its own controls (stubs/EngineInput.cs): SB_HORZ 0, SB_VERT 1, SB_BOTH 3.
+        GridControl grid = System.Windows.Forms.Control.FromHandle((IntPtr)hWnd) as GridControl;
+        GridState st = grid != null ? CGXGridCore.State(&grid.MFCGrid->CGXGridCore) : null;
+        if (st != null && st.HScroll != null && nBar != 1)
+            st.HScroll.Visible = bShow != 0;
+        if (st != null && st.VScroll != null && nBar != 0)
+            st.VScroll.Visible = bShow != 0;
+    }
 
     public static unsafe int __clrcall_AttachHandle(CGdiObject* obj, void* h)
     {

@@ -85,6 +85,44 @@ internal unsafe partial struct std_CGXRange___Scalar_ptr_iterator_tag
 {
 }
 
+/// <summary>
+/// A deque as the grid's code reads it: +0 the map of blocks, +8 the map's size, +12 the place of the
+/// first element, +16 the count; a block holds 16 bytes of elements, or one larger element.
+/// </summary>
+internal static unsafe class Deque
+{
+    public static byte* At(void* dq, uint n, int size)
+    {
+        uint per = (uint)Math.Max(1, 16 / size), i = *(uint*)((byte*)dq + 12) + n;
+        return (byte*)(*(nint**)dq)[i / per % *(uint*)((byte*)dq + 8)] + i % per * size;
+    }
+
+    /// <summary>Makes room for one more element at the back and returns it.</summary>
+    public static byte* PushBack(void* dq, int size)
+    {
+        uint per = (uint)Math.Max(1, 16 / size), mapSize = *(uint*)((byte*)dq + 8), off = *(uint*)((byte*)dq + 12), count = *(uint*)((byte*)dq + 16);
+        if ((off + count) / per - off / per >= mapSize)
+        {
+            // All blocks are in use: the map doubles, each block keeping its place modulo the new size.
+            uint grown = Math.Max(8, mapSize * 2);
+            nint* map = (nint*)Marshal.AllocHGlobal((int)grown * sizeof(nint));
+            for (uint b = 0; b < grown; b++)
+                map[b] = 0;
+            for (uint b = off / per; b < off / per + mapSize; b++)
+                map[b % grown] = (*(nint**)dq)[b % mapSize];
+            if (mapSize > 0)
+                Marshal.FreeHGlobal((IntPtr)(*(nint**)dq));
+            *(nint**)dq = map;
+            *(uint*)((byte*)dq + 8) = mapSize = grown;
+        }
+        nint* block = *(nint**)dq + (off + count) / per % mapSize;
+        if (*block == 0)
+            *block = Marshal.AllocHGlobal((int)per * size);
+        *(uint*)((byte*)dq + 16) = count + 1;
+        return At(dq, count, size);
+    }
+}
+
 internal partial class Module
 {
     public static unsafe void __clrcall_CleanupVal(std.ContainerValA* c)
@@ -123,11 +161,20 @@ internal partial class Module
         return sign * n;
     }
 
-    public static unsafe uint* std_deque_back_uint_(std_deque_unsigned_int* dq) { throw new NotImplementedException(); }
+    public static unsafe uint* std_deque_back_uint_(std_deque_unsigned_int* dq)
+    {
+        return (uint*)Deque.At(dq, *(uint*)((byte*)dq + 16) - 1, sizeof(uint));
+    }
 
-    public static unsafe void std_deque_push_back_CGXRange_std_allocator_CGXRange__(std_deque_CGXRange__std_allocator_CGXRange__* dq, CGXRange* rg) { throw new NotImplementedException(); }
+    public static unsafe void std_deque_push_back_CGXRange_std_allocator_CGXRange__(std_deque_CGXRange__std_allocator_CGXRange__* dq, CGXRange* rg)
+    {
+        *(CGXRange*)Deque.PushBack(dq, sizeof(CGXRange)) = *rg;
+    }
 
-    public static unsafe uint* std_deque_back_unsigned_int_(std_deque_unsigned_int* dq) { throw new NotImplementedException(); }
+    public static unsafe uint* std_deque_back_unsigned_int_(std_deque_unsigned_int* dq)
+    {
+        return std_deque_back_uint_(dq);
+    }
 
     public static unsafe uint strlen(sbyte* s)
     {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Cyrodor.Grid;
 using Xunit;
 
@@ -8,7 +9,7 @@ namespace Cyrodor.Grid.Tests
 	public class HierarchyTests
 	{
 		/// <summary>A hierarchical grid that counts the child grids it makes, each with childRows rows.</summary>
-		private class ParentGrid : GridControl
+		private class ParentGrid : MessageGrid
 		{
 			public int Instantiated;
 			public int ChildRows = 3;
@@ -103,6 +104,32 @@ namespace Cyrodor.Grid.Tests
 				Assert.Null(grid.GetChildAt(2, false));
 				Assert.Null(grid.GetChildAt(3, false));
 				Assert.True(tall.IsDisposed && !grid.Controls.Contains(tall));
+			}
+		}
+
+		// Sorting by a header moves whole records: each record keeps its child row, its expanded
+		// state and its child grid.
+		[Fact]
+		public void SortingMovesRecordsWithTheirChildGrids()
+		{
+			var grid = new ParentGrid { RowCount = 4, ColCount = 2 };
+			using (new GridForm(grid))
+			{
+				for (int r = 1; r <= 4; r++)
+				{
+					grid.CurrentCell = grid[r, 1];
+					grid.Type("abdc".Substring(r - 1, 1));
+					grid.TransferCurrentCell();
+				}
+				grid.ExpandRow(3, true);
+				GridControl child = grid.GetChildAt(3, false);
+				grid.Param.EnableVerticalSorting = true;
+				grid.DoubleClick(0x0201, TopDrawn(grid)[new Point(1, 0)]);
+				Assert.Equal("abcd", string.Concat(Enumerable.Range(1, 4).Select(r => grid.GetValueRowCol(r, 1))));
+				Assert.Same(child, grid.GetChildAt(4, false));
+				Assert.Null(grid.GetChildAt(3, false));
+				Assert.Equal(TopDrawn(grid)[new Point(1, 4)].Bottom, child.Top);
+				Assert.True(child.Visible);
 			}
 		}
 
