@@ -37,7 +37,6 @@ return b->Managed.InvokeGetCurrentText();
 
 public static unsafe void aow(Cyrodor.Grid.MFCCellControl* b, ATL.d* str){
 IntPtr handlePtr;
-int textPtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
 GCHandle handle = (GCHandle)handlePtr;
@@ -45,8 +44,7 @@ Cyrodor.Grid.CellControl control = handle.Target as Cyrodor.Grid.CellControl;
 
 // The first word of the string object is read as a pointer to its UTF-16 characters, which are
 // copied into a new managed string.
-textPtr = *(int*)str;
-control.InvokeSetCurrentText(new string((char*)textPtr));
+control.InvokeSetCurrentText(new string(*(char**)str));
 }
 
 // CellControl.InvokeGetValue
@@ -692,12 +690,12 @@ return (uint**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(in
 
 public static unsafe void aty(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count;
-uint* numPtr = (uint*)_First;
+nint* numPtr = (nint*)_First;
 // Each of the _Count slots gets the value at _Val. A count of 0 writes nothing.
 if (0U<_Count) {
 count = _Count;
 do {
-*(int*)(numPtr) = *(int*)(_Val);
+*numPtr = *(nint*)(_Val);
 numPtr = numPtr+1;
 count = count-1U;
 }
@@ -712,11 +710,11 @@ return (CGXRange**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)
 
 public static unsafe void aua(CGXRange** _First, uint _Count, CGXRange** _Val, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count;
-uint* item = (uint*)_First;
+nint* item = (nint*)_First;
 if (0U<_Count) {
 count = _Count;
 do {
-*(int*)(item) = *(int*)(_Val);
+*item = *(nint*)(_Val);
 item = item+1;
 count = count-1U;
 }
@@ -731,11 +729,11 @@ return (uint**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(in
 
 public static unsafe void auc(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count;
-uint* numPtr = (uint*)_First;
+nint* numPtr = (nint*)_First;
 if (0U<_Count) {
 count = _Count;
 do {
-*(int*)(numPtr) = *(int*)(_Val);
+*numPtr = *(nint*)(_Val);
 numPtr = numPtr+1;
 count = count-1U;
 }
