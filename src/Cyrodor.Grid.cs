@@ -567,6 +567,67 @@ namespace Cyrodor.Grid
         set {previewing = value;}
         get {return previewing;}
       }
+
+      // While Previewing is true the document raises the grid's print preview events, otherwise its
+      // print events.
+      protected override void OnBeginPrint(PrintEventArgs e)
+      {
+        base.OnBeginPrint(e);
+        GridBeginPrintEventArgs args = new GridBeginPrintEventArgs();
+        if (previewing)
+          grid.InvokeGridBeginPrintPreview(args);
+        else
+          grid.InvokeGridBeginPrint(args);
+      }
+
+      /// <summary>
+      /// The first page wraps the job's Graphics as dcPrint and lays the grid out on pages of its
+      /// margin bounds; each page then draws the next one. A page handler that sets Cancel ends the
+      /// job after its page.
+      /// </summary>
+      protected override unsafe void OnPrintPage(PrintPageEventArgs e)
+      {
+        base.OnPrintPage(e);
+        if (dcPrint == null)
+        {
+          dcPrint = CDC.FromGraphics(e.Graphics);
+          printInfo = (CPrintInfo*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(CPrintInfo));
+          *printInfo = default(CPrintInfo);
+          printInfo->m_rectDraw.left = e.MarginBounds.Left;
+          printInfo->m_rectDraw.top = e.MarginBounds.Top;
+          printInfo->m_rectDraw.right = e.MarginBounds.Right;
+          printInfo->m_rectDraw.bottom = e.MarginBounds.Bottom;
+          Module.agr(grid.MFCGrid, dcPrint, printInfo);
+          pages = printInfo->m_nMaxPage;
+        }
+        CDC.Attach(dcPrint, e.Graphics);
+        printInfo->m_nCurPage++;
+        Module.ags(grid.MFCGrid, dcPrint, printInfo);
+        GridPrintPageEventArgs args = new GridPrintPageEventArgs((int)printInfo->m_nCurPage);
+        if (previewing)
+          grid.InvokeGridPrintPreviewPage(args);
+        else
+          grid.InvokeGridPrintPage(args);
+        e.HasMorePages = !args.Cancel && printInfo->m_nCurPage < pages;
+      }
+
+      protected override unsafe void OnEndPrint(PrintEventArgs e)
+      {
+        if (dcPrint != null)
+        {
+          Module.agt(grid.MFCGrid, dcPrint, printInfo);
+          CDC.Delete(dcPrint);
+          System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)printInfo);
+          dcPrint = null;
+          printInfo = null;
+        }
+        GridEndPrintEventArgs args = new GridEndPrintEventArgs();
+        if (previewing)
+          grid.InvokeGridEndPrintPreview(args);
+        else
+          grid.InvokeGridEndPrint(args);
+        base.OnEndPrint(e);
+      }
     }
 
     internal class GridPreviewPrintController : PreviewPrintController

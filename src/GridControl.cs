@@ -3250,6 +3250,24 @@ namespace Cyrodor.Grid
 			previewDialog.ShowDialog();
 			return true;
 		}
+
+		/// <summary>Provides the logic for the Print command: the print dialog, then the grid's pages on the chosen printer.</summary>
+		/// <returns>true if the grid was printed; false if the print dialog was cancelled.</returns>
+		/// <seealso cref="OnPrintPreview()" />
+		/// <exception cref="System.ObjectDisposedException"/>
+		[return: MarshalAs(UnmanagedType.I1)]
+		public virtual unsafe bool OnPrint()
+		{
+            if (m_pCtrl == null)
+                throw new System.ObjectDisposedException(typeof(GridControl).ToString());
+            // Like PrintPreview, the Print event cannot cancel printing.
+            if (Print != null)
+                Print(this, new EventArgs());
+			GridPreviewPrintDocument doc = new GridPreviewPrintDocument(this);
+			// Printed, not previewed: the document raises GridBeginPrint, GridPrintPage and GridEndPrint.
+			doc.Previewing = false;
+			return module.agx(m_pCtrl, doc);
+		}
 		#endregion
 
 		#region Store
@@ -4076,6 +4094,27 @@ namespace Cyrodor.Grid
 		{
 			if (this.GridEndPrintPreview != null)
 				this.GridEndPrintPreview(this,e);
+		}
+
+		/// <summary>Invoke protected event from the print document</summary>
+		internal void InvokeGridBeginPrint( GridBeginPrintEventArgs e)
+		{
+			if (this.GridBeginPrint != null)
+				this.GridBeginPrint(this,e);
+		}
+
+		/// <summary>Invoke protected event from the print document</summary>
+		internal void InvokeGridPrintPage( GridPrintPageEventArgs e)
+		{
+			if (this.GridPrintPage != null)
+				this.GridPrintPage(this,e);
+		}
+
+		/// <summary>Invoke protected event from the print document</summary>
+		internal void InvokeGridEndPrint( GridEndPrintEventArgs e)
+		{
+			if (this.GridEndPrint != null)
+				this.GridEndPrint(this,e);
 		}
 
         #region MFCGrid property

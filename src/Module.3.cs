@@ -211,8 +211,15 @@ internal partial class Module
     public static unsafe void aih(ActiveAppearance* grid, uint nLogRow, int bShow) { throw new NotImplementedException(); }
     public static unsafe void aiq(BasicGridUI* grid, CWnd* pNewWnd) { throw new NotImplementedException(); }
     public static unsafe void air(BasicGridUI* grid, CDC* pDC) { throw new NotImplementedException(); }
-    public static unsafe void ait(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-    public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    public static unsafe void ait(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo)
+    {
+        // The hierarchy layer prints the rows the core lays out; it has no pages of its own.
+        bfi((CGXGridCore*)grid, pDC, pInfo);
+    }
+    public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo)
+    {
+        bfo((CGXGridCore*)grid, pDC, pInfo);
+    }
     public static unsafe int ajb(BasicGridUI* grid, int direction, uint nCell) { throw new NotImplementedException(); }
     public static unsafe void ajf(ActiveAppearance* grid, CGXRange* range) { throw new NotImplementedException(); }
     public static unsafe CGXRange* ajg(ActiveAppearance* grid, uint nRow, uint nCol, CGXRange* range) { throw new NotImplementedException(); }
@@ -220,7 +227,10 @@ internal partial class Module
     public static unsafe int ajv(ActiveAppearance* grid, CGXRange* sortRange, CDWordArray* awRowIndex) { throw new NotImplementedException(); }
     public static unsafe void ajw(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { throw new NotImplementedException(); }
     public static unsafe void ajx(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { throw new NotImplementedException(); }
-    public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo)
+    {
+        bfj((CGXGridCore*)grid, pDC, pInfo);
+    }
     public static unsafe void akj(BasicGridUI* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
     public static unsafe int akk(ActiveAppearance* grid) { throw new NotImplementedException(); }
     public static unsafe void akc(ActiveAppearance* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) { throw new NotImplementedException(); }
@@ -285,5 +295,22 @@ internal partial class Module
     public static unsafe bool aat(MFCGridControl* ctrl, int nFromCol, int nToCol, bool bHide, RedrawFlags flags, CmdType ctCmd)
     {
         return ctrl->CGXGridCore.HideCols(MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nFromCol), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nToCol), bHide ? 1 : 0, null, (uint)flags, (int)ctCmd) != 0;
+    }
+    // GridPreviewPrintDocument.OnPrintPage, on the first page
+    public static unsafe void agr(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { alk((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    // GridPreviewPrintDocument.OnPrintPage
+    public static unsafe void ags(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { amf((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    // GridPreviewPrintDocument.OnEndPrint
+    public static unsafe void agt(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { all((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    // GridControl.OnPrint: the print dialog over the grid, then the document is printed unless it was cancelled.
+    public static unsafe bool agx(MFCGridControl* ctrl, System.Drawing.Printing.PrintDocument doc)
+    {
+        GridPrintingDialog* dlg = GridPrintingDialog.Create((CWnd*)ctrl, doc.PrinterSettings);
+        int result = apg(dlg);
+        GridPrintingDialog.Free(dlg);
+        if (result != 1)
+            return false;
+        doc.Print();
+        return true;
     }
 }

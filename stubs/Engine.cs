@@ -139,8 +139,6 @@ internal static unsafe class Engine
 
 internal partial class Module
 {
-    public static unsafe void axh(CGXGridCore* core, int bSet, int arg2) { throw new NotImplementedException(); }
-
     public static unsafe int axt(CGXGridCore* core) { throw new NotImplementedException(); }
 
     public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow) { throw new NotImplementedException(); }
@@ -257,10 +255,6 @@ internal partial class Module
 
     public static unsafe void bfg(CGXGridCore* grid, CDC* pDC) { throw new NotImplementedException(); }
 
-    public static unsafe void bfi(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-
-    public static unsafe void bfo(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-
     public static unsafe int bdy(CGXGridCore* grid, int direction, uint nCell) { throw new NotImplementedException(); }
 
     public static unsafe void bfh(CGXGridCore* grid, ushort* lpszFind) { throw new NotImplementedException(); }
@@ -290,8 +284,6 @@ internal partial class Module
     public static unsafe void bcl(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd) { throw new NotImplementedException(); }
 
     public static unsafe void beg(CGXGridCore* grid) { throw new NotImplementedException(); }
-
-    public static unsafe void bfj(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
 
     public static unsafe void bee(CGXGridCore* grid, int mode, int bClientToRect) { throw new NotImplementedException(); }
 

@@ -28,6 +28,8 @@ internal sealed unsafe class GridState
 	public int TopRow = 1, LeftCol = 1;
 	public int FloatCellsMode, MergeCellsMode;
 	public readonly uint[] ScrollBarMode = new uint[2];
+	public bool PrintGridLines, Printing;
+	public List<uint> PrintRows, PrintCols;
 
 	public static long Key(uint nRow, uint nCol)
 	{

@@ -210,9 +210,11 @@ internal unsafe partial struct CGXGridCore
 		using (Pen pen = new Pen(header ? SystemColors.ControlDark : Color.Silver))
 		{
 			pen.DashStyle = (System.Drawing.Drawing2D.DashStyle)Math.Min((int)m_pParam->m_nGridLineStyle, 4);
-			if (prop->m_bDisplayVertLines != 0 || header)
+			// Printed pages show grid lines only as SetGridRect asks.
+			GridState st = State(Self);
+			if (st.Printing ? st.PrintGridLines : prop->m_bDisplayVertLines != 0 || header)
 				g.DrawLine(pen, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
-			if (prop->m_bDisplayHorzLines != 0 || header)
+			if (st.Printing ? st.PrintGridLines : prop->m_bDisplayHorzLines != 0 || header)
 				g.DrawLine(pen, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
 		}
 	}

@@ -36,6 +36,13 @@ internal unsafe partial struct CDC
 		return (System.Drawing.Graphics)GCHandle.FromIntPtr((IntPtr)dc->m_hDC).Target;
 	}
 
+	/// <summary>Points the device context at another Graphics, as CDC::Attach does with another handle.</summary>
+	public static void Attach(CDC* dc, System.Drawing.Graphics g)
+	{
+		GCHandle h = GCHandle.FromIntPtr((IntPtr)dc->m_hDC);
+		h.Target = g;
+	}
+
 	public static void Delete(CDC* dc)
 	{
 		GCHandle.FromIntPtr((IntPtr)dc->m_hDC).Free();
@@ -111,14 +118,30 @@ internal unsafe partial struct CObject
 {
 }
 
-[StructLayout(LayoutKind.Explicit, Size = 8)]
+/// <summary>A print job's state: the page being printed (from 1), the number of pages and the page's drawing rectangle.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 24)]
 internal unsafe partial struct CPrintInfo
 {
+	[FieldOffset(0)] public uint m_nCurPage;
+	[FieldOffset(4)] public uint m_nMaxPage;
+	[FieldOffset(8)] public CRect m_rectDraw;
 }
 
-[StructLayout(LayoutKind.Explicit, Size = 8)]
+/// <summary>A dialog: the window at +0, +40 its parent, +48 its help ID, +52 the GCHandle of the Windows Forms dialog that stands for it.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 56)]
 internal unsafe partial struct CDialog
 {
+	[FieldOffset(0)] public CWnd CWnd;
+	[FieldOffset(40)] public CWnd* m_pParentWnd;
+	[FieldOffset(48)] public int m_nIDHelp;
+	[FieldOffset(52)] public int m_hDialog;
+}
+
+/// <summary>The state of a module: +16 the help ID its dialogs take (none here).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+internal unsafe partial struct AFX_MODULE_STATE
+{
+	[FieldOffset(16)] public int m_nHelpID;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -197,17 +220,33 @@ internal static unsafe class Mfc
 	public static CWinApp* App;
 	public static CWinApp* ExtensionModule;
 	public static bool CommonControls;
+	public static readonly AFX_MODULE_STATE* ModuleState = Engine.Alloc<AFX_MODULE_STATE>();
 }
 
 internal partial class Module
 {
-    public static unsafe void* AfxGetModuleState() { throw new NotImplementedException(); }
+    public static unsafe void* AfxGetModuleState()
+    {
+        return Mfc.ModuleState;
+    }
 
-    public static unsafe void CDialog_SetHelpID(CWnd* wnd, int id) { throw new NotImplementedException(); }
+    public static unsafe void CDialog_SetHelpID(CWnd* wnd, int id)
+    {
+        ((CDialog*)wnd)->m_nIDHelp = id;
+    }
 
-    public static unsafe void CWnd_BeginModalState(CWnd* wnd, int arg) { throw new NotImplementedException(); }
+    public static unsafe void CWnd_BeginModalState(CWnd* wnd, int arg)
+    {
+        // Only a frame window disables its windows for a modal state; for any other window, as for
+        // the dialog here, the call does nothing.
+    }
 
-    public static unsafe int CDialog_DoModal(CDialog* dlg) { throw new NotImplementedException(); }
+    /// <summary>Shows the dialog's Windows Forms stand-in modally over its parent: IDOK (1) or IDCANCEL (2).</summary>
+    public static unsafe int CDialog_DoModal(CDialog* dlg)
+    {
+        System.Windows.Forms.CommonDialog form = (System.Windows.Forms.CommonDialog)GCHandle.FromIntPtr((IntPtr)dlg->m_hDialog).Target;
+        return form.ShowDialog(CWnd.Control(dlg->m_pParentWnd)) == System.Windows.Forms.DialogResult.OK ? 1 : 2;
+    }
 
     public static unsafe void SendMessageW(int hWnd, uint msg, uint wParam, int lParam) { throw new NotImplementedException(); }
 
