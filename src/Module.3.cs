@@ -454,8 +454,9 @@ internal partial class Module
     }
     public static unsafe void aiq(BasicGridUI* grid, CWnd* pNewWnd) { beh((CGXGridCore*)grid, pNewWnd); }
     public static unsafe void air(BasicGridUI* grid, CDC* pDC) { bfg((CGXGridCore*)grid, pDC); }
-    public static unsafe void ait(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-    public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    // The hierarchy layer prints the rows the core lays out; it has no pages of its own.
+    public static unsafe void ait(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { bfi((CGXGridCore*)grid, pDC, pInfo); }
+    public static unsafe void aiv(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { bfo((CGXGridCore*)grid, pDC, pInfo); }
     public static unsafe int ajb(BasicGridUI* grid, int direction, uint nCell)
     {
         // A record takes two rows, so a step of n records up or down is 2n rows.
@@ -505,7 +506,7 @@ internal partial class Module
     }
     public static unsafe void ajw(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { bfb((CGXGridCore*)grid, nFromCol, nToCol, anOldWidths, flags, bCreateHint); }
     public static unsafe void ajx(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { bez((CGXGridCore*)grid, nCol, nCount, flags, bCreateHint); }
-    public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
+    public static unsafe void aki(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { bfj((CGXGridCore*)grid, pDC, pInfo); }
     public static unsafe void akj(BasicGridUI* grid, int mode, int bClientToRect) { bee((CGXGridCore*)grid, mode, bClientToRect); }
     public static unsafe int akk(ActiveAppearance* grid)
     {
@@ -639,5 +640,22 @@ internal partial class Module
         nRow = (int)MFCGridControl.AbsToClientRow(ctrl->m_bShowHierarchy, r);
         nCol = (int)MFCGridControl.AbsToClientCol(ctrl->m_bShowHierarchy, c);
         return b;
+    }
+    // GridPreviewPrintDocument.OnPrintPage, on the first page
+    public static unsafe void agr(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { alk((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    // GridPreviewPrintDocument.OnPrintPage
+    public static unsafe void ags(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { amf((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    // GridPreviewPrintDocument.OnEndPrint
+    public static unsafe void agt(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { all((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    // GridControl.OnPrint: the print dialog over the grid, then the document is printed unless it was cancelled.
+    public static unsafe bool agz(MFCGridControl* ctrl, System.Drawing.Printing.PrintDocument doc)
+    {
+        GridPrintingDialog* dlg = GridPrintingDialog.Create((CWnd*)ctrl, doc.PrinterSettings);
+        int result = apg(dlg);
+        GridPrintingDialog.Free(dlg);
+        if (result != 1)
+            return false;
+        doc.Print();
+        return true;
     }
 }

@@ -104,7 +104,6 @@ internal static unsafe class Engine
 
 internal partial class Module
 {
-    public static unsafe void axh(CGXGridCore* core, int bSet, int arg2) { throw new NotImplementedException(); }
 
     public static unsafe void avz(CGXGridCore* core, int bEnable)
     {
@@ -124,11 +123,6 @@ internal partial class Module
         GCHandle.FromIntPtr((IntPtr)ptr).Free();
     }
 
-    public static unsafe void bfi(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-
-    public static unsafe void bfo(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
-
-    public static unsafe void bfj(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo) { throw new NotImplementedException(); }
 
     internal static int _gxnPatternCount;
 }

@@ -32,6 +32,8 @@ internal sealed unsafe partial class GridState
 	public readonly uint[] ScrollBarMode = new uint[2];
 	public readonly List<GridSnapshot> UndoStack = new List<GridSnapshot>();
 	public readonly List<GridSnapshot> RedoStack = new List<GridSnapshot>();
+	public bool PrintGridLines, Printing;
+	public List<uint> PrintRows, PrintCols;
 
 	public static long Key(uint nRow, uint nCol)
 	{
