@@ -97,6 +97,8 @@ internal unsafe partial struct CGXGridCore
 		switch (message - 0x0201 - button * 3)
 		{
 			case 0:
+				// A button pressed on the grid activates it: its window takes the focus.
+				ctrl->OnGridActivate();
 				st.PressedRow = nRow;
 				st.PressedCol = nCol;
 				st.PressedButton = button;

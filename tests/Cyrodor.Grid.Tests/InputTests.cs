@@ -12,7 +12,7 @@ namespace Cyrodor.Grid.Tests
 	{
 		const int WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207, WM_VSCROLL = 0x0115;
 
-		// J16: a click on a cell is hit and clicked there and makes it current; double-clicks and
+		// J16: a click on a cell is hit and clicked there and makes it current and the grid focused; double-clicks and
 		// the other buttons raise their own events; a handler that takes the click stops the move.
 		[Fact]
 		public void MouseOnCells()
@@ -34,6 +34,7 @@ namespace Cyrodor.Grid.Tests
 				Point centre = new Point(c23.Left + c23.Width / 2, c23.Top + c23.Height / 2);
 				Assert.Equal(new[] { "lhit 2,3 " + centre, "lclick 2,3" }, log);
 				Assert.True(grid.IsCurrentCell(2, 3));
+				Assert.True(grid.Focused);
 				log.Clear();
 				grid.DoubleClick(WM_LBUTTONDOWN, c23);
 				grid.Click(WM_RBUTTONDOWN, cells[new Point(1, 4)]);
