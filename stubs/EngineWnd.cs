@@ -368,13 +368,13 @@ internal unsafe partial struct CGXGridCore
 					ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior)), ColorTranslator.FromWin32((int)Module.up(&style->m_brInterior))))
 				g.FillRectangle(b, rect);
 		GridState st = State(Self);
-		// The headers of the current cell's row and column show pressed, as far as they are marked.
-		bool marked = st.HasCurrent && (nRow == 0 && nCol == st.CurCol && prop->m_bMarkColHeader != 0 || nCol == 0 && nRow == st.CurRow && prop->m_bMarkRowHeader != 0);
+		// On screen the headers of the current cell's row and column show pressed, as far as they are marked.
+		bool marked = !st.Printing && st.HasCurrent && (nRow == 0 && nCol == st.CurCol && prop->m_bMarkColHeader != 0 || nCol == 0 && nRow == st.CurRow && prop->m_bMarkRowHeader != 0);
 		if (marked)
 			g.FillRectangle(SystemBrushes.ControlDark, rect);
 		if (header && prop->m_b3dButtons != 0)
 			ControlPaint.DrawBorder3D(g, rect, marked ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
-		bool current = st.HasCurrent && st.CurRow == nRow && st.CurCol == nCol, selected = !current && IsSelected(nRow, nCol);
+		bool current = !st.Printing && st.HasCurrent && st.CurRow == nRow && st.CurCol == nCol, selected = !st.Printing && !current && IsSelected(nRow, nCol);
 		if (selected)
 			g.FillRectangle(SystemBrushes.Highlight, rect);
 		// A cell with a custom control shows the control's text for its value; the current one shows the control over it.

@@ -27,7 +27,7 @@ namespace GridExample
 			grid.MergeCells = MergeCellsMode.EvalOnDisplay;
 			grid.FloatCells = FloatCellsMode.EvalOnDisplay;
 			form.Controls.Add(grid);
-			// Ctrl+F finds and Ctrl+H replaces; a double-click on a column header sorts by it.
+			// Ctrl+F finds, Ctrl+H replaces and Ctrl+P previews the printed pages; a double-click on a column header sorts by it.
 			form.KeyPreview = true;
 			form.KeyDown += (s, e) =>
 			{
@@ -35,6 +35,8 @@ namespace GridExample
 					grid.OnFind();
 				if (e.Control && e.KeyCode == Keys.H)
 					grid.OnReplace();
+				if (e.Control && e.KeyCode == Keys.P)
+					grid.OnPrintPreview();
 			};
 			((ISupportInitialize) grid).EndInit();
 			// A hierarchical grid under it: its row 1 expanded shows a child grid.
