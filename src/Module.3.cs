@@ -558,6 +558,12 @@ internal partial class Module
     {
         Cyrodor.Grid._marshal.CGXRange rg;
         Module.op_Assign(&rg, range);
+        // The range's client rows and columns stand where GetValueRowCol reads them.
+        int* r = (int*)&rg;
+        r[1] = (int)MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)r[1]);
+        r[3] = (int)MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)r[3]);
+        r[2] = (int)MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)r[2]);
+        r[4] = (int)MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)r[4]);
         return ctrl->CGXGridCore.SetStyleRange((CGXRange*)&rg, style, (int)mt, nType, (uint)flags) != 0;
     }
     // GridControl.SetColWidth

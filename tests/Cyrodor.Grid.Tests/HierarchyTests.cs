@@ -134,7 +134,8 @@ namespace Cyrodor.Grid.Tests
 		}
 
 		// The engine holds 2n+2 rows and n+2 columns while the counts read n; the map converts
-		// logical and physical rows and columns both ways while it is enabled. A plain grid has no
+		// logical and physical rows and columns both ways while it is enabled, and a value set at a
+		// logical cell reads back there. A plain grid has no
 		// mapping and expands no row.
 		[Fact]
 		public void CountsAndMapsOfTheHierarchyLayout()
@@ -152,6 +153,8 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal(3, grid.HgMap.PtoL.Row(8));
 				Assert.Equal(5, grid.HgMap.LtoP.Col(4));
 				Assert.Equal(4, grid.HgMap.PtoL.Col(5));
+				grid.SetValueRange(Range.Cell(2, 3), new Style { Value = "v" });
+				Assert.Equal("v", grid.GetValueRowCol(2, 3));
 				grid.HgMap.Enable(false);
 				Assert.Equal(3, grid.HgMap.LtoP.Row(3));
 			}
