@@ -399,7 +399,19 @@ internal unsafe partial struct CGXGridCore
 				if (!style->Includes(6) || (style->m_nBools >> 6 & 1) == 0)
 					sf.FormatFlags |= StringFormatFlags.NoWrap;
 				Rectangle inner = Rectangle.Inflate(rect, -2, -1);
-				g.DrawString(text, zoomed, fore, inner, sf);
+				if (!st.Printing)
+					g.DrawString(text, zoomed, fore, inner, sf);
+				else
+					// Mono's printer Graphics places text in points and drops text clipped to a rectangle: pages
+					// draw it as a shape, in hundredths of an inch, cut to the cell.
+					using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
+					{
+						path.AddString(text, zoomed.FontFamily, (int)zoomed.Style, zoomed.SizeInPoints * 100 / 72, inner, sf);
+						System.Drawing.Drawing2D.GraphicsState saved = g.Save();
+						g.SetClip(inner);
+						g.FillPath(fore, path);
+						g.Restore(saved);
+					}
 			}
 		}
 		using (Pen pen = new Pen(header ? SystemColors.ControlDark : Color.Silver))
