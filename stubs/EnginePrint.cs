@@ -8,23 +8,18 @@ using Cyrodor.Grid;
 
 internal unsafe partial struct CGXGridCore
 {
-	private int PrintSize(uint i, bool bRows)
-	{
-		return Zoomed(bRows ? GetRowHeight(i) : GetColWidth(i));
-	}
-
 	/// <summary>The first row (or column) of each page: as many follow the header as fit into nExtent, at least one.</summary>
 	private List<uint> PageStarts(uint nCount, bool bRows, int nExtent)
 	{
 		List<uint> starts = new List<uint> { 1 };
-		int used = PrintSize(0, bRows);
+		int used = ZoomedSize(0, bRows);
 		for (uint i = 1; i <= nCount; i++)
 		{
-			int n = PrintSize(i, bRows);
+			int n = ZoomedSize(i, bRows);
 			if (used + n > nExtent && i > starts[starts.Count - 1])
 			{
 				starts.Add(i);
-				used = PrintSize(0, bRows);
+				used = ZoomedSize(0, bRows);
 			}
 			used += n;
 		}
@@ -65,11 +60,11 @@ internal unsafe partial struct CGXGridCore
 				CRect rc;
 				rc.right = pInfo->m_rectDraw.left;
 				rc.top = y;
-				rc.bottom = y += PrintSize(r, true);
+				rc.bottom = y += ZoomedSize(r, true);
 				foreach (uint c in cols)
 				{
 					rc.left = rc.right;
-					rc.right += PrintSize(c, false);
+					rc.right += ZoomedSize(c, false);
 					if (rc.right <= rc.left || rc.bottom <= rc.top)
 						continue;
 					ComposeStyleRowCol(r, c, style);

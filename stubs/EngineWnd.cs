@@ -62,84 +62,81 @@ internal unsafe partial struct CGXGridCore
 		return n * State(Self).Zoom / 100;
 	}
 
-	/// <summary>The columns shown from the left: the row header, the frozen columns, then from LeftCol on.</summary>
-	public List<uint> VisibleCols(int nWidth)
+	/// <summary>The height of row i (bRows) or the width of column i, as shown.</summary>
+	public int ZoomedSize(uint i, bool bRows)
+	{
+		return Zoomed(bRows ? GetRowHeight(i) : GetColWidth(i));
+	}
+
+	/// <summary>The rows (bRows) or columns shown from the top or left: the header, the frozen ones, then from TopRow or LeftCol on.</summary>
+	private List<uint> Visible(int nExtent, bool bRows)
 	{
 		GridState st = State(Self);
-		uint count = Ctrl(Self)->GetColCount();
-		List<uint> cols = new List<uint>();
-		int x = 0;
-		for (uint c = 0; c <= count && x < nWidth; c = c == (uint)m_nFrozenCols ? Math.Max(c + 1, (uint)st.LeftCol) : c + 1)
+		uint count = bRows ? Ctrl(Self)->GetRowCount() : Ctrl(Self)->GetColCount(), frozen = (uint)(bRows ? m_nFrozenRows : m_nFrozenCols);
+		List<uint> shown = new List<uint>();
+		int at = 0;
+		for (uint i = 0; i <= count && at < nExtent; i = i == frozen ? Math.Max(i + 1, (uint)(bRows ? st.TopRow : st.LeftCol)) : i + 1)
 		{
-			cols.Add(c);
-			x += Zoomed(GetColWidth(c));
+			shown.Add(i);
+			at += ZoomedSize(i, bRows);
 		}
-		return cols;
+		return shown;
+	}
+
+	public List<uint> VisibleCols(int nWidth)
+	{
+		return Visible(nWidth, false);
 	}
 
 	public List<uint> VisibleRows(int nHeight)
 	{
-		GridState st = State(Self);
-		uint count = Ctrl(Self)->GetRowCount();
-		List<uint> rows = new List<uint>();
-		int y = 0;
-		for (uint r = 0; r <= count && y < nHeight; r = r == (uint)m_nFrozenRows ? Math.Max(r + 1, (uint)st.TopRow) : r + 1)
-		{
-			rows.Add(r);
-			y += Zoomed(GetRowHeight(r));
-		}
-		return rows;
+		return Visible(nHeight, true);
 	}
 
-	/// <summary>The left edge of a column in the window; columns scrolled out to the left lie before the frozen ones.</summary>
-	public int ColToX(uint nCol)
+	/// <summary>The top edge of a row (bRows) or the left edge of a column in the window; those scrolled out lie before the frozen ones.</summary>
+	private int Offset(uint n, bool bRows)
 	{
 		GridState st = State(Self);
-		int x = 0;
-		uint scrolled = (uint)st.LeftCol;
-		for (uint c = 0; c < nCol && c <= m_nFrozenCols; c++)
-			x += Zoomed(GetColWidth(c));
-		if (nCol <= m_nFrozenCols)
-			return x;
-		for (uint c = scrolled; c < nCol; c++)
-			x += Zoomed(GetColWidth(c));
-		for (uint c = nCol; c < scrolled; c++)
-			x -= Zoomed(GetColWidth(c));
-		return x;
+		uint frozen = (uint)(bRows ? m_nFrozenRows : m_nFrozenCols), scrolled = (uint)(bRows ? st.TopRow : st.LeftCol);
+		int at = 0;
+		for (uint i = 0; i < n && i <= frozen; i++)
+			at += ZoomedSize(i, bRows);
+		if (n <= frozen)
+			return at;
+		for (uint i = scrolled; i < n; i++)
+			at += ZoomedSize(i, bRows);
+		for (uint i = n; i < scrolled; i++)
+			at -= ZoomedSize(i, bRows);
+		return at;
+	}
+
+	public int ColToX(uint nCol)
+	{
+		return Offset(nCol, false);
 	}
 
 	public int RowToY(uint nRow)
 	{
-		GridState st = State(Self);
-		int y = 0;
-		uint scrolled = (uint)st.TopRow;
-		for (uint r = 0; r < nRow && r <= m_nFrozenRows; r++)
-			y += Zoomed(GetRowHeight(r));
-		if (nRow <= m_nFrozenRows)
-			return y;
-		for (uint r = scrolled; r < nRow; r++)
-			y += Zoomed(GetRowHeight(r));
-		for (uint r = nRow; r < scrolled; r++)
-			y -= Zoomed(GetRowHeight(r));
-		return y;
+		return Offset(nRow, true);
 	}
 
-	/// <summary>The width of the columns from nFromCol to nToCol as shown, added up no further than nAbortAt.</summary>
+	/// <summary>The size of the rows (bRows) or columns from nFrom to nTo as shown, added up no further than nAbortAt.</summary>
+	private int Extent(uint nFrom, uint nTo, int nAbortAt, bool bRows)
+	{
+		int size = 0;
+		for (uint i = nFrom; i <= nTo && size < nAbortAt; i++)
+			size += ZoomedSize(i, bRows);
+		return size;
+	}
+
 	public int EnlargeCellRangeEx(uint nFromCol, uint nToCol, int nAbortAt)
 	{
-		int width = 0;
-		for (uint c = nFromCol; c <= nToCol && width < nAbortAt; c++)
-			width += Zoomed(GetColWidth(c));
-		return width;
+		return Extent(nFromCol, nToCol, nAbortAt, false);
 	}
 
-	/// <summary>The height of the rows from nFromRow to nToRow as shown, added up no further than nAbortAt.</summary>
 	public int EnlargeCellRangeRowsEx(uint nFromRow, uint nToRow, int nAbortAt)
 	{
-		int height = 0;
-		for (uint r = nFromRow; r <= nToRow && height < nAbortAt; r++)
-			height += Zoomed(GetRowHeight(r));
-		return height;
+		return Extent(nFromRow, nToRow, nAbortAt, true);
 	}
 
 	/// <summary>Repaints a cell (the hint is for other views of the grid, of which the stand-in has none).</summary>
