@@ -5204,33 +5204,26 @@ namespace Cyrodor.Grid
 		}
 
 		/// <summary>Returns the selected cols; with bRangeColsOnly only whole selected cols, and with bCanUseCurrentCell the current cell's when nothing is selected.</summary>
-		public unsafe Array GetSelectedCols([MarshalAs(UnmanagedType.I1)] bool bRangeColsOnly, [MarshalAs(UnmanagedType.I1)] bool bCanUseCurrentCell)
+		public Array GetSelectedCols([MarshalAs(UnmanagedType.I1)] bool bRangeColsOnly, [MarshalAs(UnmanagedType.I1)] bool bCanUseCurrentCell)
 		{
-			if (m_pCtrl == null)
-				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			CDWordArray* a = CDWordArray.Create();
-			try
-			{
-				int[] result = new int[module.acj(m_pCtrl, a, bRangeColsOnly, bCanUseCurrentCell)];
-				for (int i = 0; i < result.Length; i++)
-					result[i] = (int)*module.__clrcall_old_GetAtGrow(a, i);
-				return result;
-			}
-			finally
-			{
-				CDWordArray.Destroy(a);
-			}
+			return GetSelected(false, bRangeColsOnly, bCanUseCurrentCell);
 		}
 
 		/// <summary>Returns the selected rows; with bRangeRowsOnly only whole selected rows, and with bCanUseCurrentCell the current cell's when nothing is selected.</summary>
-		public unsafe Array GetSelectedRows([MarshalAs(UnmanagedType.I1)] bool bRangeRowsOnly, [MarshalAs(UnmanagedType.I1)] bool bCanUseCurrentCell)
+		public Array GetSelectedRows([MarshalAs(UnmanagedType.I1)] bool bRangeRowsOnly, [MarshalAs(UnmanagedType.I1)] bool bCanUseCurrentCell)
+		{
+			return GetSelected(true, bRangeRowsOnly, bCanUseCurrentCell);
+		}
+
+		/// <summary>The selected rows (bRows) or cols, as GetSelectedRows and GetSelectedCols return them.</summary>
+		private unsafe int[] GetSelected(bool bRows, bool bRangeOnly, bool bCanUseCurrentCell)
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			CDWordArray* a = CDWordArray.Create();
 			try
 			{
-				int[] result = new int[module.aci(m_pCtrl, a, bRangeRowsOnly, bCanUseCurrentCell)];
+				int[] result = new int[bRows ? module.aci(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell) : module.acj(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell)];
 				for (int i = 0; i < result.Length; i++)
 					result[i] = (int)*module.__clrcall_old_GetAtGrow(a, i);
 				return result;
