@@ -108,16 +108,16 @@ namespace Cyrodor.Grid
 
 #endregion fields
 
-		/// <summary>
-		/// Creates the grid with its native side: the MFCGridControl, which holds a GCHandle to
-		/// this control, and the managed wrappers of its parameters, features and hierarchy map.
-		/// </summary>
 		/// <summary>Sets the process up for the grid once, before any grid or static method is used.</summary>
 		static GridControl()
 		{
 			COGCtrlApp.InitInstance();
 		}
 
+		/// <summary>
+		/// Creates the grid with its native side: the MFCGridControl, which holds a GCHandle to
+		/// this control, and the managed wrappers of its parameters, features and hierarchy map.
+		/// </summary>
 		public unsafe GridControl()
 		{
 			MFCGridControl* p = (MFCGridControl*) MFCGridControl.Alloc();
