@@ -16,6 +16,9 @@ namespace Cyrodor.Grid
 			cgxStyle_ = cgxStyle;
 			m_bDisposed = false;
 			m_bOwner = false;
+			// The finalizer only frees a style this object owns, so a wrapper, made per cell while
+			// painting, stays off the finalization queue.
+			GC.SuppressFinalize(this);
 		}
 
 		public virtual void Dispose()
