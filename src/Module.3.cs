@@ -24,22 +24,31 @@ internal partial class Module
     {
         return ctrl->GetValueRowCol(nRow, nCol);
     }
-    public static unsafe bool abj(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags, CmdType ctCmd)
+    /// <summary>A range of client rows and columns, marshalled and placed at the engine's absolute rows and columns.</summary>
+    private static unsafe Cyrodor.Grid._marshal.CGXRange AbsRange(MFCGridControl* ctrl, Range range)
     {
         Cyrodor.Grid._marshal.CGXRange rg;
         Module.op_Assign(&rg, range);
+        int* r = (int*)&rg;
+        r[1] = (int)MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)r[1]);
+        r[3] = (int)MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)r[3]);
+        r[2] = (int)MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)r[2]);
+        r[4] = (int)MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)r[4]);
+        return rg;
+    }
+    public static unsafe bool abj(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags, CmdType ctCmd)
+    {
+        Cyrodor.Grid._marshal.CGXRange rg = AbsRange(ctrl, range);
         return ctrl->CGXGridCore.MoveCells((CGXRange*)&rg, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)flags, (int)ctCmd) != 0;
     }
     public static unsafe bool abl(MFCGridControl* ctrl, Range range, int nRow, int nCol, RedrawFlags flags)
     {
-        Cyrodor.Grid._marshal.CGXRange rg;
-        Module.op_Assign(&rg, range);
+        Cyrodor.Grid._marshal.CGXRange rg = AbsRange(ctrl, range);
         return ctrl->CGXGridCore.CopyCells((CGXRange*)&rg, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)nRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)nCol), (uint)flags) != 0;
     }
     public static unsafe void abn(MFCGridControl* ctrl, Range range, bool bSelect, bool bUpdate)
     {
-        Cyrodor.Grid._marshal.CGXRange rg;
-        Module.op_Assign(&rg, range);
+        Cyrodor.Grid._marshal.CGXRange rg = AbsRange(ctrl, range);
         ctrl->CGXGridCore.SelectRange((CGXRange*)&rg, bSelect ? 1 : 0, bUpdate ? 1 : 0);
     }
     public static unsafe int abp(MFCGridControl* ctrl, int nCol)
@@ -52,14 +61,12 @@ internal partial class Module
     }
     public static unsafe bool abt(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags)
     {
-        Cyrodor.Grid._marshal.CGXRange rg;
-        Module.op_Assign(&rg, range);
+        Cyrodor.Grid._marshal.CGXRange rg = AbsRange(ctrl, range);
         return ctrl->CGXGridCore.ResizeRowHeightsToFit((CGXRange*)&rg, bResizeCoveredCells ? 1 : 0, (uint)flags) != 0;
     }
     public static unsafe bool abv(MFCGridControl* ctrl, Range range, bool bResizeCoveredCells, RedrawFlags flags)
     {
-        Cyrodor.Grid._marshal.CGXRange rg;
-        Module.op_Assign(&rg, range);
+        Cyrodor.Grid._marshal.CGXRange rg = AbsRange(ctrl, range);
         return ctrl->CGXGridCore.ResizeColWidthsToFit((CGXRange*)&rg, bResizeCoveredCells ? 1 : 0, (uint)flags) != 0;
     }
     public static unsafe bool abx(MFCGridControl* ctrl, int nRow, int nCol, int nToRow, int nToCol, RedrawFlags flags, CmdType ctCmd)
@@ -101,7 +108,7 @@ internal partial class Module
     }
     public static unsafe bool ach(MFCGridControl* ctrl, bool bSelect, int dwSelectRow, int dwSelectCol, int dwOldRow, int dwOldCol)
     {
-        return ctrl->CGXGridCore.CanSelectCurrentCell(bSelect ? 1 : 0, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)dwSelectRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)dwSelectCol), (uint)dwOldRow, (uint)dwOldCol) != 0;
+        return ctrl->CGXGridCore.CanSelectCurrentCell(bSelect ? 1 : 0, MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)dwSelectRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)dwSelectCol), MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)dwOldRow), MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)dwOldCol)) != 0;
     }
     public static unsafe int agk(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bFloatCell)
     {
@@ -556,14 +563,7 @@ internal partial class Module
     // GridControl.SetValueRange
     public static unsafe bool abw(MFCGridControl* ctrl, Range range, CGXStyle* style, CellModifyType mt, int nType, RedrawFlags flags)
     {
-        Cyrodor.Grid._marshal.CGXRange rg;
-        Module.op_Assign(&rg, range);
-        // The range's client rows and columns stand where GetValueRowCol reads them.
-        int* r = (int*)&rg;
-        r[1] = (int)MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)r[1]);
-        r[3] = (int)MFCGridControl.ClientToAbsRow(ctrl->m_bShowHierarchy, (uint)r[3]);
-        r[2] = (int)MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)r[2]);
-        r[4] = (int)MFCGridControl.ClientToAbsCol(ctrl->m_bShowHierarchy, (uint)r[4]);
+        Cyrodor.Grid._marshal.CGXRange rg = AbsRange(ctrl, range);
         return ctrl->CGXGridCore.SetStyleRange((CGXRange*)&rg, style, (int)mt, nType, (uint)flags) != 0;
     }
     // GridControl.SetColWidth
