@@ -61,13 +61,20 @@ internal unsafe partial struct CGXGridCore
 			Record((int)CmdType.Do);
 			for (uint r = 1; r <= ctrl->GetRowCount(); r++)
 				for (uint c = 1; c <= ctrl->GetColCount(); c++)
-					if (Value(r, c).Contains(find) && CanEdit(r, c) != 0)
-						StoreValue(r, c, Value(r, c).Replace(find, replace), false);
+				{
+					string value = Value(r, c);
+					if (value.Contains(find) && CanEdit(r, c) != 0)
+						StoreValue(r, c, value.Replace(find, replace), false);
+				}
 			Redraw((uint)RedrawFlags.UpdateNow);
 			return;
 		}
-		if ((dlg->Flags & CFindReplaceDialog.FR_REPLACE) != 0 && st.HasCurrent && Value(st.CurRow, st.CurCol).Contains(find) && CanEdit(st.CurRow, st.CurCol) != 0)
-			StoreValue(st.CurRow, st.CurCol, Value(st.CurRow, st.CurCol).Replace(find, replace));
+		if ((dlg->Flags & CFindReplaceDialog.FR_REPLACE) != 0 && st.HasCurrent)
+		{
+			string value = Value(st.CurRow, st.CurCol);
+			if (value.Contains(find) && CanEdit(st.CurRow, st.CurCol) != 0)
+				StoreValue(st.CurRow, st.CurCol, value.Replace(find, replace));
+		}
 		FindText(find);
 	}
 
