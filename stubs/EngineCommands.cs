@@ -33,9 +33,7 @@ internal sealed unsafe class GridSnapshot
 	{
 		foreach (IntPtr p in st.Cells.Values)
 			CGXStyle.Destroy((CGXStyle*)p);
-		st.Cells.Clear();
-		foreach (KeyValuePair<long, IntPtr> cell in cells)
-			st.Cells[cell.Key] = cell.Value;
+		Copy(cells, st.Cells);
 		cells.Clear();
 		st.RowCount = rowCount;
 		st.ColCount = colCount;
@@ -54,10 +52,11 @@ internal sealed unsafe class GridSnapshot
 		cells.Clear();
 	}
 
-	private static void Copy(Dictionary<int, int> from, Dictionary<int, int> to)
+	/// <summary>Makes to hold what from holds.</summary>
+	public static void Copy<TKey, TValue>(Dictionary<TKey, TValue> from, Dictionary<TKey, TValue> to)
 	{
 		to.Clear();
-		foreach (KeyValuePair<int, int> kv in from)
+		foreach (KeyValuePair<TKey, TValue> kv in from)
 			to[kv.Key] = kv.Value;
 	}
 }
@@ -111,17 +110,13 @@ internal unsafe partial struct CGXGridCore
 			else
 				cells[GridState.Key((uint)(bRows ? n : r), (uint)(bRows ? c : n))] = cell.Value;
 		}
-		st.Cells.Clear();
-		foreach (KeyValuePair<long, IntPtr> cell in cells)
-			st.Cells[cell.Key] = cell.Value;
+		GridSnapshot.Copy(cells, st.Cells);
 		Dictionary<int, int> sizes = bRows ? st.RowHeights : st.ColWidths;
 		Dictionary<int, int> renumbered = new Dictionary<int, int>();
 		foreach (KeyValuePair<int, int> kv in sizes)
 			if (map(kv.Key) >= 0)
 				renumbered[map(kv.Key)] = kv.Value;
-		sizes.Clear();
-		foreach (KeyValuePair<int, int> kv in renumbered)
-			sizes[kv.Key] = kv.Value;
+		GridSnapshot.Copy(renumbered, sizes);
 		CGXGridCore.RenumberIds(bRows ? st.RowIds : st.ColIds, bRows ? st.RowCount : st.ColCount, map);
 		HashSet<int> hidden = bRows ? st.HiddenRows : st.HiddenCols;
 		List<int> old = new List<int>(hidden);
