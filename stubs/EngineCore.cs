@@ -328,23 +328,24 @@ internal unsafe partial struct CGXGridCore
 		if (control == null)
 			return 0;
 		int top = st.TopRow, left = st.LeftCol;
-		if (nRow > m_nFrozenRows)
-		{
-			if (nRow < st.TopRow)
-				st.TopRow = (int)nRow;
-			while (st.TopRow < nRow && RowToY(nRow) + Zoomed(GetRowHeight(nRow)) > control.ClientSize.Height)
-				st.TopRow++;
-		}
-		if (nCol > m_nFrozenCols)
-		{
-			if (nCol < st.LeftCol)
-				st.LeftCol = (int)nCol;
-			while (st.LeftCol < nCol && ColToX(nCol) + Zoomed(GetColWidth(nCol)) > control.ClientSize.Width)
-				st.LeftCol++;
-		}
+		ScrollInView(nRow, true, control.ClientSize.Height);
+		ScrollInView(nCol, false, control.ClientSize.Width);
 		if (top != st.TopRow || left != st.LeftCol)
 			Redraw(flags);
 		return 1;
+	}
+
+	/// <summary>Moves TopRow (bRows) or LeftCol so that row or column n, unless frozen, ends within nExtent.</summary>
+	private void ScrollInView(uint n, bool bRows, int nExtent)
+	{
+		GridState st = State(Self);
+		if (n <= (bRows ? m_nFrozenRows : m_nFrozenCols))
+			return;
+		ref int first = ref bRows ? ref st.TopRow : ref st.LeftCol;
+		if (n < first)
+			first = (int)n;
+		while (first < n && Offset(n, bRows) + ZoomedSize(n, bRows) > nExtent)
+			first++;
 	}
 
 	public int StoreDefaultColWidth(int nWidth)
