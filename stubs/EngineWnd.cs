@@ -354,7 +354,6 @@ internal unsafe partial struct CGXGridCore
 	public void DrawGridItem(CDC* pDC, uint nRow, uint nCol, CRect* rc, CGXStyle* style)
 	{
 		Graphics g = CDC.Graphics(pDC);
-		Control control = CWnd.Control(m_pGridWnd);
 		Rectangle rect = Rectangle.FromLTRB(rc->left, rc->top, rc->right, rc->bottom);
 		CGXProperties* prop = m_pParam->m_pProperties;
 		bool header = nRow == 0 || nCol == 0;
@@ -383,9 +382,7 @@ internal unsafe partial struct CGXGridCore
 			text = Module.asg(Ctrl(Self)->m_HierGrid, nRow).ToString();
 		if (text.Length > 0)
 		{
-			Font font = control != null ? control.Font : Control.DefaultFont;
-			if (style->Includes(9))
-				font = CGXFont.GdiFont(style->m_nFont, font);
+			Font font = StyleFont(style);
 			using (Font zoomed = new Font(font.FontFamily, font.SizeInPoints * State(Self).Zoom / 100, font.Style))
 			using (Brush fore = new SolidBrush(selected ? SystemColors.HighlightText : ColorTranslator.FromWin32((int)CGXBrush.ToRGB(style->m_nBits >> 18 & 3, style->m_clrText))))
 			using (StringFormat sf = new StringFormat())
