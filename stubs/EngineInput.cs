@@ -311,17 +311,21 @@ internal unsafe partial struct CGXGridCore
 			control.Controls.Add(st.HScroll);
 		}
 		Size client = control.ClientSize;
-		UpdateScrollBar(st.VScroll, st.ScrollBarMode[1], (int)Ctrl(Self)->GetRowCount() - m_nFrozenRows, st.TopRow - m_nFrozenRows - 1, VisibleRows(client.Height).Count - m_nFrozenRows - 1, RowToY(Ctrl(Self)->GetRowCount()) + Zoomed(GetRowHeight(Ctrl(Self)->GetRowCount())) > client.Height || st.TopRow > m_nFrozenRows + 1);
-		UpdateScrollBar(st.HScroll, st.ScrollBarMode[0], (int)Ctrl(Self)->GetColCount() - m_nFrozenCols, st.LeftCol - m_nFrozenCols - 1, VisibleCols(client.Width).Count - m_nFrozenCols - 1, ColToX(Ctrl(Self)->GetColCount()) + Zoomed(GetColWidth(Ctrl(Self)->GetColCount())) > client.Width || st.LeftCol > m_nFrozenCols + 1);
+		UpdateScrollBar(st.VScroll, st.ScrollBarMode[1], true, client.Height);
+		UpdateScrollBar(st.HScroll, st.ScrollBarMode[0], false, client.Width);
 	}
 
-	private static void UpdateScrollBar(ScrollBar bar, uint mode, int count, int value, int page, bool needed)
+	/// <summary>Shows the scroll bar of the rows (bRows) or columns if its mode allows and they do not fit into nExtent or are scrolled, with its range.</summary>
+	private void UpdateScrollBar(ScrollBar bar, uint mode, bool bRows, int nExtent)
 	{
-		bar.Visible = mode != (uint)ScrollBarVisibility.Never && needed;
+		GridState st = State(Self);
+		uint last = bRows ? Ctrl(Self)->GetRowCount() : Ctrl(Self)->GetColCount();
+		int frozen = bRows ? m_nFrozenRows : m_nFrozenCols, scrolled = bRows ? st.TopRow : st.LeftCol, page = Visible(nExtent, bRows).Count - frozen - 1;
+		bar.Visible = mode != (uint)ScrollBarVisibility.Never && (Offset(last, bRows) + ZoomedSize(last, bRows) > nExtent || scrolled > frozen + 1);
 		bar.Minimum = 0;
 		bar.LargeChange = Math.Max(1, page);
-		bar.Maximum = Math.Max(0, count - 1);
-		bar.Value = Math.Max(0, Math.Min(bar.Maximum, value));
+		bar.Maximum = Math.Max(0, (int)last - frozen - 1);
+		bar.Value = Math.Max(0, Math.Min(bar.Maximum, scrolled - frozen - 1));
 	}
 
 	/// <summary>The unmoved number of a row or column (bRows) now at place n.</summary>
