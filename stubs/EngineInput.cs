@@ -175,7 +175,7 @@ internal unsafe partial struct CGXGridCore
 		CRect rc;
 		CalcRectFromRowColEx(&rc, nRow, nCol);
 		string text = Shown(style);
-		int w = text.Length == 0 ? 0 : Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width), h = style->Includes(0) ? (int)(style->m_nBits >> 14 & 3) : 0;
+		int w = text.Length == 0 ? 0 : TextWidth(text, style), h = style->Includes(0) ? (int)(style->m_nBits >> 14 & 3) : 0;
 		int left = rc.left + 2 + (rc.right - rc.left - 4 - w) * h / 2;
 		return x >= left && x < left + w;
 	}
@@ -236,7 +236,7 @@ internal unsafe partial struct CGXGridCore
 			string text = Shown(style);
 			if (st.ToolTips)
 				tip = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.NMTTDISPINFOW) ?? string.Empty;
-			if (tip.Length == 0 && st.CellTips && text.Length > 0 && Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width) + 4 > rc.right - rc.left)
+			if (tip.Length == 0 && st.CellTips && text.Length > 0 && TextWidth(text, style) + 4 > rc.right - rc.left)
 				tip = text;
 			CGXStyle.Destroy(style);
 		}

@@ -331,6 +331,12 @@ internal unsafe partial struct CGXGridCore
 		return State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("=") ? Formula.Evaluate(Self, text, 0) : text;
 	}
 
+	/// <summary>The width of a text in a style's font, as shown.</summary>
+	private int TextWidth(string text, CGXStyle* style)
+	{
+		return Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width);
+	}
+
 	/// <summary>The last column the text of (nRow, nCol) floats into: the empty, uncovered neighbours on its right that may be flooded, as far as the text reaches.</summary>
 	private uint FloatRun(Dictionary<long, IntPtr> cache, uint nRow, uint nCol)
 	{
@@ -338,7 +344,7 @@ internal unsafe partial struct CGXGridCore
 		string text = Shown(style);
 		if (text.Length == 0 || !CanFloat(style, nRow, nCol, 1))
 			return nCol;
-		int need = Zoomed(TextRenderer.MeasureText(text, StyleFont(style)).Width) + 4;
+		int need = TextWidth(text, style) + 4;
 		uint c = nCol;
 		CGXRange range;
 		for (int width = Zoomed(GetColWidth(c)); width < need && c < Ctrl(Self)->GetColCount(); width += Zoomed(GetColWidth(++c)))
