@@ -423,12 +423,17 @@ internal unsafe partial struct CGXGridCore
 		}
 		else
 		{
+			// The cells of each selection that stay selected, as far as they lie in the grid.
 			List<uint[]> kept = new List<uint[]>();
-			foreach (uint[] s in st.Selections)
-				for (uint r = s[0]; r <= s[2] && r < 0x7FFFFFFF; r++)
-					for (uint c = s[1]; c <= s[3] && c < 0x7FFFFFFF; c++)
+			uint rows = Ctrl(Self)->GetRowCount(), cols = Ctrl(Self)->GetColCount();
+			foreach (uint[] sel in st.Selections)
+			{
+				uint[] s = Cells(sel, rows, cols);
+				for (uint r = s[0]; r <= s[2]; r++)
+					for (uint c = s[1]; c <= s[3]; c++)
 						if (r < top || r > bottom || c < left || c > right)
 							kept.Add(new uint[] { r, c, r, c });
+			}
 			st.Selections.Clear();
 			st.Selections.AddRange(kept);
 		}

@@ -23,6 +23,9 @@ namespace Cyrodor.Grid.Tests
 				Assert.Empty(grid.GetSelectedRows(false, false));
 				grid.SelectRange(Range.Rows(4, 5), true);
 				Assert.Equal(new[] { 4, 5 }, grid.GetSelectedRows(true));
+				grid.SelectRange(Range.Cell(4, 2), false);
+				Assert.Equal(new[] { 4, 5 }, grid.GetSelectedRows());
+				Assert.Empty(grid.GetSelectedRows(true));
 				grid.SelectRange(Range.Rows(4, 5), false);
 				grid.Param.Selections.EnableSelectRow = false;
 				grid.SelectRange(Range.Rows(2, 3), true);
