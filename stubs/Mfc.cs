@@ -341,10 +341,6 @@ internal unsafe partial struct tagLOGFONTW
 /// <summary>The process-wide state of the MFC stand-in.</summary>
 internal static unsafe class Mfc
 {
-	public static CWinApp* App;
-	public static CWinApp* ExtensionModule;
-	public static bool CommonControls;
-	public static int ExceptionFrames;
 	/// <summary>The module handle of the library, and its string table (none of the grid's strings are loaded into it here).</summary>
 	public static readonly int Module = 1;
 	public static readonly System.Collections.Generic.Dictionary<uint, string> Strings = new System.Collections.Generic.Dictionary<uint, string>();
@@ -436,25 +432,22 @@ internal partial class Module
 
     public static unsafe void AfxInitExtensionModule(CWinApp* app)
     {
-        Mfc.ExtensionModule = app;
+        // The library's module needs no setting up: its state is the stand-in's own (Mfc).
     }
 
     public static unsafe void InitCommonControls()
     {
-        // The common controls are those of Windows Forms here, which need no registering; the call only
-        // marks that the program asked for them.
-        Mfc.CommonControls = true;
+        // The common controls are those of Windows Forms here, which need no registering.
     }
 
     public static unsafe int AfxWinInit(CWinApp* app)
     {
-        Mfc.App = app;
+        // Windows Forms runs the application; there is nothing to set up or tear down.
         return 1;
     }
 
     public static unsafe int AfxWinTerm(CWinApp* app)
     {
-        Mfc.App = null;
         return 1;
     }
 
@@ -507,7 +500,6 @@ internal partial class Module
     public static unsafe void AfxTryCleanup()
     {
         // Ends the innermost MFC exception frame; the stand-in keeps none beyond the CLR's own.
-        Mfc.ExceptionFrames = Math.Max(0, Mfc.ExceptionFrames - 1);
     }
 
     public static unsafe void MessageBeep(uint type)
