@@ -27,13 +27,13 @@ internal unsafe partial struct CDC
 	public static CDC* FromGraphics(System.Drawing.Graphics g)
 	{
 		CDC* dc = Engine.Alloc<CDC>();
-		dc->m_hDC = (int)GCHandle.ToIntPtr(GCHandle.Alloc(g));
+		dc->m_hDC = Mfc.Handle(g);
 		return dc;
 	}
 
 	public static System.Drawing.Graphics Graphics(CDC* dc)
 	{
-		return (System.Drawing.Graphics)GCHandle.FromIntPtr((IntPtr)dc->m_hDC).Target;
+		return (System.Drawing.Graphics)Mfc.Object(dc->m_hDC);
 	}
 
 	/// <summary>Points the device context at another Graphics, as CDC::Attach does with another handle.</summary>
@@ -100,8 +100,8 @@ internal unsafe partial struct CStringArray
 	public static System.Collections.Generic.List<string> List(CStringArray* a)
 	{
 		if (a->m_hList == 0)
-			a->m_hList = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new System.Collections.Generic.List<string>()));
-		return (System.Collections.Generic.List<string>)GCHandle.FromIntPtr((IntPtr)a->m_hList).Target;
+			a->m_hList = Mfc.Handle(new System.Collections.Generic.List<string>());
+		return (System.Collections.Generic.List<string>)Mfc.Object(a->m_hList);
 	}
 
 	public static void Free(CStringArray* a)
@@ -345,7 +345,7 @@ internal static unsafe class Mfc
 	public static readonly int Module = 1;
 	public static readonly System.Collections.Generic.Dictionary<uint, string> Strings = new System.Collections.Generic.Dictionary<uint, string>();
 
-	/// <summary>A GDI handle for an object: its GCHandle.</summary>
+	/// <summary>A handle for a managed object (a GDI object, a device context's Graphics, a list, a dialog): its GCHandle.</summary>
 	public static int Handle(object o)
 	{
 		return (int)GCHandle.ToIntPtr(GCHandle.Alloc(o));
@@ -379,7 +379,7 @@ internal partial class Module
     /// <summary>Shows the dialog's Windows Forms stand-in modally over its parent: IDOK (1) or IDCANCEL (2).</summary>
     public static unsafe int CDialog_DoModal(CDialog* dlg)
     {
-        System.Windows.Forms.CommonDialog form = (System.Windows.Forms.CommonDialog)GCHandle.FromIntPtr((IntPtr)dlg->m_hDialog).Target;
+        System.Windows.Forms.CommonDialog form = (System.Windows.Forms.CommonDialog)Mfc.Object(dlg->m_hDialog);
         return form.ShowDialog(CWnd.Control(dlg->m_pParentWnd)) == System.Windows.Forms.DialogResult.OK ? 1 : 2;
     }
 
