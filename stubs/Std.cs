@@ -135,18 +135,14 @@ internal partial class Module
 
     public static unsafe void __clrcall_CleanupVal(std.ContainerValB* c)
     {
-        // The container's storage is freed and the container left empty.
-        if (c->m_pData != null)
-            Marshal.FreeHGlobal((IntPtr)c->m_pData);
-        c->m_pData = null;
+        // The same layout as ContainerValA: +0 its storage.
+        __clrcall_CleanupVal((std.ContainerValA*)c);
     }
 
     public static unsafe void __clrcall_CleanupVal(std.ContainerValC* c)
     {
-        // The container's storage is freed and the container left empty.
-        if (c->m_pData != null)
-            Marshal.FreeHGlobal((IntPtr)c->m_pData);
-        c->m_pData = null;
+        // The same layout as ContainerValA: +0 its storage.
+        __clrcall_CleanupVal((std.ContainerValA*)c);
     }
 
     public static unsafe int _wtoi(ushort* s)
