@@ -28,18 +28,23 @@ namespace Cyrodor.Grid.Tests
 			Send(WM_KEYDOWN, (int)key);
 		}
 
+		/// <summary>The lParam of a mouse message at the centre of a rectangle.</summary>
+		public static int Centre(System.Drawing.Rectangle rect)
+		{
+			return (rect.Left + rect.Width / 2) | (rect.Top + rect.Height / 2) << 16;
+		}
+
 		/// <summary>Presses and releases a mouse button (msg is its WM_xBUTTONDOWN) at the centre of a rectangle.</summary>
 		public void Click(int msg, System.Drawing.Rectangle rect)
 		{
-			int at = (rect.Left + rect.Width / 2) | (rect.Top + rect.Height / 2) << 16;
-			Send(msg, 1, at);
-			Send(msg + 1, 0, at);
+			Send(msg, 1, Centre(rect));
+			Send(msg + 1, 0, Centre(rect));
 		}
 
 		public void DoubleClick(int msg, System.Drawing.Rectangle rect)
 		{
 			Click(msg, rect);
-			Send(msg + 2, 1, (rect.Left + rect.Width / 2) | (rect.Top + rect.Height / 2) << 16);
+			Send(msg + 2, 1, Centre(rect));
 		}
 	}
 

@@ -19,7 +19,7 @@ namespace Cyrodor.Grid.Tests
 
 		private static void MoveTo(MessageGrid grid, Rectangle rect)
 		{
-			grid.Send(WM_MOUSEMOVE, 0, (rect.Left + rect.Width / 2) | (rect.Top + rect.Height / 2) << 16);
+			grid.Send(WM_MOUSEMOVE, 0, MessageGrid.Centre(rect));
 		}
 
 		/// <summary>What the grid shows on the screen.</summary>
