@@ -65,7 +65,7 @@ internal unsafe partial struct CGXGridCore
 	/// <summary>Builds the core in place for the window part wnd. Its parameter object comes from InitParamObject.</summary>
 	public static void Construct(CGXGridCore* core, CWnd* wnd)
 	{
-		core->m_hState = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new GridState()));
+		core->m_hState = Mfc.Handle(new GridState());
 		core->m_pGridWnd = wnd;
 		core->m_pData = Engine.Alloc<CGXData>();
 		core->m_pData->m_pGrid = core;
@@ -95,7 +95,7 @@ internal unsafe partial struct CGXGridCore
 
 	public static GridState State(CGXGridCore* core)
 	{
-		return (GridState)GCHandle.FromIntPtr((IntPtr)core->m_hState).Target;
+		return (GridState)Mfc.Object(core->m_hState);
 	}
 
 	/// <summary>The grid window whose core this is; the engine calls its overrides.</summary>

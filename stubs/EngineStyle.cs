@@ -1,6 +1,7 @@
 // Stand-in for the native grid engine, its styles: CGXStyle, CGXBrush and the style functions of
 // Module. A style is a block of unmanaged memory whose include-flag word says which attributes it
-// carries (see ../README.md). It is not the engine's style class.
+// carries (bit n for attribute n, as Style's Include properties read them). It is not the engine's
+// style class.
 
 using System;
 using System.Collections.Generic;
@@ -75,8 +76,8 @@ internal unsafe partial struct CGXStyle
 	public static Dictionary<ushort, string> UserAttributes(CGXStyle* p)
 	{
 		if (p->m_hUserAttributes == 0)
-			p->m_hUserAttributes = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new Dictionary<ushort, string>()));
-		return (Dictionary<ushort, string>)GCHandle.FromIntPtr((IntPtr)p->m_hUserAttributes).Target;
+			p->m_hUserAttributes = Mfc.Handle(new Dictionary<ushort, string>());
+		return (Dictionary<ushort, string>)Mfc.Object(p->m_hUserAttributes);
 	}
 
 	public static string GetUserAttribute(CGXStyle* p, ushort id)
