@@ -102,6 +102,8 @@ internal unsafe partial struct CGXStyle
 		{
 			for (int n = 0; n < 32; n++)
 				Exclude(dst, n);
+			if (dst->m_hUserAttributes != 0)
+				UserAttributes(dst).Clear();
 			if (mt == CellModifyType.Remove)
 				return;
 		}

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using Cyrodor.Grid;
 using Xunit;
 
@@ -152,6 +154,24 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal("d", d.Value);
 				Assert.Equal(SystemColors.WindowText.ToArgb(), d.TextColor.ToArgb());
 				Assert.Equal(HorizontalAlignment.Left, d.HorzAlign);
+			}
+		}
+
+		// A cell's user attributes (tool tip, bounds) go with CopyStyle and ClearStyle, and do not reach
+		// the cells drawn after it.
+		[Fact]
+		public void ClearingDropsUserAttributes()
+		{
+			using (var f = new GridForm())
+			{
+				var grid = f.Grid;
+				grid[1, 1].Style = new Style { Value = "a", ToolTip = "tip A", ValidMaximum = "10" };
+				Assert.Equal("", DrawnStyle(grid, 1, 2).ToolTip);
+				grid[1, 1].CopyStyle(new Style { Value = "b" });
+				Assert.Equal("", DrawnStyle(grid, 1, 1).ValidMaximum);
+				grid[1, 1].Style = new Style { ToolTip = "tip A" };
+				grid[1, 1].ClearStyle();
+				Assert.Equal("", DrawnStyle(grid, 1, 1).ToolTip);
 			}
 		}
 
