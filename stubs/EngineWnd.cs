@@ -324,11 +324,49 @@ internal unsafe partial struct CGXGridCore
 		return control == null || Module.aoq(control, nRow, nCol, style, bFloat) != 0;
 	}
 
-	/// <summary>The text a cell shows: with the formula engine on, an expression gives its result.</summary>
+	/// <summary>The text a cell shows: with the formula engine on, an expression gives its result; a number shows in the style's format.</summary>
 	private string Shown(CGXStyle* style)
 	{
 		string text = CGXStyle.GetValue(style);
-		return State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("=") ? Formula.Evaluate(Self, text, 0) : text;
+		if (State(Self).FormulaEngine && m_pParam->m_nExpressionDisplay != 2 && text.StartsWith("="))
+			text = Formula.Evaluate(Self, text, 0);
+		return style->Includes(24) ? Format(text, (NumericFormat)(style->m_nFormat & 31), style->Includes(25) ? (int)(style->m_nFormat >> 5 & 15) : 0) : text;
+	}
+
+	/// <summary>A number as a format shows it with its places (dates and times from the day number); Hidden shows nothing, other text stays as it is.</summary>
+	private static string Format(string text, NumericFormat format, int places)
+	{
+		System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
+		string p = places.ToString(ci), date = null;
+		double d;
+		if (format == NumericFormat.Hidden)
+			return string.Empty;
+		if (!double.TryParse(text, System.Globalization.NumberStyles.Float, ci, out d))
+			return text;
+		switch (format)
+		{
+			case NumericFormat.Float: return d.ToString("E" + p, ci);
+			case NumericFormat.Fixed: return d.ToString("F" + p, ci);
+			case NumericFormat.General: return d.ToString(places > 0 ? "G" + p : "G", ci);
+			case NumericFormat.Dollars: return (d < 0 ? "-$" : "$") + Math.Abs(d).ToString("N" + p, ci);
+			case NumericFormat.Comma: return d.ToString("N" + p, ci);
+			case NumericFormat.Hex: return ((long)d).ToString("X", ci);
+			case NumericFormat.Logic: return d != 0 ? "TRUE" : "FALSE";
+			case NumericFormat.Percent: return (d * 100).ToString("F" + p, ci) + "%";
+			case NumericFormat.FixedParens: return d < 0 ? "(" + (-d).ToString("F" + p, ci) + ")" : d.ToString("F" + p, ci);
+			case NumericFormat.DayMonthYear: date = "dd-MMM-yyyy"; break;
+			case NumericFormat.DayMonth: date = "dd-MMM"; break;
+			case NumericFormat.MonthYear: date = "MMM-yyyy"; break;
+			case NumericFormat.Date: date = "MM/dd/yyyy"; break;
+			case NumericFormat.Time: date = "HH:mm:ss"; break;
+			case NumericFormat.DateTime: date = "MM/dd/yyyy HH:mm:ss"; break;
+			case NumericFormat.InternationalDate: date = "dd.MM.yyyy"; break;
+			case NumericFormat.ISO8061Date: date = "yyyy-MM-dd"; break;
+			case NumericFormat.TimeHourMinute: date = "HH:mm"; break;
+			case NumericFormat.TimeHourMinuteAMPM: date = "hh:mm tt"; break;
+			case NumericFormat.TimeHourMinuteSecondAMPM: date = "hh:mm:ss tt"; break;
+		}
+		return date != null && d > -657435 && d < 2958466 ? DateTime.FromOADate(d).ToString(date, ci) : text;
 	}
 
 	/// <summary>The width of a text in a style's font, as shown.</summary>

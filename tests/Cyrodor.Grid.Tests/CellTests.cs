@@ -175,6 +175,28 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// A number shows (here as the tip of a cell too narrow for it) in its style's format with its
+		// places; Hidden shows nothing, text that is not a number shows as it is, the value stays.
+		[Fact]
+		public void NumberFormatsShowInTheText()
+		{
+			var grid = new MessageGrid();
+			grid.BeginInit();
+			grid.Features.EnableCellTips = true;
+			grid.EndInit();
+			using (new GridForm(grid))
+			{
+				grid.SetColWidth(1, 1, 8, null);
+				grid[1, 1].Style = new Style { Value = "1234.5", Format = NumericFormat.Dollars, Places = 2 };
+				grid[2, 1].Style = new Style { Value = "pear", Format = NumericFormat.Fixed, Places = 2 };
+				grid[3, 1].Style = new Style { Value = "7", Format = NumericFormat.Hidden };
+				var cells = LayoutTests.Drawn(grid);
+				Func<int, string> tip = r => { grid.Send(0x0200, 0, MessageGrid.Centre(cells[new Point(1, r)])); return ParamTests.Tips(grid).GetToolTip(grid); };
+				Assert.Equal(new[] { "$1,234.50", "pear", "" }, new[] { tip(1), tip(2), tip(3) });
+				Assert.Equal("1234.5", grid.GetValueRowCol(1, 1));
+			}
+		}
+
 		// A style carries only the attributes set on it, and a clone is independent of its source.
 		[Fact]
 		public void IncludeBitsAndCloneIndependence()

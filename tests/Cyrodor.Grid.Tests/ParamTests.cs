@@ -12,7 +12,7 @@ namespace Cyrodor.Grid.Tests
 		const int WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_MOUSEWHEEL = 0x020A, WM_VSCROLL = 0x0115;
 
 		/// <summary>The tips the grid shows.</summary>
-		private static unsafe ToolTip Tips(GridControl grid)
+		internal static unsafe ToolTip Tips(GridControl grid)
 		{
 			return CGXGridCore.State(&grid.MFCGrid->CGXGridCore).Tips;
 		}
