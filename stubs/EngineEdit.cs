@@ -313,12 +313,13 @@ internal unsafe partial struct CGXGridCore
 		return ok;
 	}
 
-	/// <summary>Whether a cell may be edited: not while the grid or the cell is read-only.</summary>
+	/// <summary>Whether a cell may be edited: not while the grid or the cell is read-only, nor while the cell is disabled.</summary>
 	public int CanEdit(uint nRow, uint nCol)
 	{
 		CGXStyle* style = CGXStyle.Create();
 		ComposeStyleRowCol(nRow, nCol, style);
-		bool readOnly = style->Includes(2) && (style->m_nBools >> 2 & 1) != 0 || State(Self).ReadOnly && m_pParam->m_boLockReadOnly != 0;
+		bool readOnly = style->Includes(2) && (style->m_nBools >> 2 & 1) != 0 || State(Self).ReadOnly && m_pParam->m_boLockReadOnly != 0
+			|| style->Includes(15) && (style->m_nBools >> 15 & 1) == 0;
 		CGXStyle.Destroy(style);
 		return readOnly ? 0 : 1;
 	}

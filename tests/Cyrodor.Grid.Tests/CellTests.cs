@@ -197,6 +197,21 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// A disabled cell takes no typing.
+		[Fact]
+		public void DisabledCellTakesNoTyping()
+		{
+			var grid = new MessageGrid();
+			using (new GridForm(grid))
+			{
+				grid[1, 1].Style = new Style { Value = "a", Enabled = false };
+				grid.CurrentCell = grid[1, 1];
+				grid.Type("x");
+				grid.Key(Keys.Return);
+				Assert.Equal("a", grid.GetValueRowCol(1, 1));
+			}
+		}
+
 		// A style carries only the attributes set on it, and a clone is independent of its source.
 		[Fact]
 		public void IncludeBitsAndCloneIndependence()
