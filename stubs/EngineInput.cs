@@ -153,20 +153,62 @@ internal unsafe partial struct CGXGridCore
 		return Ctrl(Self)->OnButtonClickedRowCol(0, nRow, nCol, flags, new Point(point.x, point.y));
 	}
 
-	/// <summary>The engine's own part of a click: a push-button cell is clicked; the current cell starts editing when the activation mode asks for a click, or one on its text.</summary>
+	/// <summary>
+	/// The engine's own part of a click: a push-button cell is clicked; the current cell, when it may be
+	/// edited, toggles its check box or offers its choice list from its drop-down button; else it starts
+	/// editing when the activation mode asks for a click, or one on its text.
+	/// </summary>
 	public int OnButtonClicked(uint nRow, uint nCol)
 	{
 		CGXStyle* style = CGXStyle.Create();
 		ComposeStyleRowCol(nRow, nCol, style);
-		bool button = style->Includes(3) && (ControlType)style->m_nControl == ControlType.Button;
+		ControlType kind = Kind(style);
 		int mode = m_pParam->m_nActivateCurCell;
-		bool activate = IsCurrentCell(nRow, nCol, 0) != 0 && ((mode & 2) != 0 || (mode & 1) != 0 && InText(nRow, nCol, style, State(Self).PressedAt.X));
+		bool current = IsCurrentCell(nRow, nCol, 0) != 0, activate = current && ((mode & 2) != 0 || (mode & 1) != 0 && InText(nRow, nCol, style, State(Self).PressedAt.X));
+		CRect rc;
+		CalcRectFromRowColEx(&rc, nRow, nCol);
+		bool drop = IsCombo(kind) && DropButton(Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom)).Contains(State(Self).PressedAt);
+		string check = CheckValue(style, CGXStyle.GetValue(style) != CheckValue(style, true)), choices = ATL.CSimpleStringW.ToString(&style->m_sChoiceList);
 		CGXStyle.Destroy(style);
-		if (button)
+		if (kind == ControlType.Button)
 			Ctrl(Self)->OnClickedButtonRowCol(nRow, nCol);
+		else if (kind == ControlType.Checkbox || drop)
+		{
+			if (!current || CanEdit(nRow, nCol) == 0)
+				return 1;
+			if (drop)
+				DropDown(nRow, nCol, choices.Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+			else
+			{
+				StoreValue(nRow, nCol, check);
+				RedrawRowCol(nRow, nCol);
+			}
+		}
 		else if (activate)
 			Activate();
 		return 1;
+	}
+
+	/// <summary>Offers the lines of a combo cell's choice list in a list under the cell; the line picked is stored as its value.</summary>
+	private void DropDown(uint nRow, uint nCol, string[] lines)
+	{
+		Control control = CWnd.Control(m_pGridWnd);
+		CGXGridCore* core = Self;
+		CRect rc;
+		CalcRectFromRowColEx(&rc, nRow, nCol);
+		ListBox list = new ListBox { IntegralHeight = false, Left = rc.left, Top = rc.bottom, Width = Math.Max(rc.right - rc.left, 60) };
+		list.Items.AddRange(lines);
+		list.Height = Math.Min(lines.Length, 8) * list.ItemHeight + 4;
+		list.SelectedIndexChanged += (s, e) =>
+		{
+			core->StoreValue(nRow, nCol, (string)list.SelectedItem);
+			core->RedrawRowCol(nRow, nCol);
+			control.BeginInvoke(new MethodInvoker(list.Dispose));
+		};
+		list.LostFocus += (s, e) => control.BeginInvoke(new MethodInvoker(list.Dispose));
+		control.Controls.Add(list);
+		list.BringToFront();
+		list.Focus();
 	}
 
 	/// <summary>Whether x lies on the text of a cell as it is drawn, aligned in the cell.</summary>

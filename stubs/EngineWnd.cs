@@ -1,7 +1,7 @@
 // Stand-in for the native grid engine, its window: the grid window procedure (CGXGridWnd), the
 // layout of rows and columns on screen and the painting of the grid into a Graphics. It draws plain
-// grid lines, headers and cell values with their colours, font and alignment; it is not the
-// engine's drawing code.
+// grid lines, headers and cell values with their colours, font, alignment and number format, and
+// button, check box and combo cells plainly; it is not the engine's drawing code.
 
 using System;
 using System.Collections.Generic;
@@ -394,6 +394,30 @@ internal unsafe partial struct CGXGridCore
 		return c;
 	}
 
+	/// <summary>The built-in kind of cell a style asks for.</summary>
+	public static ControlType Kind(CGXStyle* style)
+	{
+		return style->Includes(3) ? (ControlType)style->m_nControl : ControlType.TextBox;
+	}
+
+	public static bool IsCombo(ControlType kind)
+	{
+		return kind == ControlType.ComboBox || kind == ControlType.DropDownList;
+	}
+
+	/// <summary>The value a check box cell has ticked (bChecked: the style's checked value, else "1") and not ticked (else "0").</summary>
+	public static string CheckValue(CGXStyle* style, bool bChecked)
+	{
+		return CGXStyle.GetUserAttribute(style, (ushort)(bChecked ? UserAttributeID.CHECKBOX_CHECKED : UserAttributeID.CHECKBOX_UNCHECKED)) ?? (bChecked ? "1" : "0");
+	}
+
+	/// <summary>The drop-down button of a combo cell drawn in rect: at its right, inside the grid lines.</summary>
+	public Rectangle DropButton(Rectangle rect)
+	{
+		int w = Math.Min(rect.Width - 1, Zoomed(16));
+		return new Rectangle(rect.Right - 1 - w, rect.Top, w, rect.Height - 1);
+	}
+
 	/// <summary>Draws one cell: its interior, its text and its grid lines.</summary>
 	public void DrawGridItem(CDC* pDC, uint nRow, uint nCol, CRect* rc, CGXStyle* style)
 	{
@@ -419,7 +443,15 @@ internal unsafe partial struct CGXGridCore
 			g.FillRectangle(SystemBrushes.Highlight, rect);
 		// A cell with a custom control shows the control's text for its value; the current one shows the control over it.
 		MFCCellControl* cc = CustomControl(style);
-		string text = cc != null ? Module.aoz(cc, nRow, nCol, Shown(style), style) : current && st.Editing ? st.EditText : Shown(style);
+		// The built-in kinds are drawn plainly: a button face, a check box without text, a drop-down button beside the text.
+		ControlType kind = Kind(style);
+		if (kind == ControlType.Button)
+			ControlPaint.DrawButton(g, rect.Left, rect.Top, rect.Width - 1, rect.Height - 1, ButtonState.Normal);
+		else if (kind == ControlType.Checkbox)
+			ControlPaint.DrawCheckBox(g, rect.Left + 2, rect.Top + (rect.Height - Zoomed(13)) / 2, Zoomed(13), Zoomed(13), CGXStyle.GetValue(style) == CheckValue(style, true) ? ButtonState.Checked : ButtonState.Normal);
+		else if (IsCombo(kind))
+			ControlPaint.DrawComboButton(g, DropButton(rect), ButtonState.Normal);
+		string text = cc != null ? Module.aoz(cc, nRow, nCol, Shown(style), style) : kind == ControlType.Checkbox ? string.Empty : current && st.Editing ? st.EditText : Shown(style);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
 			text = Module.ash(Ctrl(Self)->m_HierGrid, nCol).ToString();
 		else if (text.Length == 0 && nCol == 0 && nRow > 0 && m_pParam->m_boNumberedRowHeaders != 0)
@@ -431,12 +463,14 @@ internal unsafe partial struct CGXGridCore
 			using (Brush fore = new SolidBrush(selected ? SystemColors.HighlightText : ColorTranslator.FromWin32((int)CGXBrush.ToRGB(style->m_nBits >> 18 & 3, style->m_clrText))))
 			using (StringFormat sf = new StringFormat())
 			{
-				uint h = style->Includes(0) ? style->m_nBits >> 14 & 3 : 0, v = style->Includes(1) ? style->m_nBits >> 16 & 3 : 0;
+				uint h = kind == ControlType.Button ? 1 : style->Includes(0) ? style->m_nBits >> 14 & 3 : 0, v = kind == ControlType.Button ? 1 : style->Includes(1) ? style->m_nBits >> 16 & 3 : 0;
 				sf.Alignment = h == 1 ? StringAlignment.Center : h == 2 ? StringAlignment.Far : StringAlignment.Near;
 				sf.LineAlignment = v == 1 ? StringAlignment.Center : v == 2 ? StringAlignment.Far : StringAlignment.Near;
 				if (!style->Includes(6) || (style->m_nBools >> 6 & 1) == 0)
 					sf.FormatFlags |= StringFormatFlags.NoWrap;
 				Rectangle inner = Rectangle.Inflate(rect, -2, -1);
+				if (IsCombo(kind))
+					inner.Width -= DropButton(rect).Width;
 				if (!st.Printing)
 					g.DrawString(text, zoomed, fore, inner, sf);
 				else

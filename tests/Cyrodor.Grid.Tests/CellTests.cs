@@ -212,6 +212,30 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// A click toggles a check box cell between "1" and "0"; the drop-down button of a combo cell
+		// offers its choice list, and the line picked becomes the value.
+		[Fact]
+		public void CheckBoxAndComboCellsWork()
+		{
+			var grid = new MessageGrid();
+			using (new GridForm(grid))
+			{
+				grid[1, 1].Style = new Style { Control = ControlType.Checkbox };
+				grid[2, 1].Style = new Style { Control = ControlType.ComboBox, ChoiceList = "red\ngreen" };
+				var cells = LayoutTests.Drawn(grid);
+				grid.Click(0x0201, cells[new Point(1, 1)]);
+				Assert.Equal("1", grid.GetValueRowCol(1, 1));
+				grid.Click(0x0201, cells[new Point(1, 1)]);
+				Assert.Equal("0", grid.GetValueRowCol(1, 1));
+				Rectangle c = cells[new Point(1, 2)];
+				grid.Click(0x0201, new Rectangle(c.Right - 8, c.Top, 2, c.Height));
+				ListBox list = grid.Controls.OfType<ListBox>().Single();
+				Assert.Equal(new object[] { "red", "green" }, list.Items.Cast<object>());
+				list.SelectedIndex = 1;
+				Assert.Equal("green", grid.GetValueRowCol(2, 1));
+			}
+		}
+
 		// A style carries only the attributes set on it, and a clone is independent of its source.
 		[Fact]
 		public void IncludeBitsAndCloneIndependence()
