@@ -175,20 +175,29 @@ internal unsafe partial struct CGXGridCore
 		RedrawRowCol(nRow, nCol);
 	}
 
-	/// <summary>A value is valid unless the cell gives bounds (ValidMinimum, ValidMaximum) that it is not a number within.</summary>
+	/// <summary>
+	/// A value is valid unless the cell gives bounds (ValidMinimum, ValidMaximum) that it is not a number
+	/// within; a value refused shows the cell's ValidateMessage as a tip under it.
+	/// </summary>
 	public int OnValidateCell(uint nRow, uint nCol)
 	{
 		CGXStyle* style = CGXStyle.Create();
 		ComposeStyleRowCol(nRow, nCol, style);
 		string min = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.VALID_MIN), max = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.VALID_MAX);
+		string message = CGXStyle.GetUserAttribute(style, (ushort)UserAttributeID.VALID_MSG);
 		CGXStyle.Destroy(style);
 		if (string.IsNullOrEmpty(min) && string.IsNullOrEmpty(max))
 			return 1;
 		double v, bound;
-		if (!double.TryParse(State(Self).EditText, out v))
-			return 0;
-		return (string.IsNullOrEmpty(min) || double.TryParse(min, out bound) && v >= bound)
-			&& (string.IsNullOrEmpty(max) || double.TryParse(max, out bound) && v <= bound) ? 1 : 0;
+		bool valid = double.TryParse(State(Self).EditText, out v) && (string.IsNullOrEmpty(min) || double.TryParse(min, out bound) && v >= bound)
+			&& (string.IsNullOrEmpty(max) || double.TryParse(max, out bound) && v <= bound);
+		if (!valid && !string.IsNullOrEmpty(message) && CWnd.Control(m_pGridWnd) != null)
+		{
+			CRect rc;
+			CalcRectFromRowColEx(&rc, nRow, nCol);
+			Tips().Show(message, CWnd.Control(m_pGridWnd), rc.left, rc.bottom, 5000);
+		}
+		return valid ? 1 : 0;
 	}
 
 	/// <summary>The engine lets an edit end once it is stored; a handler may refuse.</summary>

@@ -236,6 +236,30 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// A value refused by the cell's bounds shows its ValidateMessage as a tip, and the cell stays in edit.
+		[Fact]
+		public void RefusedValueShowsValidateMessage()
+		{
+			var grid = new MessageGrid();
+			grid.BeginInit();
+			grid.Features.EnableToolTips = true;
+			grid.EndInit();
+			using (new GridForm(grid))
+			{
+				string shown = null;
+				ToolTip tips = ParamTests.Tips(grid);
+				tips.OwnerDraw = true;
+				tips.Draw += (s, e) => shown = e.ToolTipText;
+				grid[1, 1].Style = new Style { ValidMaximum = "10", ValidateMessage = "1 to 10" };
+				grid.CurrentCell = grid[1, 1];
+				grid.Type("50");
+				grid.Key(Keys.Return);
+				Application.DoEvents();
+				Assert.Equal("1 to 10", shown);
+				Assert.True(grid.IsCurrentCell(1, 1) && grid.IsActiveCurrentCell());
+			}
+		}
+
 		// A style carries only the attributes set on it, and a clone is independent of its source.
 		[Fact]
 		public void IncludeBitsAndCloneIndependence()
