@@ -778,14 +778,21 @@ internal static unsafe class Formula
 	private static readonly System.Text.RegularExpressions.Regex call = new System.Text.RegularExpressions.Regex("[A-Za-z]\\s*\\(");
 	public static bool WorksheetFunctions;
 
+	/// <summary>An error value (#REF, #NAME): it ends the evaluation of every expression that refers to it.</summary>
+	private sealed class Error : Exception
+	{
+		public Error(string value) : base(value) { }
+	}
+
+	/// <summary>The result of an expression, or one error value when it or a cell it refers to fails.</summary>
 	public static string Evaluate(CGXGridCore* core, string expression, int depth)
 	{
-		if (depth > 32)
-			return "#REF";
-		if (!WorksheetFunctions && call.IsMatch(expression))
-			return "#NAME";
 		try
 		{
+			if (depth > 32)
+				throw new Error("#REF");
+			if (!WorksheetFunctions && call.IsMatch(expression))
+				throw new Error("#NAME");
 			string text = cellRef.Replace(expression.Substring(1), m =>
 			{
 				uint col = 0;
@@ -800,9 +807,9 @@ internal static unsafe class Formula
 			object result = new System.Data.DataTable().Compute(text, "");
 			return Convert.ToString(result, System.Globalization.CultureInfo.InvariantCulture);
 		}
-		catch (Exception)
+		catch (Exception e) when (depth == 0)
 		{
-			return "#ERROR";
+			return e is Error ? e.Message : "#ERROR";
 		}
 	}
 

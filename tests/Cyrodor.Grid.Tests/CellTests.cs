@@ -260,6 +260,21 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// A formula that refers to itself shows one error value.
+		[Fact]
+		public void SelfReferenceShowsOneError()
+		{
+			var grid = new GridControl();
+			grid.BeginInit();
+			grid.Features.EnableFormulaEngine = true;
+			grid.EndInit();
+			using (new GridForm(grid))
+			{
+				grid.SetExpressionRowCol(8, 1, "=A8+1");
+				Assert.Equal("#REF", grid.GetValueRowCol(8, 1));
+			}
+		}
+
 		// A style carries only the attributes set on it, and a clone is independent of its source.
 		[Fact]
 		public void IncludeBitsAndCloneIndependence()
