@@ -189,7 +189,7 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
-	/// <summary>Offers the lines of a combo cell's choice list in a list under the cell; the line picked is stored as its value.</summary>
+	/// <summary>Offers the lines of a combo cell's choice list in a list under the cell; the line picked is stored as its value and the grid has the focus again.</summary>
 	private void DropDown(uint nRow, uint nCol, string[] lines)
 	{
 		Control control = CWnd.Control(m_pGridWnd);
@@ -203,6 +203,7 @@ internal unsafe partial struct CGXGridCore
 		{
 			core->StoreValue(nRow, nCol, (string)list.SelectedItem);
 			core->RedrawRowCol(nRow, nCol);
+			control.Focus();
 			control.BeginInvoke(new MethodInvoker(list.Dispose));
 		};
 		list.LostFocus += (s, e) => control.BeginInvoke(new MethodInvoker(list.Dispose));
