@@ -332,16 +332,14 @@ internal partial class Module {
         if (*(int*)((nint)grid + 1828) == 0) {
             beu((CGXGridCore*)grid, nRow, nCol, nTrackingMode, size);
         } else {
-            // Both branches call the same base routine, so the offset test has no effect on the
-            // result here.
-            beu((CGXGridCore*)grid, nRow, nCol, nTrackingMode, size);
+            ajk((Cyrodor.Grid.ActiveAppearance*)grid, nRow, nCol, nTrackingMode, size);
         }
     }
     public static unsafe void alt(Cyrodor.Grid.ColumnHierarchy* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size) {
         if (*(int*)((nint)grid + 1828) == 0) {
             bev((CGXGridCore*)grid, nRow, nCol, nTrackingMode, size);
         } else {
-            bev((CGXGridCore*)grid, nRow, nCol, nTrackingMode, size);
+            ajl((Cyrodor.Grid.ActiveAppearance*)grid, nRow, nCol, nTrackingMode, size);
         }
     }
     public static unsafe int alu(Cyrodor.Grid.ColumnHierarchy* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect) {

@@ -15,6 +15,8 @@ internal sealed unsafe partial class GridState
 	public uint PressedRow, PressedCol;
 	public int PressedButton;
 	public Point PressedAt;
+	/// <summary>The row whose height or the column whose width the mouse tracks from PressedAt; 0 when it tracks none.</summary>
+	public uint TrackRow, TrackCol;
 	public bool MouseWheel, ToolTips, CellTips, ScrollTips;
 	/// <summary>The tips of the window and its scroll bars, once a kind of tip is switched on.</summary>
 	public ToolTip Tips;
@@ -90,9 +92,29 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		MFCGridControl* ctrl = Ctrl(Self);
 		uint nRow, nCol;
+		Point pt = new Point(x, y);
+		// The left button pressed on a header's border tracks that column's width or row's height until it is released.
+		if (message == 0x0201 && (st.TrackCol = BorderAt(x, y, false)) + (st.TrackRow = BorderAt(x, y, true)) != 0)
+		{
+			st.PressedAt = pt;
+			ctrl->BeginTracking();
+			return 1;
+		}
+		if (message == 0x0202 && st.TrackCol + st.TrackRow != 0)
+		{
+			CSize size;
+			size.cx = Math.Max(0, ZoomedSize(st.TrackCol, false) + x - st.PressedAt.X);
+			size.cy = Math.Max(0, ZoomedSize(st.TrackRow, true) + y - st.PressedAt.Y);
+			if (st.TrackCol != 0)
+				Module.als((ColumnHierarchy*)Self, 0, st.TrackCol, (int)m_pParam->m_wAllowTrackColWidth, &size);
+			else
+				Module.alt((ColumnHierarchy*)Self, st.TrackRow, 0, (int)m_pParam->m_wAllowTrackRowHeight, &size);
+			st.TrackRow = st.TrackCol = 0;
+			ctrl->EndTracking();
+			return 1;
+		}
 		if (!HitTest(x, y, out nRow, out nCol))
 			return 0;
-		Point pt = new Point(x, y);
 		int button = message <= 0x0203 ? 0 : message <= 0x0206 ? 1 : 2;
 		switch (message - 0x0201 - button * 3)
 		{
@@ -122,6 +144,17 @@ internal unsafe partial struct CGXGridCore
 				st.PressedCol = nCol;
 				return ctrl->OnButtonDblClkRowCol(button, nRow, nCol, flags, pt);
 		}
+	}
+
+	/// <summary>The row (bRows) or column whose bottom or right border in the headers lies under a point, when its size may be tracked; 0 for none.</summary>
+	private uint BorderAt(int x, int y, bool bRows)
+	{
+		uint nRow, nCol;
+		if (!HitTest(x, y, out nRow, out nCol) || (bRows ? m_pParam->m_wAllowTrackRowHeight : m_pParam->m_wAllowTrackColWidth) == 0
+			|| (bRows ? nCol > m_nHeaderCols : nRow > m_nHeaderRows))
+			return 0;
+		uint n = bRows ? nRow : nCol;
+		return (bRows ? y - RowToY(n) : x - ColToX(n)) >= ZoomedSize(n, bRows) - 4 ? n : 0;
 	}
 
 	/// <summary>The left button down on a cell makes it current; on a header it selects the row or column.</summary>

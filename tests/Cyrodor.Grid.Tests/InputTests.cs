@@ -51,6 +51,36 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// J2: a drag of a column header's right border or a row header's bottom border resizes it and
+		// announces the store; with tracking off in Param the press selects the column.
+		[Fact]
+		public void DraggingAHeaderBorderResizes()
+		{
+			var grid = new MessageGrid();
+			var stores = new List<string>();
+			grid.StoreColWidth += (s, e) => stores.Add("col " + e.Col + " " + e.Width);
+			grid.StoreRowHeight += (s, e) => stores.Add("row " + e.Row + " " + e.Height);
+			using (new GridForm(grid))
+			{
+				var cells = LayoutTests.Drawn(grid);
+				Rectangle col2 = cells[new Point(2, 0)], row3 = cells[new Point(0, 3)];
+				Action<Rectangle, int, int> drag = (r, dx, dy) =>
+				{
+					grid.Send(WM_LBUTTONDOWN, 1, r.Right - 2 | r.Bottom - 2 << 16);
+					grid.Send(WM_LBUTTONDOWN + 1, 0, r.Right - 2 + dx | r.Bottom - 2 + dy << 16);
+				};
+				drag(col2, 30, 0);
+				drag(row3, 0, 10);
+				Assert.Equal(new[] { 100, 25 }, new[] { grid.GetColWidth(2), grid.GetRowHeight(3) });
+				Assert.Equal(new[] { "col 2 100", "row 3 25" }, stores);
+
+				grid.Param.EnableTrackingColWidth(0);
+				drag(col2, 30, 0);
+				Assert.Equal(100, grid.GetColWidth(2));
+				Assert.Equal(new[] { 2 }, grid.GetSelectedCols(true));
+			}
+		}
+
 		// J17: Down, Right and Tab move the current cell; ProcessKeys comes first and a handler
 		// that takes the key stops the move.
 		[Fact]
