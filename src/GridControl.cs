@@ -210,10 +210,13 @@ namespace Cyrodor.Grid
 				// grid starts with 30 rows and 30 columns.
 				this.RowCount = (this.rowCount == 0)? 30: this.rowCount;
 				this.ColCount = (this.colCount == 0)? 30: colCount;
+				// The frozen setters read HeaderCols and HeaderRows, which take the grid's values,
+				// so the header counts set before are kept aside first.
+				int nHeaderCols = m_nHeaderCols, nHeaderRows = m_nHeaderRows;
 				this.FrozenCols = m_nFrozenCols;
 				this.FrozenRows = m_nFrozenRows;
-				this.HeaderCols = m_nHeaderCols;
-				this.HeaderRows = m_nHeaderRows;
+				this.HeaderCols = nHeaderCols;
+				this.HeaderRows = nHeaderRows;
 				this.Zoom = m_nZoom;
 				// Assigning the property to itself is intentional. The AutoScroll setter writes
 				// the native flag only when the handle exists, so this copies the Panel's value

@@ -82,6 +82,21 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// J3: frozen and header rows and columns set between BeginInit and EndInit, before the grid
+		// shows, are kept.
+		[Fact]
+		public void HeadersSetBeforeShowing()
+		{
+			var grid = new GridControl();
+			grid.BeginInit();
+			grid.FrozenRows = 3;
+			grid.HeaderRows = 2;
+			grid.FrozenCols = 2;
+			grid.HeaderCols = 1;
+			using (new GridForm(grid, g => g.EndInit()))
+				Assert.Equal(new[] { 3, 2, 2, 1 }, new[] { grid.FrozenRows, grid.HeaderRows, grid.FrozenCols, grid.HeaderCols });
+		}
+
 		[Fact]
 		public void StoreHandlersCanStoreOrRefuse()
 		{
