@@ -5022,12 +5022,14 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		/// <summary>Specifies the zoom of the grid in percent; 0 until set, which the grid takes as 100.</summary>
+		/// <summary>Specifies the zoom of the grid in percent, as the grid shows it once its window exists; before that 0 until set, which the grid takes as 100.</summary>
 		[Category("Layout"), DefaultValue(0)]
 		public unsafe int Zoom
 		{
 			get
 			{
+				if (this.IsHandleCreated)
+					this.m_nZoom = this.m_pCtrl->CGXGridCore.GetZoom();
 				return this.m_nZoom;
 			}
 			set

@@ -452,6 +452,11 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
+	public int GetZoom()
+	{
+		return State(Self).Zoom;
+	}
+
 	public int SetZoom(int nZoom, uint flags)
 	{
 		if (Ctrl(Self)->OnGridStoreZoom(nZoom, 1) == 0)

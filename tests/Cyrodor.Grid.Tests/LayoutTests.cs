@@ -113,6 +113,9 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal(0, grid.FrozenRows);
 				grid.DefaultColWidth = 50;
 				Assert.Equal(50, grid.GetColWidth(3));
+				grid.StoreZoom += (s, e) => e.Stored = true;
+				grid.Zoom = 200;
+				Assert.Equal(100, grid.Zoom);
 			}
 		}
 
