@@ -5095,9 +5095,12 @@ namespace Cyrodor.Grid
 		/// <param name="m">Type: <b>ref System.Windows.Forms.Message</b></param>
 		protected override void WndProc(ref Message m)
 		{
-			// A scroll bar's message becomes the VerticalScroll or HorizontalScroll event.
+			// A scroll bar's message becomes the VerticalScroll or HorizontalScroll event; a scroll bar control's
+			// own notice (lParam its window) is not the grid's.
 			if (m.Msg == 0x0115 || m.Msg == 0x0114)
 			{
+				if (m.LParam != IntPtr.Zero)
+					return;
 				ScrollEventArgs e = new ScrollEventArgs(_SBToScrollEventType((int)(long)m.WParam & 0xFFFF), (int)((long)m.WParam >> 16 & 0xFFFF),
 					m.Msg == 0x0115 ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll);
 				if (m.Msg == 0x0115)

@@ -338,7 +338,9 @@ internal unsafe partial struct CGXGridCore
 			st.VScroll = new VScrollBar { Dock = DockStyle.Right, Visible = false };
 			st.HScroll = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
 			GridControl grid = (GridControl)control;
-			st.VScroll.Scroll += (s, e) => grid.InvokeOnVerticalScroll(e);
+			// Each action of a bar reaches the grid once, through its Scroll event: Mono's own WM_VSCROLL and WM_HSCROLL
+			// notices of its bars (lParam the bar) come twice a click and without the thumb's place.
+			st.VScroll.Scroll += (s, e) => grid.InvokeOnVerticalScroll(new ScrollEventArgs(e.Type, e.OldValue, e.NewValue, ScrollOrientation.VerticalScroll));
 			st.HScroll.Scroll += (s, e) => grid.InvokeOnHorizontalScroll(e);
 			control.Controls.Add(st.VScroll);
 			control.Controls.Add(st.HScroll);

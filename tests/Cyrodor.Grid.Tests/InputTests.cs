@@ -10,7 +10,7 @@ namespace Cyrodor.Grid.Tests
 {
 	public class InputTests
 	{
-		const int WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207, WM_VSCROLL = 0x0115;
+		const int WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207, WM_VSCROLL = 0x0115;
 
 		// J16: a click on a cell is hit and clicked there and makes it current and the grid focused; double-clicks and
 		// the other buttons raise their own events; a handler that takes the click stops the move.
@@ -163,6 +163,36 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal(1, grid.ConvertClientRow(5));
 				Assert.Equal(5, grid.ConvertRow(1));
 				Assert.Equal(2, grid.ConvertClientRow(1));
+			}
+		}
+
+		// J19: a click on a scroll bar's arrow scrolls one row or column of its own direction and
+		// raises its scroll event once; a drag of the thumb brings the thumb's row to the top.
+		[Fact]
+		public void ScrollBarsActOnce()
+		{
+			var grid = new GridControl();
+			var scrolls = new List<string>();
+			grid.VerticalScroll += (s, e) => scrolls.Add("v " + e.Type);
+			grid.HorizontalScroll += (s, e) => scrolls.Add("h " + e.Type);
+			using (new GridForm(grid, g => { g.RowCount = 100; g.ColCount = 20; }))
+			{
+				ScrollBar v = grid.Controls.OfType<VScrollBar>().Single(), h = grid.Controls.OfType<HScrollBar>().Single();
+				Action<ScrollBar, int, int, int> mouse = (bar, x, y, dy) =>
+				{
+					foreach (int[] m in new[] { new[] { WM_LBUTTONDOWN, 1, y }, new[] { WM_MOUSEMOVE, 1, y + dy }, new[] { WM_LBUTTONDOWN + 1, 0, y + dy } })
+					{
+						Message msg = Message.Create(bar.Handle, m[0], (IntPtr)m[1], (IntPtr)(x | m[2] << 16));
+						bar.WindowTarget.OnMessage(ref msg);
+					}
+				};
+				mouse(v, v.Width / 2, v.Height - 3, 0);
+				mouse(h, h.Width - 3, h.Height / 2, 0);
+				Assert.Equal(new[] { 2, 2 }, new[] { grid.TopRow, grid.LeftCol });
+				Assert.Equal(new[] { "v SmallIncrement", "v EndScroll", "h SmallIncrement", "h EndScroll" }, scrolls);
+				mouse(v, v.Width / 2, v.Width + 5, 100);
+				Assert.True(v.Value > 1);
+				Assert.Equal(1 + v.Value, grid.TopRow);
 			}
 		}
 	}
