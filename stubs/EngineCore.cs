@@ -328,8 +328,8 @@ internal unsafe partial struct CGXGridCore
 		if (control == null)
 			return 0;
 		int top = st.TopRow, left = st.LeftCol;
-		ScrollInView(nRow, true, control.ClientSize.Height);
-		ScrollInView(nCol, false, control.ClientSize.Width);
+		ScrollInView(nRow, true, ClientSize().Height);
+		ScrollInView(nCol, false, ClientSize().Width);
 		if (top != st.TopRow || left != st.LeftCol)
 			Redraw(flags);
 		return 1;

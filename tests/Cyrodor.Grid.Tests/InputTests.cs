@@ -136,7 +136,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J19: a far row is scrolled into view, a scroll message scrolls and raises VerticalScroll,
+		// J19: a far row is scrolled fully into view, a scroll message scrolls and raises VerticalScroll,
 		// SetScrollBarMode hides a bar, and moved rows convert both ways.
 		[Fact]
 		public void ScrollingAndRowNumbers()
@@ -147,8 +147,10 @@ namespace Cyrodor.Grid.Tests
 			using (new GridForm(grid, g => g.RowCount = 1000))
 			{
 				grid.ScrollCellInView(500, 1);
-				int visible = LayoutTests.Drawn(grid).Keys.Count(p => p.X == 1 && p.Y > 0);
+				var drawn = LayoutTests.Drawn(grid);
+				int visible = drawn.Keys.Count(p => p.X == 1 && p.Y > 0);
 				Assert.True(grid.TopRow <= 500 && 500 < grid.TopRow + visible);
+				Assert.True(drawn[new Point(1, 500)].Bottom <= grid.Controls.OfType<HScrollBar>().Single().Top);
 				int top = grid.TopRow;
 				grid.Send(WM_VSCROLL, 1);
 				Assert.Single(scrolls);
