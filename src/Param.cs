@@ -54,13 +54,13 @@ namespace Cyrodor.Grid
 			get { return cacheLockReadOnly; } 
 			set 
 			{ 
-				cacheLockReadOnly = value;
-				// Snapshot is taken through LockReadOnly after the flag is set, which still reads
-				// the native value because the getter only consults the cache when the flag is
-				// true... the assignment order here matters.
-				if(cacheLockReadOnly)
+				// The snapshot is taken through LockReadOnly before the flag is set, while it still
+				// reads the native value, and written back after the flag is cleared, when it
+				// reaches the native object again: the assignment order here matters.
+				if(value)
 					cachedLockReadOnly = LockReadOnly;
-				else
+				cacheLockReadOnly = value;
+				if(!value)
 					LockReadOnly = cachedLockReadOnly;
 			} 
 		}

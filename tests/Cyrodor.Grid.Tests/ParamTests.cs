@@ -214,12 +214,15 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// A read-only grid refuses edits and paste while LockReadOnly is on, and StoreReadOnly fires
-		// once a change; with undo switched off nothing is undone.
+		// A read-only grid, set up with BeginInit and EndInit as a designer's is, refuses edits and
+		// paste while LockReadOnly is on, and StoreReadOnly fires once a change; with undo switched
+		// off nothing is undone.
 		[Fact]
 		public void ReadOnlyAndUndoSwitches()
 		{
 			var grid = new MessageGrid();
+			grid.BeginInit();
+			grid.EndInit();
 			int stores = 0;
 			grid.StoreReadOnly += (s, e) => stores++;
 			using (new GridForm(grid))
