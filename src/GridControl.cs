@@ -210,10 +210,13 @@ namespace Cyrodor.Grid
 				// grid starts with 30 rows and 30 columns.
 				this.RowCount = (this.rowCount == 0)? 30: this.rowCount;
 				this.ColCount = (this.colCount == 0)? 30: colCount;
+				// The frozen setters read HeaderCols and HeaderRows, which take the grid's values,
+				// so the header counts set before are kept aside first.
+				int nHeaderCols = m_nHeaderCols, nHeaderRows = m_nHeaderRows;
 				this.FrozenCols = m_nFrozenCols;
 				this.FrozenRows = m_nFrozenRows;
-				this.HeaderCols = m_nHeaderCols;
-				this.HeaderRows = m_nHeaderRows;
+				this.HeaderCols = nHeaderCols;
+				this.HeaderRows = nHeaderRows;
 				this.Zoom = m_nZoom;
 				// Assigning the property to itself is intentional. The AutoScroll setter writes
 				// the native flag only when the handle exists, so this copies the Panel's value
@@ -5019,12 +5022,14 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		/// <summary>Specifies the zoom of the grid in percent; 0 until set, which the grid takes as 100.</summary>
+		/// <summary>Specifies the zoom of the grid in percent, as the grid shows it once its window exists; before that 0 until set, which the grid takes as 100.</summary>
 		[Category("Layout"), DefaultValue(0)]
 		public unsafe int Zoom
 		{
 			get
 			{
+				if (this.IsHandleCreated)
+					this.m_nZoom = this.m_pCtrl->CGXGridCore.GetZoom();
 				return this.m_nZoom;
 			}
 			set
@@ -5090,9 +5095,12 @@ namespace Cyrodor.Grid
 		/// <param name="m">Type: <b>ref System.Windows.Forms.Message</b></param>
 		protected override void WndProc(ref Message m)
 		{
-			// A scroll bar's message becomes the VerticalScroll or HorizontalScroll event.
+			// A scroll bar's message becomes the VerticalScroll or HorizontalScroll event; a scroll bar control's
+			// own notice (lParam its window) is not the grid's.
 			if (m.Msg == 0x0115 || m.Msg == 0x0114)
 			{
+				if (m.LParam != IntPtr.Zero)
+					return;
 				ScrollEventArgs e = new ScrollEventArgs(_SBToScrollEventType((int)(long)m.WParam & 0xFFFF), (int)((long)m.WParam >> 16 & 0xFFFF),
 					m.Msg == 0x0115 ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll);
 				if (m.Msg == 0x0115)

@@ -10,7 +10,7 @@ namespace Cyrodor.Grid.Tests
 {
 	public class InputTests
 	{
-		const int WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207, WM_VSCROLL = 0x0115;
+		const int WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207, WM_VSCROLL = 0x0115;
 
 		// J16: a click on a cell is hit and clicked there and makes it current and the grid focused; double-clicks and
 		// the other buttons raise their own events; a handler that takes the click stops the move.
@@ -48,6 +48,36 @@ namespace Cyrodor.Grid.Tests
 				log.Clear();
 				grid.Click(WM_LBUTTONDOWN, cells[new Point(1, 6)]);
 				Assert.Contains("button 6,1", log);
+			}
+		}
+
+		// J2: a drag of a column header's right border or a row header's bottom border resizes it and
+		// announces the store; with tracking off in Param the press selects the column.
+		[Fact]
+		public void DraggingAHeaderBorderResizes()
+		{
+			var grid = new MessageGrid();
+			var stores = new List<string>();
+			grid.StoreColWidth += (s, e) => stores.Add("col " + e.Col + " " + e.Width);
+			grid.StoreRowHeight += (s, e) => stores.Add("row " + e.Row + " " + e.Height);
+			using (new GridForm(grid))
+			{
+				var cells = LayoutTests.Drawn(grid);
+				Rectangle col2 = cells[new Point(2, 0)], row3 = cells[new Point(0, 3)];
+				Action<Rectangle, int, int> drag = (r, dx, dy) =>
+				{
+					grid.Send(WM_LBUTTONDOWN, 1, r.Right - 2 | r.Bottom - 2 << 16);
+					grid.Send(WM_LBUTTONDOWN + 1, 0, r.Right - 2 + dx | r.Bottom - 2 + dy << 16);
+				};
+				drag(col2, 30, 0);
+				drag(row3, 0, 10);
+				Assert.Equal(new[] { 100, 25 }, new[] { grid.GetColWidth(2), grid.GetRowHeight(3) });
+				Assert.Equal(new[] { "col 2 100", "row 3 25" }, stores);
+
+				grid.Param.EnableTrackingColWidth(0);
+				drag(col2, 30, 0);
+				Assert.Equal(100, grid.GetColWidth(2));
+				Assert.Equal(new[] { 2 }, grid.GetSelectedCols(true));
 			}
 		}
 
@@ -106,7 +136,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J19: a far row is scrolled into view, a scroll message scrolls and raises VerticalScroll,
+		// J19: a far row is scrolled fully into view, a scroll message scrolls and raises VerticalScroll,
 		// SetScrollBarMode hides a bar, and moved rows convert both ways.
 		[Fact]
 		public void ScrollingAndRowNumbers()
@@ -117,8 +147,10 @@ namespace Cyrodor.Grid.Tests
 			using (new GridForm(grid, g => g.RowCount = 1000))
 			{
 				grid.ScrollCellInView(500, 1);
-				int visible = LayoutTests.Drawn(grid).Keys.Count(p => p.X == 1 && p.Y > 0);
+				var drawn = LayoutTests.Drawn(grid);
+				int visible = drawn.Keys.Count(p => p.X == 1 && p.Y > 0);
 				Assert.True(grid.TopRow <= 500 && 500 < grid.TopRow + visible);
+				Assert.True(drawn[new Point(1, 500)].Bottom <= grid.Controls.OfType<HScrollBar>().Single().Top);
 				int top = grid.TopRow;
 				grid.Send(WM_VSCROLL, 1);
 				Assert.Single(scrolls);
@@ -133,6 +165,36 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal(1, grid.ConvertClientRow(5));
 				Assert.Equal(5, grid.ConvertRow(1));
 				Assert.Equal(2, grid.ConvertClientRow(1));
+			}
+		}
+
+		// J19: a click on a scroll bar's arrow scrolls one row or column of its own direction and
+		// raises its scroll event once; a drag of the thumb brings the thumb's row to the top.
+		[Fact]
+		public void ScrollBarsActOnce()
+		{
+			var grid = new GridControl();
+			var scrolls = new List<string>();
+			grid.VerticalScroll += (s, e) => scrolls.Add("v " + e.Type);
+			grid.HorizontalScroll += (s, e) => scrolls.Add("h " + e.Type);
+			using (new GridForm(grid, g => { g.RowCount = 100; g.ColCount = 20; }))
+			{
+				ScrollBar v = grid.Controls.OfType<VScrollBar>().Single(), h = grid.Controls.OfType<HScrollBar>().Single();
+				Action<ScrollBar, int, int, int> mouse = (bar, x, y, dy) =>
+				{
+					foreach (int[] m in new[] { new[] { WM_LBUTTONDOWN, 1, y }, new[] { WM_MOUSEMOVE, 1, y + dy }, new[] { WM_LBUTTONDOWN + 1, 0, y + dy } })
+					{
+						Message msg = Message.Create(bar.Handle, m[0], (IntPtr)m[1], (IntPtr)(x | m[2] << 16));
+						bar.WindowTarget.OnMessage(ref msg);
+					}
+				};
+				mouse(v, v.Width / 2, v.Height - 3, 0);
+				mouse(h, h.Width - 3, h.Height / 2, 0);
+				Assert.Equal(new[] { 2, 2 }, new[] { grid.TopRow, grid.LeftCol });
+				Assert.Equal(new[] { "v SmallIncrement", "v EndScroll", "h SmallIncrement", "h EndScroll" }, scrolls);
+				mouse(v, v.Width / 2, v.Width + 5, 100);
+				Assert.True(v.Value > 1);
+				Assert.Equal(1 + v.Value, grid.TopRow);
 			}
 		}
 	}

@@ -82,6 +82,21 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// J3: frozen and header rows and columns set between BeginInit and EndInit, before the grid
+		// shows, are kept.
+		[Fact]
+		public void HeadersSetBeforeShowing()
+		{
+			var grid = new GridControl();
+			grid.BeginInit();
+			grid.FrozenRows = 3;
+			grid.HeaderRows = 2;
+			grid.FrozenCols = 2;
+			grid.HeaderCols = 1;
+			using (new GridForm(grid, g => g.EndInit()))
+				Assert.Equal(new[] { 3, 2, 2, 1 }, new[] { grid.FrozenRows, grid.HeaderRows, grid.FrozenCols, grid.HeaderCols });
+		}
+
 		[Fact]
 		public void StoreHandlersCanStoreOrRefuse()
 		{
@@ -98,6 +113,9 @@ namespace Cyrodor.Grid.Tests
 				Assert.Equal(0, grid.FrozenRows);
 				grid.DefaultColWidth = 50;
 				Assert.Equal(50, grid.GetColWidth(3));
+				grid.StoreZoom += (s, e) => e.Stored = true;
+				grid.Zoom = 200;
+				Assert.Equal(100, grid.Zoom);
 			}
 		}
 
