@@ -240,14 +240,17 @@ internal unsafe partial struct CGXGridCore
 			return 0;
 		int r = st.HasCurrent ? (int)st.CurRow : 1, c = st.HasCurrent ? (int)st.CurCol : 1;
 		int page = Math.Max(1, VisibleRows(CWnd.Control(m_pGridWnd) != null ? CWnd.Control(m_pGridWnd).ClientSize.Height : 0).Count - 2);
+		// A covered block is one cell: down and right step on from its far edge, and the cell reached stands for its block's top-left.
+		uint top, left, bottom, right;
+		Block((uint)r, (uint)c, out top, out left, out bottom, out right);
 		switch ((DirectionType)direction)
 		{
 			case DirectionType.Up: r = Step(r, -(int)nCell, rows, true); break;
-			case DirectionType.Down: r = Step(r, (int)nCell, rows, true); break;
+			case DirectionType.Down: r = Step((int)bottom, (int)nCell, rows, true); break;
 			case DirectionType.Left: c = Step(c, -(int)nCell, cols, false); break;
-			case DirectionType.Right: c = Step(c, (int)nCell, cols, false); break;
+			case DirectionType.Right: c = Step((int)right, (int)nCell, cols, false); break;
 			case DirectionType.PgUp: r = Step(r, -page, rows, true); break;
-			case DirectionType.PgDown: r = Step(r, page, rows, true); break;
+			case DirectionType.PgDown: r = Step((int)bottom, page, rows, true); break;
 			case DirectionType.Top: r = Step(0, 1, rows, true); break;
 			case DirectionType.Bottom: r = Step(rows + 1, -1, rows, true); break;
 			case DirectionType.MostLeft: c = Step(0, 1, cols, false); break;
@@ -255,7 +258,8 @@ internal unsafe partial struct CGXGridCore
 			case DirectionType.TopLeft: r = Step(0, 1, rows, true); c = Step(0, 1, cols, false); break;
 			case DirectionType.BottomRight: r = Step(rows + 1, -1, rows, true); c = Step(cols + 1, -1, cols, false); break;
 		}
-		return SetCurrentCell((uint)r, (uint)c, (uint)RedrawFlags.Invalidate);
+		Block((uint)r, (uint)c, out top, out left, out bottom, out right);
+		return SetCurrentCell(top, left, (uint)RedrawFlags.Invalidate);
 	}
 
 	/// <summary>The row (or column) n cells away from n0, within 1 to count, passing over hidden ones.</summary>

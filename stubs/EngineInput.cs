@@ -48,7 +48,7 @@ internal unsafe partial struct CGXGridWnd
 
 internal unsafe partial struct CGXGridCore
 {
-	/// <summary>The cell under a point of the window; false outside the cells.</summary>
+	/// <summary>The cell under a point of the window, a covered block's top-left cell for any of its cells; false outside the cells.</summary>
 	public bool HitTest(int x, int y, out uint nRow, out uint nCol)
 	{
 		Size client = ClientSize();
@@ -66,7 +66,20 @@ internal unsafe partial struct CGXGridCore
 				nCol = c;
 				col = true;
 			}
+		uint bottom, right;
+		if (row && col)
+			Block(nRow, nCol, out nRow, out nCol, out bottom, out right);
 		return row && col;
+	}
+
+	/// <summary>The covered block that holds a cell, else the cell alone; a block is one cell to the mouse and keys.</summary>
+	public void Block(uint nRow, uint nCol, out uint top, out uint left, out uint bottom, out uint right)
+	{
+		CGXRange range;
+		top = bottom = nRow;
+		left = right = nCol;
+		if (Module.alp((ColumnHierarchy*)Self, nRow, nCol, &range) != null)
+			CGXRange.Cells(&range, 0, 0, out top, out left, out bottom, out right);
 	}
 
 	/// <summary>The part of the window the cells show in: the client area less the scroll bars shown.</summary>

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
 using Cyrodor.Grid;
 using Xunit;
 
@@ -28,6 +30,30 @@ namespace Cyrodor.Grid.Tests
 				Assert.False(drawn.ContainsKey(new Point(3, 2)) || drawn.ContainsKey(new Point(1, 2)) || drawn.ContainsKey(new Point(2, 1)));
 				Assert.Equal(3 * 15, drawn[new Point(2, 4)].Height);
 				Assert.False(drawn.ContainsKey(new Point(2, 5)) || drawn.ContainsKey(new Point(2, 6)));
+			}
+		}
+
+		// A click anywhere in a covered block makes its top-left cell current, and the arrow keys
+		// step over the block as one cell.
+		[Fact]
+		public void CoveredBlockIsOneCellToMouseAndKeys()
+		{
+			var grid = new MessageGrid();
+			using (new GridForm(grid))
+			{
+				grid.SetCoveredCellsRowCol(1, 1, 2, 3);
+				var block = LayoutTests.Drawn(grid)[new Point(1, 1)];
+				var clicked = new List<Point>();
+				grid.LButtonClickedRowCol += (s, e) => clicked.Add(new Point(e.Col, e.Row));
+				grid.Click(0x0201, new Rectangle(block.Right - 70, block.Bottom - 15, 70, 15));
+				Assert.Equal(new[] { new Point(1, 1) }, clicked);
+				grid.Type("Z");
+				grid.Key(Keys.Right);
+				Assert.Equal("Z", grid.GetValueRowCol(1, 1));
+				Assert.True(grid.IsCurrentCell(1, 4));
+				grid.Key(Keys.Left);
+				grid.Key(Keys.Down);
+				Assert.True(grid.IsCurrentCell(3, 1));
 			}
 		}
 
