@@ -131,9 +131,12 @@ namespace Cyrodor.Grid
         LeftCell(this, e);
       // Handlers run before the grid redraw and before the control is deactivated and hidden, so
       // they still see the control in its active, visible state. The return value is whatever a
-      // handler left in Refresh.
+      // handler left in Refresh. A control that had the focus gives it back to the grid, so keys
+      // reach the new current cell.
       grid_.RedrawGridItems();
       SetActive(false);
+      if (control_.ContainsFocus)
+        grid_.Focus();
       control_.Visible = false;
       return e.Refresh;
     }

@@ -129,11 +129,14 @@ internal unsafe partial struct CGXGridCore
 	/// <summary>
 	/// A key typed into the current cell's custom control: Escape cancels the edit; any other key
 	/// edits the cell, the first one starting the edit unless the control is read-only or
-	/// StartEditing refuses. Returns 1 when the key is not to reach the control.
+	/// StartEditing refuses. Returns 1 when the key is not to reach the control, as for a control
+	/// that does not serve the current cell.
 	/// </summary>
 	public int OnControlKey(MFCCellControl* cc, uint nChar)
 	{
 		GridState st = State(Self);
+		if (cc != CurrentControl())
+			return 1;
 		if ((Keys)nChar == Keys.Escape)
 			return CancelEditing();
 		if (!st.Editing)
@@ -230,7 +233,7 @@ internal unsafe partial struct CGXGridCore
 			RedrawRowCol(st.CurRow, st.CurCol);
 	}
 
-	/// <summary>Moves the current cell nCell cells, or to an edge, in a direction; hidden rows and columns are passed over.</summary>
+	/// <summary>Moves the current cell nCell cells, or to an edge, in a direction; hidden rows and columns are passed over, a covered block counts as one cell.</summary>
 	public int MoveCurrentCell(int direction, uint nCell, int bCanSelectRange)
 	{
 		GridState st = State(Self);

@@ -126,6 +126,29 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// After the control hides, the grid has the focus; a key that still reaches the hidden
+		// control does not edit the new plain cell.
+		[Fact]
+		public void KeysAfterTheControlHides()
+		{
+			var box = new KeyBox();
+			var grid = new MessageGrid();
+			using (new GridForm(grid))
+			{
+				int id = grid.RegisterCellControl(box);
+				grid.GetCellControl(id).ProcessVerticalArrows = true;
+				grid.SetValueRange(Range.Cell(2, 2), new Style { Value = "one", Control = (ControlType)id });
+				grid.SetValueRange(Range.Cell(3, 2), new Style { Value = "two" });
+				grid.Click(0x0201, LayoutTests.Drawn(grid)[new Point(2, 2)]);
+				grid.Refresh();
+				box.Key(Keys.Down);
+				Assert.True(grid.Focused);
+				box.Key(Keys.Z, 'z');
+				grid.Key(Keys.Down);
+				Assert.Equal("two", grid.GetValueRowCol(3, 2));
+			}
+		}
+
 		// Down reaches the control unless ProcessVerticalArrows hands it to the grid, which then
 		// moves the current cell.
 		[Fact]
