@@ -632,7 +632,15 @@ namespace Cyrodor.Grid
 		}
 		public unsafe bool OnLButtonClickedRowColBase(LButtonClickedRowColEventArgs e)
 		{
-		return _cast._bool(this.CGXGridCore.OnButtonClicked(ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col)));
+		// The engine's part goes through the hierarchy's dispatcher (a hierarchical grid takes the clicks on its record
+		// boxes) with the cell under the point: the client column 0 stands for both the row header and the boxes.
+		CPoint point;
+		uint row, col;
+		point.x = e.Point.X;
+		point.y = e.Point.Y;
+		this.CGXGridCore.HitTest(point.x, point.y, out row, out col);
+		fixed (MFCGridControl* p = &this)
+			return _cast._bool(Module.anr((ColumnHierarchy*)&p->CGXGridCore, row, col, (uint)e.Flags, point));
 		}
 		public unsafe int OnButtonDblClkRowCol(int button, uint nRow, uint nCol, uint flags, System.Drawing.Point point)
 		{

@@ -533,7 +533,15 @@ internal partial class Module
             return 1;
         return bau((CGXGridCore*)grid, nRow);
     }
-    public static unsafe int aiw(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { return bay((CGXGridCore*)grid, nRow, nCol, nFlags, pt); }
+    public static unsafe int aiw(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
+    {
+        // A click on a record's box (column 1 of its row) shows or hides its child grid, as ExpandRow does.
+        ColumnHierarchy* hier = (ColumnHierarchy*)((nint)grid + 1740);
+        if (nRow < 3 || (nRow & 1) == 0 || amr(hier, nRow, nCol) == 0)
+            return bay((CGXGridCore*)grid, nRow, nCol, nFlags, pt);
+        amq(hier, nRow, nCol);
+        return 1;
+    }
     public static unsafe int aix(ActiveAppearance* grid, uint nRow, uint nCol, uint nFlags, CPoint pt) { return bax((CGXGridCore*)grid, nRow, nCol, nFlags, pt); }
     public static unsafe void ais(BasicGridUI* grid, CDC* pDC) { bei((CGXGridCore*)grid, pDC); }
     // GridControl.RowCount set

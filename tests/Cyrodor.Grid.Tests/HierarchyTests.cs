@@ -84,6 +84,23 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// A click on a record's box shows its child grid, as ExpandRow does; a second click hides it.
+		[Fact]
+		public void ClickOnTheRecordBoxShowsAndHidesItsChild()
+		{
+			var grid = new ParentGrid { RowCount = 3 };
+			using (new GridForm(grid))
+			{
+				var cell = TopDrawn(grid)[new Point(1, 2)];
+				var box = new Rectangle(cell.Left - 10, cell.Top, 10, cell.Height);
+				grid.Click(0x0201, box);
+				GridControl child = grid.GetChildAt(2, false);
+				Assert.True(child != null && child.Visible);
+				grid.Click(0x0201, box);
+				Assert.False(child.Visible);
+			}
+		}
+
 		// A child is as high as GetChildGridHeight allows (200 at most); asking for a missing child
 		// with creation forced expands its row; DeleteChildren destroys the children of a range.
 		[Fact]
