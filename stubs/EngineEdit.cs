@@ -129,11 +129,14 @@ internal unsafe partial struct CGXGridCore
 	/// <summary>
 	/// A key typed into the current cell's custom control: Escape cancels the edit; any other key
 	/// edits the cell, the first one starting the edit unless the control is read-only or
-	/// StartEditing refuses. Returns 1 when the key is not to reach the control.
+	/// StartEditing refuses. Returns 1 when the key is not to reach the control, as for a control
+	/// that does not serve the current cell.
 	/// </summary>
 	public int OnControlKey(MFCCellControl* cc, uint nChar)
 	{
 		GridState st = State(Self);
+		if (cc != CurrentControl())
+			return 1;
 		if ((Keys)nChar == Keys.Escape)
 			return CancelEditing();
 		if (!st.Editing)
@@ -239,7 +242,7 @@ internal unsafe partial struct CGXGridCore
 			RedrawRowCol(st.CurRow, st.CurCol);
 	}
 
-	/// <summary>Moves the current cell nCell cells, or to an edge, in a direction; hidden rows and columns are passed over.</summary>
+	/// <summary>Moves the current cell nCell cells, or to an edge, in a direction; hidden rows and columns are passed over, a covered block counts as one cell.</summary>
 	public int MoveCurrentCell(int direction, uint nCell, int bCanSelectRange)
 	{
 		GridState st = State(Self);
@@ -249,14 +252,17 @@ internal unsafe partial struct CGXGridCore
 			return 0;
 		int r = st.HasCurrent ? (int)st.CurRow : 1, c = st.HasCurrent ? (int)st.CurCol : 1;
 		int page = Math.Max(1, VisibleRows(CWnd.Control(m_pGridWnd) != null ? CWnd.Control(m_pGridWnd).ClientSize.Height : 0).Count - 2);
+		// A covered block is one cell: down and right step on from its far edge, and the cell reached stands for its block's top-left.
+		uint top, left, bottom, right;
+		Block((uint)r, (uint)c, out top, out left, out bottom, out right);
 		switch ((DirectionType)direction)
 		{
 			case DirectionType.Up: r = Step(r, -(int)nCell, rows, true); break;
-			case DirectionType.Down: r = Step(r, (int)nCell, rows, true); break;
+			case DirectionType.Down: r = Step((int)bottom, (int)nCell, rows, true); break;
 			case DirectionType.Left: c = Step(c, -(int)nCell, cols, false); break;
-			case DirectionType.Right: c = Step(c, (int)nCell, cols, false); break;
+			case DirectionType.Right: c = Step((int)right, (int)nCell, cols, false); break;
 			case DirectionType.PgUp: r = Step(r, -page, rows, true); break;
-			case DirectionType.PgDown: r = Step(r, page, rows, true); break;
+			case DirectionType.PgDown: r = Step((int)bottom, page, rows, true); break;
 			case DirectionType.Top: r = Step(0, 1, rows, true); break;
 			case DirectionType.Bottom: r = Step(rows + 1, -1, rows, true); break;
 			case DirectionType.MostLeft: c = Step(0, 1, cols, false); break;
@@ -264,7 +270,8 @@ internal unsafe partial struct CGXGridCore
 			case DirectionType.TopLeft: r = Step(0, 1, rows, true); c = Step(0, 1, cols, false); break;
 			case DirectionType.BottomRight: r = Step(rows + 1, -1, rows, true); c = Step(cols + 1, -1, cols, false); break;
 		}
-		return SetCurrentCell((uint)r, (uint)c, (uint)RedrawFlags.Invalidate);
+		Block((uint)r, (uint)c, out top, out left, out bottom, out right);
+		return SetCurrentCell(top, left, (uint)RedrawFlags.Invalidate);
 	}
 
 	/// <summary>The row (or column) n cells away from n0, within 1 to count, passing over hidden ones.</summary>
