@@ -52,6 +52,14 @@ internal sealed unsafe class GridSnapshot
 		cells.Clear();
 	}
 
+	/// <summary>Frees the snapshots of a list and empties it.</summary>
+	public static void Free(List<GridSnapshot> list)
+	{
+		foreach (GridSnapshot s in list)
+			s.Free();
+		list.Clear();
+	}
+
 	/// <summary>Makes to hold what from holds.</summary>
 	public static void Copy<TKey, TValue>(Dictionary<TKey, TValue> from, Dictionary<TKey, TValue> to)
 	{
@@ -61,18 +69,40 @@ internal sealed unsafe class GridSnapshot
 	}
 }
 
+internal sealed unsafe partial class GridState
+{
+	/// <summary>The undo step the running command recorded, or null.</summary>
+	public GridSnapshot Recorded;
+}
+
 internal unsafe partial struct CGXGridCore
 {
-	/// <summary>Before a command: a command done (not undone, redone or rolled back) can be undone, while undo is on.</summary>
+	/// <summary>
+	/// Before a command: a command done (not undone, redone or rolled back) can be undone, while undo
+	/// is on; one done while it is off, or while initialising, ends the history, whose snapshots
+	/// would throw it away.
+	/// </summary>
 	public void Record(int ctCmd)
 	{
 		GridState st = State(Self);
-		if ((CmdType)ctCmd != CmdType.Do || m_pParam->m_bUndoEnabled == 0 || m_pParam->m_bInitializing != 0)
+		st.Recorded = null;
+		if ((CmdType)ctCmd != CmdType.Do)
 			return;
-		st.UndoStack.Add(new GridSnapshot(st));
-		foreach (GridSnapshot s in st.RedoStack)
-			s.Free();
-		st.RedoStack.Clear();
+		GridSnapshot.Free(st.RedoStack);
+		if (m_pParam->m_bUndoEnabled == 0 || m_pParam->m_bInitializing != 0)
+			GridSnapshot.Free(st.UndoStack);
+		else
+			st.UndoStack.Add(st.Recorded = new GridSnapshot(st));
+	}
+
+	/// <summary>A command that its Store handler refused: the undo step recorded for it goes. Returns 0.</summary>
+	private int Refused()
+	{
+		GridState st = State(Self);
+		if (st.Recorded != null && st.UndoStack.Remove(st.Recorded))
+			st.Recorded.Free();
+		st.Recorded = null;
+		return 0;
 	}
 
 	public int OnEditUndo()
@@ -218,7 +248,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreInsertRows(nRow, nCount, 0) == 0)
-			return 0;
+			return Refused();
 		if (anHeightArray != null)
 			for (uint r = 0; r < nCount; r++)
 				State(Self).RowHeights[(int)(nRow + r)] = anHeightArray[r];
@@ -231,7 +261,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreInsertCols(nCol, nCount, 0) == 0)
-			return 0;
+			return Refused();
 		if (anWidthArray != null)
 			for (uint c = 0; c < nCount; c++)
 				State(Self).ColWidths[(int)(nCol + c)] = anWidthArray[c];
@@ -243,7 +273,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreRemoveRows(nFromRow, nToRow, 0) == 0)
-			return 0;
+			return Refused();
 		Redraw(flags);
 		return 1;
 	}
@@ -252,7 +282,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreRemoveCols(nFromCol, nToCol, 0) == 0)
-			return 0;
+			return Refused();
 		Redraw(flags);
 		return 1;
 	}
@@ -261,7 +291,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreMoveRows(nFromRow, nToRow, nDestRow, 0) == 0)
-			return 0;
+			return Refused();
 		Redraw(flags);
 		return 1;
 	}
@@ -270,7 +300,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Module.alx((ColumnHierarchy*)Self, nFromCol, nToCol, nDestCol) == 0 || Ctrl(Self)->StoreMoveCols(nFromCol, nToCol, nDestCol, 0) == 0)
-			return 0;
+			return Refused();
 		Redraw(flags);
 		return 1;
 	}
@@ -279,7 +309,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record((int)CmdType.Do);
 		if (Ctrl(Self)->StoreCopyCells(range, nRow, nCol) == 0)
-			return 0;
+			return Refused();
 		Redraw(flags);
 		return 1;
 	}
@@ -289,7 +319,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreCopyCells(range, nRow, nCol) == 0)
-			return 0;
+			return Refused();
 		GridState st = State(Self);
 		uint top, left, bottom, right;
 		CGXRange.Cells(range, Ctrl(Self)->GetRowCount(), Ctrl(Self)->GetColCount(), out top, out left, out bottom, out right);

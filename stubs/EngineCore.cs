@@ -80,10 +80,8 @@ internal unsafe partial struct CGXGridCore
 			st.FindDialog.Dispose();
 		foreach (IntPtr p in st.Cells.Values)
 			CGXStyle.Destroy((CGXStyle*)p);
-		foreach (GridSnapshot s in st.UndoStack)
-			s.Free();
-		foreach (GridSnapshot s in st.RedoStack)
-			s.Free();
+		GridSnapshot.Free(st.UndoStack);
+		GridSnapshot.Free(st.RedoStack);
 		if (core->m_pParam != null)
 			CGXGridParam.Destroy(core->m_pParam);
 		if (st.Tips != null)

@@ -310,7 +310,7 @@ internal unsafe partial struct CGXGridCore
 			Record((int)CmdType.Do);
 		int ok = Ctrl(Self)->StoreStyleRowCol(nRow, nCol, style, (int)CellModifyType.Override, 0);
 		CGXStyle.Destroy(style);
-		return ok;
+		return ok != 0 || !bRecord ? ok : Refused();
 	}
 
 	/// <summary>Whether a cell may be edited: not while the grid or the cell is read-only.</summary>

@@ -117,6 +117,26 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
+		// J12: a command a Store handler refuses leaves nothing to undo, and a change made with undo
+		// off stays after an undo.
+		[Fact]
+		public void UndoKeepsWhatItDidNotRecord()
+		{
+			using (var f = new GridForm(null, g => g.RowCount = 5))
+			{
+				var grid = f.Grid;
+				grid.StoreInsertRows += (s, e) => e.CanStore = false;
+				Assert.False(grid.InsertRows(1, 1, null));
+				Assert.False(grid.OnUndo());
+				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "new" });
+				grid.EnableUndo = false;
+				grid.SetValueRange(Range.Cell(2, 1), new Style { Value = "off" });
+				grid.EnableUndo = true;
+				grid.OnUndo();
+				Assert.Equal("off", grid.GetValueRowCol(2, 1));
+			}
+		}
+
 		private class ThousandRows : GridControl
 		{
 			protected override int GetRowCount() { return 1000; }
