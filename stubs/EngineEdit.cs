@@ -17,6 +17,8 @@ internal sealed unsafe partial class GridState
 	public string EditText = string.Empty;
 	/// <summary>Selected ranges: top, left, bottom, right; whole rows or columns span the grid.</summary>
 	public readonly List<uint[]> Selections = new List<uint[]>();
+	/// <summary>Shift and Control as the grid's key messages left them (Win32's key state).</summary>
+	public Keys KeyState;
 }
 
 internal unsafe partial struct CGXGridCore
@@ -239,6 +241,14 @@ internal unsafe partial struct CGXGridCore
 		if (rows == 0 || cols == 0)
 			return 0;
 		int r = st.HasCurrent ? (int)st.CurRow : 1, c = st.HasCurrent ? (int)st.CurCol : 1;
+		// With Shift down (and SelectKeyboard allowed) the far corner of the selection from the current cell moves instead.
+		bool extend = bCanSelectRange != 0 && st.HasCurrent && (Modifiers() & Keys.Shift) != 0 && (m_pParam->m_wAllowSelection & (int)CellSelections.SelectKeyboard) != 0;
+		uint[] last = extend && st.Selections.Count > 0 ? Cells(st.Selections[st.Selections.Count - 1], (uint)rows, (uint)cols) : null;
+		if (last != null && (last[0] == st.CurRow || last[2] == st.CurRow) && (last[1] == st.CurCol || last[3] == st.CurCol))
+		{
+			r = (int)(last[0] == st.CurRow ? last[2] : last[0]);
+			c = (int)(last[1] == st.CurCol ? last[3] : last[1]);
+		}
 		int page = Math.Max(1, VisibleRows(CWnd.Control(m_pGridWnd) != null ? CWnd.Control(m_pGridWnd).ClientSize.Height : 0).Count - 2);
 		switch ((DirectionType)direction)
 		{
@@ -254,6 +264,11 @@ internal unsafe partial struct CGXGridCore
 			case DirectionType.MostRight: c = Step(cols + 1, -1, cols, false); break;
 			case DirectionType.TopLeft: r = Step(0, 1, rows, true); c = Step(0, 1, cols, false); break;
 			case DirectionType.BottomRight: r = Step(rows + 1, -1, rows, true); c = Step(cols + 1, -1, cols, false); break;
+		}
+		if (extend)
+		{
+			SelectSpan(st.CurRow, st.CurCol, (uint)r, (uint)c, false);
+			return 1;
 		}
 		return SetCurrentCell((uint)r, (uint)c, (uint)RedrawFlags.Invalidate);
 	}
@@ -364,7 +379,30 @@ internal unsafe partial struct CGXGridCore
 		return 1;
 	}
 
-	/// <summary>The keys of the grid: arrows, Tab and Enter move the current cell, Escape cancels, Delete empties the cell, characters edit it.</summary>
+	/// <summary>Shift, Control and Alt as they are down now: as the grid's key messages tell, or as Windows Forms knows.</summary>
+	public Keys Modifiers()
+	{
+		return State(Self).KeyState | Control.ModifierKeys;
+	}
+
+	/// <summary>A key message of the grid window keeps KeyState: Shift and Control are down from their WM_KEYDOWN to their WM_KEYUP, or until the grid loses the focus.</summary>
+	public void TrackKeys(uint nMessage, uint nChar)
+	{
+		GridState st = State(Self);
+		Keys key = (Keys)nChar == Keys.ShiftKey ? Keys.Shift : (Keys)nChar == Keys.ControlKey ? Keys.Control : Keys.None;
+		if (nMessage == CGXGridWnd.WM_KEYDOWN)
+			st.KeyState |= key;
+		else
+			st.KeyState &= nMessage == CGXGridWnd.WM_KEYUP ? ~key : Keys.None;
+	}
+
+	/// <summary>
+	/// The keys of the grid: Ctrl+C or Ctrl+Insert, Ctrl+X or Shift+Delete, Ctrl+V or Shift+Insert,
+	/// Ctrl+Z and Ctrl+Y run the edit commands through the grid's overrides, as far as its CanEdit
+	/// overrides allow; Delete clears the selected cells, or else empties the current cell; arrows,
+	/// Tab (Shift+Tab back) and Enter move the current cell, Shift with an arrow extends the
+	/// selection; Escape cancels; characters edit the cell.
+	/// </summary>
 	public int OnProcessKeys(CWnd* pSender, uint nMessage, uint nChar, uint nRepCnt, uint flags)
 	{
 		GridState st = State(Self);
@@ -373,13 +411,32 @@ internal unsafe partial struct CGXGridCore
 			return OnChar((char)nChar);
 		if (nMessage != CGXGridWnd.WM_KEYDOWN)
 			return 0;
+		Keys mods = Modifiers();
+		switch ((Keys)nChar | mods)
+		{
+			case Keys.Control | Keys.C: case Keys.Control | Keys.Insert:
+				return ctrl->CanEditCopy() != 0 ? ctrl->OnEditCopy() : 0;
+			case Keys.Control | Keys.X: case Keys.Shift | Keys.Delete:
+				return ctrl->CanEditCut() != 0 ? ctrl->OnEditCut() : 0;
+			case Keys.Control | Keys.V: case Keys.Shift | Keys.Insert:
+				return ctrl->CanEditPaste() != 0 ? ctrl->OnEditPaste() : 0;
+			case Keys.Control | Keys.Z:
+				return ctrl->OnEditUndo();
+			case Keys.Control | Keys.Y:
+				return ctrl->OnEditRedo();
+			case Keys.Delete:
+				if (st.Selections.Count > 0 && !st.Editing)
+					return ctrl->CanEditClear() != 0 ? ctrl->OnEditClear(0) : 0;
+				break;
+		}
 		DirectionType dir;
 		switch ((Keys)nChar)
 		{
 			case Keys.Up: dir = DirectionType.Up; break;
 			case Keys.Down: case Keys.Return: dir = DirectionType.Down; break;
 			case Keys.Left: dir = DirectionType.Left; break;
-			case Keys.Right: case Keys.Tab: dir = DirectionType.Right; break;
+			case Keys.Right: dir = DirectionType.Right; break;
+			case Keys.Tab: dir = (mods & Keys.Shift) != 0 ? DirectionType.Left : DirectionType.Right; break;
 			case Keys.PageUp: dir = DirectionType.PgUp; break;
 			case Keys.PageDown: dir = DirectionType.PgDown; break;
 			case Keys.Home: dir = DirectionType.MostLeft; break;
@@ -395,7 +452,7 @@ internal unsafe partial struct CGXGridCore
 			default:
 				return 0;
 		}
-		return Module.__clrcall_old_MoveCurrentCell(ctrl, (int)dir, 1, 0);
+		return Module.__clrcall_old_MoveCurrentCell(ctrl, (int)dir, 1, (Keys)nChar != Keys.Tab && (Keys)nChar != Keys.Return ? 1 : 0);
 	}
 
 	/// <summary>The selected cells as ranges top, left, bottom, right.</summary>
@@ -441,6 +498,25 @@ internal unsafe partial struct CGXGridCore
 			Redraw((uint)RedrawFlags.UpdateNow);
 		else
 			Redraw((uint)RedrawFlags.Invalidate);
+	}
+
+	/// <summary>
+	/// Selects, as SelectRange allows, a new range (bAdd) or in place of the last one, from (nRow,
+	/// nCol) to (nRow2, nCol2): from a header (row or column 0) the whole columns or rows, from a
+	/// cell the cells, no header among them.
+	/// </summary>
+	public void SelectSpan(uint nRow, uint nCol, uint nRow2, uint nCol2, bool bAdd)
+	{
+		List<uint[]> sel = State(Self).Selections;
+		uint[] last = bAdd || sel.Count == 0 ? null : sel[sel.Count - 1];
+		nRow2 = Math.Max(nRow2, Math.Min(nRow, 1));
+		nCol2 = Math.Max(nCol2, Math.Min(nCol, 1));
+		CGXRange range;
+		Module.xp(&range, Math.Min(nRow, nRow2), Math.Min(nCol, nCol2), Math.Max(nRow, nRow2), Math.Max(nCol, nCol2));
+		((int*)&range)[0] = (int)(nRow == 0 && nCol == 0 ? RangeType.TableRange : nRow == 0 ? RangeType.ColRange : nCol == 0 ? RangeType.RowRange : RangeType.BlockRange);
+		SelectRange(&range, 1, 0);
+		if (last != null && sel.Count > 0 && sel[sel.Count - 1] != last)
+			sel.Remove(last);
 	}
 
 	public bool IsSelected(uint nRow, uint nCol)

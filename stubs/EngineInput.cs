@@ -15,6 +15,8 @@ internal sealed unsafe partial class GridState
 	public uint PressedRow, PressedCol;
 	public int PressedButton;
 	public Point PressedAt;
+	/// <summary>While the left button is down after the engine took its press: the cell a drag selects from and the one it reached; else null.</summary>
+	public uint[] Drag;
 	public bool MouseWheel, ToolTips, CellTips, ScrollTips;
 	/// <summary>The tips of the window and its scroll bars, once a kind of tip is switched on.</summary>
 	public ToolTip Tips;
@@ -48,6 +50,8 @@ internal unsafe partial struct CGXGridWnd
 
 internal unsafe partial struct CGXGridCore
 {
+	public const uint MK_LBUTTON = 1, MK_SHIFT = 4, MK_CONTROL = 8;
+
 	/// <summary>The cell under a point of the window; false outside the cells.</summary>
 	public bool HitTest(int x, int y, out uint nRow, out uint nCol)
 	{
@@ -90,6 +94,8 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		MFCGridControl* ctrl = Ctrl(Self);
 		uint nRow, nCol;
+		if (message == 0x0201 || message == 0x0202)
+			st.Drag = null;
 		if (!HitTest(x, y, out nRow, out nCol))
 			return 0;
 		Point pt = new Point(x, y);
@@ -104,7 +110,7 @@ internal unsafe partial struct CGXGridCore
 				st.PressedButton = button;
 				st.PressedAt = pt;
 				if (ctrl->OnButtonHitRowCol(button, nRow, nCol, flags, pt) != 0 && button == 0)
-					OnLButtonHit(nRow, nCol);
+					OnLButtonHit(nRow, nCol, flags);
 				return 1;
 			case 1:
 				if (st.PressedRow != nRow || st.PressedCol != nCol || st.PressedButton != button)
@@ -124,24 +130,35 @@ internal unsafe partial struct CGXGridCore
 		}
 	}
 
-	/// <summary>The left button down on a cell makes it current; on a header it selects the row or column.</summary>
-	public void OnLButtonHit(uint nRow, uint nCol)
+	/// <summary>
+	/// The left button down on a cell makes it current; with Shift (SelectShift allowed) it extends
+	/// the selection from the current cell to it instead, with Control (SelectMultiple allowed) it
+	/// adds it as a new range. On a header it selects the row or column. A drag goes on from here.
+	/// </summary>
+	public void OnLButtonHit(uint nRow, uint nCol, uint flags)
 	{
-		CGXRange range;
-		int* r = (int*)&range;
+		GridState st = State(Self);
+		st.Drag = new uint[] { nRow, nCol, nRow, nCol };
 		if (nRow > 0 && nCol > 0)
 		{
-			if (m_pParam->m_nListMode != 2)
-				State(Self).Selections.Clear();
-			SetCurrentCell(nRow, nCol, (uint)RedrawFlags.Invalidate);
+			if ((flags & MK_SHIFT) != 0 && st.HasCurrent && (m_pParam->m_wAllowSelection & (int)CellSelections.SelectShift) != 0)
+			{
+				st.Drag[0] = st.CurRow;
+				st.Drag[1] = st.CurCol;
+				SelectSpan(st.CurRow, st.CurCol, nRow, nCol, false);
+				return;
+			}
+			bool add = (flags & MK_CONTROL) != 0 && (m_pParam->m_wAllowSelection & (int)CellSelections.SelectMultiple) != 0;
+			if (m_pParam->m_nListMode != 2 && !add)
+				st.Selections.Clear();
+			if (SetCurrentCell(nRow, nCol, (uint)RedrawFlags.Invalidate) == 0)
+				st.Drag = null;
+			else if (add)
+				SelectSpan(nRow, nCol, nRow, nCol, true);
 			return;
 		}
-		r[0] = (int)(nRow == 0 && nCol == 0 ? RangeType.TableRange : nRow == 0 ? RangeType.ColRange : RangeType.RowRange);
-		r[1] = r[3] = (int)nRow;
-		r[2] = r[4] = (int)nCol;
-		r[5] = 1;
-		State(Self).Selections.Clear();
-		SelectRange(&range, 1, 1);
+		st.Selections.Clear();
+		SelectSpan(nRow, nCol, nRow, nCol, true);
 	}
 
 	/// <summary>A left click that began and ended on one cell: a push-button cell reports it as ClickedButtonRowCol.</summary>
@@ -218,12 +235,19 @@ internal unsafe partial struct CGXGridCore
 		return st.Tips ?? (st.Tips = new ToolTip { ShowAlways = true });
 	}
 
-	/// <summary>The mouse moved: the tip of the cell under it shows, its tool tip or, with cell tips on, its text that does not fit.</summary>
-	public void OnMouseMove(int x, int y)
+	/// <summary>The mouse moved: a drag with the left button selects from where it began to the cell under the mouse; the tip of the cell under it shows, its tool tip or, with cell tips on, its text that does not fit.</summary>
+	public void OnMouseMove(uint flags, int x, int y)
 	{
 		GridState st = State(Self);
 		Control control = CWnd.Control(m_pGridWnd);
 		uint nRow, nCol;
+		uint[] drag = st.Drag;
+		if (drag != null && (flags & MK_LBUTTON) != 0 && HitTest(x, y, out nRow, out nCol) && (nRow != drag[2] || nCol != drag[3]))
+		{
+			drag[2] = nRow;
+			drag[3] = nCol;
+			SelectSpan(drag[0], drag[1], nRow, nCol, false);
+		}
 		if (st.Tips == null || control == null)
 			return;
 		string tip = string.Empty;
@@ -439,7 +463,7 @@ internal partial class Module
     /// <summary>The left button starts on a cell: it becomes current, or a header selects its row or column.</summary>
     public static unsafe int bey(CGXGridCore* grid, uint nRow, uint nCol, uint flags, CPoint point)
     {
-        grid->OnLButtonHit(nRow, nCol);
+        grid->OnLButtonHit(nRow, nCol, flags);
         return 1;
     }
 

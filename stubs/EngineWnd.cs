@@ -14,7 +14,7 @@ using Cyrodor.Grid;
 [StructLayout(LayoutKind.Explicit, Size = 80)]
 internal unsafe partial struct CGXGridWnd
 {
-	public const int WM_PAINT = 0x000F, WM_ERASEBKGND = 0x0014, WM_NCDESTROY = 0x0082, WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102;
+	public const int WM_PAINT = 0x000F, WM_ERASEBKGND = 0x0014, WM_NCDESTROY = 0x0082, WM_KEYDOWN = 0x0100, WM_KEYUP = 0x0101, WM_CHAR = 0x0102, WM_KILLFOCUS = 0x0008;
 
 	public static CGXGridCore* Core(CGXGridWnd* wnd)
 	{
@@ -448,13 +448,19 @@ internal partial class Module
                     return 0;
                 return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
             case 0x0200:
-                CGXGridWnd.Core(wnd)->OnMouseMove((short)(lParam & 0xFFFF), (short)(lParam >> 16 & 0xFFFF));
+                CGXGridWnd.Core(wnd)->OnMouseMove(wParam, (short)(lParam & 0xFFFF), (short)(lParam >> 16 & 0xFFFF));
                 return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
             case 0x020A:
                 if (CGXGridWnd.Core(wnd)->OnMouseWheel((short)(wParam >> 16)) != 0)
                     return 0;
                 return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
+            case CGXGridWnd.WM_KEYUP:
+            case CGXGridWnd.WM_KILLFOCUS:
+                CGXGridWnd.Core(wnd)->TrackKeys(message, wParam);
+                return CGXGridWnd.DefWindowProc((CWnd*)wnd, message, wParam, lParam);
             case CGXGridWnd.WM_KEYDOWN:
+                CGXGridWnd.Core(wnd)->TrackKeys(message, wParam);
+                goto case CGXGridWnd.WM_CHAR;
             case CGXGridWnd.WM_CHAR:
                 // Keys go through the grid's ProcessKeys override; what it leaves gets the default processing.
                 if (Module.__clrcall_old_InvokeOnProcessKeys((MFCGridControl*)wnd, (CWnd*)wnd, message, wParam, (uint)(lParam & 0xFFFF), (uint)(lParam >> 16 & 0xFFFF)) != 0)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Cyrodor.Grid;
 using Xunit;
@@ -32,6 +33,43 @@ namespace Cyrodor.Grid.Tests
 				Assert.Empty(grid.GetSelectedRows(false, false));
 				grid.CurrentCell = grid[6, 2];
 				Assert.Equal(new[] { 6 }, grid.GetSelectedRows());
+			}
+		}
+
+		// J9: a drag over cells or column headers selects them, Shift+click and Shift+Down extend the
+		// selection from the current cell, Ctrl+click adds a range; with SelectShift off Shift+click
+		// only moves the current cell.
+		[Fact]
+		public void SelectWithMouseAndKeys()
+		{
+			const int WM_LBUTTONDOWN = 0x0201, WM_MOUSEMOVE = 0x0200, MK_SHIFT = 4, MK_CONTROL = 8;
+			var grid = new MessageGrid();
+			using (new GridForm(grid))
+			{
+				var cells = LayoutTests.Drawn(grid);
+				Action<int, int, int, int> drag = (c1, r1, c2, r2) =>
+				{
+					grid.Send(WM_LBUTTONDOWN, 1, MessageGrid.Centre(cells[new Point(c1, r1)]));
+					grid.Send(WM_MOUSEMOVE, 1, MessageGrid.Centre(cells[new Point(c2, r2)]));
+					grid.Send(WM_LBUTTONDOWN + 1, 0, MessageGrid.Centre(cells[new Point(c2, r2)]));
+				};
+				drag(2, 2, 3, 4);
+				Assert.Equal(new[] { 2, 3, 4 }, grid.GetSelectedRows());
+				Assert.Equal(new[] { 2, 3 }, grid.GetSelectedCols());
+				grid.Send(WM_LBUTTONDOWN, 1 | MK_SHIFT, MessageGrid.Centre(cells[new Point(3, 5)]));
+				grid.Key(Keys.Down, Keys.ShiftKey);
+				Assert.Equal(new[] { 2, 3, 4, 5, 6 }, grid.GetSelectedRows());
+				Assert.True(grid.IsCurrentCell(2, 2));
+				grid.Send(WM_LBUTTONDOWN, 1 | MK_CONTROL, MessageGrid.Centre(cells[new Point(5, 8)]));
+				Assert.Equal(new[] { 2, 3, 4, 5, 6, 8 }, grid.GetSelectedRows());
+				Assert.Equal(new[] { 2, 3, 5 }, grid.GetSelectedCols());
+				drag(2, 0, 4, 0);
+				Assert.Equal(new[] { 2, 3, 4 }, grid.GetSelectedCols(true));
+
+				grid.Param.Selections.EnableSelectShift = false;
+				grid.Send(WM_LBUTTONDOWN, 1 | MK_SHIFT, MessageGrid.Centre(cells[new Point(1, 9)]));
+				Assert.Empty(grid.GetSelectedRows(false, false));
+				Assert.True(grid.IsCurrentCell(9, 1));
 			}
 		}
 
@@ -77,6 +115,44 @@ namespace Cyrodor.Grid.Tests
 
 				grid.ResetCurrentCell();
 				Assert.False(grid.IsCurrentCell());
+			}
+		}
+
+		// J11, J17: the edit keys copy, paste, cut, undo and redo through the grid's commands and
+		// raise their events; Delete clears the selected cells.
+		[Fact]
+		public void EditKeys()
+		{
+			var grid = new MessageGrid();
+			var log = new List<string>();
+			grid.Copy += (s, e) => log.Add("copy");
+			grid.Paste += (s, e) => log.Add("paste");
+			grid.Cut += (s, e) => log.Add("cut");
+			grid.Undo += (s, e) => log.Add("undo");
+			grid.Redo += (s, e) => log.Add("redo");
+			using (new GridForm(grid))
+			{
+				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "a" });
+				grid.SetValueRange(Range.Cell(1, 2), new Style { Value = "b" });
+				grid.SelectRange(Range.Cells(1, 1, 1, 2), true);
+				grid.Key(Keys.C, Keys.ControlKey);
+				Assert.Equal("a\tb", Clipboard.GetText());
+				grid.SelectRange(Range.Cells(1, 1, 1, 2), false);
+				grid.CurrentCell = grid[5, 1];
+				grid.Key(Keys.V, Keys.ControlKey);
+				Assert.Equal("a,b", grid.GetValueRowCol(5, 1) + "," + grid.GetValueRowCol(5, 2));
+				grid.Key(Keys.Z, Keys.ControlKey);
+				Assert.Equal(",", grid.GetValueRowCol(5, 1) + "," + grid.GetValueRowCol(5, 2));
+				grid.Key(Keys.Y, Keys.ControlKey);
+				Assert.Equal("a,b", grid.GetValueRowCol(5, 1) + "," + grid.GetValueRowCol(5, 2));
+				grid.SelectRange(Range.Cells(1, 1, 1, 2), true);
+				grid.Key(Keys.X, Keys.ControlKey);
+				Assert.Equal(",", grid.GetValueRowCol(1, 1) + "," + grid.GetValueRowCol(1, 2));
+				grid.SelectRange(Range.Cells(1, 1, 1, 2), false);
+				grid.SelectRange(Range.Cells(5, 1, 5, 2), true);
+				grid.Key(Keys.Delete);
+				Assert.Equal(",", grid.GetValueRowCol(5, 1) + "," + grid.GetValueRowCol(5, 2));
+				Assert.Equal(new[] { "copy", "paste", "undo", "redo", "cut" }, log);
 			}
 		}
 

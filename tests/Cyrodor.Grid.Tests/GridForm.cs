@@ -9,7 +9,7 @@ namespace Cyrodor.Grid.Tests
 	/// <summary>A grid that takes window messages as a user's mouse and keyboard would send them.</summary>
 	public class MessageGrid : GridControl
 	{
-		public const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102;
+		public const int WM_KEYDOWN = 0x0100, WM_KEYUP = 0x0101, WM_CHAR = 0x0102;
 
 		public void Send(int msg, int wParam, int lParam = 0)
 		{
@@ -26,6 +26,14 @@ namespace Cyrodor.Grid.Tests
 		public void Key(Keys key)
 		{
 			Send(WM_KEYDOWN, (int)key);
+		}
+
+		/// <summary>Presses a key while a modifier key (Keys.ShiftKey, Keys.ControlKey) is held down.</summary>
+		public void Key(Keys key, Keys modifier)
+		{
+			Key(modifier);
+			Key(key);
+			Send(WM_KEYUP, (int)modifier);
 		}
 
 		/// <summary>The lParam of a mouse message at the centre of a rectangle.</summary>

@@ -51,8 +51,8 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J17: Down, Right and Tab move the current cell; ProcessKeys comes first and a handler
-		// that takes the key stops the move.
+		// J17: Down, Right and Tab move the current cell, Shift+Tab back; ProcessKeys comes first
+		// and a handler that takes the key stops the move.
 		[Fact]
 		public void KeysMoveTheCurrentCell()
 		{
@@ -69,6 +69,8 @@ namespace Cyrodor.Grid.Tests
 				grid.Key(Keys.Up);
 				Assert.True(grid.IsCurrentCell(3, 4));
 				Assert.Equal(new[] { "100 28", "100 27", "100 9", "100 26" }, keys);
+				grid.Key(Keys.Tab, Keys.ShiftKey);
+				Assert.True(grid.IsCurrentCell(3, 3));
 			}
 		}
 
