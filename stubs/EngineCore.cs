@@ -182,7 +182,7 @@ internal unsafe partial struct CGXGridCore
 		for (uint c = nFromCol; c <= nToCol; c++)
 			ok |= Ctrl(Self)->StoreColWidth(c, anWidthArray != null ? anWidthArray[c - nFromCol] : nWidth);
 		Redraw(flags);
-		return ok;
+		return ok != 0 ? ok : Refused();
 	}
 
 	public int SetRowHeight(uint nFromRow, uint nToRow, int nHeight, int* anHeightArray, uint flags, int ctCmd)
@@ -192,7 +192,7 @@ internal unsafe partial struct CGXGridCore
 		for (uint r = nFromRow; r <= nToRow; r++)
 			ok |= Ctrl(Self)->StoreRowHeight(r, anHeightArray != null ? anHeightArray[r - nFromRow] : nHeight);
 		Redraw(flags);
-		return ok;
+		return ok != 0 ? ok : Refused();
 	}
 
 	public int StoreColWidth(uint nCol, int nWidth)
@@ -245,7 +245,7 @@ internal unsafe partial struct CGXGridCore
 		for (uint r = nFromRow; r <= nToRow; r++)
 			ok |= Ctrl(Self)->StoreHideRow(r, abHideArray != null ? abHideArray[r - nFromRow] : bHide);
 		Redraw(flags);
-		return ok;
+		return ok != 0 ? ok : Refused();
 	}
 
 	public int HideCols(uint nFromCol, uint nToCol, int bHide, int* abHideArray, uint flags, int ctCmd)
@@ -255,7 +255,7 @@ internal unsafe partial struct CGXGridCore
 		for (uint c = nFromCol; c <= nToCol; c++)
 			ok |= Ctrl(Self)->StoreHideCol(c, abHideArray != null ? abHideArray[c - nFromCol] : bHide);
 		Redraw(flags);
-		return ok;
+		return ok != 0 ? ok : Refused();
 	}
 
 	/// <summary>Makes each row of range as high as the text of its tallest cell.</summary>

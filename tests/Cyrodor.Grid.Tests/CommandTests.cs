@@ -126,7 +126,9 @@ namespace Cyrodor.Grid.Tests
 			{
 				var grid = f.Grid;
 				grid.StoreInsertRows += (s, e) => e.CanStore = false;
+				grid.StoreColWidth += (s, e) => e.CanStore = false;
 				Assert.False(grid.InsertRows(1, 1, null));
+				grid.SetColWidth(1, 1, 99, null);
 				Assert.False(grid.OnUndo());
 				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "new" });
 				grid.EnableUndo = false;
