@@ -199,7 +199,13 @@ internal unsafe partial struct CGXGridCore
 					if (rc.right <= rc.left || rc.bottom <= rc.top)
 						continue;
 					ComposeStyleRowCol(top, left, style);
+					// A block begun in rows or columns scrolled out shows from its first visible row and column on, not over the headers.
+					Graphics g = CDC.Graphics(pDC);
+					System.Drawing.Drawing2D.GraphicsState saved = g.Save();
+					if (top < r || left < c)
+						g.IntersectClip(Rectangle.FromLTRB(left < c ? ColToX(c) : short.MinValue, top < r ? RowToY(r) : short.MinValue, short.MaxValue, short.MaxValue));
 					Ctrl(Self)->DrawGridItem(pDC, top, left, &rc, style);
+					g.Restore(saved);
 				}
 		}
 		finally

@@ -23,7 +23,7 @@ namespace Cyrodor.Grid.Tests
 		}
 
 		/// <summary>What the grid shows on the screen.</summary>
-		private static Bitmap Shot(GridControl grid)
+		internal static Bitmap Shot(GridControl grid)
 		{
 			grid.Refresh();
 			var bm = new Bitmap(grid.ClientSize.Width, grid.ClientSize.Height);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Cyrodor.Grid;
 using Xunit;
@@ -30,6 +31,21 @@ namespace Cyrodor.Grid.Tests
 				Assert.False(drawn.ContainsKey(new Point(3, 2)) || drawn.ContainsKey(new Point(1, 2)) || drawn.ContainsKey(new Point(2, 1)));
 				Assert.Equal(3 * 15, drawn[new Point(2, 4)].Height);
 				Assert.False(drawn.ContainsKey(new Point(2, 5)) || drawn.ContainsKey(new Point(2, 6)));
+			}
+		}
+
+		// A block whose first row is scrolled out shows in its rows still visible, not over the headers.
+		[Fact]
+		public void ScrolledBlockStaysBelowTheHeaders()
+		{
+			var grid = new MessageGrid();
+			using (new GridForm(grid))
+			{
+				grid.SetCoveredCellsRowCol(1, 1, 3, 1);
+				Set(grid, 1, 1, new Style { Interior = new OGBrush(Color.Red) });
+				grid.Send(0x0115, 1);
+				using (Bitmap bm = ParamTests.Shot(grid))
+					Assert.Equal(new[] { false, true }, new[] { 5, grid.GetRowHeight(0) + 5 }.Select(y => bm.GetPixel(grid.GetColWidth(0) + 5, y).ToArgb() == Color.Red.ToArgb()));
 			}
 		}
 
