@@ -145,12 +145,15 @@ namespace Cyrodor.Grid
 
     public event HideCurrentCellEventHandler HideCurrentCell;
     /// <summary>
-    /// The control is hidden even when no handler is attached.
+    /// The control is hidden even when no handler is attached; one that had the focus gives it
+    /// back to the grid.
     /// </summary>
     protected virtual void OnHide(HideCurrentCellEventArgs e)
     {
       if (HideCurrentCell != null) 
         HideCurrentCell(this, e);
+      if (control_.ContainsFocus)
+        grid_.Focus();
       control_.Visible = false;
     }
 

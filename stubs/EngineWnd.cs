@@ -172,6 +172,10 @@ internal unsafe partial struct CGXGridCore
 			g.FillRectangle(back, client);
 		List<uint> rows = VisibleRows(client.Height), cols = VisibleCols(client.Width);
 		Ctrl(Self)->OnDrawTopLeftBottomRight(0, 0, rows[rows.Count - 1], cols[cols.Count - 1], pDC);
+		// The current cell's control hides while its cell is scrolled out; drawn again, it shows.
+		MFCCellControl* cc = CurrentControl();
+		if (cc != null && (!rows.Contains(State(Self).CurRow) || !cols.Contains(State(Self).CurCol)))
+			Module.apb(cc);
 		DrawHierarchy(g, rows);
 	}
 

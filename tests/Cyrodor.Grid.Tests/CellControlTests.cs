@@ -26,7 +26,7 @@ namespace Cyrodor.Grid.Tests
 		/// <summary>Shows a grid with a KeyBox registered as the control of (2,2) holding "old" and (3,2) holding "b", rows that fit it, and (2,2) current.</summary>
 		private static GridForm Show(KeyBox box, out CellControl cc)
 		{
-			var f = new GridForm();
+			var f = new GridForm(new MessageGrid());
 			int id = f.Grid.RegisterCellControl(box);
 			f.Grid.SetRowHeight(2, 3, 24, null);
 			f.Grid.SetValueRange(Range.Cell(2, 2), new Style { Value = "old", Control = (ControlType)id });
@@ -123,6 +123,28 @@ namespace Cyrodor.Grid.Tests
 				Assert.False(grid.MoveCurrentCell(DirectionType.Down));
 				Assert.True(grid.IsCurrentCell(2, 2));
 				Assert.Equal("old", grid.GetValueRowCol(2, 2));
+			}
+		}
+
+		// The control hides while its cell is scrolled out, and the grid takes the keys; scrolled back, it shows again.
+		[Fact]
+		public void ControlHidesWhileScrolledOut()
+		{
+			var box = new KeyBox();
+			CellControl cc;
+			using (var f = Show(box, out cc))
+			{
+				var grid = (MessageGrid)f.Grid;
+				box.Focus();
+				grid.Send(0x0115, 1);
+				grid.Send(0x0115, 1);
+				grid.Refresh();
+				Assert.False(box.Visible);
+				Assert.True(grid.Focused);
+				grid.Send(0x0115, 0);
+				grid.Send(0x0115, 0);
+				grid.Refresh();
+				Assert.True(box.Visible);
 			}
 		}
 
