@@ -78,14 +78,16 @@ internal unsafe partial struct CGXGridCore
 		return row && col;
 	}
 
-	/// <summary>The covered block that holds a cell, else the cell alone; a block is one cell to the mouse and keys.</summary>
-	public void Block(uint nRow, uint nCol, out uint top, out uint left, out uint bottom, out uint right)
+	/// <summary>The covered block that holds a cell, else the cell alone; a block is one cell to the mouse and keys. Returns whether the cell is covered.</summary>
+	public bool Block(uint nRow, uint nCol, out uint top, out uint left, out uint bottom, out uint right)
 	{
 		CGXRange range;
 		top = bottom = nRow;
 		left = right = nCol;
-		if (Module.alp((ColumnHierarchy*)Self, nRow, nCol, &range) != null)
-			CGXRange.Cells(&range, 0, 0, out top, out left, out bottom, out right);
+		if (Module.alp((ColumnHierarchy*)Self, nRow, nCol, &range) == null)
+			return false;
+		CGXRange.Cells(&range, 0, 0, out top, out left, out bottom, out right);
+		return true;
 	}
 
 	/// <summary>The part of the window the cells show in: the client area less the scroll bars shown.</summary>

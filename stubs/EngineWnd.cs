@@ -228,12 +228,7 @@ internal unsafe partial struct CGXGridCore
 	private void Span(Dictionary<long, IntPtr> cache, uint nRow, uint nCol, out uint top, out uint left, out uint bottom, out uint right)
 	{
 		GridState st = State(Self);
-		CGXRange range;
-		top = bottom = nRow;
-		left = right = nCol;
-		if (Module.alp((ColumnHierarchy*)Self, nRow, nCol, &range) != null)
-			CGXRange.Cells(&range, 0, 0, out top, out left, out bottom, out right);
-		else if (nRow > 0 && nCol > 0)
+		if (!Block(nRow, nCol, out top, out left, out bottom, out right) && nRow > 0 && nCol > 0)
 		{
 			if (st.MergeCellsMode != 0 && MergeRun(cache, nRow, nCol, false, out left, out right) == 0)
 				MergeRun(cache, nRow, nCol, true, out top, out bottom);
