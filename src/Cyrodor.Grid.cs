@@ -338,6 +338,7 @@ namespace Cyrodor.Grid
 
         // subscribe events
         control_.KeyDown +=new KeyEventHandler(HandleKeyDownEvent);
+        control_.PreviewKeyDown += new PreviewKeyDownEventHandler(HandlePreviewKeyDownEvent);
         control_.Enter += new System.EventHandler(HandleEnterEvent);
       }
 
@@ -563,8 +564,9 @@ namespace Cyrodor.Grid
       /// <summary>
       /// The arrow keys that the grid processes (ProcessVerticalArrows, ProcessHorizontalArrows) move
       /// its current cell instead of reaching the control; the other arrows and the modifier keys are
-      /// the control's own. Any other key goes to the grid, which cancels on Escape and otherwise
-      /// takes the key for an edit of the cell, and keeps it from the control when editing is refused.
+      /// the control's own. Any other key goes to the grid, which cancels on Escape, stores the edit
+      /// and moves on Tab and Return, and otherwise takes the key for an edit of the cell, and keeps
+      /// it from the control when editing is refused.
       /// </summary>
       private unsafe void HandleKeyDownEvent(object sender, KeyEventArgs e)
       {
@@ -576,6 +578,16 @@ namespace Cyrodor.Grid
         }
         else if (!vertical && !horizontal && (e.KeyCode < Keys.ShiftKey || e.KeyCode > Keys.Menu))
           e.SuppressKeyPress = global::Module.ape(mfcControl_, e.KeyCode);
+      }
+
+      /// <summary>
+      /// Tab and Return reach the control's KeyDown, and so the grid, instead of moving the focus or
+      /// pressing a button of the form.
+      /// </summary>
+      private void HandlePreviewKeyDownEvent(object sender, PreviewKeyDownEventArgs e)
+      {
+        if (e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
+          e.IsInputKey = true;
       }
 
       /// <summary>

@@ -5022,13 +5022,13 @@ namespace Cyrodor.Grid
 			}
 		}
 
-		/// <summary>Specifies the zoom of the grid in percent, as the grid shows it once its window exists; before that 0 until set, which the grid takes as 100.</summary>
+		/// <summary>Specifies the zoom of the grid in percent, as the grid shows it once its window exists; 0 until set, which the grid takes as 100.</summary>
 		[Category("Layout"), DefaultValue(0)]
 		public unsafe int Zoom
 		{
 			get
 			{
-				if (this.IsHandleCreated)
+				if (this.IsHandleCreated && this.m_pCtrl->CGXGridCore.GetZoom() != (this.m_nZoom == 0 ? 100 : this.m_nZoom))
 					this.m_nZoom = this.m_pCtrl->CGXGridCore.GetZoom();
 				return this.m_nZoom;
 			}

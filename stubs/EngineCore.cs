@@ -772,14 +772,18 @@ internal unsafe partial struct CGXRange
 
 /// <summary>
 /// The formula engine of the stand-in: an expression "=..." has its cell references (A1 is row 1,
-/// column 1) replaced by the cells' values and is computed by System.Data. Its functions (LEN, IIF,
-/// ...) are the worksheet functions, there once GXEnableWorksheetFunctions has run.
+/// column 1) replaced by the cells' values, a range (A1:B3) by the values of its cells, and is
+/// computed by System.Data. Its functions (LEN, IIF, ...), with SUM, AVERAGE, MIN and MAX over their
+/// arguments, are the worksheet functions, there once GXEnableWorksheetFunctions has run.
 /// </summary>
 internal static unsafe class Formula
 {
-	private static readonly System.Text.RegularExpressions.Regex cellRef = new System.Text.RegularExpressions.Regex("\\$?([A-Za-z]+)\\$?([0-9]+)");
+	private static readonly System.Text.RegularExpressions.Regex cellRef = new System.Text.RegularExpressions.Regex("\\$?([A-Za-z]+)\\$?([0-9]+)(?::\\$?([A-Za-z]+)\\$?([0-9]+))?");
 	private static readonly System.Text.RegularExpressions.Regex call = new System.Text.RegularExpressions.Regex("[A-Za-z]\\s*\\(");
+	private static readonly System.Text.RegularExpressions.Regex aggregate = new System.Text.RegularExpressions.Regex("\\b(SUM|AVERAGE|MIN|MAX)\\s*\\(([^()]*)\\)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 	public static bool WorksheetFunctions;
+	/// <summary>The cells being evaluated: one met again refers back to itself.</summary>
+	private static readonly HashSet<Tuple<long, uint, uint>> open = new HashSet<Tuple<long, uint, uint>>();
 
 	/// <summary>An error value (#REF, #NAME): it ends the evaluation of every expression that refers to it.</summary>
 	private sealed class Error : Exception
@@ -792,21 +796,40 @@ internal static unsafe class Formula
 	{
 		try
 		{
-			if (depth > 32)
-				throw new Error("#REF");
 			if (!WorksheetFunctions && call.IsMatch(expression))
 				throw new Error("#NAME");
 			string text = cellRef.Replace(expression.Substring(1), m =>
 			{
-				uint col = 0;
-				foreach (char ch in m.Groups[1].Value.ToUpperInvariant())
-					col = col * 26 + (uint)(ch - 'A' + 1);
-				string value = Value(core, uint.Parse(m.Groups[2].Value), col, depth);
-				double d;
-				return double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)
-					? d.ToString("R", System.Globalization.CultureInfo.InvariantCulture)
-					: "'" + value.Replace("'", "''") + "'";
+				uint row = uint.Parse(m.Groups[2].Value), col = Column(m.Groups[1].Value);
+				uint bottom = m.Groups[4].Success ? uint.Parse(m.Groups[4].Value) : row, right = m.Groups[3].Success ? Column(m.Groups[3].Value) : col;
+				List<string> values = new List<string>();
+				for (uint r = Math.Min(row, bottom); r <= Math.Max(row, bottom); r++)
+					for (uint c = Math.Min(col, right); c <= Math.Max(col, right); c++)
+					{
+						string value = Value(core, r, c, depth);
+						double d;
+						values.Add(double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)
+							? d.ToString("R", System.Globalization.CultureInfo.InvariantCulture)
+							: "'" + value.Replace("'", "''") + "'");
+					}
+				return string.Join(",", values);
 			});
+			// SUM, AVERAGE, MIN and MAX, innermost first, over the arguments that are numbers.
+			for (System.Text.RegularExpressions.Match m = aggregate.Match(text); m.Success; m = aggregate.Match(text))
+			{
+				List<double> numbers = new List<double>();
+				foreach (string argument in m.Groups[2].Value.Split(','))
+				{
+					double d;
+					if (double.TryParse(Convert.ToString(new System.Data.DataTable().Compute(argument, ""), System.Globalization.CultureInfo.InvariantCulture),
+						System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+						numbers.Add(d);
+				}
+				string name = m.Groups[1].Value.ToUpperInvariant();
+				double total = name == "SUM" ? System.Linq.Enumerable.Sum(numbers) : name == "AVERAGE" ? System.Linq.Enumerable.Average(numbers)
+					: name == "MIN" ? System.Linq.Enumerable.Min(numbers) : System.Linq.Enumerable.Max(numbers);
+				text = text.Substring(0, m.Index) + "(" + total.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + ")" + text.Substring(m.Index + m.Length);
+			}
 			object result = new System.Data.DataTable().Compute(text, "");
 			return Convert.ToString(result, System.Globalization.CultureInfo.InvariantCulture);
 		}
@@ -816,8 +839,21 @@ internal static unsafe class Formula
 		}
 	}
 
+	/// <summary>The number of a column's letters: A is 1, Z 26, AA 27.</summary>
+	private static uint Column(string letters)
+	{
+		uint col = 0;
+		foreach (char ch in letters.ToUpperInvariant())
+			col = col * 26 + (uint)(ch - 'A' + 1);
+		return col;
+	}
+
+	/// <summary>A cell's value, its expression evaluated; a cell met again while it is evaluated is a loop, #REF.</summary>
 	private static string Value(CGXGridCore* core, uint nRow, uint nCol, int depth)
 	{
+		Tuple<long, uint, uint> cell = Tuple.Create((long)core, nRow, nCol);
+		if (!open.Add(cell))
+			throw new Error("#REF");
 		CGXStyle* style = CGXStyle.Create();
 		try
 		{
@@ -827,6 +863,7 @@ internal static unsafe class Formula
 		}
 		finally
 		{
+			open.Remove(cell);
 			CGXStyle.Destroy(style);
 		}
 	}

@@ -129,10 +129,11 @@ internal unsafe partial struct CGXGridCore
 	}
 
 	/// <summary>
-	/// A key typed into the current cell's custom control: Escape cancels the edit; any other key
-	/// edits the cell, the first one starting the edit unless the control is read-only or
-	/// StartEditing refuses. Returns 1 when the key is not to reach the control, as for a control
-	/// that does not serve the current cell.
+	/// A key typed into the current cell's custom control: Escape cancels the edit; Tab, Shift+Tab
+	/// and Return go on to the grid, which stores the edit and moves; any other key edits the cell,
+	/// the first one starting the edit unless the control is read-only or StartEditing refuses.
+	/// Returns 1 when the key is not to reach the control, as for a control that does not serve the
+	/// current cell.
 	/// </summary>
 	public int OnControlKey(MFCCellControl* cc, uint nChar)
 	{
@@ -141,6 +142,11 @@ internal unsafe partial struct CGXGridCore
 			return 1;
 		if ((Keys)nChar == Keys.Escape)
 			return CancelEditing();
+		if ((Keys)nChar == Keys.Tab || (Keys)nChar == Keys.Return)
+		{
+			OnProcessKeys(null, CGXGridWnd.WM_KEYDOWN, nChar, 1, 0);
+			return 1;
+		}
 		if (!st.Editing)
 		{
 			if (Module.aos(cc) != 0 || Module.aoj(cc) == 0)
@@ -617,7 +623,7 @@ internal unsafe partial struct CGXGridCore
 		return OnEditCopy() != 0 && OnEditClear(0) != 0 ? 1 : 0;
 	}
 
-	/// <summary>Writes the clipboard's tab-separated text into the cells from the current cell on.</summary>
+	/// <summary>Writes the clipboard's tab-separated text into the cells from the current cell on, leaving the cells that may not be edited; a paste that stores nothing leaves no undo step.</summary>
 	public int OnEditPaste()
 	{
 		GridState st = State(Self);
@@ -625,18 +631,19 @@ internal unsafe partial struct CGXGridCore
 			return 0;
 		string[] lines = Clipboard.GetText().Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
 		Record((int)CmdType.Do);
+		int stored = 0;
 		for (int i = 0; i < lines.Length; i++)
 		{
 			string[] values = lines[i].Split('\t');
 			for (int j = 0; j < values.Length; j++)
-				if (st.CurRow + i <= Ctrl(Self)->GetRowCount() && st.CurCol + j <= Ctrl(Self)->GetColCount())
-					StoreValue((uint)(st.CurRow + i), (uint)(st.CurCol + j), values[j], false);
+				if (st.CurRow + i <= Ctrl(Self)->GetRowCount() && st.CurCol + j <= Ctrl(Self)->GetColCount() && CanEdit((uint)(st.CurRow + i), (uint)(st.CurCol + j)) != 0)
+					stored |= StoreValue((uint)(st.CurRow + i), (uint)(st.CurCol + j), values[j], false);
 		}
 		Redraw((uint)RedrawFlags.UpdateNow);
-		return 1;
+		return stored != 0 ? 1 : Refused();
 	}
 
-	/// <summary>Clears the values of the target cells, or (bStyleOrValue) their styles and values.</summary>
+	/// <summary>Clears the values of the target cells, or (bStyleOrValue) their styles and values, leaving the cells that may not be edited; a clear that changes nothing leaves no undo step.</summary>
 	public int OnEditClear(int bStyleOrValue)
 	{
 		uint top, left, bottom, right;
@@ -645,12 +652,14 @@ internal unsafe partial struct CGXGridCore
 		Record((int)CmdType.Do);
 		CGXStyle* style = CGXStyle.Create();
 		Module.op_Assign(style, (ushort*)null);
+		int stored = 0;
 		for (uint r = top; r <= bottom; r++)
 			for (uint c = left; c <= right; c++)
-				Ctrl(Self)->StoreStyleRowCol(r, c, style, (int)(bStyleOrValue != 0 ? CellModifyType.Remove : CellModifyType.Exclude), 0);
+				if (CanEdit(r, c) != 0)
+					stored |= Ctrl(Self)->StoreStyleRowCol(r, c, style, (int)(bStyleOrValue != 0 ? CellModifyType.Remove : CellModifyType.Exclude), 0);
 		CGXStyle.Destroy(style);
 		Redraw((uint)RedrawFlags.UpdateNow);
-		return 1;
+		return stored != 0 ? 1 : Refused();
 	}
 
 	public int CanEditCopy()

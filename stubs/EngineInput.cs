@@ -277,11 +277,13 @@ internal unsafe partial struct CGXGridCore
 		list.Focus();
 	}
 
-	/// <summary>Whether x lies on the text of a cell as it is drawn, aligned in the cell.</summary>
+	/// <summary>Whether x lies on the text of a cell as it is drawn, aligned in the cell or in the covered block it begins.</summary>
 	private bool InText(uint nRow, uint nCol, CGXStyle* style, int x)
 	{
 		CRect rc;
-		CalcRectFromRowColEx(&rc, nRow, nCol);
+		uint bottom, right;
+		Block(nRow, nCol, out nRow, out nCol, out bottom, out right);
+		CalcRectFromRowColEx(&rc, nRow, nCol, bottom, right);
 		string text = Shown(style);
 		int w = text.Length == 0 ? 0 : TextWidth(text, style), h = style->Includes(0) ? (int)(style->m_nBits >> 14 & 3) : 0;
 		int left = rc.left + 2 + (rc.right - rc.left - 4 - w) * h / 2;

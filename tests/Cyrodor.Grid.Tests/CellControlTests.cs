@@ -7,13 +7,14 @@ using Xunit;
 
 namespace Cyrodor.Grid.Tests
 {
-	/// <summary>A text box that takes keys as a user's keyboard would send them.</summary>
+	/// <summary>A text box that takes keys as a user's keyboard would send them, through the message loop's preprocessing.</summary>
 	internal class KeyBox : TextBox
 	{
 		public void Key(Keys key, char ch = '\0')
 		{
 			Message m = Message.Create(Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
-			WndProc(ref m);
+			if (PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+				WndProc(ref m);
 			if (ch == '\0')
 				return;
 			m = Message.Create(Handle, 0x0102, (IntPtr)ch, IntPtr.Zero);
@@ -168,6 +169,22 @@ namespace Cyrodor.Grid.Tests
 				box.Key(Keys.Z, 'z');
 				grid.Key(Keys.Down);
 				Assert.Equal("two", grid.GetValueRowCol(3, 2));
+			}
+		}
+
+		// Tab in the control stores its text and moves the current cell on, as in a plain cell.
+		[Fact]
+		public void TabLeavesTheControl()
+		{
+			var box = new KeyBox();
+			CellControl cc;
+			using (var f = Show(box, out cc))
+			{
+				box.Key(Keys.T, 't');
+				string typed = box.Text;
+				box.Key(Keys.Tab);
+				Assert.True(f.Grid.IsCurrentCell(2, 3));
+				Assert.Equal(typed, f.Grid.GetValueRowCol(2, 2));
 			}
 		}
 

@@ -260,7 +260,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// A formula that refers to itself shows one error value.
+		// A formula that refers to itself shows one error value; a long chain without a loop shows its value.
 		[Fact]
 		public void SelfReferenceShowsOneError()
 		{
@@ -268,10 +268,15 @@ namespace Cyrodor.Grid.Tests
 			grid.BeginInit();
 			grid.Features.EnableFormulaEngine = true;
 			grid.EndInit();
+			grid.RowCount = 300;
 			using (new GridForm(grid))
 			{
 				grid.SetExpressionRowCol(8, 1, "=A8+1");
 				Assert.Equal("#REF", grid.GetValueRowCol(8, 1));
+				grid.SetExpressionRowCol(1, 2, "1");
+				for (int r = 2; r <= 300; r++)
+					grid.SetExpressionRowCol(r, 2, "=B" + (r - 1) + "+1");
+				Assert.Equal("300", grid.GetValueRowCol(300, 2));
 			}
 		}
 

@@ -131,6 +131,12 @@ namespace Cyrodor.Grid.Tests
 				grid.SetColWidth(1, 1, 99, null);
 				Assert.False(grid.OnUndo());
 				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "new" });
+				grid.StoreStyleRowCol += (s, e) => e.CanStore = e.Row != 3;
+				grid.CurrentCell = grid[3, 1];
+				System.Windows.Forms.Clipboard.SetText("x");
+				Assert.False(grid.OnPaste());
+				grid.OnUndo();
+				Assert.Equal("", grid.GetValueRowCol(1, 1));
 				grid.EnableUndo = false;
 				grid.SetValueRange(Range.Cell(2, 1), new Style { Value = "off" });
 				grid.EnableUndo = true;

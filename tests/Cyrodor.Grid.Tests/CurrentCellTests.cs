@@ -175,6 +175,14 @@ namespace Cyrodor.Grid.Tests
 				Assert.True(grid.CanPaste());
 				Assert.True(grid.OnPaste());
 				Assert.Equal(new[] { "a", "b" }, new[] { grid.GetValueRowCol(5, 1), grid.GetValueRowCol(5, 2) });
+				// A read-only cell in the range keeps its value.
+				grid.SetValueRange(Range.Cell(6, 2), new Style { Value = "ro", ReadOnly = true });
+				grid.CurrentCell = grid[6, 1];
+				Assert.True(grid.OnPaste());
+				grid.SelectRange(Range.Cells(6, 1, 6, 2), true);
+				Assert.True(grid.OnClear(false));
+				Assert.Equal("ro", grid.GetValueRowCol(6, 2));
+				grid.SelectRange(Range.Cells(6, 1, 6, 2), false);
 				grid.CurrentCell = grid[5, 2];
 				Assert.True(grid.OnCut());
 				Assert.Equal("", grid.GetValueRowCol(5, 2));

@@ -143,7 +143,7 @@ namespace Cyrodor.Grid.Tests
 			}
 			Assert.Contains("this.grid1[1, 1].Formula = \"47\";", code);
 			Assert.Equal("this.grid1.Features.EnableFormulaEngine = true;", code[5]);
-			Assert.DoesNotContain(code, line => line.Contains("CurrentCell."));
+			Assert.DoesNotContain(code, line => line.Contains("CurrentCell.") || line.Contains("Zoom"));
 
 			using (Form form = Run(code))
 			{

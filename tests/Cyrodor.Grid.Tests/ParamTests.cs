@@ -48,6 +48,8 @@ namespace Cyrodor.Grid.Tests
 			{
 				grid.SetExpressionRowCol(1, 1, "=LEN('four')*2");
 				Assert.Equal("8", grid.GetValueRowCol(1, 1));
+				grid.SetExpressionRowCol(1, 2, "=SUM(A1:A2)+AVERAGE(A1,4)+MIN(5,1)*MAX(1,3)");
+				Assert.Equal("17", grid.GetValueRowCol(1, 2));
 				grid[2, 2].Style = new Style { ToolTip = "a tip" };
 				MoveTo(grid, LayoutTests.Drawn(grid)[new Point(2, 2)]);
 				Assert.Equal("a tip", Tips(grid).GetToolTip(grid));
@@ -227,6 +229,7 @@ namespace Cyrodor.Grid.Tests
 			grid.StoreReadOnly += (s, e) => stores++;
 			using (new GridForm(grid))
 			{
+				grid.SetValueRange(Range.Cell(2, 1), new Style { Value = "kept" });
 				stores = 0;
 				grid.ReadOnly = true;
 				Assert.True(grid.ReadOnly);
@@ -234,6 +237,9 @@ namespace Cyrodor.Grid.Tests
 				grid.CurrentCell = grid[1, 1];
 				grid.Type("x");
 				Assert.False(grid.IsActiveCurrentCell());
+				grid.SelectRange(Range.Cells(1, 1, 2, 1), true);
+				Assert.False(grid.OnClear(false) || grid.OnCut());
+				Assert.Equal("kept", grid.GetValueRowCol(2, 1));
 				Clipboard.SetText("pasted");
 				Assert.False(grid.OnPaste());
 				grid.Param.LockReadOnly = false;

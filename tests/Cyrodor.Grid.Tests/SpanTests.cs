@@ -58,11 +58,16 @@ namespace Cyrodor.Grid.Tests
 			using (new GridForm(grid))
 			{
 				grid.SetCoveredCellsRowCol(1, 1, 2, 3);
+				grid.SetValueRange(Range.Cell(1, 1), new Style { Value = "A block", HorzAlign = HorizontalAlignment.Center });
 				var block = LayoutTests.Drawn(grid)[new Point(1, 1)];
 				var clicked = new List<Point>();
 				grid.LButtonClickedRowCol += (s, e) => clicked.Add(new Point(e.Col, e.Row));
 				grid.Click(0x0201, new Rectangle(block.Right - 70, block.Bottom - 15, 70, 15));
 				Assert.Equal(new[] { new Point(1, 1) }, clicked);
+				// A click on its text, drawn in the middle of the block, starts editing.
+				grid.Click(0x0201, block);
+				Assert.True(grid.IsActiveCurrentCell());
+				grid.Key(Keys.Escape);
 				grid.Type("Z");
 				grid.Key(Keys.Right);
 				Assert.Equal("Z", grid.GetValueRowCol(1, 1));
