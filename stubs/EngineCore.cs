@@ -780,7 +780,8 @@ internal static unsafe class Formula
 {
 	private static readonly System.Text.RegularExpressions.Regex cellRef = new System.Text.RegularExpressions.Regex("\\$?([A-Za-z]+)\\$?([0-9]+)(?::\\$?([A-Za-z]+)\\$?([0-9]+))?");
 	private static readonly System.Text.RegularExpressions.Regex call = new System.Text.RegularExpressions.Regex("[A-Za-z]\\s*\\(");
-	private static readonly System.Text.RegularExpressions.Regex aggregate = new System.Text.RegularExpressions.Regex("\\b(SUM|AVERAGE|MIN|MAX)\\s*\\(([^()]*)\\)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+	private static readonly System.Text.RegularExpressions.Regex aggregate = new System.Text.RegularExpressions.Regex("\\b(SUM|AVERAGE|MIN|MAX)\\s*\\(",
+		System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.RightToLeft);
 	public static bool WorksheetFunctions;
 	/// <summary>The cells being evaluated: one met again refers back to itself.</summary>
 	private static readonly HashSet<Tuple<long, uint, uint>> open = new HashSet<Tuple<long, uint, uint>>();
@@ -814,11 +815,25 @@ internal static unsafe class Formula
 					}
 				return string.Join(",", values);
 			});
-			// SUM, AVERAGE, MIN and MAX, innermost first, over the arguments that are numbers.
+			// SUM, AVERAGE, MIN and MAX, the last first, so that its arguments hold no other, over the arguments that are numbers.
 			for (System.Text.RegularExpressions.Match m = aggregate.Match(text); m.Success; m = aggregate.Match(text))
 			{
+				List<string> arguments = new List<string>();
+				int start = m.Index + m.Length, end = start, nesting = 0;
+				bool quoted = false;
+				for (; end < text.Length && (quoted || nesting > 0 || text[end] != ')'); end++)
+					if (text[end] == '\'')
+						quoted = !quoted;
+					else if (!quoted && (text[end] == '(' || text[end] == ')'))
+						nesting += text[end] == '(' ? 1 : -1;
+					else if (!quoted && nesting == 0 && text[end] == ',')
+					{
+						arguments.Add(text.Substring(start, end - start));
+						start = end + 1;
+					}
+				arguments.Add(text.Substring(start, end - start));
 				List<double> numbers = new List<double>();
-				foreach (string argument in m.Groups[2].Value.Split(','))
+				foreach (string argument in arguments)
 				{
 					double d;
 					if (double.TryParse(Convert.ToString(new System.Data.DataTable().Compute(argument, ""), System.Globalization.CultureInfo.InvariantCulture),
@@ -828,7 +843,7 @@ internal static unsafe class Formula
 				string name = m.Groups[1].Value.ToUpperInvariant();
 				double total = name == "SUM" ? System.Linq.Enumerable.Sum(numbers) : name == "AVERAGE" ? System.Linq.Enumerable.Average(numbers)
 					: name == "MIN" ? System.Linq.Enumerable.Min(numbers) : System.Linq.Enumerable.Max(numbers);
-				text = text.Substring(0, m.Index) + "(" + total.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + ")" + text.Substring(m.Index + m.Length);
+				text = text.Substring(0, m.Index) + total.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + text.Substring(end + 1);
 			}
 			object result = new System.Data.DataTable().Compute(text, "");
 			return Convert.ToString(result, System.Globalization.CultureInfo.InvariantCulture);

@@ -48,7 +48,7 @@ namespace Cyrodor.Grid.Tests
 			{
 				grid.SetExpressionRowCol(1, 1, "=LEN('four')*2");
 				Assert.Equal("8", grid.GetValueRowCol(1, 1));
-				grid.SetExpressionRowCol(1, 2, "=SUM(A1:A2)+AVERAGE(A1,4)+MIN(5,1)*MAX(1,3)");
+				grid.SetExpressionRowCol(1, 2, "=SUM(A1:A2)+AVERAGE(A1,4)+MIN(5,1)*MAX(LEN('a,b'),(1+2))");
 				Assert.Equal("17", grid.GetValueRowCol(1, 2));
 				grid[2, 2].Style = new Style { ToolTip = "a tip" };
 				MoveTo(grid, LayoutTests.Drawn(grid)[new Point(2, 2)]);
