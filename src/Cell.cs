@@ -48,13 +48,13 @@ namespace Cyrodor.Grid
 		private bool dirty;
 
 		/// <summary>
-		/// The new cell shares the same Style instance rather than a copy, so disposing it through
-		/// either cell affects both.
+		/// The new cell holds a copy of this cell's Style, so a style change on either cell, which
+		/// disposes the style that cell held, leaves the other's alone.
 		/// </summary>
 		internal unsafe object Clone(int nR, int nC)
 		{
 			Cell copyCell = new Cell(nR, nC, Grid, Core);
-			copyCell.cellStyle = cellStyle;
+			copyCell.cellStyle = cellStyle == null ? null : new Style(cellStyle);
 			return copyCell;
 		}
 		
@@ -122,7 +122,7 @@ namespace Cyrodor.Grid
 		private bool ChangeStyle(Style st, CellModifyType mt)
 		{
 			// The previously held style is disposed when replaced, unless the same instance is
-			// passed again; a style shared with a clone is disposed for both.
+			// passed again.
 			if( cellStyle != null && cellStyle != st )
 				cellStyle.__dtor();
 

@@ -237,8 +237,8 @@ namespace Cyrodor.Grid
 				this.OnForeColorChanged(new EventArgs());
 				// OnBackgroundImageChanged reads only BackgroundImage to set the transparency
 				// flag. The PaintEventArgs here just fills its EventArgs parameter.
-				this.OnBackgroundImageChanged(new PaintEventArgs(this.CreateGraphics(), 
-					this.ClientRectangle));
+				using (Graphics g = this.CreateGraphics())
+					this.OnBackgroundImageChanged(new PaintEventArgs(g, this.ClientRectangle));
 				// A mode requested before the handle existed is replayed here. Otherwise both
 				// scroll bars get normal visibility. The false argument is passed the same way in
 				// both branches.
@@ -490,7 +490,7 @@ namespace Cyrodor.Grid
         {
             // Rows are always processed before columns. For the block and table cases a column
             // failure rolls the row step back, so the range is not left half hidden.
-            bool success = true;
+            bool success = false;
             validateRange(ogr);
             switch (ogr.RangeType)
             {
@@ -3264,6 +3264,8 @@ namespace Cyrodor.Grid
 			previewDialog.Document = doc;
 			// The dialog is modal, and the method returns true however the dialog was closed.
 			previewDialog.ShowDialog();
+			previewDialog.Dispose();
+			doc.Dispose();
 			return true;
 		}
 

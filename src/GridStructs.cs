@@ -568,7 +568,7 @@ namespace Cyrodor.Grid
 		/// <summary> Vertical merging only</summary>
 		VerticalOnly	= 8,
 		/// <summary> Merge over hidden cells</summary>
-		MergeOverHidden	= 10
+		MergeOverHidden	= 16
 	}
 	
 	//=====================================================

@@ -109,6 +109,8 @@ namespace Cyrodor.Grid
 		}
 		[DllImport("user32.dll")]
 		private static extern IntPtr SetCapture(IntPtr hWnd);
+		[DllImport("user32.dll")]
+		private static extern bool ReleaseCapture();
 
 		public unsafe uint GetHeaderCols()
 		{
@@ -753,9 +755,9 @@ namespace Cyrodor.Grid
 		uint ncols = this . CGXGridCore . GetNumberCols ( ) ;
         if (IsFlagSet(this.m_bShowHierarchy) && ncols > 1)
         {
-			// This maps the explicit column count back to outline columns. For example, 10 gives
-			// (10>>1)-1 = 4. The guard ncols > 1 keeps 0 and 1 from underflowing to a huge uint.
-			ncols = (ncols >> 1) - 1;
+			// This subtracts the 2 hierarchy columns that SetColCount adds. For example, 10 gives
+			// 8. The guard ncols > 1 keeps 0 and 1 from underflowing to a huge uint.
+			ncols = ncols - 2;
 		}
 		// Explicit counts above int.MaxValue become negative here, because the cast is unchecked.
 		return unchecked((int)ncols);
@@ -797,17 +799,21 @@ namespace Cyrodor.Grid
 			// Mouse capture moves to this grid while a split line is being dragged or when bit 1
 			// of flags is set. The previous capture window is saved so it can be handed back
 			// afterwards.
-			if ((this.m_wLastSplitLine != (ushort)0)||((1 & flags) != 0))
+			bool bCaptured = (this.m_wLastSplitLine != (ushort)0)||((1 & flags) != 0);
+			if (bCaptured)
 			{
 				GridTarget = SetCapture(this.m_hWnd);
 			}
 
 			int iReturn = this.CGXGridCore.OnLButtonClickedRowCol(flags, point);
-			// Capture is restored only if some window held it before. If SetCapture returned zero,
-			// capture stays with this grid.
+			// Capture goes back to the window that held it before, or is released if none did.
 			if (GridTarget != IntPtr.Zero)
 			{
 				SetCapture(GridTarget);
+			}
+			else if (bCaptured)
+			{
+				ReleaseCapture();
 			}
 			return iReturn;
 		}
@@ -1063,10 +1069,10 @@ namespace Cyrodor.Grid
 		}
 		public unsafe int IsChildGrid(uint nRow, uint nCol, uint* nChildId)
 		{
-			// Only even explicit rows at column 2 or beyond hold a child grid. For example, row 6
-			// gives child id (6>>1)-1 = 2, and row 2 gives id 0. Odd rows and columns 0 and 1 are
-			// ordinary cells.
-			if ( (nRow & 1) == 0 && nCol >= 2)
+			// Only even explicit rows from 2 on, at column 2 or beyond, hold a child grid. For
+			// example, row 6 gives child id (6>>1)-1 = 2, and row 2 gives id 0. The header row 0,
+			// odd rows and columns 0 and 1 are ordinary cells.
+			if (nRow != 0 && (nRow & 1) == 0 && nCol >= 2)
 			{
 				// child grids are stored at the explicit row coordinate where the grid is displayed
 				*nChildId = (nRow >> 1) - 1;

@@ -121,10 +121,10 @@ internal unsafe partial struct CGXGridCore
 		return (uint)State(Self).ColCount;
 	}
 
-	/// <summary>The engine's own row count; MFCGridControl.GetNumberCols maps it back from the 2n+2 rows of the hierarchy layout.</summary>
+	/// <summary>The engine's own column count; MFCGridControl.GetNumberCols takes the 2 hierarchy columns off it.</summary>
 	public uint GetNumberCols()
 	{
-		return GetRowCount();
+		return GetColCount();
 	}
 
 	/// <summary>The engine's own column count; MFCGridControl.GetNumberParentGridCols takes the 2 hierarchy columns off it.</summary>

@@ -334,10 +334,9 @@ namespace Cyrodor.Grid.Design
 				for (int i = 0; i < collFeatures.Count; i++)
 				{
 					CodeStatement state = collFeatures[i] as CodeStatement;  // might be add comment.
-					// Index 5 assumes at least five statements are already present, or Insert
-					// throws. Each feature is inserted at the same index, so features end up in
-					// reverse order.
-					code.Insert(5, state);  // Always insert after InitializeComponent, InitializeStyle, EndInit.
+					// The features go in their own order from index 5 on, or at the end of a shorter
+					// list.
+					code.Insert(Math.Min(5 + i, code.Count), state);  // Always insert after InitializeComponent, InitializeStyle, EndInit.
 				}
 			}
 		}

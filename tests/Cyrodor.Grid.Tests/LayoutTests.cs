@@ -119,7 +119,8 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J7: hidden rows and columns are not drawn and keep their sizes for when they show again.
+		// J7: hidden rows and columns are not drawn and keep their sizes for when they show again;
+		// a range whose rows may not be hidden reports failure.
 		[Fact]
 		public void HideRowsAndColumns()
 		{
@@ -143,6 +144,8 @@ namespace Cyrodor.Grid.Tests
 				grid.HideRows(2, 3, false);
 				Assert.False(grid.IsRowHidden(2));
 				Assert.Equal(33, grid.GetRowHeight(2));
+				grid.StoreHideRow += (s, e) => e.CanStore = false;
+				Assert.False(grid.HideRange(Range.Cells(6, 6, 7, 7), true));
 			}
 		}
 	}

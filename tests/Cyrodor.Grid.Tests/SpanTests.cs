@@ -97,7 +97,8 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// The modes read back from the cache before the handle exists and from the grid after.
+		// The modes read back from the cache before the handle exists and from the grid after; two
+		// modes combined are not taken for a third.
 		[Fact]
 		public void ModesReadBack()
 		{
@@ -112,6 +113,8 @@ namespace Cyrodor.Grid.Tests
 					grid.SetMergeCellsMode(m, false);
 					Assert.Equal(m, grid.MergeCells);
 				}
+				grid.MergeCells = MergeCellsMode.VerticalOnly | MergeCellsMode.EvalOnDisplay;
+				Assert.NotEqual(MergeCellsMode.MergeOverHidden, grid.MergeCells);
 				grid.FloatCells = FloatCellsMode.EvalOnDisplay;
 				Assert.Equal(FloatCellsMode.EvalOnDisplay, grid.FloatCells);
 			}
