@@ -38,7 +38,7 @@ namespace Cyrodor.Grid.Tests
 			return f;
 		}
 
-		// J22: a registered TextBox edits a cell: it shows over the current cell with its value,
+		// A registered TextBox edits a cell: it shows over the current cell with its value,
 		// typing raises ModifyCell, and leaving stores its text and hides it.
 		[Fact]
 		public void TextBoxEditsTheCurrentCell()

@@ -20,7 +20,7 @@ namespace Cyrodor.Grid.Tests
 			return drawn;
 		}
 
-		// J4: values set through SetValueRange and a cell's Style read back; an expression reads
+		// Values set through SetValueRange and a cell's Style read back; an expression reads
 		// back verbatim and, with the formula engine on, gives its result.
 		[Fact]
 		public void ValuesAndFormulasReadBack()
@@ -70,7 +70,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J5: a formatted cell is drawn with the attributes it was given; ExcludeStyle removes only
+		// A formatted cell is drawn with the attributes it was given; ExcludeStyle removes only
 		// those given, ClearValue keeps the style and ClearStyle drops both.
 		[Fact]
 		public void CellStyleAttributesComeBack()

@@ -21,7 +21,7 @@ namespace Cyrodor.Grid.Tests
 			return string.Join(",", Enumerable.Range(1, grid.RowCount).Select(r => grid.GetValueRowCol(r, col)));
 		}
 
-		// J6: rows and columns are inserted, removed and moved as in a list, cells are copied and
+		// Rows and columns are inserted, removed and moved as in a list, cells are copied and
 		// moved, and each store is announced once with its rows.
 		[Fact]
 		public void RowsColumnsAndCellsMoveAsAList()
@@ -81,7 +81,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J12: undo brings back what a command changed and redo does it again; with undo off, or
+		// Undo brings back what a command changed and redo does it again; with undo off, or
 		// for what Initialize set, there is nothing to undo.
 		[Fact]
 		public void UndoAndRedo()
@@ -117,7 +117,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J12: a command a Store handler refuses leaves nothing to undo, and a change made with undo
+		// A command a Store handler refuses leaves nothing to undo, and a change made with undo
 		// off stays after an undo.
 		[Fact]
 		public void UndoKeepsWhatItDidNotRecord()
@@ -150,7 +150,7 @@ namespace Cyrodor.Grid.Tests
 			protected override int GetRowCount() { return 1000; }
 		}
 
-		// J21: the data can live outside the engine: a subclass gives the row count, a
+		// The data can live outside the engine: a subclass gives the row count, a
 		// GetStyleRowCol handler gives values and a StoreStyleRowCol handler takes them.
 		[Fact]
 		public void VirtualDataModel()

@@ -9,7 +9,7 @@ namespace Cyrodor.Grid.Tests
 {
 	public class CurrentCellTests
 	{
-		// J9: ranges are selected and deselected, and a kind of selection switched off is refused.
+		// Ranges are selected and deselected, and a kind of selection switched off is refused.
 		[Fact]
 		public void SelectRanges()
 		{
@@ -36,7 +36,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J9: a drag over cells or column headers selects them, Shift+click and Shift+Down extend the
+		// A drag over cells or column headers selects them, Shift+click and Shift+Down extend the
 		// selection from the current cell, Ctrl+click adds a range; with SelectShift off Shift+click
 		// only moves the current cell.
 		[Fact]
@@ -73,7 +73,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J10: moving and editing the current cell raise their events in order, a typed value is
+		// Moving and editing the current cell raise their events in order, a typed value is
 		// stored when the cell is left, and a refusing ValidateCell or a cancel keeps the old value.
 		[Fact]
 		public void MoveAndEditTheCurrentCell()
@@ -118,7 +118,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J11, J17: the edit keys copy, paste, cut, undo and redo through the grid's commands and
+		// The edit keys copy, paste, cut, undo and redo through the grid's commands and
 		// raise their events; Delete clears the selected cells.
 		[Fact]
 		public void EditKeys()
@@ -156,7 +156,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J11: copy puts the selection on the clipboard as tab-separated text, paste writes it at the
+		// Copy puts the selection on the clipboard as tab-separated text, paste writes it at the
 		// current cell, cut empties the source, and clear removes values or styles and values.
 		[Fact]
 		public void ClipboardAndClear()

@@ -119,7 +119,7 @@ namespace Cyrodor.Grid.Tests
 			return (Form)Activator.CreateInstance(results.CompiledAssembly.GetType("DesignedForm"));
 		}
 
-		// J24: a grid dropped on a form in a designer gets its designer and initializes for design;
+		// A grid dropped on a form in a designer gets its designer and initializes for design;
 		// a click selects it; a value typed into a cell appears as a statement for that cell, with
 		// the features set in the designer after the first five statements; the code, compiled
 		// and run, shows the value in the cell once the grid's window exists.

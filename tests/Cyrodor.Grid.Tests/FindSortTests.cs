@@ -42,7 +42,7 @@ namespace Cyrodor.Grid.Tests
 			return string.Join(";", Enumerable.Range(1, grid.RowCount).Select(r => string.Join(",", Enumerable.Range(1, grid.ColCount).Select(c => grid.GetValueRowCol(r, c)))));
 		}
 
-		// J13: Find opens the dialog; Find Next goes from match to match and stays where it is when
+		// Find opens the dialog; Find Next goes from match to match and stays where it is when
 		// nothing matches; Replace changes the current match and goes on, Replace All changes every
 		// match, and undo brings the old values back.
 		[Fact]
@@ -105,7 +105,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J14: a double-click on the header of column 2 sorts the rows by its values, numbers as
+		// A double-click on the header of column 2 sorts the rows by its values, numbers as
 		// numbers, the other columns moving with their rows; undo brings the old order back.
 		// Horizontal sorting orders the columns by a row header's row.
 		[Fact]

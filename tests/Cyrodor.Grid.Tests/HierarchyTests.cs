@@ -48,7 +48,7 @@ namespace Cyrodor.Grid.Tests
 			return cells;
 		}
 
-		// J23: expanding a row makes its child grid through the Instantiate, Initialize and Load
+		// Expanding a row makes its child grid through the Instantiate, Initialize and Load
 		// hooks, a control of the grid shown in the room under the row; expanding again collapses
 		// it, and DeleteChildAt destroys it.
 		[Fact]

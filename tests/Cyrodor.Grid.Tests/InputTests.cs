@@ -12,7 +12,7 @@ namespace Cyrodor.Grid.Tests
 	{
 		const int WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207, WM_VSCROLL = 0x0115;
 
-		// J16: a click on a cell is hit and clicked there and makes it current and the grid focused; double-clicks and
+		// A click on a cell is hit and clicked there and makes it current and the grid focused; double-clicks and
 		// the other buttons raise their own events; a handler that takes the click stops the move.
 		[Fact]
 		public void MouseOnCells()
@@ -51,7 +51,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J2: a drag of a column header's right border or a row header's bottom border resizes it and
+		// A drag of a column header's right border or a row header's bottom border resizes it and
 		// announces the store; with tracking off in Param the press selects the column.
 		[Fact]
 		public void DraggingAHeaderBorderResizes()
@@ -81,7 +81,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J17: Down, Right and Tab move the current cell, Shift+Tab back; ProcessKeys comes first
+		// Down, Right and Tab move the current cell, Shift+Tab back; ProcessKeys comes first
 		// and a handler that takes the key stops the move.
 		[Fact]
 		public void KeysMoveTheCurrentCell()
@@ -104,7 +104,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J18: each paint draws the grid once and each visible cell once through DrawGridItem, whose
+		// Each paint draws the grid once and each visible cell once through DrawGridItem, whose
 		// style a handler may change; updates held by LockUpdate wait for its release.
 		[Fact]
 		public void DrawingEvents()
@@ -138,7 +138,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J19: a far row is scrolled fully into view, a scroll message scrolls and raises VerticalScroll,
+		// A far row is scrolled fully into view, a scroll message scrolls and raises VerticalScroll,
 		// SetScrollBarMode hides a bar, and moved rows convert both ways.
 		[Fact]
 		public void ScrollingAndRowNumbers()
@@ -170,7 +170,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J19: a click on a scroll bar's arrow scrolls one row or column of its own direction and
+		// A click on a scroll bar's arrow scrolls one row or column of its own direction and
 		// raises its scroll event once; a drag of the thumb brings the thumb's row to the top.
 		[Fact]
 		public void ScrollBarsActOnce()

@@ -19,7 +19,7 @@ namespace Cyrodor.Grid.Tests
 			return cells;
 		}
 
-		// J2: counts, single and array sizes, and sizes that fit the text.
+		// Counts, single and array sizes, and sizes that fit the text.
 		[Fact]
 		public void CountsAndSizes()
 		{
@@ -54,7 +54,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J3: frozen and header rows and columns and the zoom read back, each store is announced
+		// Frozen and header rows and columns and the zoom read back, each store is announced
 		// once, a handler can store the value itself or refuse it, frozen rows stay in view and the
 		// zoom scales what is drawn.
 		[Fact]
@@ -82,7 +82,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J3: frozen and header rows and columns set between BeginInit and EndInit, before the grid
+		// Frozen and header rows and columns set between BeginInit and EndInit, before the grid
 		// shows, are kept.
 		[Fact]
 		public void HeadersSetBeforeShowing()
@@ -119,7 +119,7 @@ namespace Cyrodor.Grid.Tests
 			}
 		}
 
-		// J7: hidden rows and columns are not drawn and keep their sizes for when they show again;
+		// Hidden rows and columns are not drawn and keep their sizes for when they show again;
 		// a range whose rows may not be hidden reports failure.
 		[Fact]
 		public void HideRowsAndColumns()

@@ -6,7 +6,7 @@ namespace Cyrodor.Grid.Tests
 {
 	public class LifecycleTests
 	{
-		// J1: a grid put on a form starts with its defaults, keeps what was set before it showed,
+		// A grid put on a form starts with its defaults, keeps what was set before it showed,
 		// tells once that it is ready, and paints through its GridDraw event.
 		[Fact]
 		public void GridStartsOnAFormAndPaints()

@@ -32,7 +32,7 @@ namespace Cyrodor.Grid.Tests
 			return bm;
 		}
 
-		// J20: features set between BeginInit and EndInit are applied by EndInit (formulas with
+		// Features set between BeginInit and EndInit are applied by EndInit (formulas with
 		// worksheet functions compute, a cell's tool tip shows under the mouse), and every parameter
 		// and display property reads back as set.
 		[Fact]

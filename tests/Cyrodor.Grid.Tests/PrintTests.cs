@@ -69,7 +69,7 @@ namespace Cyrodor.Grid.Tests
 			return new[] { "PrintPreview", "BeginPrintPreview" }.Concat(Enumerable.Range(1, pages).Select(i => "PrintPreviewPage " + i)).Concat(new[] { "EndPrintPreview" }).ToArray();
 		}
 
-		// J15: a preview of 200 rows makes as many pages as the rows that fit below the header of
+		// A preview of 200 rows makes as many pages as the rows that fit below the header of
 		// a page give, in portrait and, with fewer rows a page, in landscape.
 		[Fact]
 		public void PreviewMakesAPageForEachPageOfRows()

@@ -14,7 +14,7 @@ namespace Cyrodor.Grid.Tests
 			grid.SetValueRange(Range.Cell(r, c), style);
 		}
 
-		// J8: a covered block paints as one cell whose rectangle spans it; equal neighbours marked
+		// A covered block paints as one cell whose rectangle spans it; equal neighbours marked
 		// MergeCell paint as one with merging on.
 		[Fact]
 		public void CoveredAndMergedCellsPaintAsOne()
