@@ -36,7 +36,7 @@ namespace Cyrodor.Grid
 				if (!value)
 					Grid.ResetCurrentCell();
 				else
-					unsafe { global::Module.agh(Core, row, col); }
+					unsafe { global::Module.SetCurrentCell(Core, row, col); }
 			}
 		}
 

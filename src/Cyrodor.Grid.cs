@@ -577,7 +577,7 @@ namespace Cyrodor.Grid
           grid_.MoveCurrentCell(e.KeyCode == Keys.Up ? DirectionType.Up : e.KeyCode == Keys.Down ? DirectionType.Down : e.KeyCode == Keys.Left ? DirectionType.Left : DirectionType.Right);
         }
         else if (!vertical && !horizontal && (e.KeyCode < Keys.ShiftKey || e.KeyCode > Keys.Menu))
-          e.SuppressKeyPress = global::Module.ape(mfcControl_, e.KeyCode);
+          e.SuppressKeyPress = global::Module.OnControlKey(mfcControl_, e.KeyCode);
       }
 
       /// <summary>
@@ -656,12 +656,12 @@ namespace Cyrodor.Grid
           printInfo->m_rectDraw.top = e.MarginBounds.Top;
           printInfo->m_rectDraw.right = e.MarginBounds.Right;
           printInfo->m_rectDraw.bottom = e.MarginBounds.Bottom;
-          Module.agr(grid.MFCGrid, dcPrint, printInfo);
+          Module.BeginPrinting(grid.MFCGrid, dcPrint, printInfo);
           pages = printInfo->m_nMaxPage;
         }
         CDC.Attach(dcPrint, e.Graphics);
         printInfo->m_nCurPage++;
-        Module.ags(grid.MFCGrid, dcPrint, printInfo);
+        Module.PrintPage(grid.MFCGrid, dcPrint, printInfo);
         GridPrintPageEventArgs args = new GridPrintPageEventArgs((int)printInfo->m_nCurPage);
         if (previewing)
           grid.InvokeGridPrintPreviewPage(args);
@@ -674,7 +674,7 @@ namespace Cyrodor.Grid
       {
         if (dcPrint != null)
         {
-          Module.agt(grid.MFCGrid, dcPrint, printInfo);
+          Module.EndPrinting(grid.MFCGrid, dcPrint, printInfo);
           CDC.Delete(dcPrint);
           System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)printInfo);
           dcPrint = null;

@@ -3,7 +3,7 @@ using System;
 using System.Runtime.InteropServices;
 
 internal partial class Module {
-public static unsafe int aor(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, CGXStyle* style, int mtType){
+public static unsafe int CanMergeCell(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, CGXStyle* style, int mtType){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 // The word at offset 48 of the native cell control holds a GCHandle to its managed CellControl;
@@ -14,7 +14,7 @@ GCHandle handle = (GCHandle)handlePtr;
 return (handle.Target as Cyrodor.Grid.CellControl).InvokeCanMergeCell((int)nRow, (int)nCol, new Cyrodor.Grid.Style(style), mtType) ? 1 : 0;
 }
 
-public static unsafe int aos(Cyrodor.Grid.MFCCellControl* b){
+public static unsafe int IsReadOnly(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -22,7 +22,7 @@ GCHandle handle = (GCHandle)handlePtr;
 return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsReadOnly() ? 1 : 0;
 }
 
-public static unsafe int aot(Cyrodor.Grid.MFCCellControl* b){
+public static unsafe int IsWindowlessControl(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -31,11 +31,11 @@ return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsWindowlessControl() ?
 }
 
 // CellControl.InvokeGetCurrentText
-public static unsafe string aov(Cyrodor.Grid.MFCCellControl* b){
+public static unsafe string GetCurrentText(Cyrodor.Grid.MFCCellControl* b){
 return b->Managed.InvokeGetCurrentText();
 }
 
-public static unsafe void aow(Cyrodor.Grid.MFCCellControl* b, ATL.d* str){
+public static unsafe void SetCurrentText(Cyrodor.Grid.MFCCellControl* b, ATL.d* str){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -48,11 +48,11 @@ control.InvokeSetCurrentText(new string(*(char**)str));
 }
 
 // CellControl.InvokeGetValue
-public static unsafe string aox(Cyrodor.Grid.MFCCellControl* b){
+public static unsafe string GetValue(Cyrodor.Grid.MFCCellControl* b){
 return b->Managed.InvokeGetValue();
 }
 
-public static unsafe void aoy(Cyrodor.Grid.MFCCellControl* b, ushort* pszRawValue){
+public static unsafe void SetValue(Cyrodor.Grid.MFCCellControl* b, ushort* pszRawValue){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -61,11 +61,11 @@ GCHandle handle = (GCHandle)handlePtr;
 }
 
 // CellControl.InvokeGetControlText
-public static unsafe string aoz(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, string sValue, CGXStyle* style){
+public static unsafe string GetControlText(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, string sValue, CGXStyle* style){
 return b->Managed.InvokeGetControlText((int)nRow, (int)nCol, sValue, new Cyrodor.Grid.Style(style));
 }
 
-public static unsafe int apa(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle){
+public static unsafe int StrVal(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -77,7 +77,7 @@ Cyrodor.Grid.CellControl control = handle.Target as Cyrodor.Grid.CellControl;
 return CMN_CGXControlStrVal((CGXControl*)b, nRow, nCol, str, nFlags, pOldStyle);
 }
 
-public static unsafe void apb(Cyrodor.Grid.MFCCellControl* b){
+public static unsafe void Hide(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 Cyrodor.Grid.CellControl control;
 handlePtr = default(IntPtr);
@@ -89,7 +89,7 @@ control = handle.Target as Cyrodor.Grid.CellControl;
 control.InvokeOnHide(new Cyrodor.Grid.HideCurrentCellEventArgs(control.Row, control.Col));
 }
 
-public static unsafe void apc(Cyrodor.Grid.MFCCellControl* b){
+public static unsafe void Refresh(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 Cyrodor.Grid.CellControl control;
 handlePtr = default(IntPtr);
@@ -101,23 +101,23 @@ control.InvokeOnRefresh(new Cyrodor.Grid.RefreshCurrentCellEventArgs(control.Row
 }
 
 // CellControl.InvokeOnDraw
-public static unsafe void apd(Cyrodor.Grid.MFCCellControl* b, CDC* pDC, CRect* rect, uint nRow, uint nCol, CGXStyle* style){
+public static unsafe void Draw(Cyrodor.Grid.MFCCellControl* b, CDC* pDC, CRect* rect, uint nRow, uint nCol, CGXStyle* style){
 CRect rc;
 // The control is drawn in the rectangle it takes in the cell, and told whether the cell is current.
-aop(b, &rc, nRow, nCol, (tagRECT*)rect, style);
+GetCellRect(b, &rc, nRow, nCol, (tagRECT*)rect, style);
 b->Managed.InvokeOnDraw(new Cyrodor.Grid.DrawCellControlEventArgs(CDC.Graphics(pDC), (int)nRow, (int)nCol, System.Drawing.Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom), new Cyrodor.Grid.Style(style), b->CGXControl.m_pGrid->IsCurrentCell(nRow, nCol, 0) != 0));
 }
 
 // CellControl.HandleKeyDownEvent
-public static unsafe bool ape(Cyrodor.Grid.MFCCellControl* b, System.Windows.Forms.Keys key){
+public static unsafe bool OnControlKey(Cyrodor.Grid.MFCCellControl* b, System.Windows.Forms.Keys key){
 return b->CGXControl.m_pGrid->OnControlKey(b, (uint)key) != 0;
 }
 
-public static unsafe int apf(Cyrodor.Grid.MFCCellControl* b, ATL.d* sChar, uint nRepCnt, uint nFlags){
+public static unsafe int PasteChar(Cyrodor.Grid.MFCCellControl* b, ATL.d* sChar, uint nRepCnt, uint nFlags){
 return CMN_CGXControlPasteChar((CGXControl*)b, sChar, nRepCnt, nFlags);
 }
 
-public static unsafe int apg(Cyrodor.Grid.GridPrintingDialog* b){
+public static unsafe int DoModal(Cyrodor.Grid.GridPrintingDialog* b){
 // The help ID comes from the current module state and must be set before the dialog goes modal.
 int moduleStateValue = *(int*)((long)(byte*)AfxGetModuleState()+16);
 CDialog_SetHelpID((CWnd*)b, moduleStateValue);
@@ -125,75 +125,75 @@ CWnd_BeginModalState((CWnd*)b, 0);
 return CDialog_DoModal((CDialog*)b);
 }
 
-public static unsafe ATL.d* aps(CFindReplaceDialog* b, ATL.d* c){
+public static unsafe ATL.d* GetReplaceString(CFindReplaceDialog* b, ATL.d* c){
 uint flag = 0U;
-// The string is built from the pointer at offset 136; apt does the same with offset 128.
+// The string is built from the pointer at offset 136; GetFindString does the same with offset 128.
 XString_XString(c, *(nint*)((long)(byte*)b+136));
 flag = 1U;
 return c;
 }
 
-public static unsafe ATL.d* apt(CFindReplaceDialog* b, ATL.d* c){
+public static unsafe ATL.d* GetFindString(CFindReplaceDialog* b, ATL.d* c){
 uint flag = 0U;
 XString_XString(c, *(nint*)((long)(byte*)b+128));
 flag = 1U;
 return c;
 }
 
-public static unsafe void aqc(IGXExHierarchyGrid* b, IGXExHierarchyGrid* pChildGrid){
+public static unsafe void AddChildGrid(IGXExHierarchyGrid* b, IGXExHierarchyGrid* pChildGrid){
 }
 
-public static unsafe void aqd(IGXExHierarchyGrid* b, IGXExHierarchyGrid* pChildHierGrid){
+public static unsafe void RemoveChildGrid(IGXExHierarchyGrid* b, IGXExHierarchyGrid* pChildHierGrid){
 }
 
-public static unsafe IGXExHierarchyGrid* aqf(IGXExHierarchyGrid* b, uint nRow, int bForceCreation){
+public static unsafe IGXExHierarchyGrid* GetChildAt(IGXExHierarchyGrid* b, uint nRow, int bForceCreation){
 // The row is first resolved to a hierarchy row, which may be created when bForceCreation is
 // nonzero. The child grid is then looked up from that row.
 return IGXExHierarchyGrid_iLookupChildHierGrid((IGXExHierarchyGrid*)(b), IGXExHierarchyGrid_iLookupHierRow((IGXExHierarchyGrid*)(b), nRow, bForceCreation));
 }
 
-public static unsafe IGXExHierarchyGrid* aqh(IGXExHierarchyGrid* b){
+public static unsafe IGXExHierarchyGrid* GetParent(IGXExHierarchyGrid* b){
 return *(IGXExHierarchyGrid**)((byte*)b+12);
 }
 
 /// <summary>
 /// Both ends are inclusive. When nFromLogRow is greater than nToLogRow, nothing is deleted.
 /// </summary>
-public static unsafe void aqk(IGXExHierarchyGrid* b, uint nFromLogRow, uint nToLogRow){
+public static unsafe void DeleteChildren(IGXExHierarchyGrid* b, uint nFromLogRow, uint nToLogRow){
 uint i = nFromLogRow;
 if (nFromLogRow <= nToLogRow) {
 do {
-aqj(b, i);
+DeleteChildAt(b, i);
 i++;
 }
 while (i <= nToLogRow);
 }
 }
 
-public static unsafe void aqp(IGXExHierarchyGrid* b, uint nRow, ushort nControlID, IGXExHierarchyGrid** pHierGrid, int* bPM){
+public static unsafe void CreateChildGrid(IGXExHierarchyGrid* b, uint nRow, ushort nControlID, IGXExHierarchyGrid** pHierGrid, int* bPM){
 ((Cyrodor.Grid.MFCGridControl*)((long)(byte*)b-1820))->CreateChildGrid(nRow, nControlID, pHierGrid, bPM);
 }
 
-public static unsafe void aqt(CGXGridHint* b){
+public static unsafe void Destruct(CGXGridHint* b){
 }
 
-public static unsafe int aqu(IGXExHierarchyGrid* b){
+public static unsafe int GetHierarchyState(IGXExHierarchyGrid* b){
 return *(int*)((long)(byte*)b+4);
 }
 
-public static unsafe void aqz(IGXExHierarchyGrid* b, uint nRow, IGXExHierarchyGrid* pChild){
+public static unsafe void AttachChildGrid(IGXExHierarchyGrid* b, uint nRow, IGXExHierarchyGrid* pChild){
 ((Cyrodor.Grid.MFCGridControl*)((long)(byte*)b-1820))->AttachChildGrid(nRow, pChild);
 }
 
-public static unsafe void arb(CGXExHierGridWrapper* b){
+public static unsafe void OnPostCalcRedrawFromScroll(CGXExHierGridWrapper* b){
 CGXWndWrapper_OnPostCalcRedrawFromScroll((CGXWndWrapper*)b);
 }
 
-public static unsafe int arc(CGXExHierGridWrapper* b){
+public static unsafe int IsActiveAlways(CGXExHierGridWrapper* b){
 return 1;
 }
 
-public static unsafe void arf(CWnd* b, CFont* pFont, int bRedraw){
+public static unsafe void SetFont(CWnd* b, CFont* pFont, int bRedraw){
 int fontHandle;
 // A null font sends handle 0 rather than failing, and bRedraw is passed through unchanged.
 if (pFont == null) {
@@ -204,7 +204,7 @@ fontHandle = *(int*)((long)(byte*)pFont+4);
 SendMessageW(*(int*)((long)(byte*)b+28), 48U, (uint)fontHandle, bRedraw);
 }
 
-public static unsafe void arg(CWnd* b, tagRECT* lpRect, int bRepaint){
+public static unsafe void MoveWindow(CWnd* b, tagRECT* lpRect, int bRepaint){
 int left;
 int top = *(int*)((long)(byte*)lpRect+4);
 left = *(int*)lpRect;
@@ -213,11 +213,11 @@ left = *(int*)lpRect;
 CWnd_MoveWindow(b, left, top, *(int*)((long)(byte*)lpRect+8)-left, *(int*)((long)(byte*)lpRect+12)-top, bRepaint);
 }
 
-public static unsafe int arh(CFont* b, tagLOGFONTW* lpLogFont){
+public static unsafe int CreateFontIndirect(CFont* b, tagLOGFONTW* lpLogFont){
 return CGdiObject_Attach((CGdiObject*)(b), (void*)CreateFontIndirectW(lpLogFont));
 }
 
-public static unsafe ushort* ari(CWordArray* b, int nIndex){
+public static unsafe ushort* ElementAt(CWordArray* b, int nIndex){
 // Indices outside 0 up to, but not including, the count at offset 12 throw. Valid indices return
 // the address of the 2-byte element.
 if (nIndex >= 0 && nIndex < *(int*)((long)(byte*)b+12)) {
@@ -227,19 +227,19 @@ AfxThrowInvalidArgException();
 return (ushort*)0;
 }
 
-public static unsafe int arn(CGXExPMControl* b, int nID){
+public static unsafe int CreateControl(CGXExPMControl* b, int nID){
 return 1;
 }
 
-public static unsafe void arp(CGXExPMControl* b, ushort* pszRawValue){
+public static unsafe void SetValue(CGXExPMControl* b, ushort* pszRawValue){
 *(int*)((long)(byte*)b+52) = _wtoi(pszRawValue);
 }
 
-public static unsafe int arv(CDC* b, tagRECT* lpRect){
+public static unsafe int DrawRectangle(CDC* b, tagRECT* lpRect){
 return Rectangle(*(int*)((long)(byte*)b+4), *(int*)lpRect, *(int*)((long)(byte*)lpRect+4), *(int*)((long)(byte*)lpRect+8), *(int*)((long)(byte*)lpRect+12));
 }
 
-public static unsafe void arw(CDC* b, tagRECT* lpRect, CBrush* pBrush){
+public static unsafe void FillRect(CDC* b, tagRECT* lpRect, CBrush* pBrush){
 int brushHandle;
 // A null brush passes handle 0 to FillRect.
 if (pBrush == null) {
@@ -250,12 +250,12 @@ brushHandle = *(int*)((long)(byte*)pBrush+4);
 FillRect(*(int*)((long)(byte*)b+4), lpRect, brushHandle);
 }
 
-public static unsafe void asb(Cyrodor.Grid.InternalArgs* b, [MarshalAs(UnmanagedType.U1)] bool bEnable){
+public static unsafe void Enable(Cyrodor.Grid.InternalArgs* b, [MarshalAs(UnmanagedType.U1)] bool bEnable){
 *(bool*)b = bEnable;
 }
 
 [return: MarshalAs(UnmanagedType.U1)]
-public static unsafe bool asc(Cyrodor.Grid.InternalArgs* b){
+public static unsafe bool IsMappingActive(Cyrodor.Grid.InternalArgs* b){
 int flag;
 // The mapping is active only when byte 0 is exactly 1 and byte 2 is 0. The mapping functions below
 // test the same condition.
@@ -267,7 +267,7 @@ flag = 0;
 return (byte)flag != 0;
 }
 
-public static unsafe uint asd(Cyrodor.Grid.InternalArgs* b, uint row){
+public static unsafe uint LogToPhyRow(Cyrodor.Grid.InternalArgs* b, uint row){
 uint num;
 if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
 // When mapping is active, row r becomes 2r+1. Row 0 also maps to 1, so rows 0 and 1 both give 1,
@@ -285,7 +285,7 @@ num = row;
 return num;
 }
 
-public static unsafe uint ase(Cyrodor.Grid.InternalArgs* b, uint col){
+public static unsafe uint LogToPhyCol(Cyrodor.Grid.InternalArgs* b, uint col){
 uint num;
 if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
 // When mapping is active, column c becomes c+1, but column 0 stays 0. For example, column 4 gives
@@ -303,7 +303,7 @@ num = col;
 return num;
 }
 
-public static unsafe uint asg(Cyrodor.Grid.InternalArgs* b, uint row){
+public static unsafe uint PhyToLogRow(Cyrodor.Grid.InternalArgs* b, uint row){
 uint num;
 if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
 // This is the reverse of the row mapping, (r-1)/2 rounded down. Both 7 and 8 give 3, and 0 gives
@@ -321,7 +321,7 @@ num = row;
 return num;
 }
 
-public static unsafe uint ash(Cyrodor.Grid.InternalArgs* b, uint col){
+public static unsafe uint PhyToLogCol(Cyrodor.Grid.InternalArgs* b, uint col){
 uint num;
 if (*(sbyte*)b == 1 && *(sbyte*)((long)(byte*)b+2) == 0) {
 // This is the reverse of the column mapping. Column 5 gives 4, and column 0 stays 0.
@@ -338,7 +338,7 @@ num = col;
 return num;
 }
 
-public static unsafe uint ask(Cyrodor.Grid.InternalArgs* b, uint r){
+public static unsafe uint Row(Cyrodor.Grid.InternalArgs* b, uint r){
 uint num;
 if (*(sbyte*)b != 0) {
 // When byte 1 is 0, the top of the deque at offset 4 is returned without checking its size, so
@@ -347,7 +347,7 @@ if (*(sbyte*)((long)(byte*)b+1) == 0) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+4)));
 }
 else {
-num = asd(b, r);
+num = LogToPhyRow(b, r);
 }
 }
 else {
@@ -356,7 +356,7 @@ num = r;
 return num;
 }
 
-public static unsafe uint ask(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Row(Cyrodor.Grid.InternalArgs* b){
 uint num;
 // The size is read at offset 20, which is the deque at offset 4 plus 16. An empty deque or a
 // disabled state returns 0xFFFFFFFF.
@@ -369,7 +369,7 @@ num = 4294967295U;
 return num;
 }
 
-public static unsafe void asl(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopRow(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 // This pops the last entry by shrinking the size. When the size reaches 0, the start offset at
@@ -385,16 +385,16 @@ if (num3 == 0U) {
 }
 }
 
-public static unsafe uint asn(Cyrodor.Grid.InternalArgs* b, uint c){
+public static unsafe uint Col(Cyrodor.Grid.InternalArgs* b, uint c){
 uint num;
 if (*(sbyte*)b != 0) {
-// This works like ask, but for the column deque at offset 24, and it falls back to the column
+// This works like Row, but for the column deque at offset 24, and it falls back to the column
 // mapping.
 if (*(sbyte*)((long)(byte*)b+1) == 0) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+24)));
 }
 else {
-num = ase(b, c);
+num = LogToPhyCol(b, c);
 }
 }
 else {
@@ -403,7 +403,7 @@ num = c;
 return num;
 }
 
-public static unsafe uint asn(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Col(Cyrodor.Grid.InternalArgs* b){
 uint num;
 // The size of the deque at offset 24 is at offset 40. An empty deque returns 0xFFFFFFFF.
 if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+40)) > 0U) {
@@ -415,7 +415,7 @@ num = 4294967295U;
 return num;
 }
 
-public static unsafe void aso(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopCol(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+24+0X10));
@@ -433,14 +433,14 @@ if (num3 == 0U) {
 /// The deques at offsets 44, 64, 84 and 104 repeat the same pattern: push and read the top, read
 /// the top or 0xFFFFFFFF, and pop.
 /// </summary>
-public static unsafe uint asq(Cyrodor.Grid.InternalArgs* b, uint r){
+public static unsafe uint Row2(Cyrodor.Grid.InternalArgs* b, uint r){
 uint num;
 if (*(sbyte*)b != 0) {
 if (*(sbyte*)((long)(byte*)b+1) == 0) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+44)));
 }
 else {
-num = asd(b, r);
+num = LogToPhyRow(b, r);
 }
 }
 else {
@@ -449,7 +449,7 @@ num = r;
 return num;
 }
 
-public static unsafe uint asq(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Row2(Cyrodor.Grid.InternalArgs* b){
 uint num;
 if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+60)) > 0U) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+44)));
@@ -460,7 +460,7 @@ num = 4294967295U;
 return num;
 }
 
-public static unsafe void asr(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopRow2(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+44+0X10));
@@ -474,14 +474,14 @@ if (num3 == 0U) {
 }
 }
 
-public static unsafe uint ast(Cyrodor.Grid.InternalArgs* b, uint c){
+public static unsafe uint Col2(Cyrodor.Grid.InternalArgs* b, uint c){
 uint num;
 if (*(sbyte*)b != 0) {
 if (*(sbyte*)((long)(byte*)b+1) == 0) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+64)));
 }
 else {
-num = ase(b, c);
+num = LogToPhyCol(b, c);
 }
 }
 else {
@@ -490,7 +490,7 @@ num = c;
 return num;
 }
 
-public static unsafe uint ast(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Col2(Cyrodor.Grid.InternalArgs* b){
 uint num;
 if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+80)) > 0U) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+64)));
@@ -501,7 +501,7 @@ num = 4294967295U;
 return num;
 }
 
-public static unsafe void asu(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopCol2(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+64+0X10));
@@ -515,14 +515,14 @@ if (num3 == 0U) {
 }
 }
 
-public static unsafe uint asw(Cyrodor.Grid.InternalArgs* b, uint r){
+public static unsafe uint Row3(Cyrodor.Grid.InternalArgs* b, uint r){
 uint num;
 if (*(sbyte*)b != 0) {
 if (*(sbyte*)((long)(byte*)b+1) == 0) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+84)));
 }
 else {
-num = asd(b, r);
+num = LogToPhyRow(b, r);
 }
 }
 else {
@@ -531,7 +531,7 @@ num = r;
 return num;
 }
 
-public static unsafe uint asw(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Row3(Cyrodor.Grid.InternalArgs* b){
 uint num;
 if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+100)) > 0U) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+84)));
@@ -542,7 +542,7 @@ num = 4294967295U;
 return num;
 }
 
-public static unsafe void asx(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopRow3(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+84+0X10));
@@ -556,14 +556,14 @@ if (num3 == 0U) {
 }
 }
 
-public static unsafe uint asz(Cyrodor.Grid.InternalArgs* b, uint c){
+public static unsafe uint Col3(Cyrodor.Grid.InternalArgs* b, uint c){
 uint num;
 if (*(sbyte*)b != 0) {
 if (*(sbyte*)((long)(byte*)b+1) == 0) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+104)));
 }
 else {
-num = ase(b, c);
+num = LogToPhyCol(b, c);
 }
 }
 else {
@@ -572,7 +572,7 @@ num = c;
 return num;
 }
 
-public static unsafe uint asz(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Col3(Cyrodor.Grid.InternalArgs* b){
 uint num;
 if ((*(sbyte*)b != 0) && (uint)(*(int*)((long)(byte*)b+120)) > 0U) {
 num = (uint)(*(int*)std_deque_back_uint_((std_deque_unsigned_int*)((long)(byte*)b+104)));
@@ -583,7 +583,7 @@ num = 4294967295U;
 return num;
 }
 
-public static unsafe void ata(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopCol3(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+104+0X10));
@@ -597,19 +597,19 @@ if (num3 == 0U) {
 }
 }
 
-public static unsafe CGXRange* atb(Cyrodor.Grid.InternalArgs* b, CGXRange* c, CGXRange* rg){
+public static unsafe CGXRange* PushRange(Cyrodor.Grid.InternalArgs* b, CGXRange* c, CGXRange* rg){
 // When disabled, the range is only copied into c. Otherwise rg is also pushed onto the range deque
-// at offset 124 before asi fills c.
+// at offset 124 before LogToPhyRange fills c.
 if (*(sbyte*)b == 0) {
 CGXRange_CGXRange(c, rg);
 return c;
 }
 std_deque_push_back_CGXRange_std_allocator_CGXRange__((std_deque_CGXRange__std_allocator_CGXRange__*)((long)(byte*)b+124), rg);
-asi(b, c, rg);
+LogToPhyRange(b, c, rg);
 return c;
 }
 
-public static unsafe void atd(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopRange(Cyrodor.Grid.InternalArgs* b){
 if (*(sbyte*)b != 0) {
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+124+0X10));
@@ -626,7 +626,7 @@ if (num3 == 0U) {
 /// <summary>
 /// Unlike the other pops, this one does not check the enable byte.
 /// </summary>
-public static unsafe void atf(Cyrodor.Grid.InternalArgs* b){
+public static unsafe void PopBack(Cyrodor.Grid.InternalArgs* b){
 uint num3;
 uint num2 = (uint)(*(int*)((long)(byte*)b+144+0X10));
 if (num2 != 0U) {
@@ -638,7 +638,7 @@ if (num3 == 0U) {
 }
 }
 
-public static unsafe uint atg(Cyrodor.Grid.InternalArgs* b){
+public static unsafe uint Back(Cyrodor.Grid.InternalArgs* b){
 int num;
 // An empty deque at offset 144 gives 0 here, not 0xFFFFFFFF.
 if (*(int*)((long)(byte*)b+160) == 0) {
@@ -650,7 +650,7 @@ num = (int)(*(int*)std_deque_back_unsigned_int_((std_deque_unsigned_int*)((long)
 return (uint)num;
 }
 
-public static unsafe std_basic_string_char_std_char_traits_char_std_allocator_char__* atv(std_basic_string_char_std_char_traits_char_std_allocator_char__* b, sbyte* _Ptr){
+public static unsafe std_basic_string_char_std_char_traits_char_std_allocator_char__* Construct(std_basic_string_char_std_char_traits_char_std_allocator_char__* b, sbyte* _Ptr){
 *(int*)((long)(byte*)b+0X18) = 15;
 *(int*)((long)(byte*)b+20) = 0;
 *(sbyte*)((long)(byte*)b+4) = 0;
@@ -659,7 +659,7 @@ std_basic_string_char_std_char_traits_char_std_allocator_char__assign_char_unsig
 return b;
 }
 
-public static unsafe void atw(CGXRange* _Ptr, CGXRange* _Val){
+public static unsafe void Construct(CGXRange* _Ptr, CGXRange* _Val){
 CGXRange* item = _Ptr;
 bool flag = false;
 try {
@@ -680,7 +680,7 @@ delete((void*)(item), (void*)(_Ptr));
 
 }
 
-public static unsafe uint** atx(uint** _First, uint** _Last, uint** _Dest, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+public static unsafe uint** Copy(uint** _First, uint** _Last, uint** _Dest, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 // The count is in bytes, four per element. The return value points just past the last byte written
 // at _Dest.
 uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4));
@@ -688,7 +688,7 @@ uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4
 return (uint**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(int)count);
 }
 
-public static unsafe void aty(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+public static unsafe void FillN(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count;
 nint* numPtr = (nint*)_First;
 // Each of the _Count slots gets the value at _Val. A count of 0 writes nothing.
@@ -703,12 +703,12 @@ while (count>0U);
 }
 }
 
-public static unsafe CGXRange** atz(CGXRange** _First, CGXRange** _Last, CGXRange** _Dest, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+public static unsafe CGXRange** Copy(CGXRange** _First, CGXRange** _Last, CGXRange** _Dest, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4));
 return (CGXRange**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(int)count);
 }
 
-public static unsafe void aua(CGXRange** _First, uint _Count, CGXRange** _Val, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+public static unsafe void FillN(CGXRange** _First, uint _Count, CGXRange** _Val, std_CGXRange___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count;
 nint* item = (nint*)_First;
 if (0U<_Count) {
@@ -722,12 +722,12 @@ while (count>0U);
 }
 }
 
-public static unsafe uint** aub(uint** _First, uint** _Last, uint** _Dest, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+public static unsafe uint** UninitializedCopy(uint** _First, uint** _Last, uint** _Dest, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count = (uint)unchecked((int)(((long)(byte*)_Last-(long)(byte*)_First>>2)*4));
 return (uint**)((long)(byte*)memmove((void*)(_Dest), (void*)(_First), count)+(int)count);
 }
 
-public static unsafe void auc(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
+public static unsafe void UninitializedFillN(uint** _First, uint _Count, uint** _Val, std_unsigned_int___Scalar_ptr_iterator_tag param3, std_random_access_iterator_tag param4){
 uint count;
 nint* numPtr = (nint*)_First;
 if (0U<_Count) {
@@ -744,12 +744,12 @@ while (count>0U);
 public static unsafe void delete(void* __unnamed000, void* __unnamed001){
 }
 
-public static unsafe sbyte* aue(std_logic_error* b)
+public static unsafe sbyte* What(std_logic_error* b)
 {
 return std_basic_string_char_std_char_traits_char_std_allocator_char__c_str((std_basic_string_char_std_char_traits_char_std_allocator_char__*)((long)(byte*)b+12));
 }
 
-public static unsafe void aui(std_basic_string_char_std_char_traits_char_std_allocator_char__* b){
+public static unsafe void Tidy(std_basic_string_char_std_char_traits_char_std_allocator_char__* b){
 // A capacity of 16 or more means the characters are on the heap and must be freed before the
 // string returns to the empty small-buffer state.
 if (16U<=(uint)(*(int*)((long)(byte*)b+0X18))) {
@@ -788,21 +788,21 @@ switch (*(int*)((long)(byte*)pBrush + 8) & 3)
 case 0:
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
     // A solid brush sets only the fore color. A transparent brush sets only the back color.
-    global::System.Drawing.Color color = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.um(pBrush));
+    global::System.Drawing.Color color = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetColor(pBrush));
         this.foreColor = color;
     break;
 case 1:
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushTransparent;
-    global::System.Drawing.Color color2 = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
+    global::System.Drawing.Color color2 = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
         this.backColor = color2;
     break;
 case 2:
 case 3:
 		{
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushPattern;
-    global::System.Drawing.Color backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
+    global::System.Drawing.Color backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
         this.backColor = backColor;
-    global::System.Drawing.Color foreColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.um(pBrush));
+    global::System.Drawing.Color foreColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetColor(pBrush));
         this.foreColor = foreColor;
     // The hatch comes from the low 7 bits of the byte at offset 7, offset by 41.
     this.hatch = (global::Cyrodor.Grid.OGBrush.HatchStyle)((int)(*(byte*)((long)(byte*)pBrush + 7) & 127) - 41);
@@ -811,7 +811,7 @@ case 3:
 
 default:
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
-    global::System.Drawing.Color tempColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.up(pBrush));
+    global::System.Drawing.Color tempColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
         this.backColor = tempColor;
     break;
 }
@@ -828,7 +828,7 @@ uint tempInt = (uint)((int)(*(int*)((long)(byte*)pFont + 8) >> 4 & 15));
 {
 int bold;
 // A weight of 700 or more counts as bold, and anything below counts as not bold.
-if ((global::Module.auq(tempInt) < 700))
+if ((global::Module.ConvWeightLog2Win(tempInt) < 700))
 {
 bold = 0;
 }
@@ -860,20 +860,20 @@ uint tempInt2 = (uint)(*(int*)((long)(byte*)pFont + 8) >> 21 & 511);
         // is applied.
         if ((tempInt2 != 511)) 
 {
-base.SetOrientation(global::Module.aus(tempInt2) / 10);
+base.SetOrientation(global::Module.ConvOrientationLog2Win(tempInt2) / 10);
 }
 uint tempInt3 = (uint)(*(int*)((long)(byte*)pFont + 8) >> 8 & 1023);
 		// A size field of 0 leaves the size unchanged.
 		if ((tempInt3 != 0U)) 
 {
-base.SetSize(global::System.Convert.ToInt32(global::Module.aur(tempInt3)));
+base.SetSize(global::System.Convert.ToInt32(global::Module.ConvHeightLog2Win(tempInt3)));
 }
 int tempInt4 = (*(int*)((long)(byte*)pFont + 12) & 1023);
         // A face index of 1023 means no face name. Any other index is converted to a string
-        // through awm.
+        // through GetFaceName.
         if ((tempInt4 != 1023))
 {
-base.SetFaceName(new string((global::System.Char*)global::Module.awm((uint)tempInt4)));
+base.SetFaceName(new string((global::System.Char*)global::Module.GetFaceName((uint)tempInt4)));
 }
 }
 }

@@ -351,7 +351,7 @@ namespace Cyrodor.Grid
                 // Indices are validated before the casts to uint below. Without the check, a row
                 // of -1 would reach the native side as 4294967295.
                 this.validateRowCol(nRow, nCol);
-                module.afl(m_pCtrl, (uint)nRow,(uint)nCol,(uint) flags, 1);
+                module.RedrawRowCol(m_pCtrl, (uint)nRow,(uint)nCol,(uint) flags, 1);
             }
         }
         #endregion redrawrowcol
@@ -374,7 +374,7 @@ namespace Cyrodor.Grid
                 return false;
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.aar(this.m_pCtrl,nRow);
+            return module.IsRowHidden(this.m_pCtrl,nRow);
         }
 
         /// <summary>Checks if a column is hidden. </summary>
@@ -393,7 +393,7 @@ namespace Cyrodor.Grid
                 return false;
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.aau(this.m_pCtrl,nCol);
+            return module.IsColHidden(this.m_pCtrl,nCol);
         }
         #endregion IsRowHidden
 
@@ -549,7 +549,7 @@ namespace Cyrodor.Grid
             // The native call returns a pointer to a char pointer. new string copies the
             // characters up to the terminator, so the result does not follow later edits to the
             // cell.
-            return new string(*(char**)(module.afm(m_pCtrl, (uint)nRow,(uint)nCol)));
+            return new string(*(char**)(module.GetExpressionRowCol(m_pCtrl, (uint)nRow,(uint)nCol)));
         }
         #endregion getexprrowcol
 
@@ -597,7 +597,7 @@ namespace Cyrodor.Grid
             this.validateRowCol(nRow, nCol);
             // Same rules as GetExpressionRowCol: the indices are validated before the uint casts,
             // and the returned string is a copy.
-            return new string(*(char**)module.afp(m_pCtrl, (uint)(nRow),(uint)(nCol)));
+            return new string(*(char**)module.GetValueRowCol(m_pCtrl, (uint)(nRow),(uint)(nCol)));
         }
         #endregion getvaluerowcol
 
@@ -853,7 +853,7 @@ namespace Cyrodor.Grid
             this.validateRange(pRange);
             // The range is validated here, but the destination row and column go to the native
             // call unchecked.
-            return module.abj(m_pCtrl, pRange, nRow, nCol, flags, ctCmd);
+            return module.MoveCells(m_pCtrl, pRange, nRow, nCol, flags, ctCmd);
         }
 
         #endregion
@@ -887,7 +887,7 @@ namespace Cyrodor.Grid
             this.validateRange(pRange);
             // Unlike MoveCells there is no CmdType parameter, so a copy cannot be issued as an
             // Undo or Redo replay from this API.
-            return module.abl(m_pCtrl, pRange, nRow, nCol, flags);
+            return module.CopyCells(m_pCtrl, pRange, nRow, nCol, flags);
         }
         #endregion
 
@@ -921,7 +921,7 @@ namespace Cyrodor.Grid
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             this.validateRange(pRange);
-            module.abn(m_pCtrl,pRange, bSelect, bUpdate);
+            module.SelectRange(m_pCtrl,pRange, bSelect, bUpdate);
         }
         #endregion selectrange
         #region width
@@ -1008,7 +1008,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.abp(m_pCtrl, nCol);
+            return module.GetColWidth(m_pCtrl, nCol);
         }
         #endregion
         #region get_height
@@ -1025,7 +1025,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.abr(m_pCtrl, nRow);
+            return module.GetRowHeight(m_pCtrl, nRow);
         }
         #endregion
 
@@ -1078,7 +1078,7 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			return _cast._bool(module.abt(m_pCtrl,pRange,bResizeCoveredCells,redrawFlags)? 1: 0);
+			return _cast._bool(module.ResizeRowHeightsToFit(m_pCtrl,pRange,bResizeCoveredCells,redrawFlags)? 1: 0);
 		}
 
 		#endregion
@@ -1117,7 +1117,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return _cast._bool(module.abv(m_pCtrl,pRange, bResizeCoveredCells,redrawFlags)? 1: 0);
+            return _cast._bool(module.ResizeColWidthsToFit(m_pCtrl,pRange, bResizeCoveredCells,redrawFlags)? 1: 0);
         }
 		#endregion resizecol
 
@@ -1228,7 +1228,7 @@ namespace Cyrodor.Grid
 			// The whole rectangle is validated as one Range, so both corners must lie inside the
 			// grid before the span is sent.
 			this.validateRange(Range.Cells(nRow, nCol, nToRow, nToCol));
-			return module.abx(m_pCtrl, nRow, nCol, nToRow, nToCol, flags, ctCmd);
+			return module.SetCoveredCellsRowCol(m_pCtrl, nRow, nCol, nToRow, nToCol, flags, ctCmd);
 		}
 		#endregion // SetCoveredCellsRowCol
 		#region LockUpdates
@@ -1253,7 +1253,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.abz(m_pCtrl);
+            return module.GetFontHeight(m_pCtrl);
         }
 		#endregion GetFontHeight
 		#region GetFontWidth
@@ -1265,7 +1265,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.acb(m_pCtrl);
+            return module.GetFontWidth(m_pCtrl);
         }
         #endregion GetFontWidth
         #region def grid line
@@ -1280,7 +1280,7 @@ namespace Cyrodor.Grid
             // m_pCtrl + 80 is read as a CGXGridCore pointer. The float-cell, merge-cell and
             // active-cell members use the same offset, so they all depend on one native layout and
             // must change together.
-            module.axh(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),bSet? 1: 0,0);
+            module.SetGridRect(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),bSet? 1: 0,0);
         }
 
         /// <summary>Specifies visual properties for the "New Look" Grid.</summary>
@@ -1352,12 +1352,12 @@ namespace Cyrodor.Grid
 			get
 			{
 				// Any nonzero native value counts as enabled.
-				return (module.awf(innerParam.GridParam) == 0)? false: true;
+				return (module.IsEnableUndo(innerParam.GridParam) == 0)? false: true;
 			}
 			[param: MarshalAs(UnmanagedType.I1)]
 			set
 			{
-				module.awg(innerParam.GridParam, value? 1: 0);
+				module.EnableUndo(innerParam.GridParam, value? 1: 0);
 			}
 		}
 		#endregion			
@@ -1388,7 +1388,7 @@ namespace Cyrodor.Grid
 				// Native code 1 reads back as DelayEval and 2 as EvalOnDisplay. Any other value,
 				// including 0, reads back as Disable, so the getter and SetFloatCellsMode
 				// round-trip only these three modes.
-				switch(module.awh((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)))
+				switch(module.GetFloatCellsMode((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)))
 				{
 					case 1:
 						return FloatCellsMode.DelayEval;
@@ -1414,14 +1414,14 @@ namespace Cyrodor.Grid
 	        switch(fcm)
 		    {
 		        case FloatCellsMode.DelayEval:
-			        module.axc(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),1, (bRedraw? 1: 0));
+			        module.SetFloatCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),1, (bRedraw? 1: 0));
 				    break;
 		        case FloatCellsMode.EvalOnDisplay:
-			        module.axc(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),2, (bRedraw? 1: 0));
+			        module.SetFloatCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),2, (bRedraw? 1: 0));
 				    break;
 		        // Disable and any value outside the enum are both written as 0.
 		        default:
-			        module.axc(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),0, (bRedraw? 1: 0));
+			        module.SetFloatCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),0, (bRedraw? 1: 0));
 				    break;
 		    }
 		}
@@ -1452,7 +1452,7 @@ namespace Cyrodor.Grid
                 // The native value is compared for equality with 1, 2, 4, 8 and 16. Any other
                 // value reads as Disable, including a combination of those bits, since
                 // SetMergeCellsMode only ever writes one of them.
-                switch(module.awi((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)))
+                switch(module.GetMergeCellsMode((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)))
                 {
                     case 1:
                         return MergeCellsMode.DelayEval;
@@ -1484,22 +1484,22 @@ namespace Cyrodor.Grid
                 switch(mcm)
                 {
                     case MergeCellsMode.DelayEval:
-                        module.axf(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),1, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),1, (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.EvalOnDisplay:
-                        module.axf(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),2, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),2, (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.HorizontalOnly:
-                        module.axf(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),4, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),4, (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.VerticalOnly:
-                        module.axf(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),8,  (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),8,  (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.MergeOverHidden:
-                        module.axf(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),16, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),16, (bRedraw? 1: 0));
                         break;
                     default:
-                        module.axf(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),0, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),0, (bRedraw? 1: 0));
                         break;
                 }
             }
@@ -1521,7 +1521,7 @@ namespace Cyrodor.Grid
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             // Uses the same m_pCtrl + 80 CGXGridCore view as SetGridRect.
-            return _cast._bool(module.axt(((CGXGridCore*)((System.IntPtr)m_pCtrl+80))));
+            return _cast._bool(module.IsActiveCurrentCell(((CGXGridCore*)((System.IntPtr)m_pCtrl+80))));
         }
         #endregion end activate current cell
 
@@ -1545,7 +1545,7 @@ namespace Cyrodor.Grid
             // RowCol values are cast to uint like row indices, so the native side gets one
             // unsigned argument type for either form. No index validation happens in any
             // IsCurrentCell overload.
-            return _cast._bool(module.agc(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
+            return _cast._bool(module.IsCurrentCell(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
         }
 
         /// <summary>Detects whether a cell is the current cell. </summary>
@@ -1581,7 +1581,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return _cast._bool(module.agc(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
+            return _cast._bool(module.IsCurrentCell(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
         }
 
         /// <summary>Detects whether a cell is the current cell. </summary>
@@ -1613,7 +1613,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return _cast._bool(module.agc(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
+            return _cast._bool(module.IsCurrentCell(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
         }
 
         /// <summary>Detects whether a cell is the current cell. </summary>
@@ -1654,7 +1654,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return _cast._bool(module.agc(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
+            return _cast._bool(module.IsCurrentCell(m_pCtrl, (uint)nRow, (uint)nCol, (bIgnorePrint? 1: 0)));
         }
 
         /// <summary>Use to determine if the current cell is active. </summary>
@@ -1791,12 +1791,12 @@ namespace Cyrodor.Grid
 			// ToWin32 produces the Win32 0x00BBGGRR layout. Color.Red becomes 0x000000FF, which is
 			// 255.
 			uint lcol = (uint)System.Drawing.ColorTranslator.ToWin32(win);
-			// The standard style is edited in place. Before un is called with the CGXBrush at
+			// The standard style is edited in place. Before SetColor is called with the CGXBrush at
 			// offset 12 and the color, the two low bits of the int at offset 20 are cleared (-4 is
 			// 0xFFFFFFFC). Afterwards the int at offset 4 gets bit 16 set.
 			CGXStyle* stdStyle = innerParam.StylesMap.StandardStyle();
 			*(int *)((System.IntPtr)stdStyle+20) = *(int *)((System.IntPtr)stdStyle+20) & -4;
-			module.un((CGXBrush*)((System.IntPtr)stdStyle+12),lcol);
+			module.SetColor((CGXBrush*)((System.IntPtr)stdStyle+12),lcol);
 			*(int *)((System.IntPtr)stdStyle+4) = *(int *)((System.IntPtr)stdStyle+4) | 16;
 			// The base event is raised last, so BackColorChanged subscribers find the grid style
 			// already updated.
@@ -1984,9 +1984,9 @@ namespace Cyrodor.Grid
 			if (this.m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			System.Drawing.Color win = this.ForeColor;
-			// vh is called with the standard style and the Win32 form of ForeColor, the same
+			// SetTextColor is called with the standard style and the Win32 form of ForeColor, the same
 			// conversion OnBackColorChanged uses.
-			module.vh(innerParam.StylesMap.StandardStyle(),(uint)System.Drawing.ColorTranslator.ToWin32(win));
+			module.SetTextColor(innerParam.StylesMap.StandardStyle(),(uint)System.Drawing.ColorTranslator.ToWin32(win));
 			base.OnForeColorChanged (e);
 		}
 
@@ -2019,15 +2019,15 @@ namespace Cyrodor.Grid
 			// The native grid must already exist when the window is created. The assertion holds
 			// only in debug builds.
 			Debug.Assert(m_pCtrl != null);
-			// yr and ys bracket the whole initialization sequence. Anything added to grid setup
+			// AttachWindow and OnGridInitialUpdate bracket the whole initialization sequence. Anything added to grid setup
 			// belongs between them.
-			module.yr(m_pCtrl);
+			module.AttachWindow(m_pCtrl);
 			// In the designer, BeginInit and EndInit run first through DesignTimeInitialize, then
 			// Initialize, in that order.
 			if(this.DesignMode)
 				DesignTimeInitialize();
 			Initialize();
-			module.ys(m_pCtrl);
+			module.OnGridInitialUpdate(m_pCtrl);
 			this._callDefaultHandler();
 			// GridInitialized is raised last, after Initialize and the closing native call, so
 			// subscribers may use any grid method.
@@ -2147,7 +2147,7 @@ namespace Cyrodor.Grid
 			// if we're dragging, we have to fix scroll operations if the mouse is
 			// outside the grid control.  Let the grid handle that.
 			if(e.Button == MouseButtons.Middle)
-				module.ayd(((CWnd*)(this.m_pCtrl)));
+				module.AutoScroll(((CWnd*)(this.m_pCtrl)));
 
 			this._callDefaultHandler();
 		}
@@ -2450,7 +2450,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.acd(m_pCtrl,direction, nCell, bCanSelectRange);
+            return module.MoveCurrentCell(m_pCtrl,direction, nCell, bCanSelectRange);
         }
         #endregion currentcell
 
@@ -2508,7 +2508,7 @@ namespace Cyrodor.Grid
 		{
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.acf(m_pCtrl,bSaveAndValidate, redrawFlags, bCreateHint);
+            return module.TransferCurrentCell(m_pCtrl,bSaveAndValidate, redrawFlags, bCreateHint);
         }
         #endregion
 
@@ -2535,7 +2535,7 @@ namespace Cyrodor.Grid
 
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.ach(m_pCtrl,bSelect, dwSelectRow, dwSelectCol, dwOldRow, dwOldCol);
+            return module.CanSelectCurrentCell(m_pCtrl,bSelect, dwSelectRow, dwSelectCol, dwOldRow, dwOldCol);
         }
         #endregion end cansel
 
@@ -2562,7 +2562,7 @@ namespace Cyrodor.Grid
             this.validateRowCol(nRow, nCol);
             // Indices are validated before the uint casts, so a negative index throws here instead
             // of wrapping to a huge unsigned value.
-            return _cast._bool(module.agk(m_pCtrl,(uint)nRow,(uint)nCol, (uint)rd, bFloatCell? 1: 0));
+            return _cast._bool(module.ScrollCellInView(m_pCtrl,(uint)nRow,(uint)nCol, (uint)rd, bFloatCell? 1: 0));
         }
 
 		/// <summary> Scrolls the grid so that the specified cell is in view.  </summary>
@@ -2579,7 +2579,7 @@ namespace Cyrodor.Grid
             this.validateRowCol(nRow, nCol);
             // The raw redraw value 2u and 0 for the float-cell flag are fixed here. The
             // four-argument overload passes the caller's values instead.
-            return _cast._bool(module.agk(m_pCtrl,(uint)nRow,(uint)nCol, 2u,0));
+            return _cast._bool(module.ScrollCellInView(m_pCtrl,(uint)nRow,(uint)nCol, 2u,0));
         }
         #endregion end scroll in view
 
@@ -2619,9 +2619,9 @@ namespace Cyrodor.Grid
 			// Subscribers run first and may clear CanCancel.
 			if (this.CancelEditing != null)
 				this.CancelEditing(this,e);
-			// yv is the left operand of &&, so it runs even when a subscriber cleared CanCancel.
+			// OnCancelEditing is the left operand of &&, so it runs even when a subscriber cleared CanCancel.
 			// Cancelling goes ahead only if both it and e.CanCancel are true.
-			byte cancel = (module.yv(m_pCtrl,e) && e.CanCancel)? (byte)1: (byte)0;
+			byte cancel = (module.OnCancelEditing(m_pCtrl,e) && e.CanCancel)? (byte)1: (byte)0;
 			return cancel!=0;
 		}	
 		#endregion
@@ -2631,11 +2631,11 @@ namespace Cyrodor.Grid
 		protected virtual unsafe void OnCanceledEditing(CanceledEditingEventArgs e)
 		{
 			
-			// Subscribers run before yx. Nothing is returned, so a subscriber cannot stop the
+			// Subscribers run before OnCanceledEditing. Nothing is returned, so a subscriber cannot stop the
 			// native handling.
 			if (this.CanceledEditing != null)
 				this.CanceledEditing(this,e);
-			module.yx(m_pCtrl,e);
+			module.OnCanceledEditing(m_pCtrl,e);
 		}	
 		#endregion
 		#region	ClickedButtonRowCol
@@ -2646,7 +2646,7 @@ namespace Cyrodor.Grid
 			
 			if (this.ClickedButtonRowCol != null)
 				this.ClickedButtonRowCol(this,e);
-			module.yz(m_pCtrl,e);
+			module.OnClickedButtonRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region DeleteCell
@@ -2658,11 +2658,11 @@ namespace Cyrodor.Grid
 		protected virtual unsafe bool OnDeleteCell(DeleteCellEventArgs e)
 		{
 			
-			// Same order as OnCancelEditing: zb always runs after subscribers, and the delete is
-			// allowed only if zb returns true and CanDelete is still set.
+			// Same order as OnCancelEditing: OnDeleteCell always runs after subscribers, and the delete is
+			// allowed only if OnDeleteCell returns true and CanDelete is still set.
 			if (this.DeleteCell != null)
 				this.DeleteCell(this,e);
-			byte deletecell = (module.zb(m_pCtrl,e) && e.CanDelete)? (byte)1: (byte)0;
+			byte deletecell = (module.OnDeleteCell(m_pCtrl,e) && e.CanDelete)? (byte)1: (byte)0;
 			return deletecell!=0;
 		}
 		#endregion
@@ -2674,10 +2674,10 @@ namespace Cyrodor.Grid
 		protected virtual unsafe bool OnEndEditing(EndEditingEventArgs e)
 		{
 			
-			// zd runs even when a subscriber cleared IsValid. Editing ends only when both agree.
+			// OnEndEditing runs even when a subscriber cleared IsValid. Editing ends only when both agree.
 			if (this.EndEditing != null)
 				this.EndEditing(this,e);
-			byte endedit = (module.zd(m_pCtrl,e) && e.IsValid)? (byte)1: (byte)0;
+			byte endedit = (module.OnEndEditing(m_pCtrl,e) && e.IsValid)? (byte)1: (byte)0;
 			return endedit!=0;
 		}	
 		#endregion
@@ -2687,10 +2687,10 @@ namespace Cyrodor.Grid
         protected virtual unsafe void OnGridDraw(GridDrawEventArgs e)
 		{
 			
-			// Subscribers draw first. zf runs after them whatever they did.
+			// Subscribers draw first. OnGridDraw runs after them whatever they did.
 			if (this.GridDraw!=null)
 				this.GridDraw(this,e);
-			module.zf(m_pCtrl,e);
+			module.OnGridDraw(m_pCtrl,e);
 		}	
 
 		/// <summary>Raises the GridInitialized event.</summary>
@@ -2713,7 +2713,7 @@ namespace Cyrodor.Grid
 			
 			if (this.InitCurrentCell!=null)
 				this.InitCurrentCell(this,e);
-			module.zh(m_pCtrl,e);
+			module.OnInitCurrentCell(m_pCtrl,e);
 		}	
 		#endregion
 		#region DrawTopLeftBottomRight
@@ -2725,7 +2725,7 @@ namespace Cyrodor.Grid
 			
 			if (this.DrawTopLeftBottomRight!=null)
 				this.DrawTopLeftBottomRight(this,e);
-			module.zj(m_pCtrl,e);
+			module.OnDrawTopLeftBottomRight(m_pCtrl,e);
 		}	
 		#endregion 
 		#region	DrawGridItem
@@ -2736,7 +2736,7 @@ namespace Cyrodor.Grid
 			
 			if (this.DrawGridItem!=null)
 				this.DrawGridItem(this,e);
-			module.zl(m_pCtrl,e);
+			module.OnDrawGridItem(m_pCtrl,e);
 		}	
 		#endregion
 		#region	LButtonDblClkRowCol
@@ -2752,7 +2752,7 @@ namespace Cyrodor.Grid
 			// value.
 			if (this.LButtonDblClkRowCol!=null)
 				this.LButtonDblClkRowCol(this,e);
-			return module.zp(m_pCtrl,e);
+			return module.OnLButtonDblClkRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	LButtonHitRowCol
@@ -2765,7 +2765,7 @@ namespace Cyrodor.Grid
 			
 			if (this.LButtonHitRowCol!=null)
 				this.LButtonHitRowCol(this,e);
-			return module.zr(m_pCtrl,e);
+			return module.OnLButtonHitRowCol(m_pCtrl,e);
 			}	
 		#endregion
 		#region	LeftCell
@@ -2778,9 +2778,9 @@ namespace Cyrodor.Grid
 			
 			if (this.LeftCell!=null)
 				this.LeftCell(this,e);
-			// The result requires both zt and e.Refresh. zt always runs because it is evaluated
+			// The result requires both OnLeftCell and e.Refresh. OnLeftCell always runs because it is evaluated
 			// first.
-			byte leftcell = (module.zt(m_pCtrl,e) && e.Refresh)? (byte)1: (byte)0;
+			byte leftcell = (module.OnLeftCell(m_pCtrl,e) && e.Refresh)? (byte)1: (byte)0;
 			return leftcell!=0;
 		}	
 		#endregion
@@ -2794,7 +2794,7 @@ namespace Cyrodor.Grid
 			
 			if (this.MButtonClickedRowCol!=null)
 				this.MButtonClickedRowCol(this,e);
-			return module.zv(m_pCtrl,e);
+			return module.OnMButtonClickedRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	MButtonDblClkRowCol
@@ -2807,7 +2807,7 @@ namespace Cyrodor.Grid
 			
 			if (this.MButtonDblClkRowCol!=null)
 				this.MButtonDblClkRowCol(this,e);
-			return module.zx(m_pCtrl,e);
+			return module.OnMButtonDblClkRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	MButtonHitRowCol
@@ -2820,7 +2820,7 @@ namespace Cyrodor.Grid
 			
 			if (this.MButtonHitRowCol!=null)
 				this.MButtonHitRowCol(this,e);
-			return module.zz(m_pCtrl,e);
+			return module.OnMButtonHitRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	ModifyCell
@@ -2830,14 +2830,14 @@ namespace Cyrodor.Grid
         protected virtual unsafe void OnModifyCell(ModifyCellEventArgs e)
 		{
 			// The designer delegate runs first and only in design mode. The public ModifyCell
-			// event follows, then aab, so the designer sees each change before application
+			// event follows, then OnModifyCell, so the designer sees each change before application
 			// handlers do.
 			if (this.DesignMode)
 			if (this.dmcDelegate != null)
 				this.dmcDelegate(this, e);
 			if (this.ModifyCell!=null)
 				this.ModifyCell(this,e);
-			module.aab(m_pCtrl,e);
+			module.OnModifyCell(m_pCtrl,e);
 		}	
 		#endregion
 		#region	MovedCurrentCell
@@ -2848,7 +2848,7 @@ namespace Cyrodor.Grid
 			
 			if (this.MovedCurrentCell!=null)
 				this.MovedCurrentCell(this,e);
-			module.aad(m_pCtrl,e);
+			module.OnMovedCurrentCell(m_pCtrl,e);
 		}	
 		#endregion ModifyCell
 		#region	ProcessKeys
@@ -2858,13 +2858,13 @@ namespace Cyrodor.Grid
 		[return: MarshalAs(UnmanagedType.I1)]
 		protected virtual unsafe bool OnProcessKeys(ProcessKeysEventArgs e)
 		{
-			// The result is true when a subscriber set Handled, and aaf is then skipped. Otherwise
-			// it is whatever aaf returns.
+			// The result is true when a subscriber set Handled, and OnProcessKeys is then skipped. Otherwise
+			// it is whatever OnProcessKeys returns.
 			bool processkeys = true;
 			if (this.ProcessKeys!= null)
 				this.ProcessKeys(this,e);
 			if (!e.Handled)
-				processkeys = module.aaf(m_pCtrl,e);
+				processkeys = module.OnProcessKeys(m_pCtrl,e);
 			byte handled = ((e.Handled || processkeys))? (byte)1 : (byte)0;
 			return handled!=0;
 		}	
@@ -2879,7 +2879,7 @@ namespace Cyrodor.Grid
 			
 			if (this.RButtonClickedRowCol!=null)
 				this.RButtonClickedRowCol(this,e);
-			return module.aah(m_pCtrl,e);
+			return module.OnRButtonClickedRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	RButtonDblClkRowCol
@@ -2892,7 +2892,7 @@ namespace Cyrodor.Grid
 			
 			if (this.RButtonDblClkRowCol!=null)
 				this.RButtonDblClkRowCol(this,e);
-			return module.aaj(m_pCtrl,e);
+			return module.OnRButtonDblClkRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	RButtonHitRowCol
@@ -2905,7 +2905,7 @@ namespace Cyrodor.Grid
 			
 			if (this.RButtonHitRowCol!=null)
 				this.RButtonHitRowCol(this,e);
-			return module.aal(m_pCtrl,e);
+			return module.OnRButtonHitRowCol(m_pCtrl,e);
 		}	
 		#endregion
 		#region	StartEditing
@@ -2918,9 +2918,9 @@ namespace Cyrodor.Grid
 			
 			if (this.StartEditing != null)
 				this.StartEditing(this,e);
-			// aan runs even when a subscriber cleared CanStart. Editing starts only when both
+			// OnStartEditing runs even when a subscriber cleared CanStart. Editing starts only when both
 			// allow it.
-			byte startedit = (module.aan(m_pCtrl,e) && e.CanStart)? (byte)1: (byte)0;
+			byte startedit = (module.OnStartEditing(m_pCtrl,e) && e.CanStart)? (byte)1: (byte)0;
 			return startedit!=0;
 		}	
 		#endregion
@@ -2934,9 +2934,9 @@ namespace Cyrodor.Grid
 			
 			if (this.ValidateCell!=null)
 				this.ValidateCell(this,e);
-			// aap always runs. The cell is valid only when it agrees and IsValid is still true
+			// OnValidateCell always runs. The cell is valid only when it agrees and IsValid is still true
 			// after subscribers.
-			byte valcell = (module.aap(m_pCtrl,e) && e.IsValid)? (byte)1: (byte)0;
+			byte valcell = (module.OnValidateCell(m_pCtrl,e) && e.IsValid)? (byte)1: (byte)0;
 			return valcell!=0;
 		}	
 		#endregion
@@ -2949,13 +2949,13 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
 		public virtual unsafe bool OnGetStyleRowCol(GetStyleRowColEventArgs e)
         {
-            // Subscribers fill in the style before aex runs, and aex's result is returned
+            // Subscribers fill in the style before GetStyleRowCol runs, and GetStyleRowCol's result is returned
             // unchanged.
             if (this.GetStyleRowCol != null)
 			{
                 this.GetStyleRowCol(this, e);
 			}
-			return module.aex(m_pCtrl,e);
+			return module.GetStyleRowCol(m_pCtrl,e);
 		}
 
 		#endregion
@@ -2979,14 +2979,14 @@ namespace Cyrodor.Grid
         /// <returns>Returns the number of Rows of data associated with the grid</returns>
         protected virtual unsafe int GetRowCount()
         {
-            return module.afa(m_pCtrl);
+            return module.BaseGetRowCount(m_pCtrl);
         }
 
         ///<summary>Returns the number of Columns of data. </summary>
         /// <returns>Returns the number of Columns of data associated with the grid</returns>
         protected virtual unsafe int GetColCount()
         {
-            return module.afd(m_pCtrl);
+            return module.BaseGetColCount(m_pCtrl);
         }
         #endregion
 
@@ -3018,7 +3018,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			module.acm(m_pCtrl,nOldFrozenRows,nOldHeaderRows,flags, bCreateHint);
+			module.FreezeRows(m_pCtrl,nOldFrozenRows,nOldHeaderRows,flags, bCreateHint);
         }
 
         #endregion
@@ -3049,7 +3049,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            module.aco(m_pCtrl, nOldFrozenCols, nOldHeaderCols,flags, bCreateHint);
+            module.FreezeCols(m_pCtrl, nOldFrozenCols, nOldHeaderCols,flags, bCreateHint);
         }
         #endregion
         #region Copy
@@ -3063,11 +3063,11 @@ namespace Cyrodor.Grid
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             // The event carries plain EventArgs, so a subscriber can observe but not cancel the
-            // copy. acq runs afterwards in every case. Paste, Cut, Clear, Find, Replace, Undo and
+            // copy. OnEditCopy runs afterwards in every case. Paste, Cut, Clear, Find, Replace, Undo and
             // Redo follow the same rule.
             if (Copy != null)
 				Copy(this, new EventArgs());
-			return module.acq(m_pCtrl);
+			return module.OnEditCopy(m_pCtrl);
         }
         #endregion
 
@@ -3083,7 +3083,7 @@ namespace Cyrodor.Grid
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             if (Paste != null)
 				Paste(this, new EventArgs());
-			return module.acs(m_pCtrl);
+			return module.OnEditPaste(m_pCtrl);
         }
         #endregion
         #region Cut
@@ -3098,7 +3098,7 @@ namespace Cyrodor.Grid
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             if (Cut != null)
 				Cut(this, new EventArgs());
-			return module.acu(m_pCtrl);
+			return module.OnEditCut(m_pCtrl);
         }
         #endregion
         #region Clear
@@ -3122,7 +3122,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			if (Clear != null)
 				Clear(this, new EventArgs());
-			return module.acw(m_pCtrl,bStyle);
+			return module.OnEditClear(m_pCtrl,bStyle);
         }
         #endregion
         #region Find
@@ -3135,7 +3135,7 @@ namespace Cyrodor.Grid
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             if (Find != null)
 				Find(this, new EventArgs());
-			module.adg(m_pCtrl);
+			module.OnFind(m_pCtrl);
 		}
 		#endregion
 		#region Replace
@@ -3147,7 +3147,7 @@ namespace Cyrodor.Grid
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             if (Replace != null)
 				Replace(this, new EventArgs());
-			module.adh(m_pCtrl);
+			module.OnReplace(m_pCtrl);
 		}
 		#endregion
 		#region Undo
@@ -3164,7 +3164,7 @@ namespace Cyrodor.Grid
             // those internal rollbacks.
             if (Undo != null)
 				Undo(this, new EventArgs());
-			return module.adj(m_pCtrl);
+			return module.OnEditUndo(m_pCtrl);
         }
         #endregion
         #region Redo
@@ -3178,7 +3178,7 @@ namespace Cyrodor.Grid
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             if (Redo != null)
 				Redo(this, new EventArgs());
-			return module.adl(m_pCtrl);
+			return module.OnEditRedo(m_pCtrl);
         }
         #endregion
         #region CanCopy
@@ -3190,7 +3190,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.acy(m_pCtrl);
+            return module.CanEditCopy(m_pCtrl);
         }
         #endregion
         #region CanCut
@@ -3202,7 +3202,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.ada(m_pCtrl);
+            return module.CanEditCut(m_pCtrl);
         }
         #endregion
         #region CanPaste
@@ -3214,7 +3214,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.adc(m_pCtrl);
+            return module.CanEditPaste(m_pCtrl);
         }
         #endregion
         #region CanClear
@@ -3226,7 +3226,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return module.adf(m_pCtrl);
+            return module.CanEditClear(m_pCtrl);
         }
         #endregion
 		#region Print/PrintPreview/PrintSetup/CanPrint
@@ -3284,7 +3284,7 @@ namespace Cyrodor.Grid
 			GridPreviewPrintDocument doc = new GridPreviewPrintDocument(this);
 			// Printed, not previewed: the document raises GridBeginPrint, GridPrintPage and GridEndPrint.
 			doc.Previewing = false;
-			return module.agz(m_pCtrl, doc);
+			return module.OnPrint(m_pCtrl, doc);
 		}
 		#endregion
 
@@ -3295,8 +3295,8 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         protected virtual unsafe bool OnStoreColWidth(StoreColWidthEventArgs e)
 		{
-			// Rule for every Store hook: if a subscriber sets Stored, the result is true and adn
-			// is skipped. Otherwise, if CanStore is still set, adn's result is returned. If
+			// Rule for every Store hook: if a subscriber sets Stored, the result is true and OnGridStoreColWidth
+			// is skipped. Otherwise, if CanStore is still set, OnGridStoreColWidth's result is returned. If
 			// neither is set, the result is false and nothing is stored.
 			bool b = false;
 			if (this.StoreColWidth != null)
@@ -3304,7 +3304,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adn(m_pCtrl,e);
+				b = module.OnGridStoreColWidth(m_pCtrl,e);
 			return b;
 		}
 
@@ -3321,7 +3321,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adp(m_pCtrl,e);
+				b = module.OnGridStoreDefaultColWidth(m_pCtrl,e);
 			return b;
 		}
 
@@ -3337,7 +3337,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adr(m_pCtrl,e);
+				b = module.OnGridStoreDefaultRowHeight(m_pCtrl,e);
 			return b;
 		}
 
@@ -3352,7 +3352,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adt(m_pCtrl,e);
+				b = module.OnGridStoreFrozenCols(m_pCtrl,e);
 			return b;
 		}
 
@@ -3367,7 +3367,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adv(m_pCtrl,e);
+				b = module.OnGridStoreFrozenRows(m_pCtrl,e);
 			return b;
 		}
 
@@ -3384,7 +3384,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adx(m_pCtrl,e);
+				b = module.OnGridStoreHideCol(m_pCtrl,e);
 			return b;
 		}
 
@@ -3399,7 +3399,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.adz(m_pCtrl,e);
+				b = module.OnGridStoreHideRow(m_pCtrl,e);
 			return b;
 		}
 
@@ -3409,14 +3409,14 @@ namespace Cyrodor.Grid
         protected virtual unsafe bool OnStoreInsertCols(StoreInsertColsEventArgs e)
 		{
 			// Same Stored / CanStore rule. A subscriber that stores the insert itself must set
-			// Stored, or adn's counterpart aeb also runs.
+			// Stored, or OnGridStoreColWidth's counterpart OnGridStoreInsertCols also runs.
 			bool b = false;
 			if (this.StoreInsertCols != null)
 				this.StoreInsertCols(this,e);
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aeb(m_pCtrl,e);
+				b = module.OnGridStoreInsertCols(m_pCtrl,e);
 			return b;
 		}
 
@@ -3431,7 +3431,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aed(m_pCtrl,e);
+				b = module.OnGridStoreInsertRows(m_pCtrl,e);
 			return b;
 		}
 
@@ -3446,7 +3446,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aef(m_pCtrl,e);
+				b = module.OnGridStoreMoveCols(m_pCtrl,e);
 			return b;
 		}
 
@@ -3461,7 +3461,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aeh(m_pCtrl,e);
+				b = module.OnGridStoreMoveRows(m_pCtrl,e);
 			return b;
 		}
 
@@ -3476,7 +3476,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aej(m_pCtrl,e);
+				b = module.OnGridStoreCopyCells(m_pCtrl,e);
 			return b;
 		}
 
@@ -3493,7 +3493,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.ael(m_pCtrl,e);
+				b = module.OnGridStoreReadOnly(m_pCtrl,e);
 			return b;
 		}
 
@@ -3508,7 +3508,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aen(m_pCtrl,e);
+				b = module.OnGridStoreRemoveCols(m_pCtrl,e);
 			return b;
 		}
 
@@ -3523,7 +3523,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aep(m_pCtrl,e);
+				b = module.OnGridStoreRemoveRows(m_pCtrl,e);
 			return b;
 		}
 
@@ -3540,7 +3540,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aer(m_pCtrl,e);
+				b = module.OnGridStoreRowHeight(m_pCtrl,e);
 			return b;
 		}
 
@@ -3558,7 +3558,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aet(m_pCtrl,e);
+				b = module.StoreStyleRowCol(m_pCtrl,e);
 			return b;
 		}
 
@@ -3573,7 +3573,7 @@ namespace Cyrodor.Grid
 			if (e.Stored)
 				b = true;
 			else if (e.CanStore)
-				b = module.aev(m_pCtrl,e);
+				b = module.OnGridStoreZoom(m_pCtrl,e);
 			return b;
 		}
 		#endregion
@@ -3742,13 +3742,13 @@ namespace Cyrodor.Grid
 				// Before the handle exists this returns the value cached in rowCount: 0 if nothing
 				// was assigned, which Initialize turns into 30.
 				if (this.IsHandleCreated)
-					this.rowCount = module.aez(this.m_pCtrl);
+					this.rowCount = module.GetRowCount(this.m_pCtrl);
 				return this.rowCount;
 			}
 			set
 			{
 				// Kept in rowCount until the window exists; Initialize then passes it on.
-				if (!this.IsHandleCreated || module.afb(this.m_pCtrl, value))
+				if (!this.IsHandleCreated || module.SetRowCount(this.m_pCtrl, value))
 					this.rowCount = value;
 			}
 		}
@@ -3763,12 +3763,12 @@ namespace Cyrodor.Grid
 			{
 				// Same caching rule as RowCount.
 				if (this.IsHandleCreated)
-					this.colCount = module.afc(this.m_pCtrl);
+					this.colCount = module.GetColCount(this.m_pCtrl);
 				return this.colCount;
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.afe(this.m_pCtrl, value))
+				if (!this.IsHandleCreated || module.SetColCount(this.m_pCtrl, value))
 					this.colCount = value;
 			}
 		}
@@ -3788,7 +3788,7 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.afh(this.m_pCtrl, value))
+				if (!this.IsHandleCreated || module.SetReadOnly(this.m_pCtrl, value))
 					this.m_bReadOnly = value;
 			}
 		}
@@ -3807,7 +3807,7 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.aff(this.m_pCtrl, value))
+				if (!this.IsHandleCreated || module.SetDefaultColWidth(this.m_pCtrl, value))
 					this.m_nDefaultColWidth = value;
 			}
 		}
@@ -3826,7 +3826,7 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.afg(this.m_pCtrl, value))
+				if (!this.IsHandleCreated || module.SetDefaultRowHeight(this.m_pCtrl, value))
 					this.m_nDefaultRowHeight = value;
 			}
 		}
@@ -3864,7 +3864,7 @@ namespace Cyrodor.Grid
 				{
 					if (m_pCtrl == null)
 						throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-					return module.agj(m_pCtrl, out nRow, out nCol) ? this[nRow, nCol] : null;
+					return module.GetCurrentCell(m_pCtrl, out nRow, out nCol) ? this[nRow, nCol] : null;
 				}
 			}
 			set
@@ -3896,7 +3896,7 @@ namespace Cyrodor.Grid
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             // The argument is cast to uint without validation, so a negative row wraps to a large
             // unsigned value.
-            return (int)module.afy(m_pCtrl,(uint)nRow);
+            return (int)module.GetClientRow(m_pCtrl,(uint)nRow);
         }
 
         /// <summary> Converts a Column to an absolute/unmoved Column. </summary>
@@ -3908,7 +3908,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return (int)module.afz(m_pCtrl,(uint)nCol);
+            return (int)module.GetClientCol(m_pCtrl,(uint)nCol);
         }
 
         /// <summary>Converts a zero-based absolute/unmoved Row to current Row position. </summary>
@@ -3920,7 +3920,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return (int)module.aga(m_pCtrl,(uint)nRow);
+            return (int)module.GetRow(m_pCtrl,(uint)nRow);
         }
 
         /// <summary>Converts a zero-based absolute/unmoved Column to current Column position. </summary>
@@ -3932,7 +3932,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return (int)module.agb(m_pCtrl,(uint)nCol);
+            return (int)module.GetCol(m_pCtrl,(uint)nCol);
         }
         #endregion
 
@@ -3946,7 +3946,7 @@ namespace Cyrodor.Grid
         {
             get
             {
-                return (int)module.agp(m_pCtrl);
+                return (int)module.GetTopRow(m_pCtrl);
             }
         }
 
@@ -3960,7 +3960,7 @@ namespace Cyrodor.Grid
         {
             get
             {
-                return (int)module.agq(m_pCtrl);
+                return (int)module.GetLeftCol(m_pCtrl);
             }
         }
         #endregion END topRow/leftCol
@@ -4328,7 +4328,7 @@ namespace Cyrodor.Grid
 		public unsafe GridControl GetChildAt(int nRow, [MarshalAs(UnmanagedType.I1)] bool bForceCreation)
 		{
 			// Passing true creates the child when the row has not been expanded yet.
-			return module.agu(this.m_pCtrl,nRow, bForceCreation);
+			return module.GetChildAt(this.m_pCtrl,nRow, bForceCreation);
 		}
 
         #endregion
@@ -4338,7 +4338,7 @@ namespace Cyrodor.Grid
 		/// <returns>A reference to the parent grid window. (NULL if no parent).</returns>
 		public unsafe GridControl GetParent()
 		{
-			return module.agv(this.m_pCtrl);
+			return module.GetParent(this.m_pCtrl);
 		}
 
         #endregion
@@ -4360,7 +4360,7 @@ namespace Cyrodor.Grid
         [return: MarshalAs(UnmanagedType.I1)]
         public virtual unsafe bool IsRowExpandable(int nRow)
 		{
-			return module.agy(this.m_pCtrl, nRow);
+			return module.IsRowExpandable(this.m_pCtrl, nRow);
 		}
 
         #endregion
@@ -4374,7 +4374,7 @@ namespace Cyrodor.Grid
 		{
 			// In design mode nothing happens. Otherwise only the row index is passed on.
 			if (!this.DesignMode)
-				module.aha(m_pCtrl,(uint)nRow);
+				module.ExpandRow(m_pCtrl,(uint)nRow);
 		}
 
         #endregion
@@ -4388,7 +4388,7 @@ namespace Cyrodor.Grid
 		{
 			// m_pCtrl + 1820 is read as IGXExHierarchyGrid. DeleteChildren uses the same offset,
 			// so both depend on one native layout.
-			module.aqj(((IGXExHierarchyGrid*)((System.IntPtr)this.m_pCtrl+1820)),(uint)nRow);
+			module.DeleteChildAt(((IGXExHierarchyGrid*)((System.IntPtr)this.m_pCtrl+1820)),(uint)nRow);
 		}
 
         #endregion
@@ -4401,7 +4401,7 @@ namespace Cyrodor.Grid
 		/// is released. Any data associated with the child must be freed separately.</remarks>
 		public unsafe void DeleteChildren(int nFromRow,int nToRow)
 		{
-			module.aqk(((IGXExHierarchyGrid*)((System.IntPtr)this.m_pCtrl+1820)),(uint)nFromRow,(uint)nToRow);
+			module.DeleteChildren(((IGXExHierarchyGrid*)((System.IntPtr)this.m_pCtrl+1820)),(uint)nFromRow,(uint)nToRow);
 		}
 		#endregion
 
@@ -4968,7 +4968,7 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.afk(this.m_pCtrl, value, this.HeaderCols))
+				if (!this.IsHandleCreated || module.SetFrozenCols(this.m_pCtrl, value, this.HeaderCols))
 					this.m_nFrozenCols = value;
 			}
 		}
@@ -5002,7 +5002,7 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.afk(this.m_pCtrl, this.FrozenCols, value))
+				if (!this.IsHandleCreated || module.SetFrozenCols(this.m_pCtrl, this.FrozenCols, value))
 					this.m_nHeaderCols = value;
 			}
 		}
@@ -5014,7 +5014,7 @@ namespace Cyrodor.Grid
 			get
 			{
 				if (this.IsHandleCreated)
-					this.m_nHeaderRows = module.afo(this.m_pCtrl);
+					this.m_nHeaderRows = module.GetHeaderRows(this.m_pCtrl);
 				return this.m_nHeaderRows;
 			}
 			set
@@ -5036,7 +5036,7 @@ namespace Cyrodor.Grid
 			}
 			set
 			{
-				if (!this.IsHandleCreated || module.afj(this.m_pCtrl, value == 0 ? 100 : value))
+				if (!this.IsHandleCreated || module.SetZoom(this.m_pCtrl, value == 0 ? 100 : value))
 					this.m_nZoom = value;
 			}
 		}
@@ -5049,7 +5049,7 @@ namespace Cyrodor.Grid
 		{
 			if (this.LButtonClickedRowCol != null)
 				this.LButtonClickedRowCol(this, e);
-			return module.zn(m_pCtrl, e);
+			return module.OnLButtonClickedRowCol(m_pCtrl, e);
 		}
 
 		/// <summary>Redraws the cells of the grid.</summary>
@@ -5073,7 +5073,7 @@ namespace Cyrodor.Grid
 				this.m_sbmVisibility = vis;
 				return;
 			}
-			module.agf(m_pCtrl, id, vis, bRedraw);
+			module.SetScrollBarMode(m_pCtrl, id, vis, bRedraw);
 		}
 
 		/// <summary>
@@ -5170,13 +5170,13 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			module.agx(m_pCtrl, b);
+			module.EnableHierarchicalGrid(m_pCtrl, b);
 		}
 
 		/// <summary>Gives the native grid its parameter object, unless it has one.</summary>
 		private unsafe void InitParamObject()
 		{
-			module.agg(m_pCtrl);
+			module.InitParamObject(m_pCtrl);
 		}
 
 		/// <summary>Stores the text being edited in the current cell into the cell.</summary>
@@ -5190,7 +5190,7 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			module.agi(m_pCtrl, e);
+			module.OnScroll(m_pCtrl, e);
 		}
 
 		internal void InvokeOnVerticalScroll(ScrollEventArgs e) { this.OnVerticalScroll(e); }
@@ -5233,7 +5233,7 @@ namespace Cyrodor.Grid
 			CDWordArray* a = CDWordArray.Create();
 			try
 			{
-				int[] result = new int[bRows ? module.aci(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell) : module.acj(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell)];
+				int[] result = new int[bRows ? module.GetSelectedRows(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell) : module.GetSelectedCols(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell)];
 				for (int i = 0; i < result.Length; i++)
 					result[i] = (int)*module.__clrcall_old_GetAtGrow(a, i);
 				return result;
@@ -5252,7 +5252,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRowCol(0, nFromCol);
 			this.validateRowCol(0, nToCol);
-			return module.aat(m_pCtrl, nFromCol, nToCol, bHide, flags, ctCmd);
+			return module.HideCols(m_pCtrl, nFromCol, nToCol, bHide, flags, ctCmd);
 		}
 
 		/// <summary>Hides or displays a range of grid rows; hidden rows keep their heights.</summary>
@@ -5263,7 +5263,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRowCol(nFromRow, 0);
 			this.validateRowCol(nToRow, 0);
-			return module.aas(m_pCtrl, nFromRow, nToRow, bHide, flags, ctCmd);
+			return module.HideRows(m_pCtrl, nFromRow, nToRow, bHide, flags, ctCmd);
 		}
 
 		/// <summary>Inserts nCount columns before nCol, with their widths from anWidthArray when given.</summary>
@@ -5273,7 +5273,7 @@ namespace Cyrodor.Grid
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRowCol(0, nCol - 1);
-			return module.aca(m_pCtrl, nCol, nCount, anWidthArray, flags, ctCmd);
+			return module.InsertCols(m_pCtrl, nCol, nCount, anWidthArray, flags, ctCmd);
 		}
 
 		/// <summary>Inserts nCount rows before nRow, with their heights from anHeightArray when given.</summary>
@@ -5283,7 +5283,7 @@ namespace Cyrodor.Grid
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRowCol(nRow - 1, 0);
-			return module.aby(m_pCtrl, nRow, nCount, anHeightArray, flags, ctCmd);
+			return module.InsertRows(m_pCtrl, nRow, nCount, anHeightArray, flags, ctCmd);
 		}
 
 		/// <summary>Holds painting back while bLock is true; painting resumes when it is released.</summary>
@@ -5294,7 +5294,7 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			return module.agd(m_pCtrl, bLock);
+			return module.LockUpdate(m_pCtrl, bLock);
 		}
 
 		/// <summary>Moves the columns nFromCol to nToCol so that they start at nDestCol.</summary>
@@ -5305,7 +5305,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRange(Range.Cols(nFromCol, nToCol));
 			this.validateRowCol(0, nDestCol);
-			return module.abm(m_pCtrl, nFromCol, nToCol, nDestCol, flags, ctCmd);
+			return module.MoveCols(m_pCtrl, nFromCol, nToCol, nDestCol, flags, ctCmd);
 		}
 
 		/// <summary>Moves the rows nFromRow to nToRow so that they start at nDestRow.</summary>
@@ -5316,7 +5316,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRange(Range.Rows(nFromRow, nToRow));
 			this.validateRowCol(nDestRow, 0);
-			return module.abk(m_pCtrl, nFromRow, nToRow, nDestRow, flags, ctCmd);
+			return module.MoveRows(m_pCtrl, nFromRow, nToRow, nDestRow, flags, ctCmd);
 		}
 
 		/// <summary>Redraws the grid as the flags say.</summary>
@@ -5325,7 +5325,7 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			module.age(m_pCtrl, flags);
+			module.RedrawGrid(m_pCtrl, flags);
 		}
 
 		/// <summary>Removes the columns nFromCol to nToCol.</summary>
@@ -5335,7 +5335,7 @@ namespace Cyrodor.Grid
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRange(Range.Cols(nFromCol, nToCol));
-			return module.ace(m_pCtrl, nFromCol, nToCol, flags, ctCmd);
+			return module.RemoveCols(m_pCtrl, nFromCol, nToCol, flags, ctCmd);
 		}
 
 		/// <summary>Removes the rows nFromRow to nToRow.</summary>
@@ -5345,7 +5345,7 @@ namespace Cyrodor.Grid
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRange(Range.Rows(nFromRow, nToRow));
-			return module.acc(m_pCtrl, nFromRow, nToRow, flags, ctCmd);
+			return module.RemoveRows(m_pCtrl, nFromRow, nToRow, flags, ctCmd);
 		}
 
 		/// <summary>Leaves no current cell; an edit in progress is stored first.</summary>
@@ -5354,7 +5354,7 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			module.acg(m_pCtrl, bUpdate);
+			module.ResetCurrentCell(m_pCtrl, bUpdate);
 		}
 
 		/// <summary>Sets the width of a range of columns, or one width per column from anWidthArray.</summary>
@@ -5365,7 +5365,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRowCol(0, nFromCol);
 			this.validateRowCol(0, nToCol);
-			return module.abo(m_pCtrl, nFromCol, nToCol, nWidth, anWidthArray, flags, ctCmd);
+			return module.SetColWidth(m_pCtrl, nFromCol, nToCol, nWidth, anWidthArray, flags, ctCmd);
 		}
 
 		/// <summary>Sets the height of a range of rows, or one height per row from anHeightArray.</summary>
@@ -5376,7 +5376,7 @@ namespace Cyrodor.Grid
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRowCol(nFromRow, 0);
 			this.validateRowCol(nToRow, 0);
-			return module.abq(m_pCtrl, nFromRow, nToRow, nHeight, anHeightArray, flags, ctCmd);
+			return module.SetRowHeight(m_pCtrl, nFromRow, nToRow, nHeight, anHeightArray, flags, ctCmd);
 		}
 
 		/// <summary>Sets the Cell's Expression/Calculation; with the formula engine on, GetValueRowCol gives its result.</summary>
@@ -5431,7 +5431,7 @@ namespace Cyrodor.Grid
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRange(range);
-			return module.abw(m_pCtrl, range, style.CGXStyle, mt, nType, flags);
+			return module.SetStyleRange(m_pCtrl, range, style.CGXStyle, mt, nType, flags);
 		}
 
 		/// <summary>Redraws a range of cells.</summary>
@@ -5442,7 +5442,7 @@ namespace Cyrodor.Grid
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
 			this.validateRange(range);
-			module.afl(m_pCtrl, (uint)range.Top, (uint)range.Left, (uint)flags, 1);
+			module.RedrawRowCol(m_pCtrl, (uint)range.Top, (uint)range.Left, (uint)flags, 1);
 		}
     }
 }

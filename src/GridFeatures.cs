@@ -96,33 +96,33 @@ namespace Cyrodor.Grid
         internal unsafe void SetGridFeatures(MFCGridControl* grid, bool bDesignMode)
         {
 	            if(EnableFormulaEngine)
-		            Module.awe(&grid->Grid);
+		            Module.EnableFormulaEngine(&grid->Grid);
 
 				if(EnableWorkSheetFunctions)
 					Module.GXEnableWorksheetFunctions();
 
 				if(EnableScrollTips)
-		            Module.awd(&grid->Grid);
+		            Module.EnableScrollTips(&grid->Grid);
 
 				if(EnableIntelliMouse)
-		            Module.awc(&grid->Grid);
+		            Module.EnableIntelliMouse(&grid->Grid);
 
 				// Mouse wheel is skipped when IntelliMouse is enabled, since only one of the two
 				// handlers is installed.
 				if(EnableMouseWheel)
 	            {
 		            if(!EnableIntelliMouse) // Only enable one
-			            Module.awb(&grid->Grid);
+			            Module.EnableMouseWheel(&grid->Grid);
 	            }
 
 	            // The last argument is 500; the other three are passed as zero.
 	            if(EnableCellTips)
-		            Module.awa(&grid->Grid, 0, 0, 0, 500);
+		            Module.EnableCellTips(&grid->Grid, 0, 0, 0, 500);
 
 				// Called unconditionally so a false flag explicitly turns tooltips off.
-				Module.avz(&grid->Grid, (EnableToolTips)?1:0);
+				Module.EnableToolTips(&grid->Grid, (EnableToolTips)?1:0);
 	            if( EnableFindReplace )
-		            Module.avy(&grid->Grid);
+		            Module.EnableFindReplace(&grid->Grid);
         }
 
         private bool bEnableFormulaEngine;

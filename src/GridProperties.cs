@@ -22,7 +22,7 @@ namespace Cyrodor.Grid {
         unsafe internal CGXGridCore * Grid
         {
             // Resolved from the native properties on each read rather than cached.
-            get { return Module.avp(gxProp); }
+            get { return Module.GetGrid(gxProp); }
         }
 
 
@@ -128,7 +128,7 @@ namespace Cyrodor.Grid {
         /// <summary>Redraws the grid of these properties at once.</summary>
         internal unsafe void RedrawGridNow()
         {
-            Module.avp(gxProp)->Redraw((uint)RedrawFlags.UpdateNow);
+            Module.GetGrid(gxProp)->Redraw((uint)RedrawFlags.UpdateNow);
         }
     }
 
@@ -153,7 +153,7 @@ namespace Cyrodor.Grid {
 		unsafe public void EnableSelection(int wFlags)
 		{
             selFlags = wFlags;
-            Module.bfp(param.GridParam, (uint)wFlags);
+            Module.EnableSelection(param.GridParam, (uint)wFlags);
 		}
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace Cyrodor.Grid {
         /// </summary>
         unsafe public bool IsEnableSelection(int wFlags)
         {
-            return Module.bfq(param.GridParam, (ushort)wFlags) != 0;
+            return Module.IsEnableSelection(param.GridParam, (ushort)wFlags) != 0;
         }
 
 		[DefaultValue(1)]

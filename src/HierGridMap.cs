@@ -19,12 +19,12 @@ namespace Cyrodor.Grid
 		private HierGridMap.PhyToLogMap m_PhyToLog;
 
 		// Basic functions for doing sanity checks
-		unsafe public int Row{get{return (int)Module.ask(m_pCtrl->m_HierGrid);}} // number of visible rows
-		unsafe public int Row2{get{return (int)Module.asq(m_pCtrl->m_HierGrid);}} // no. of visible level two rows
-		unsafe public int Row3{get{return (int)Module.asw(m_pCtrl->m_HierGrid);}} // no. of visible leaf rows
-		unsafe public int Col{get{return (int)Module.asn(m_pCtrl->m_HierGrid);}} // number of visible columns
-		unsafe public int Col2{get{return (int)Module.ast(m_pCtrl->m_HierGrid);}} // number of level two columns each level one column
-		unsafe public int Col3{get{return (int)Module.asz(m_pCtrl->m_HierGrid);}} // number of leaf columns
+		unsafe public int Row{get{return (int)Module.Row(m_pCtrl->m_HierGrid);}} // number of visible rows
+		unsafe public int Row2{get{return (int)Module.Row2(m_pCtrl->m_HierGrid);}} // no. of visible level two rows
+		unsafe public int Row3{get{return (int)Module.Row3(m_pCtrl->m_HierGrid);}} // no. of visible leaf rows
+		unsafe public int Col{get{return (int)Module.Col(m_pCtrl->m_HierGrid);}} // number of visible columns
+		unsafe public int Col2{get{return (int)Module.Col2(m_pCtrl->m_HierGrid);}} // number of level two columns each level one column
+		unsafe public int Col3{get{return (int)Module.Col3(m_pCtrl->m_HierGrid);}} // number of leaf columns
 
 		// These structures are fundamental mappings
 		public LogToPhyMap LtoP{get {return m_LogToPhy;}} 
@@ -32,7 +32,7 @@ namespace Cyrodor.Grid
         /// <summary>
         /// Passes the flag straight to the native control.
         /// </summary>
-        unsafe public void Enable(  bool bEnable ) { Module.agw( m_pCtrl, bEnable ); }
+        unsafe public void Enable(  bool bEnable ) { Module.EnableHierGridMap( m_pCtrl, bEnable ); }
 
 		/// <summary>
 		/// Both maps share the same control pointer, and no copy of the control is made.
@@ -49,8 +49,8 @@ namespace Cyrodor.Grid
 			unsafe private MFCGridControl *m_pCtrl;
 
 			// Map straight from logical row or column to physical row or column
-			unsafe public int Row(int rowLog){return (int)Module.asd(m_pCtrl->m_HierGrid, (uint)rowLog);}
-			unsafe public int Col(int colLog){return (int)Module.ase(m_pCtrl->m_HierGrid, (uint)colLog);}
+			unsafe public int Row(int rowLog){return (int)Module.LogToPhyRow(m_pCtrl->m_HierGrid, (uint)rowLog);}
+			unsafe public int Col(int colLog){return (int)Module.LogToPhyCol(m_pCtrl->m_HierGrid, (uint)colLog);}
 
 			unsafe internal LogToPhyMap(MFCGridControl *pCtrl){m_pCtrl = pCtrl;}
 		}
@@ -60,8 +60,8 @@ namespace Cyrodor.Grid
 			unsafe private MFCGridControl *m_pCtrl;
 
 			// Map straight from physical row or column to logical row or column
-			unsafe public int Row(int rowPhy){return (int)Module.asg(m_pCtrl->m_HierGrid, (uint)rowPhy);}
-			unsafe public int Col(int colPhy){return (int)Module.ash(m_pCtrl->m_HierGrid, (uint)colPhy);}
+			unsafe public int Row(int rowPhy){return (int)Module.PhyToLogRow(m_pCtrl->m_HierGrid, (uint)rowPhy);}
+			unsafe public int Col(int colPhy){return (int)Module.PhyToLogCol(m_pCtrl->m_HierGrid, (uint)colPhy);}
 
 			unsafe internal PhyToLogMap(MFCGridControl *pCtrl){m_pCtrl = pCtrl;}
 		}

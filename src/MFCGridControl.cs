@@ -67,7 +67,7 @@ namespace Cyrodor.Grid
 			GCHandle.FromIntPtr(p->GridForm).Free();
 		if (p->CGXGridCore.m_hState != 0)
 			global::CGXGridCore.Destruct(&p->CGXGridCore);
-		Module.anv(&p->m_abShowChildGrid);
+		Module.Destroy(&p->m_abShowChildGrid);
 		Marshal.FreeHGlobal((IntPtr)p->m_HierGrid);
 		Marshal.FreeHGlobal((IntPtr)p);
 		}
@@ -100,7 +100,7 @@ namespace Cyrodor.Grid
 		public void OnShowChildGrid(uint nRecord, int bShow)
 		{
 		fixed (MFCGridControl* p = &this)
-			Module.aqs(&p->m_hierarchyGrid, nRecord, bShow);
+			Module.ShowChildGrid(&p->m_hierarchyGrid, nRecord, bShow);
 		}
 		/// <summary>The managed grid whose hierarchy interface (at +1820) h is, or null.</summary>
 		internal static Cyrodor.Grid.GridControl FromHierarchy(IGXExHierarchyGrid* h)
@@ -389,7 +389,7 @@ namespace Cyrodor.Grid
 		public unsafe bool OnGridStoreInsertRowsBase(StoreInsertRowsEventArgs e)
 		{
 		fixed (MFCGridControl* p = &this)
-			return _cast._bool(Module.anj((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), (uint)e.Count, e.Processed ? 1 : 0));
+			return _cast._bool(Module.StoreInsertRows((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), (uint)e.Count, e.Processed ? 1 : 0));
 		}
 		public unsafe int StoreRemoveRows(uint nFromRow, uint nToRow, int bProcessed)
 		{
@@ -404,7 +404,7 @@ namespace Cyrodor.Grid
 		public unsafe bool OnGridStoreRemoveRowsBase(StoreRemoveRowsEventArgs e)
 		{
 		fixed (MFCGridControl* p = &this)
-			return _cast._bool(Module.anh((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.FromRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.ToRow), e.Processed ? 1 : 0));
+			return _cast._bool(Module.StoreRemoveRows((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.FromRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.ToRow), e.Processed ? 1 : 0));
 		}
 		public unsafe int StoreMoveRows(uint nFromRow, uint nToRow, uint nDestRow, int bProcessed)
 		{
@@ -420,7 +420,7 @@ namespace Cyrodor.Grid
 		public unsafe bool OnGridStoreMoveRowsBase(StoreMoveRowsEventArgs e)
 		{
 		fixed (MFCGridControl* p = &this)
-			return _cast._bool(Module.ani((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.FromRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.ToRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.DestinationRow), e.Processed ? 1 : 0));
+			return _cast._bool(Module.StoreMoveRows((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.FromRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.ToRow), ClientToAbsRow(this.m_bShowHierarchy, (uint)e.DestinationRow), e.Processed ? 1 : 0));
 		}
 		public unsafe int StoreInsertCols(uint nCol, uint nCount, int bProcessed)
 		{
@@ -642,7 +642,7 @@ namespace Cyrodor.Grid
 		point.y = e.Point.Y;
 		this.CGXGridCore.HitTest(point.x, point.y, out row, out col);
 		fixed (MFCGridControl* p = &this)
-			return _cast._bool(Module.anr((ColumnHierarchy*)&p->CGXGridCore, row, col, (uint)e.Flags, point));
+			return _cast._bool(Module.OnLButtonClickedRowCol((ColumnHierarchy*)&p->CGXGridCore, row, col, (uint)e.Flags, point));
 		}
 		public unsafe int OnButtonDblClkRowCol(int button, uint nRow, uint nCol, uint flags, System.Drawing.Point point)
 		{
@@ -689,7 +689,7 @@ namespace Cyrodor.Grid
 		public unsafe bool GetStyleRowColBase(GetStyleRowColEventArgs e)
 		{
 		fixed (MFCGridControl* p = &this)
-			return _cast._bool(Module.anf((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Style.CGXStyle, (int)e.ModifyType, (int)e.RetrievalType));
+			return _cast._bool(Module.GetStyleRowCol((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Style.CGXStyle, (int)e.ModifyType, (int)e.RetrievalType));
 		}
 		public unsafe void DrawGridItem(CDC* pDC, uint nRow, uint nCol, CRect* rect, CGXStyle* pStyle)
 		{
@@ -725,7 +725,7 @@ namespace Cyrodor.Grid
 		public unsafe bool StoreStyleRowColBase(StoreStyleRowColEventArgs e)
 		{
 		fixed (MFCGridControl* p = &this)
-			return _cast._bool(Module.ang((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Style.CGXStyle, (int)e.ModifyType, (int)e.RetrievalType));
+			return _cast._bool(Module.StoreStyleRowCol((ColumnHierarchy*)&p->CGXGridCore, ClientToAbsRow(this.m_bShowHierarchy, (uint)e.Row), ClientToAbsCol(this.m_bShowHierarchy, (uint)e.Col), e.Style.CGXStyle, (int)e.ModifyType, (int)e.RetrievalType));
 		}
 		public unsafe uint GetRowCount()
 		{

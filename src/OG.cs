@@ -64,7 +64,7 @@ namespace Cyrodor.Grid
 			{
 				// The grid is fetched from the native data object on every call rather than
 				// cached.
-				return global::Module.avo(this.gxData);
+				return global::Module.GetGrid(this.gxData);
 			}
 		}
 

@@ -20,7 +20,7 @@ namespace Cyrodor.Grid
 		internal unsafe Param(CGXGridParam* param)
 		{
 			gxParam = param;
-			innerData = new OGData(Module.avu(param)->m_pData);
+			innerData = new OGData(Module.GetGrid(param)->m_pData);
 			innerProp = new OGProperties(param->m_pProperties);
 			innerStylesMap = new OGStylesMap(param->m_StylesMap);
 			selections = new AllowableCellSelections(this);
@@ -40,7 +40,7 @@ namespace Cyrodor.Grid
         { get { return gxParam->m_StylesMap; } } 
 
 		[Browsable(false)]
-		internal unsafe  CGXGridCore* Grid { get {return Module.avu(gxParam);} } 
+		internal unsafe  CGXGridCore* Grid { get {return Module.GetGrid(gxParam);} } 
 
 		private OGData innerData;
 
@@ -274,13 +274,13 @@ namespace Cyrodor.Grid
 				switch(value)
 				{
 					case ListBoxMode.SingleSelection :
-						Module.avv(gxParam, 1);
+						Module.SetSpecialMode(gxParam, 1);
                         break;
 					case ListBoxMode.MultipleSelection:
-						Module.avv(gxParam, 2);
+						Module.SetSpecialMode(gxParam, 2);
                         break;
 					default:
-						Module.avv(gxParam, 0);
+						Module.SetSpecialMode(gxParam, 0);
                         break;
 				}
 			}
@@ -352,7 +352,7 @@ namespace Cyrodor.Grid
 
         public unsafe void EnableTrackingColWidth(uint trackingWidth)
 		{
-			Module.avw(gxParam, trackingWidth);
+			Module.EnableTrackingColWidth(gxParam, trackingWidth);
 		}
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Cyrodor.Grid
 
         public unsafe void EnableTrackingRowHeight(uint trackingHeight)
 		{
-			Module.avx(gxParam, trackingHeight);
+			Module.EnableTrackingRowHeight(gxParam, trackingHeight);
 		}
 
         public void EnableTrackingRowHeight() {EnableTrackingRowHeight(178);}
@@ -377,7 +377,7 @@ namespace Cyrodor.Grid
 		/// <summary>Redraws the grid of this parameter object at once.</summary>
 		internal unsafe void RedrawGridNow()
 		{
-			Module.avu(gxParam)->Redraw((uint)RedrawFlags.UpdateNow);
+			Module.GetGrid(gxParam)->Redraw((uint)RedrawFlags.UpdateNow);
 		}
 	}
 }

@@ -259,7 +259,7 @@ namespace Cyrodor.Grid
 			{
 				// ColorTranslator.ToWin32 packs the colour as 0x00BBGGRR, dropping alpha, before
 				// it is handed to the native setter.
-				global::Module.vh(this.cgxStyle_, (uint) ColorTranslator.ToWin32(value));
+				global::Module.SetTextColor(this.cgxStyle_, (uint) ColorTranslator.ToWin32(value));
 			}
 		}
 
@@ -343,12 +343,12 @@ namespace Cyrodor.Grid
 
 		public unsafe bool get_IncludeUserAttribute(UserAttributeID id)
 		{
-			return global::Module.bgk(this.cgxStyle_, (ushort) id) != 0;
+			return global::Module.GetIncludeUserAttribute(this.cgxStyle_, (ushort) id) != 0;
 		}
 
 		public unsafe void set_IncludeUserAttribute(UserAttributeID id, bool b)
 		{
-			global::Module.bgj(this.cgxStyle_, (ushort) id, b ? 1 : 0);
+			global::Module.SetIncludeUserAttribute(this.cgxStyle_, (ushort) id, b ? 1 : 0);
 		}
 
 		public virtual unsafe bool OnlyNumericValues
@@ -357,7 +357,7 @@ namespace Cyrodor.Grid
 			{
 				// Numeric user-attribute ids select which native attribute each setter writes; a
 				// bool is passed as 1 or 0.
-				global::Module.vm(this.cgxStyle_, (ushort) 51010, value ? 1 : 0);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51010, value ? 1 : 0);
 			}
 		}
 
@@ -365,7 +365,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.vm(this.cgxStyle_, (ushort) 51015, value);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51015, value);
 			}
 		}
 
@@ -373,7 +373,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.vm(this.cgxStyle_, (ushort) 51014, value);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51014, value);
 			}
 		}
 
@@ -381,7 +381,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.vm(this.cgxStyle_, (ushort) 51016, value ? 1 : 0);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51016, value ? 1 : 0);
 			}
 		}
 
@@ -389,7 +389,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.vm(this.cgxStyle_, (ushort) 51021, value);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51021, value);
 			}
 		}
 
@@ -674,7 +674,7 @@ namespace Cyrodor.Grid
 		public virtual unsafe EllipseType EllipseType
 		{
 			get { return (EllipseType) this.GetUserNumber(UserAttributeID.ELLIPSISTYPE); }
-			set { global::Module.vm(this.cgxStyle_, (ushort) UserAttributeID.ELLIPSISTYPE, (int) value); }
+			set { global::Module.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.ELLIPSISTYPE, (int) value); }
 		}
 		public virtual unsafe string ToolTip
 		{

@@ -105,7 +105,7 @@ internal static unsafe class Engine
 internal partial class Module
 {
 
-    public static unsafe void avz(CGXGridCore* core, int bEnable)
+    public static unsafe void EnableToolTips(CGXGridCore* core, int bEnable)
     {
         // Tool tips are the grid window's to show; it is told through its override.
         CGXGridCore.Ctrl(core)->ShowTooltipWindow(bEnable);

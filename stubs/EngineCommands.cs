@@ -252,7 +252,7 @@ internal unsafe partial struct CGXGridCore
 		if (anHeightArray != null)
 			for (uint r = 0; r < nCount; r++)
 				State(Self).RowHeights[(int)(nRow + r)] = anHeightArray[r];
-		Module.amc((ColumnHierarchy*)Self, nRow, nCount, flags, 1);
+		Module.OnInsertedRows((ColumnHierarchy*)Self, nRow, nCount, flags, 1);
 		return 1;
 	}
 
@@ -265,7 +265,7 @@ internal unsafe partial struct CGXGridCore
 		if (anWidthArray != null)
 			for (uint c = 0; c < nCount; c++)
 				State(Self).ColWidths[(int)(nCol + c)] = anWidthArray[c];
-		Module.amb((ColumnHierarchy*)Self, nCol, nCount, flags, 1);
+		Module.OnInsertedCols((ColumnHierarchy*)Self, nCol, nCount, flags, 1);
 		return 1;
 	}
 
@@ -299,7 +299,7 @@ internal unsafe partial struct CGXGridCore
 	public int MoveCols(uint nFromCol, uint nToCol, uint nDestCol, uint flags, int ctCmd)
 	{
 		Record(ctCmd);
-		if (Module.alx((ColumnHierarchy*)Self, nFromCol, nToCol, nDestCol) == 0 || Ctrl(Self)->StoreMoveCols(nFromCol, nToCol, nDestCol, 0) == 0)
+		if (Module.CanMoveCols((ColumnHierarchy*)Self, nFromCol, nToCol, nDestCol) == 0 || Ctrl(Self)->StoreMoveCols(nFromCol, nToCol, nDestCol, 0) == 0)
 			return Refused();
 		Redraw(flags);
 		return 1;
@@ -336,35 +336,35 @@ internal unsafe partial struct CGXGridCore
 
 internal partial class Module
 {
-    public static unsafe int bbg(CGXGridCore* grid, uint nRow, uint nCount, int bProcessed)
+    public static unsafe int StoreInsertRows(CGXGridCore* grid, uint nRow, uint nCount, int bProcessed)
     {
         return grid->StoreInsertRows(nRow, nCount, bProcessed);
     }
 
-    public static unsafe int bbi(CGXGridCore* grid, uint nFromRow, uint nToRow, int bProcessed)
+    public static unsafe int StoreRemoveRows(CGXGridCore* grid, uint nFromRow, uint nToRow, int bProcessed)
     {
         return grid->StoreRemoveRows(nFromRow, nToRow, bProcessed);
     }
 
-    public static unsafe int bbl(CGXGridCore* grid, uint nFromRow, uint nToRow, uint nDestRow, int bProcessed)
+    public static unsafe int StoreMoveRows(CGXGridCore* grid, uint nFromRow, uint nToRow, uint nDestRow, int bProcessed)
     {
         return grid->StoreMoveRows(nFromRow, nToRow, nDestRow, bProcessed);
     }
 
     /// <summary>Whether columns may move (the engine's CanMoveCols): any columns may.</summary>
-    public static unsafe int bfe(CGXGridCore* grid, uint nFirstCol, uint nLastCol, uint nDestCol)
+    public static unsafe int CanMoveCols(CGXGridCore* grid, uint nFirstCol, uint nLastCol, uint nDestCol)
     {
         return nFirstCol <= nLastCol ? 1 : 0;
     }
 
     /// <summary>Shows the grid after columns were inserted.</summary>
-    public static unsafe void bez(CGXGridCore* grid, uint nCol, uint nCount, uint flags, int bCreateHint)
+    public static unsafe void OnInsertedCols(CGXGridCore* grid, uint nCol, uint nCount, uint flags, int bCreateHint)
     {
         grid->Redraw(flags);
     }
 
     /// <summary>Shows the grid after rows were inserted.</summary>
-    public static unsafe void bff(CGXGridCore* grid, uint nRow, uint nCount, uint flags, int bCreateHint)
+    public static unsafe void OnInsertedRows(CGXGridCore* grid, uint nRow, uint nCount, uint flags, int bCreateHint)
     {
         grid->Redraw(flags);
     }

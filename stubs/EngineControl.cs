@@ -35,22 +35,22 @@ internal unsafe partial struct CGXControl
 internal partial class Module
 {
     /// <summary>CGXControl::Init: the control now serves the cell.</summary>
-    public static unsafe void bfz(CGXControl* control, uint nRow, uint nCol)
+    public static unsafe void Init(CGXControl* control, uint nRow, uint nCol)
     {
         control->m_nRow = nRow;
         control->m_nCol = nCol;
     }
 
     // The base notifications go to the grid's overrides for the control's cell.
-    public static unsafe int bga(CGXControl* control) { return control->Ctrl->OnValidateCell(control->m_nRow, control->m_nCol); }
+    public static unsafe int OnValidate(CGXControl* control) { return control->Ctrl->OnValidateCell(control->m_nRow, control->m_nCol); }
 
-    public static unsafe void bgc(CGXControl* control) { control->Ctrl->OnModifyCell(control->m_nRow, control->m_nCol); }
+    public static unsafe void OnModifyCell(CGXControl* control) { control->Ctrl->OnModifyCell(control->m_nRow, control->m_nCol); }
 
-    public static unsafe int bgd(CGXControl* control) { return control->Ctrl->OnCancelEditing(control->m_nRow, control->m_nCol); }
+    public static unsafe int OnCancelEditing(CGXControl* control) { return control->Ctrl->OnCancelEditing(control->m_nRow, control->m_nCol); }
 
-    public static unsafe void bge(CGXControl* control) { control->Ctrl->OnCanceledEditing(control->m_nRow, control->m_nCol); }
+    public static unsafe void OnCanceledEditing(CGXControl* control) { control->Ctrl->OnCanceledEditing(control->m_nRow, control->m_nCol); }
 
-    public static unsafe int bgf(CGXControl* control) { return control->Ctrl->OnEndEditing(control->m_nRow, control->m_nCol); }
+    public static unsafe int OnEndEditing(CGXControl* control) { return control->Ctrl->OnEndEditing(control->m_nRow, control->m_nCol); }
 
     /// <summary>The control's text becomes the value of its cell, shown as flags ask.</summary>
     public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle)
@@ -71,13 +71,13 @@ internal partial class Module
     }
 
     /// <summary>The control's end: it serves no grid and cell any more.</summary>
-    public static unsafe void bft(CGXControl* control)
+    public static unsafe void Destruct(CGXControl* control)
     {
         *control = default(CGXControl);
     }
 
     /// <summary>CGXControl::GetCellRect: the control fills the cell inside its grid lines.</summary>
-    public static unsafe void bfu(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle)
+    public static unsafe void GetCellRect(CGXStatic* control, CRect* result, uint nRow, uint nCol, tagRECT* rectItem, CGXStyle* pStyle)
     {
         result->left = rectItem->left;
         result->top = rectItem->top;

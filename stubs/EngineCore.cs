@@ -139,7 +139,7 @@ internal unsafe partial struct CGXGridCore
 		State(Self).RowCount = (int)nRows;
 		// Rows added are announced as inserted rows (OnInsertedRows, through the hierarchy's override).
 		if (nRows > old)
-			Module.amc((ColumnHierarchy*)Self, (uint)old + 1, nRows - (uint)old, flags, 1);
+			Module.OnInsertedRows((ColumnHierarchy*)Self, (uint)old + 1, nRows - (uint)old, flags, 1);
 		else
 			Redraw(flags);
 		return 1;
@@ -169,7 +169,7 @@ internal unsafe partial struct CGXGridCore
 		if (st.HiddenRows.Contains((int)nRow))
 			return 0;
 		// In the hierarchy layout a child row has room only while its record is expanded.
-		if (*(int*)((byte*)Self + 1828) != 0 && nRow > 0 && (nRow & 1) == 0 && Module.bas((CGXBitArray*)((byte*)Self + 1804), nRow + 1 >> 1) == 0)
+		if (*(int*)((byte*)Self + 1828) != 0 && nRow > 0 && (nRow & 1) == 0 && Module.GetAt((CGXBitArray*)((byte*)Self + 1804), nRow + 1 >> 1) == 0)
 			return 0;
 		return st.RowHeights.TryGetValue((int)nRow, out h) ? h : st.DefaultRowHeight;
 	}
@@ -552,7 +552,7 @@ internal unsafe partial struct CGXGridCore
 		foreach (uint[] b in State(Self).Covered)
 			if (b[0] <= nRow && nRow <= b[2] && b[1] <= nCol && nCol <= b[3])
 			{
-				Module.xp(range, b[0], b[1], b[2], b[3]);
+				Module.SetCells(range, b[0], b[1], b[2], b[3]);
 				return range;
 			}
 		return null;
@@ -726,7 +726,7 @@ internal unsafe partial struct CGXStylesMap
 		map->m_wRowHeaderId = 3;
 		map->m_pStandard = CGXStyle.Create();
 		Module.__clrcall_old_SetTextColor(map->m_pStandard, 0xFFFFFF);
-		Module.vh(map->m_pStandard, 0);
+		Module.SetTextColor(map->m_pStandard, 0);
 		Module.op_Assign(map->m_pStandard, (ushort*)null);
 		map->m_pColHeader = CGXStyle.Create();
 		Module.__clrcall_old_SetTextColor(map->m_pColHeader, (uint)System.Drawing.ColorTranslator.ToWin32(System.Drawing.SystemColors.Control));
@@ -896,46 +896,46 @@ internal partial class Module
         return TextRenderer.MeasureText("0", core->StyleFont(core->m_pParam->m_StylesMap->m_pStandard)).Width;
     }
 
-    public static unsafe void awe(CGXGridCore* core)
+    public static unsafe void EnableFormulaEngine(CGXGridCore* core)
     {
         CGXGridCore.State(core).FormulaEngine = true;
     }
 
-    public static unsafe int bfk(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType)
+    public static unsafe int GetStyleRowCol(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* style, int mt, int nType)
     {
         return grid->GetStyleRowCol(nRow, nCol, style, mt, nType);
     }
 
-    public static unsafe void bel(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
+    public static unsafe void ComposeStyleRowCol(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
     {
         grid->SetStyleRange(nRow, nCol, pStyle, bApplyStandard);
     }
 
-    public static unsafe void beg(CGXGridCore* grid)
+    public static unsafe void OnGridInitialUpdate(CGXGridCore* grid)
     {
         grid->OnGridInitialUpdate();
     }
 
     /// <summary>Scrolls the cell into view (the engine's ScrollCellInView).</summary>
-    public static unsafe int bao(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell)
+    public static unsafe int ScrollCellInView(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell)
     {
         return grid->SetValueRange(nRow, nCol, flags, bFloatCell);
     }
 
     // The sizes of a row and a column as set, and whether a row is hidden.
-    public static unsafe int bav(CGXGridCore* grid, uint nRow) { return grid->GetRowHeight(nRow); }
+    public static unsafe int GetRowHeight(CGXGridCore* grid, uint nRow) { return grid->GetRowHeight(nRow); }
 
-    public static unsafe int bat(CGXGridCore* grid, uint nCol) { return grid->GetColWidth(nCol); }
+    public static unsafe int GetColWidth(CGXGridCore* grid, uint nCol) { return grid->GetColWidth(nCol); }
 
-    public static unsafe int bau(CGXGridCore* grid, uint nRow) { return grid->IsRowHidden(nRow); }
+    public static unsafe int IsRowHidden(CGXGridCore* grid, uint nRow) { return grid->IsRowHidden(nRow); }
 
     /// <summary>Shows the grid after column widths changed.</summary>
-    public static unsafe void bfa(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint)
+    public static unsafe void UpdateChangedColWidths(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint)
     {
         grid->Redraw(flags);
     }
 
-    public static unsafe void bfb(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint)
+    public static unsafe void UpdateColWidths(CGXGridCore* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint)
     {
         grid->Redraw(flags);
     }
@@ -948,13 +948,13 @@ internal partial class Module
         ((CGXGridCore*)core)->m_hState = 0;
     }
 
-    public static unsafe CGXRange* beo(CGXGridCore* grid, uint nRow, uint nCol, CGXRange* range)
+    public static unsafe CGXRange* GetCoveredCellsRowCol(CGXGridCore* grid, uint nRow, uint nCol, CGXRange* range)
     {
         return grid->GetCoveredCellsRowCol(nRow, nCol, range);
     }
 
     /// <summary>Makes range the block of cells from (top, left) to (bottom, right).</summary>
-    public static unsafe void xp(CGXRange* range, uint top, uint left, uint bottom, uint right)
+    public static unsafe void SetCells(CGXRange* range, uint top, uint left, uint bottom, uint right)
     {
         int* r = (int*)range;
         r[0] = (int)RangeType.BlockRange;
@@ -967,7 +967,7 @@ internal partial class Module
 
     public static unsafe CGXRange* __clrcall_old_SetCells(CGXRange* range, uint top, uint left, uint bottom, uint right)
     {
-        xp(range, top, left, bottom, right);
+        SetCells(range, top, left, bottom, right);
         return range;
     }
 
@@ -976,7 +976,7 @@ internal partial class Module
         *dst = *src;
     }
 
-    public static unsafe int bbe(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
+    public static unsafe int StoreStyleRowCol(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int mt, int nType)
     {
         return grid->StoreStyleRowCol(nRow, nCol, pStyle, mt, nType);
     }
@@ -997,34 +997,34 @@ internal partial class Module
         gxNoHeaderBorders = bNoHeaderBorders;
     }
 
-    public static unsafe CGXGridCore* avu(CGXGridParam* param) { return param->m_pGrid; }
+    public static unsafe CGXGridCore* GetGrid(CGXGridParam* param) { return param->m_pGrid; }
 
-    public static unsafe CGXGridCore* avp(CGXProperties* prop) { return prop->m_pGrid; }
+    public static unsafe CGXGridCore* GetGrid(CGXProperties* prop) { return prop->m_pGrid; }
 
-    public static unsafe CGXGridCore* avo(CGXData* data) { return data->m_pGrid; }
+    public static unsafe CGXGridCore* GetGrid(CGXData* data) { return data->m_pGrid; }
 
-    public static unsafe int awf(CGXGridParam* param) { return param->m_bUndoEnabled; }
+    public static unsafe int IsEnableUndo(CGXGridParam* param) { return param->m_bUndoEnabled; }
 
-    public static unsafe void awg(CGXGridParam* param, int bEnable) { param->m_bUndoEnabled = bEnable; }
+    public static unsafe void EnableUndo(CGXGridParam* param, int bEnable) { param->m_bUndoEnabled = bEnable; }
 
-    public static unsafe void avw(CGXGridParam* param, uint tracking) { param->m_wAllowTrackColWidth = tracking; }
+    public static unsafe void EnableTrackingColWidth(CGXGridParam* param, uint tracking) { param->m_wAllowTrackColWidth = tracking; }
 
-    public static unsafe void avx(CGXGridParam* param, uint tracking) { param->m_wAllowTrackRowHeight = tracking; }
+    public static unsafe void EnableTrackingRowHeight(CGXGridParam* param, uint tracking) { param->m_wAllowTrackRowHeight = tracking; }
 
     public static unsafe void GXEnableWorksheetFunctions() { Formula.WorksheetFunctions = true; }
 
-    public static unsafe int awh(CGXGridCore* core) { return CGXGridCore.State(core).FloatCellsMode; }
+    public static unsafe int GetFloatCellsMode(CGXGridCore* core) { return CGXGridCore.State(core).FloatCellsMode; }
 
-    public static unsafe void axc(CGXGridCore* core, int mode, int bRedraw)
+    public static unsafe void SetFloatCellsMode(CGXGridCore* core, int mode, int bRedraw)
     {
         CGXGridCore.State(core).FloatCellsMode = mode;
         if (bRedraw != 0)
             core->Redraw((uint)RedrawFlags.Invalidate);
     }
 
-    public static unsafe int awi(CGXGridCore* core) { return CGXGridCore.State(core).MergeCellsMode; }
+    public static unsafe int GetMergeCellsMode(CGXGridCore* core) { return CGXGridCore.State(core).MergeCellsMode; }
 
-    public static unsafe void axf(CGXGridCore* core, int mode, int bRedraw)
+    public static unsafe void SetMergeCellsMode(CGXGridCore* core, int mode, int bRedraw)
     {
         CGXGridCore.State(core).MergeCellsMode = mode;
         if (bRedraw != 0)
@@ -1045,6 +1045,6 @@ internal partial class Module
     public static unsafe bool __clrcall_old_FrozenInRange(nint map)
     {
         // The hierarchy map (InternalArgs) of the grid, when it has one, counts rows as 2n+2.
-        return map != 0 && Module.asc((InternalArgs*)map);
+        return map != 0 && Module.IsMappingActive((InternalArgs*)map);
     }
 }

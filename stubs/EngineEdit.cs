@@ -67,7 +67,7 @@ internal unsafe partial struct CGXGridCore
 			// A cell with a custom control is left through the control.
 			MFCCellControl* old = CurrentControl();
 			if (Module.__clrcall_old_TransferCurrentCell(ctrl, 1, flags, 1) == 0
-				|| (old != null ? Module.aoo(old, nRow, nCol) : ctrl->OnLeftCell(st.CurRow, st.CurCol, nRow, nCol)) == 0)
+				|| (old != null ? Module.OnLeftCell(old, nRow, nCol) : ctrl->OnLeftCell(st.CurRow, st.CurCol, nRow, nCol)) == 0)
 				return 0;
 			st.Editing = false;
 			RedrawRowCol(st.CurRow, st.CurCol);
@@ -86,9 +86,9 @@ internal unsafe partial struct CGXGridCore
 		MFCCellControl* cc = CurrentControl();
 		if (cc != null)
 		{
-			Module.aof(cc, nRow, nCol);
+			Module.OnInit(cc, nRow, nCol);
 			LoadControl(cc);
-			Module.aoa(cc, 1);
+			Module.SetActive(cc, 1);
 		}
 		else if ((m_pParam->m_nActivateCurCell & 4) != 0)
 			Activate();
@@ -125,7 +125,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		GridState st = State(Self);
 		fixed (char* p = ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)GetExpressionRowCol(st.CurRow, st.CurCol)))
-			Module.aoy(cc, (ushort*)p);
+			Module.SetValue(cc, (ushort*)p);
 	}
 
 	/// <summary>
@@ -149,12 +149,12 @@ internal unsafe partial struct CGXGridCore
 		}
 		if (!st.Editing)
 		{
-			if (Module.aos(cc) != 0 || Module.aoj(cc) == 0)
+			if (Module.IsReadOnly(cc) != 0 || Module.OnStartEditing(cc) == 0)
 				return 1;
 			st.Editing = true;
-			Module.aod(cc, 1);
+			Module.SetModify(cc, 1);
 		}
-		Module.aok(cc);
+		Module.OnModifyCell(cc);
 		return 0;
 	}
 
@@ -243,8 +243,8 @@ internal unsafe partial struct CGXGridCore
 		st.HasCurrent = st.Editing = false;
 		if (cc != null)
 		{
-			Module.aoa(cc, 0);
-			Module.apb(cc);
+			Module.SetActive(cc, 0);
+			Module.Hide(cc);
 		}
 		if (bUpdate != 0)
 			RedrawRowCol(st.CurRow, st.CurCol);
@@ -323,11 +323,11 @@ internal unsafe partial struct CGXGridCore
 		if (bSaveAndValidate != 0)
 		{
 			if (cc != null)
-				st.EditText = Module.aov(cc);
-			if ((cc != null ? Module.aoi(cc) : ctrl->OnValidateCell(st.CurRow, st.CurCol)) == 0)
+				st.EditText = Module.GetCurrentText(cc);
+			if ((cc != null ? Module.OnValidate(cc) : ctrl->OnValidateCell(st.CurRow, st.CurCol)) == 0)
 				return 0;
-			if ((cc != null ? Module.aoh(cc) : StoreValue(st.CurRow, st.CurCol, st.EditText)) == 0
-				|| (cc != null ? Module.aon(cc) : ctrl->OnEndEditing(st.CurRow, st.CurCol)) == 0)
+			if ((cc != null ? Module.OnStore(cc) : StoreValue(st.CurRow, st.CurCol, st.EditText)) == 0
+				|| (cc != null ? Module.OnEndEditing(cc) : ctrl->OnEndEditing(st.CurRow, st.CurCol)) == 0)
 				return 0;
 		}
 		else
@@ -386,7 +386,7 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		MFCGridControl* ctrl = Ctrl(Self);
 		MFCCellControl* cc = CurrentControl();
-		if (!st.Editing || (cc != null ? Module.aol(cc) : ctrl->OnCancelEditing(st.CurRow, st.CurCol)) == 0)
+		if (!st.Editing || (cc != null ? Module.OnCancelEditing(cc) : ctrl->OnCancelEditing(st.CurRow, st.CurCol)) == 0)
 			return 0;
 		st.Editing = false;
 		if (cc == null)
@@ -396,9 +396,9 @@ internal unsafe partial struct CGXGridCore
 		}
 		// A custom control gets the cell's value back.
 		LoadControl(cc);
-		Module.aod(cc, 0);
-		Module.aog(cc);
-		Module.aom(cc);
+		Module.SetModify(cc, 0);
+		Module.OnReset(cc);
+		Module.OnCanceledEditing(cc);
 		return 1;
 	}
 
@@ -535,7 +535,7 @@ internal unsafe partial struct CGXGridCore
 		nRow2 = Math.Max(nRow2, Math.Min(nRow, 1));
 		nCol2 = Math.Max(nCol2, Math.Min(nCol, 1));
 		CGXRange range;
-		Module.xp(&range, Math.Min(nRow, nRow2), Math.Min(nCol, nCol2), Math.Max(nRow, nRow2), Math.Max(nCol, nCol2));
+		Module.SetCells(&range, Math.Min(nRow, nRow2), Math.Min(nCol, nCol2), Math.Max(nRow, nRow2), Math.Max(nCol, nCol2));
 		((int*)&range)[0] = (int)(nRow == 0 && nCol == 0 ? RangeType.TableRange : nRow == 0 ? RangeType.ColRange : nCol == 0 ? RangeType.RowRange : RangeType.BlockRange);
 		SelectRange(&range, 1, 0);
 		if (last != null && sel.Count > 0 && sel[sel.Count - 1] != last)
@@ -691,28 +691,28 @@ internal unsafe partial struct CGXGridCore
 
 internal partial class Module
 {
-    public static unsafe int axt(CGXGridCore* core)
+    public static unsafe int IsActiveCurrentCell(CGXGridCore* core)
     {
         return core->IsActiveCurrentCell();
     }
 
-    public static unsafe void avv(CGXGridParam* param, int nListMode)
+    public static unsafe void SetSpecialMode(CGXGridParam* param, int nListMode)
     {
         param->m_nListMode = nListMode;
     }
 
-    public static unsafe void bfp(CGXGridParam* param, uint wFlags)
+    public static unsafe void EnableSelection(CGXGridParam* param, uint wFlags)
     {
         param->m_wAllowSelection = (int)wFlags;
     }
 
-    public static unsafe int bfq(CGXGridParam* param, ushort wFlags)
+    public static unsafe int IsEnableSelection(CGXGridParam* param, ushort wFlags)
     {
         return param->m_wAllowSelection & wFlags;
     }
 
     /// <summary>Sets the selected range SelRectId (its place in the list, from 1) to the cells given; a null id clears the selection.</summary>
-    public static unsafe void bet(CGXGridCore* grid, __POSITION* SelRectId, uint nTop, uint nLeft, uint nBottom, uint nRight)
+    public static unsafe void SetSelection(CGXGridCore* grid, __POSITION* SelRectId, uint nTop, uint nLeft, uint nBottom, uint nRight)
     {
         List<uint[]> selections = CGXGridCore.State(grid).Selections;
         if (SelRectId == null)
@@ -722,19 +722,19 @@ internal partial class Module
         grid->Redraw((uint)RedrawFlags.Invalidate);
     }
 
-    public static unsafe int bar(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange)
+    public static unsafe int MoveCurrentCell(CGXGridCore* grid, int direction, uint nCell, int bCanSelectRange)
     {
         return grid->MoveCurrentCell(direction, nCell, bCanSelectRange);
     }
 
     public static unsafe int __clrcall_CallMoveCurrentCell(CGXGridCore* core, int direction, uint nCell, int bCanSelectRange)
     {
-        return Module.bar(core, direction, nCell, bCanSelectRange);
+        return Module.MoveCurrentCell(core, direction, nCell, bCanSelectRange);
     }
 
     public static unsafe int __clrcall_old_CallMoveCurrentCell(CGXDLLCoreObj* core, int direction, uint nCell, int bCanSelectRange)
     {
-        return Module.anl((ColumnHierarchy*)core, direction, nCell, bCanSelectRange);
+        return Module.MoveCurrentCell((ColumnHierarchy*)core, direction, nCell, bCanSelectRange);
     }
 
     public static unsafe int __clrcall_CallTransferCurrentCell(CGXGridCore* core, int bSaveAndValidate, uint flags, int bCreateHint)

@@ -53,7 +53,7 @@ internal unsafe partial struct CGXGridCore
 		GridState st = State(Self);
 		MFCGridControl* ctrl = Ctrl(Self);
 		ATL.d s;
-		string find = Take(Module.apt(dlg, &s)), replace = Take(Module.aps(dlg, &s));
+		string find = Take(Module.GetFindString(dlg, &s)), replace = Take(Module.GetReplaceString(dlg, &s));
 		if (find.Length == 0)
 			return;
 		if ((dlg->Flags & CFindReplaceDialog.FR_REPLACEALL) != 0)
@@ -87,7 +87,7 @@ internal unsafe partial struct CGXGridCore
 			if (Value((uint)(i / cols + 1), (uint)(i % cols + 1)).Contains(find) && SetCurrentCell((uint)(i / cols + 1), (uint)(i % cols + 1), (uint)RedrawFlags.Invalidate) != 0)
 				return 1;
 		fixed (char* p = find)
-			Module.aln((ColumnHierarchy*)Self, (ushort*)p);
+			Module.OnTextNotFound((ColumnHierarchy*)Self, (ushort*)p);
 		return 0;
 	}
 
@@ -104,9 +104,9 @@ internal unsafe partial struct CGXGridCore
 		{
 			CStringArray a = default(CStringArray);
 			if (bRows)
-				Module.aly((ColumnHierarchy*)Self, n, &info, &a);
+				Module.GetSortKey((ColumnHierarchy*)Self, n, &info, &a);
 			else
-				Module.bes(Self, n, &info, &a);
+				Module.GetSortKey(Self, n, &info, &a);
 			keys[n] = string.Join("\t", CStringArray.List(&a));
 			CStringArray.Free(&a);
 		}
@@ -114,9 +114,9 @@ internal unsafe partial struct CGXGridCore
 		foreach (uint n in keys.Keys.OrderBy(n => keys[n], Comparer<string>.Create(Compare)))
 			CDWordArray.Add(index, n);
 		CGXRange range;
-		Module.xp(&range, bRows ? first : 1, bRows ? 1 : first, bRows ? last : ctrl->GetRowCount(), bRows ? ctrl->GetColCount() : last);
+		Module.SetCells(&range, bRows ? first : 1, bRows ? 1 : first, bRows ? last : ctrl->GetRowCount(), bRows ? ctrl->GetColCount() : last);
 		Record((int)CmdType.Do);
-		int ok = bRows ? Module.alz((ColumnHierarchy*)Self, &range, index) : MoveInOrder(false, first, index);
+		int ok = bRows ? Module.SortRows((ColumnHierarchy*)Self, &range, index) : MoveInOrder(false, first, index);
 		CDWordArray.Destroy(index);
 		Redraw((uint)RedrawFlags.Invalidate);
 		return ok;
@@ -151,26 +151,26 @@ internal unsafe partial struct CGXGridCore
 
 internal partial class Module
 {
-    public static unsafe void avy(CGXGridCore* core)
+    public static unsafe void EnableFindReplace(CGXGridCore* core)
     {
         CGXGridCore.State(core).FindReplace = true;
     }
 
     /// <summary>The engine's own answer to a text found nowhere: a beep.</summary>
-    public static unsafe void bfh(CGXGridCore* grid, ushort* lpszFind)
+    public static unsafe void OnTextNotFound(CGXGridCore* grid, ushort* lpszFind)
     {
         MessageBeep(0u);
     }
 
     /// <summary>The sort key of a row: the value of the key column (for columns, of the key row).</summary>
-    public static unsafe void bes(CGXGridCore* grid, uint nRow, CGXSortInfoArray* sortInfo, CStringArray* keys)
+    public static unsafe void GetSortKey(CGXGridCore* grid, uint nRow, CGXSortInfoArray* sortInfo, CStringArray* keys)
     {
         string key = ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)(sortInfo->m_bRows != 0 ? grid->GetValueRowCol(nRow, sortInfo->m_nKey) : grid->GetValueRowCol(sortInfo->m_nKey, nRow)));
         CStringArray.List(keys).Add(key);
     }
 
     /// <summary>Puts the rows of sortRange in the order awRowIndex gives (their old numbers).</summary>
-    public static unsafe int bex(CGXGridCore* grid, CGXRange* sortRange, CDWordArray* awRowIndex)
+    public static unsafe int SortRows(CGXGridCore* grid, CGXRange* sortRange, CDWordArray* awRowIndex)
     {
         return grid->MoveInOrder(true, (uint)((int*)sortRange)[1], awRowIndex);
     }

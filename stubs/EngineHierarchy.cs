@@ -25,7 +25,7 @@ internal unsafe partial struct CGXBitArray
 	public int GetAt(uint nIndex)
 	{
 		fixed (CGXBitArray* p = &this)
-			return Module.bas(p, nIndex);
+			return Module.GetAt(p, nIndex);
 	}
 
 	/// <summary>Moves each bit n to map(n) (-1: dropped).</summary>
@@ -39,7 +39,7 @@ internal unsafe partial struct CGXBitArray
 		}
 		for (int i = 0; i < old.Length; i++)
 			if (old[i] != 0 && map(i) >= 0)
-				Module.bbk(a, (uint)map(i), 1);
+				Module.SetAtGrow(a, (uint)map(i), 1);
 	}
 }
 
@@ -77,7 +77,7 @@ internal unsafe partial struct CGXGridCore
 			Rectangle box = new Rectangle(cell.Left + cell.Width / 2 - 4, cell.Top + cell.Height / 2 - 4, 8, 8);
 			g.DrawRectangle(SystemPens.ControlDarkDark, box);
 			g.DrawLine(SystemPens.ControlText, box.Left + 2, box.Top + 4, box.Right - 2, box.Top + 4);
-			if (Module.ako((ColumnHierarchy*)((byte*)Self + 1740), r) == 2)
+			if (Module.GetAbsRow((ColumnHierarchy*)((byte*)Self + 1740), r) == 2)
 				g.DrawLine(SystemPens.ControlText, box.Left + 4, box.Top + 2, box.Left + 4, box.Bottom - 2);
 		}
 		PlaceChildren();
@@ -99,19 +99,19 @@ internal unsafe partial struct CGXGridCore
 			uint row = child.Key * 2 + 2;
 			CalcRectFromRowColEx(&rc, row, 2, row, Ctrl(Self)->GetColCount());
 			window.Bounds = Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom);
-			window.Visible = Module.bas((CGXBitArray*)((byte*)Self + 1804), child.Key + 1) != 0 && rows.Contains(row);
+			window.Visible = Module.GetAt((CGXBitArray*)((byte*)Self + 1804), child.Key + 1) != 0 && rows.Contains(row);
 		}
 	}
 }
 
 internal partial class Module
 {
-    public static unsafe int bas(CGXBitArray* bits, uint nIndex)
+    public static unsafe int GetAt(CGXBitArray* bits, uint nIndex)
     {
         return nIndex < (uint)bits->m_nSize ? bits->m_pData[nIndex] : 0;
     }
 
-    public static unsafe void bbk(CGXBitArray* bits, uint nIndex, int value)
+    public static unsafe void SetAtGrow(CGXBitArray* bits, uint nIndex, int value)
     {
         if (nIndex >= (uint)bits->m_nSize)
         {
@@ -125,24 +125,24 @@ internal partial class Module
     }
 
     /// <summary>Inserts nCount clear bits at nIndex.</summary>
-    public static unsafe void bbf(CGXBitArray* bits, uint nIndex, uint nCount)
+    public static unsafe void Insert(CGXBitArray* bits, uint nIndex, uint nCount)
     {
         CGXBitArray.Remap(bits, n => n >= nIndex ? n + (int)nCount : n);
     }
 
     /// <summary>Removes the bits nFrom to nTo.</summary>
-    public static unsafe void bbh(CGXBitArray* bits, uint nFrom, uint nTo)
+    public static unsafe void Remove(CGXBitArray* bits, uint nFrom, uint nTo)
     {
         CGXBitArray.Remap(bits, n => n < nFrom ? n : n > nTo ? n - (int)(nTo - nFrom + 1) : -1);
     }
 
     /// <summary>Moves the bits nFrom to nTo to nDest, as rows move.</summary>
-    public static unsafe void bbj(CGXBitArray* bits, uint nFrom, uint nTo, uint nDest)
+    public static unsafe void Move(CGXBitArray* bits, uint nFrom, uint nTo, uint nDest)
     {
         CGXBitArray.Remap(bits, n => CGXGridCore.Moved(n, (int)nFrom, (int)nTo, (int)nDest));
     }
 
-    public static unsafe void bbo(CByteArray* bytes)
+    public static unsafe void Destruct(CByteArray* bytes)
     {
         CGXBitArray* bits = (CGXBitArray*)bytes;
         if (bits->m_pData != null)
@@ -155,7 +155,7 @@ internal partial class Module
     /// CreateChildGrid override) and take it as a control (the child's AttachChildGrid); a shown
     /// child's row is as high as the grid's GetChildGridHeight allows for the child's rows.
     /// </summary>
-    public static unsafe void aqs(IGXExHierarchyGrid* hier, uint nRecord, int bShow)
+    public static unsafe void ShowChildGrid(IGXExHierarchyGrid* hier, uint nRecord, int bShow)
     {
         CGXGridCore* core = CGXGridCore.FromHierarchy(hier);
         IntPtr child;
@@ -164,16 +164,16 @@ internal partial class Module
         {
             IGXExHierarchyGrid* p = null;
             int bPM = 0;
-            aqp(hier, nRecord, 0, &p, &bPM);
+            CreateChildGrid(hier, nRecord, 0, &p, &bPM);
             if (p == null)
                 return;
             CGXGridCore.State(core).Children[nRecord] = child = (IntPtr)p;
             // The child's parent interface and its child grid flag.
             *(IGXExHierarchyGrid**)((byte*)p + 12) = hier;
             *(int*)((byte*)p + 24) = 1;
-            aqz(p, row, p);
+            AttachChildGrid(p, row, p);
         }
-        bbk((CGXBitArray*)((byte*)hier + 64), nRecord + 1, bShow);
+        SetAtGrow((CGXBitArray*)((byte*)hier + 64), nRecord + 1, bShow);
         if (bShow != 0)
         {
             CGXGridCore* inner = CGXGridCore.FromHierarchy((IGXExHierarchyGrid*)child);
@@ -186,27 +186,27 @@ internal partial class Module
         core->Redraw((uint)RedrawFlags.Invalidate);
     }
 
-    public static unsafe void azu(CGXGridCore* grid, uint nFromRow, uint nToRow, int nHeight, int anHeightArrayNull, uint flags, int ctCmd)
+    public static unsafe void SetRowHeight(CGXGridCore* grid, uint nFromRow, uint nToRow, int nHeight, int anHeightArrayNull, uint flags, int ctCmd)
     {
         grid->SetRowHeight(nFromRow, nToRow, nHeight, null, flags, ctCmd);
     }
 
-    public static unsafe void azt(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd)
+    public static unsafe void SetColWidth(CGXGridCore* grid, uint nFromCol, uint nToCol, int nWidth, int anWidthArrayNull, uint flags, int ctCmd)
     {
         grid->SetColWidth(nFromCol, nToCol, nWidth, null, flags, ctCmd);
     }
 
-    public static unsafe void azh(CGXGridCore* grid, uint nFrozen, uint nHeader, uint flags, int ctCmd)
+    public static unsafe void SetFrozenRows(CGXGridCore* grid, uint nFrozen, uint nHeader, uint flags, int ctCmd)
     {
         grid->SetFrozenRows(nFrozen, nHeader, flags);
     }
 
-    public static unsafe void bcl(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd)
+    public static unsafe void HideRows(CGXGridCore* grid, uint nFromRow, uint nToRow, int bHide, int pArrayNull, uint flags, int ctCmd)
     {
         grid->HideRows(nFromRow, nToRow, bHide, null, flags, ctCmd);
     }
 
-    public static unsafe void bcm(CGXGridCore* grid, uint nFromCol, uint nToCol, int bHide, int pArrayNull, uint flags, int ctCmd)
+    public static unsafe void HideCols(CGXGridCore* grid, uint nFromCol, uint nToCol, int bHide, int pArrayNull, uint flags, int ctCmd)
     {
         grid->HideCols(nFromCol, nToCol, bHide, null, flags, ctCmd);
     }
@@ -218,14 +218,14 @@ internal partial class Module
     }
 
     /// <summary>Destroys the child grid of a record.</summary>
-    public static unsafe void aqj(IGXExHierarchyGrid* hier, uint nRow)
+    public static unsafe void DeleteChildAt(IGXExHierarchyGrid* hier, uint nRow)
     {
         IntPtr child;
         CGXGridCore* core = CGXGridCore.FromHierarchy(hier);
         if (!CGXGridCore.State(core).Children.TryGetValue(nRow, out child))
             return;
         CGXGridCore.State(core).Children.Remove(nRow);
-        bbk((CGXBitArray*)((byte*)hier + 64), nRow + 1, 0);
+        SetAtGrow((CGXBitArray*)((byte*)hier + 64), nRow + 1, 0);
         MFCGridControl.FromHierarchy((IGXExHierarchyGrid*)child).Dispose();
         core->Redraw((uint)RedrawFlags.Invalidate);
     }
@@ -235,7 +235,7 @@ internal partial class Module
     {
         IntPtr child;
         if (bForceCreation != 0 && !CGXGridCore.State(CGXGridCore.FromHierarchy(hier)).Children.ContainsKey(nRow))
-            aqs(hier, nRow, 1);
+            ShowChildGrid(hier, nRow, 1);
         return CGXGridCore.State(CGXGridCore.FromHierarchy(hier)).Children.TryGetValue(nRow, out child) ? (void*)child : null;
     }
 
@@ -245,13 +245,13 @@ internal partial class Module
     }
 
     /// <summary>Records were inserted: the child grids from nRow on move down.</summary>
-    public static unsafe void aql(IGXExHierarchyGrid* hier, uint nRow, uint nCount)
+    public static unsafe void StoreInsertRows(IGXExHierarchyGrid* hier, uint nRow, uint nCount)
     {
         CGXGridCore.Rekey(hier, n => n >= nRow ? n + nCount : n);
     }
 
     /// <summary>Records were moved: their child grids move with them.</summary>
-    public static unsafe void aqn(IGXExHierarchyGrid* hier, uint nFromRow, uint nToRow, uint nDestRow)
+    public static unsafe void StoreMoveRows(IGXExHierarchyGrid* hier, uint nFromRow, uint nToRow, uint nDestRow)
     {
         CGXGridCore.Rekey(hier, n => (uint)CGXGridCore.Moved((int)n, (int)nFromRow, (int)nToRow, (int)nDestRow));
     }

@@ -84,7 +84,7 @@ internal unsafe partial struct CGXGridCore
 		CGXRange range;
 		top = bottom = nRow;
 		left = right = nCol;
-		if (Module.alp((ColumnHierarchy*)Self, nRow, nCol, &range) == null)
+		if (Module.GetCoveredCellsRowCol((ColumnHierarchy*)Self, nRow, nCol, &range) == null)
 			return false;
 		CGXRange.Cells(&range, 0, 0, out top, out left, out bottom, out right);
 		return true;
@@ -127,9 +127,9 @@ internal unsafe partial struct CGXGridCore
 			size.cx = Math.Max(0, ZoomedSize(st.TrackCol, false) + x - st.PressedAt.X);
 			size.cy = Math.Max(0, ZoomedSize(st.TrackRow, true) + y - st.PressedAt.Y);
 			if (st.TrackCol != 0)
-				Module.als((ColumnHierarchy*)Self, 0, st.TrackCol, (int)m_pParam->m_wAllowTrackColWidth, &size);
+				Module.OnTrackColWidthEnd((ColumnHierarchy*)Self, 0, st.TrackCol, (int)m_pParam->m_wAllowTrackColWidth, &size);
 			else
-				Module.alt((ColumnHierarchy*)Self, st.TrackRow, 0, (int)m_pParam->m_wAllowTrackRowHeight, &size);
+				Module.OnTrackRowHeightEnd((ColumnHierarchy*)Self, st.TrackRow, 0, (int)m_pParam->m_wAllowTrackRowHeight, &size);
 			st.TrackRow = st.TrackCol = 0;
 			ctrl->EndTracking();
 			return 1;
@@ -493,7 +493,7 @@ internal unsafe partial struct CGXGridCore
 internal partial class Module
 {
     /// <summary>While the middle button drags outside the cells, the grid scrolls toward the mouse, a row or column at a time.</summary>
-    public static unsafe void ayd(CWnd* wnd)
+    public static unsafe void AutoScroll(CWnd* wnd)
     {
         Control control = CWnd.Control(wnd);
         if (control == null)
@@ -518,7 +518,7 @@ internal partial class Module
     }
 
     /// <summary>The grid lost the focus to pNewWnd: unless that is a window on the grid (a cell's control), the grid is deactivated (its OnGridDeactivate).</summary>
-    public static unsafe void beh(CGXGridCore* grid, CWnd* pNewWnd)
+    public static unsafe void OnKillFocus(CGXGridCore* grid, CWnd* pNewWnd)
     {
         Control next = CWnd.Control(pNewWnd);
         if (next == null || next.Parent != CWnd.Control(grid->m_pGridWnd))
@@ -526,14 +526,14 @@ internal partial class Module
     }
 
     /// <summary>Where a point lies on a cell: 1 inside the cell's rectangle, which goes into rect; 0 outside.</summary>
-    public static unsafe int ber(CGXGridCore* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect)
+    public static unsafe int HitTestRowCol(CGXGridCore* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect)
     {
         grid->CalcRectFromRowColEx(rect, ncRow, ncCol);
         return ptTest->x >= rect->left && ptTest->x < rect->right && ptTest->y >= rect->top && ptTest->y < rect->bottom ? 1 : 0;
     }
 
     /// <summary>The cell under a point, with its rectangle; 0 outside the cells.</summary>
-    public static unsafe int beq(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit)
+    public static unsafe int HitTest(CGXGridCore* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit)
     {
         uint row, col;
         bool hit = grid->HitTest(pt->x, pt->y, out row, out col);
@@ -544,31 +544,31 @@ internal partial class Module
         return hit ? 1 : 0;
     }
 
-    /// <summary>The end of tracking a column's width (beu) or a row's height (bev): it takes the size tracked on screen.</summary>
-    public static unsafe void beu(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size)
+    /// <summary>The end of tracking a column's width (OnTrackColWidthEnd) or a row's height (OnTrackRowHeightEnd): it takes the size tracked on screen.</summary>
+    public static unsafe void OnTrackColWidthEnd(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size)
     {
         grid->SetColWidth(nCol, nCol, size->cx * 100 / CGXGridCore.State(grid).Zoom, null, (uint)RedrawFlags.Invalidate, (int)CmdType.Do);
     }
 
-    public static unsafe void bev(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size)
+    public static unsafe void OnTrackRowHeightEnd(CGXGridCore* grid, uint nRow, uint nCol, int nTrackingMode, CSize* size)
     {
         grid->SetRowHeight(nRow, nRow, size->cy * 100 / CGXGridCore.State(grid).Zoom, null, (uint)RedrawFlags.Invalidate, (int)CmdType.Do);
     }
 
     /// <summary>The left button starts on a cell: it becomes current, or a header selects its row or column.</summary>
-    public static unsafe int bey(CGXGridCore* grid, uint nRow, uint nCol, uint flags, CPoint point)
+    public static unsafe int OnLButtonHitRowCol(CGXGridCore* grid, uint nRow, uint nCol, uint flags, CPoint point)
     {
         grid->OnLButtonHit(nRow, nCol, flags);
         return 1;
     }
 
-    /// <summary>The engine's own part of a left click (bay) and of a left double-click (bax) on a cell.</summary>
-    public static unsafe int bay(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
+    /// <summary>The engine's own part of a left click (OnLButtonClickedRowCol) and of a left double-click (OnLButtonDblClkRowCol) on a cell.</summary>
+    public static unsafe int OnLButtonClickedRowCol(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
     {
         return grid->OnButtonClicked(nRow, nCol);
     }
 
-    public static unsafe int bax(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
+    public static unsafe int OnLButtonDblClkRowCol(CGXGridCore* grid, uint nRow, uint nCol, uint nFlags, CPoint pt)
     {
         CGXGridCore.State(grid).PressedRow = nRow;
         CGXGridCore.State(grid).PressedCol = nCol;
@@ -576,7 +576,7 @@ internal partial class Module
     }
 
     /// <summary>Scrolls the grid nCell rows (up, down) or columns (left, right); 0 when it could not move.</summary>
-    public static unsafe int bdy(CGXGridCore* grid, int direction, uint nCell)
+    public static unsafe int DoScroll(CGXGridCore* grid, int direction, uint nCell)
     {
         GridState st = CGXGridCore.State(grid);
         int top = st.TopRow, left = st.LeftCol;
@@ -587,7 +587,7 @@ internal partial class Module
     }
 
     /// <summary>The layout of the window changed: the scroll bars follow.</summary>
-    public static unsafe void bee(CGXGridCore* grid, int mode, int bClientToRect)
+    public static unsafe void UpdateScrollBars(CGXGridCore* grid, int mode, int bClientToRect)
     {
         grid->UpdateScrollBars();
     }
@@ -598,15 +598,15 @@ internal partial class Module
         Cursor.Current = n > 0 ? Cursors.WaitCursor : Cursors.Default;
     }
 
-    public static unsafe void awd(CGXGridCore* core) { CGXGridCore.State(core).ScrollTips = true; }
+    public static unsafe void EnableScrollTips(CGXGridCore* core) { CGXGridCore.State(core).ScrollTips = true; }
 
-    /// <summary>IntelliMouse: the wheel scrolls; panning with the wheel button is ayd's.</summary>
-    public static unsafe void awc(CGXGridCore* core) { CGXGridCore.State(core).MouseWheel = true; }
+    /// <summary>IntelliMouse: the wheel scrolls; panning with the wheel button is AutoScroll's.</summary>
+    public static unsafe void EnableIntelliMouse(CGXGridCore* core) { CGXGridCore.State(core).MouseWheel = true; }
 
-    public static unsafe void awb(CGXGridCore* core) { CGXGridCore.State(core).MouseWheel = true; }
+    public static unsafe void EnableMouseWheel(CGXGridCore* core) { CGXGridCore.State(core).MouseWheel = true; }
 
     /// <summary>Cell tips: a cell's text that does not fit shows as its tip after delay milliseconds.</summary>
-    public static unsafe void awa(CGXGridCore* core, int a1, int a2, int a3, int delay)
+    public static unsafe void EnableCellTips(CGXGridCore* core, int a1, int a2, int a3, int delay)
     {
         CGXGridCore.State(core).CellTips = true;
         core->Tips().InitialDelay = delay;
@@ -615,6 +615,6 @@ internal partial class Module
     /// <summary>The row before the hierarchy layout when the grid has one (its map counts rows 2n+2).</summary>
     public static unsafe uint GXGetOldRow(nint map, uint nRow)
     {
-        return Module.__clrcall_old_FrozenInRange(map) ? Module.asg((InternalArgs*)map, nRow) : nRow;
+        return Module.__clrcall_old_FrozenInRange(map) ? Module.PhyToLogRow((InternalArgs*)map, nRow) : nRow;
     }
 }

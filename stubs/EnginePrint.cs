@@ -83,24 +83,24 @@ internal unsafe partial struct CGXGridCore
 internal partial class Module
 {
     /// <summary>Sets whether printed pages show grid lines.</summary>
-    public static unsafe void axh(CGXGridCore* core, int bSet, int arg2)
+    public static unsafe void SetGridRect(CGXGridCore* core, int bSet, int arg2)
     {
         CGXGridCore.State(core).PrintGridLines = bSet != 0;
     }
 
     /// <summary>Begins printing: lays the grid out on pages of pInfo's drawing rectangle and sets their number.</summary>
-    public static unsafe void bfi(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo)
+    public static unsafe void OnBeginPrinting(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo)
     {
         grid->BeginPrinting(pInfo);
     }
 
-    public static unsafe void bfj(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo)
+    public static unsafe void OnPrint(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo)
     {
         grid->PrintPage(pDC, pInfo);
     }
 
     /// <summary>Ends printing: drops the page layout.</summary>
-    public static unsafe void bfo(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo)
+    public static unsafe void OnEndPrinting(CGXGridCore* grid, CDC* pDC, CPrintInfo* pInfo)
     {
         GridState st = CGXGridCore.State(grid);
         st.PrintRows = st.PrintCols = null;

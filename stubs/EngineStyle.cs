@@ -285,13 +285,13 @@ internal unsafe partial struct CGXFont
 
 internal partial class Module
 {
-    public static unsafe void vm(CGXStyle* style, ushort id, int value)
+    public static unsafe void SetUserAttribute(CGXStyle* style, ushort id, int value)
     {
         CGXStyle.SetUserAttribute(style, id, value.ToString());
     }
 
     /// <summary>Adds (b != 0) or removes the user attribute id.</summary>
-    public static unsafe void bgj(CGXStyle* style, ushort id, int b)
+    public static unsafe void SetIncludeUserAttribute(CGXStyle* style, ushort id, int b)
     {
         if (b == 0)
             CGXStyle.UserAttributes(style).Remove(id);
@@ -299,7 +299,7 @@ internal partial class Module
             CGXStyle.SetUserAttribute(style, id, string.Empty);
     }
 
-    public static unsafe int bgk(CGXStyle* style, ushort id)
+    public static unsafe int GetIncludeUserAttribute(CGXStyle* style, ushort id)
     {
         return CGXStyle.GetUserAttribute(style, id) != null ? 1 : 0;
     }
@@ -349,7 +349,7 @@ internal partial class Module
         return (int)logWeight * 100;
     }
 
-    public static unsafe int auq(uint logWeight)
+    public static unsafe int ConvWeightLog2Win(uint logWeight)
     {
         return Module.__clrcall_old_ConvWeightLog2Win(logWeight);
     }
@@ -359,7 +359,7 @@ internal partial class Module
         return (uint)Math.Max(0, Math.Min(1023, Math.Round(size * 10)));
     }
 
-    public static unsafe double aur(uint logHeight)
+    public static unsafe double ConvHeightLog2Win(uint logHeight)
     {
         return logHeight / 10.0;
     }
@@ -370,7 +370,7 @@ internal partial class Module
         return (uint)((orientation / 10 % 360 + 360) % 360);
     }
 
-    public static unsafe int aus(uint logOrientation)
+    public static unsafe int ConvOrientationLog2Win(uint logOrientation)
     {
         return (int)logOrientation * 10;
     }
@@ -380,29 +380,29 @@ internal partial class Module
         return CGXFont.AddFaceName(new string((char*)facename));
     }
 
-    public static unsafe ushort* awm(uint nFaceName)
+    public static unsafe ushort* GetFaceName(uint nFaceName)
     {
         return CGXFont.FaceName(nFaceName);
     }
 
-    public static unsafe void vh(CGXStyle* style, uint rgbColor)
+    public static unsafe void SetTextColor(CGXStyle* style, uint rgbColor)
     {
         // The text colour: bits 18-19 and the word at +32, include bit 5 (written by the function
         // Module.cs names SetInterior).
         Module.__clrcall_old_SetInterior(style, rgbColor);
     }
 
-    public static unsafe void un(CGXBrush* brush, uint color)
+    public static unsafe void SetColor(CGXBrush* brush, uint color)
     {
         Module.__clrcall_old_SetColor(brush, color);
     }
 
-    public static unsafe uint um(CGXBrush* brush)
+    public static unsafe uint GetColor(CGXBrush* brush)
     {
         return CGXBrush.ToRGB(brush->m_nColor >> 3 & 3, brush->m_nColor >> 7 & 0xFFFFFF);
     }
 
-    public static unsafe uint up(CGXBrush* brush)
+    public static unsafe uint GetBkColor(CGXBrush* brush)
     {
         return CGXBrush.ToRGB(brush->m_nColor >> 5 & 3, brush->m_nBkColor & 0xFFFFFF);
     }

@@ -143,8 +143,8 @@ internal unsafe partial struct CGXGridCore
 	public void InvalidateRowCol(uint nRow, uint nCol, CObject* pHint)
 	{
 		CGXRange range;
-		Module.xp(&range, nRow, nCol, nRow, nCol);
-		Module.bfd(Self, &range);
+		Module.SetCells(&range, nRow, nCol, nRow, nCol);
+		Module.InvalidateRange(Self, &range);
 	}
 
 	public void CalcRectFromRowColEx(CRect* c, uint nRow, uint nCol)
@@ -168,14 +168,14 @@ internal unsafe partial struct CGXGridCore
 		Control control = CWnd.Control(m_pGridWnd);
 		Rectangle client = control != null ? control.ClientRectangle : Rectangle.Round(g.VisibleClipBounds);
 		CGXStyle* standard = m_pParam->m_StylesMap->m_pStandard;
-		using (Brush back = new SolidBrush(ColorTranslator.FromWin32((int)Module.um(&standard->m_brInterior))))
+		using (Brush back = new SolidBrush(ColorTranslator.FromWin32((int)Module.GetColor(&standard->m_brInterior))))
 			g.FillRectangle(back, client);
 		List<uint> rows = VisibleRows(client.Height), cols = VisibleCols(client.Width);
 		Ctrl(Self)->OnDrawTopLeftBottomRight(0, 0, rows[rows.Count - 1], cols[cols.Count - 1], pDC);
 		// The current cell's control hides while its cell is scrolled out; drawn again, it shows.
 		MFCCellControl* cc = CurrentControl();
 		if (cc != null && (!rows.Contains(State(Self).CurRow) || !cols.Contains(State(Self).CurCol)))
-			Module.apb(cc);
+			Module.Hide(cc);
 		DrawHierarchy(g, rows);
 	}
 
@@ -308,7 +308,7 @@ internal unsafe partial struct CGXGridCore
 		int mt = MergeType(a, nRow, nCol) & MergeType(b, nRow2, nCol2);
 		return (mt & dir) != 0 && CGXStyle.GetValue(a) == CGXStyle.GetValue(b) && ((mt & 4) != 0
 			|| a->m_nInclude == b->m_nInclude && a->m_nBits == b->m_nBits && a->m_clrText == b->m_clrText && a->m_nFont == b->m_nFont
-			&& a->m_brInterior.m_nStyle == b->m_brInterior.m_nStyle && Module.um(&a->m_brInterior) == Module.um(&b->m_brInterior));
+			&& a->m_brInterior.m_nStyle == b->m_brInterior.m_nStyle && Module.GetColor(&a->m_brInterior) == Module.GetColor(&b->m_brInterior));
 	}
 
 	/// <summary>The MergeCell type of a style (1 across, 2 down, 4 equal values only), 0 when its custom control refuses it.</summary>
@@ -316,7 +316,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		int mt = style->Includes(23) ? style->m_nMergeCell : 0;
 		MFCCellControl* control = CustomControl(style);
-		return mt != 0 && control != null && Module.aor(control, nRow, nCol, style, mt) == 0 ? 0 : mt;
+		return mt != 0 && control != null && Module.CanMergeCell(control, nRow, nCol, style, mt) == 0 ? 0 : mt;
 	}
 
 	/// <summary>Whether a cell may float (bFloat 1) or be flooded (0): so unless its style says no, and as its custom control answers.</summary>
@@ -326,7 +326,7 @@ internal unsafe partial struct CGXGridCore
 		if (style->Includes(n) && (style->m_nBools >> n & 1) == 0)
 			return false;
 		MFCCellControl* control = CustomControl(style);
-		return control == null || Module.aoq(control, nRow, nCol, style, bFloat) != 0;
+		return control == null || Module.CanFloatCell(control, nRow, nCol, style, bFloat) != 0;
 	}
 
 	/// <summary>The text a cell shows: with the formula engine on, an expression gives its result; a number shows in the style's format.</summary>
@@ -393,7 +393,7 @@ internal unsafe partial struct CGXGridCore
 		for (int width = Zoomed(GetColWidth(c)); width < need && c < Ctrl(Self)->GetColCount(); width += Zoomed(GetColWidth(++c)))
 		{
 			CGXStyle* next = Composed(cache, nRow, c + 1);
-			if (CGXStyle.GetValue(next).Length > 0 || !CanFloat(next, nRow, c + 1, 0) || Module.alp((ColumnHierarchy*)Self, nRow, c + 1, &range) != null)
+			if (CGXStyle.GetValue(next).Length > 0 || !CanFloat(next, nRow, c + 1, 0) || Module.GetCoveredCellsRowCol((ColumnHierarchy*)Self, nRow, c + 1, &range) != null)
 				break;
 		}
 		return c;
@@ -432,9 +432,9 @@ internal unsafe partial struct CGXGridCore
 		bool header = nRow == 0 || nCol == 0;
 		uint brush = style->m_brInterior.m_nStyle & 3;
 		if (style->Includes(4) && brush != 1)
-			using (Brush b = brush == 0 ? (Brush)new SolidBrush(ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior)))
+			using (Brush b = brush == 0 ? (Brush)new SolidBrush(ColorTranslator.FromWin32((int)Module.GetColor(&style->m_brInterior)))
 				: new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)((((byte*)&style->m_brInterior)[7] & 127) - 41),
-					ColorTranslator.FromWin32((int)Module.um(&style->m_brInterior)), ColorTranslator.FromWin32((int)Module.up(&style->m_brInterior))))
+					ColorTranslator.FromWin32((int)Module.GetColor(&style->m_brInterior)), ColorTranslator.FromWin32((int)Module.GetBkColor(&style->m_brInterior))))
 				g.FillRectangle(b, rect);
 		GridState st = State(Self);
 		// On screen the headers of the current cell's row and column show pressed, as far as they are marked.
@@ -456,11 +456,11 @@ internal unsafe partial struct CGXGridCore
 			ControlPaint.DrawCheckBox(g, rect.Left + 2, rect.Top + (rect.Height - Zoomed(13)) / 2, Zoomed(13), Zoomed(13), CGXStyle.GetValue(style) == CheckValue(style, true) ? ButtonState.Checked : ButtonState.Normal);
 		else if (IsCombo(kind))
 			ControlPaint.DrawComboButton(g, DropButton(rect), ButtonState.Normal);
-		string text = cc != null ? Module.aoz(cc, nRow, nCol, Shown(style), style) : kind == ControlType.Checkbox ? string.Empty : current && st.Editing ? st.EditText : Shown(style);
+		string text = cc != null ? Module.GetControlText(cc, nRow, nCol, Shown(style), style) : kind == ControlType.Checkbox ? string.Empty : current && st.Editing ? st.EditText : Shown(style);
 		if (text.Length == 0 && nRow == 0 && nCol > 0 && m_pParam->m_boNumberedColHeaders != 0)
-			text = Module.ash(Ctrl(Self)->m_HierGrid, nCol).ToString();
+			text = Module.PhyToLogCol(Ctrl(Self)->m_HierGrid, nCol).ToString();
 		else if (text.Length == 0 && nCol == 0 && nRow > 0 && m_pParam->m_boNumberedRowHeaders != 0)
-			text = Module.asg(Ctrl(Self)->m_HierGrid, nRow).ToString();
+			text = Module.PhyToLogRow(Ctrl(Self)->m_HierGrid, nRow).ToString();
 		if (text.Length > 0)
 		{
 			Font font = StyleFont(style);
@@ -504,7 +504,7 @@ internal unsafe partial struct CGXGridCore
 			using (Pen frame = new Pen(SystemColors.WindowText, 2))
 				g.DrawRectangle(frame, rect.Left + 1, rect.Top + 1, rect.Width - 3, rect.Height - 3);
 		if (cc != null)
-			Module.apd(cc, pDC, rc, nRow, nCol, style);
+			Module.Draw(cc, pDC, rc, nRow, nCol, style);
 	}
 }
 
@@ -553,14 +553,14 @@ internal partial class Module
         }
     }
 
-    public static unsafe CRect* ajd(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag)
+    public static unsafe CRect* CalcRectFromRowColEx(CGXGridCore* grid, CRect* result, uint nTopRow, uint nLeftCol, uint nBottomRow, uint nRightCol, int flag)
     {
         grid->CalcRectFromRowColEx(result, nTopRow, nLeftCol, nBottomRow, nRightCol);
         return result;
     }
 
     /// <summary>Repaints the cells of range, unless updates are locked.</summary>
-    public static unsafe void bfd(CGXGridCore* grid, CGXRange* range)
+    public static unsafe void InvalidateRange(CGXGridCore* grid, CGXRange* range)
     {
         uint top, left, bottom, right;
         CRect rc;
@@ -571,18 +571,18 @@ internal partial class Module
             control.Invalidate(System.Drawing.Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom));
     }
 
-    public static unsafe void bdz(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint)
+    public static unsafe void InvalidateRowCol(CGXGridCore* grid, uint nRow, uint nCol, CObject* pHint)
     {
         grid->InvalidateRowCol(nRow, nCol, pHint);
     }
 
-    /// <summary>The grid draws itself: directly (bfg) or through a bitmap (bei).</summary>
-    public static unsafe void bfg(CGXGridCore* grid, CDC* pDC)
+    /// <summary>The grid draws itself: directly (DrawGrid) or through a bitmap (DoDoubleBuffer).</summary>
+    public static unsafe void DrawGrid(CGXGridCore* grid, CDC* pDC)
     {
         grid->DrawGrid(pDC);
     }
 
-    public static unsafe void bei(CGXGridCore* grid, CDC* pDC)
+    public static unsafe void DoDoubleBuffer(CGXGridCore* grid, CDC* pDC)
     {
         __clrcall_old_DoDoubleBuffer((CGXDLLCoreObj*)grid, pDC);
     }
