@@ -848,12 +848,12 @@ namespace Cyrodor.Grid
 		{
 		return this.CGXGridCore.GetExpressionRowCol(ClientToAbsRow(this.m_bShowHierarchy, nRow), ClientToAbsCol(this.m_bShowHierarchy, nCol));
 		}
-		public unsafe int MergeCells(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd)
+		public unsafe int InsertCols(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd)
 		{
 
 		// Only the start column is mapped to explicit coordinates. nCount and nRowCount are passed
 		// through unchanged.
-		return this . CGXGridCore . MergeCells ( ClientToAbsCol ( this . m_bShowHierarchy , nCol) , nCount , anWidthArray , pCellsArray , pColsArray , nRowCount , flags , ctCmd) ;
+		return this . CGXGridCore . InsertCols ( ClientToAbsCol ( this . m_bShowHierarchy , nCol) , nCount , anWidthArray , pCellsArray , pColsArray , nRowCount , flags , ctCmd) ;
 		}
 		public unsafe int SetColWidth(uint nFromCol, uint nToCol, int nWidth, int* anWidthArray, uint flags, int ctCmd)
 		{
@@ -923,31 +923,31 @@ namespace Cyrodor.Grid
 		}
 		return this.CGXGridCore.SetColCount(nAbsCols, flags);
 		}
-		public unsafe uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell)
+		public unsafe uint GetSelectedCols(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell)
 		{
-		// Widths are returned in the core's explicit coordinates. No client mapping is applied
-		// here, and none is applied to row heights either.
-		return this . CGXGridCore . GetClientColWidths ( awCols , bRangeColsOnly , bCanUseCurrentCell ) ;
+		// Columns are returned in the core's explicit coordinates. No client mapping is applied
+		// here, and none is applied to rows either.
+		return this . CGXGridCore . GetSelectedCols ( awCols , bRangeColsOnly , bCanUseCurrentCell ) ;
 		}
-		public unsafe uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell)
+		public unsafe uint GetSelectedRows(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell)
 		{
-		return this . CGXGridCore . GetClientRowHeights ( awRows , bRangeRowsOnly , bCanUseCurrentCell ) ;
+		return this . CGXGridCore . GetSelectedRows ( awRows , bRangeRowsOnly , bCanUseCurrentCell ) ;
 		}
-		public unsafe int SetValueRange(uint nRow, uint nCol, uint flags, int bFloatCell)
+		public unsafe int ScrollCellInView(uint nRow, uint nCol, uint flags, int bFloatCell)
 		{
-		uint nemptyRow, nemptyCol;
-		nemptyCol = ClientToAbsCol(this.m_bShowHierarchy, nCol);
-		nemptyRow = ClientToAbsRow(this.m_bShowHierarchy, nRow);
+		uint nAbsRow, nAbsCol;
+		nAbsCol = ClientToAbsCol(this.m_bShowHierarchy, nCol);
+		nAbsRow = ClientToAbsRow(this.m_bShowHierarchy, nRow);
 
 		// Once the CGridControl layer exists, writes go through it instead of straight to the
 		// core. The row and column are already mapped to explicit coordinates in both cases.
 		if (this.m_iCGridCreated == 0)
 		{
-			return this.CGXGridCore.SetValueRange(nemptyRow, nemptyCol, flags, bFloatCell);
+			return this.CGXGridCore.ScrollCellInView(nAbsRow, nAbsCol, flags, bFloatCell);
 		}
 		else
 		{
-			return this.CGridControl.SetValueRange(nemptyRow, nemptyCol, flags, bFloatCell);
+			return this.CGridControl.ScrollCellInView(nAbsRow, nAbsCol, flags, bFloatCell);
 		}
 		}
 		public unsafe CGXControl* GetControl(uint nRow, uint nCol)
@@ -955,20 +955,20 @@ namespace Cyrodor.Grid
 
 		return this.CGXGridCore.GetControl(ClientToAbsRow(this.m_bShowHierarchy, nRow), ClientToAbsCol(this.m_bShowHierarchy, nCol));
 		}
-		public unsafe void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
+		public unsafe void ComposeStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
 		{
-			uint nemptyCol = ClientToAbsCol(this.m_bShowHierarchy, nCol);
-			uint nemptyRow = ClientToAbsRow(this.m_bShowHierarchy, nRow);
+			uint nAbsCol = ClientToAbsCol(this.m_bShowHierarchy, nCol);
+			uint nAbsRow = ClientToAbsRow(this.m_bShowHierarchy, nRow);
 
-			// This uses the same routing rule as SetValueRange. Note that the first branch is a
+			// This uses the same routing rule as ScrollCellInView. Note that the first branch is a
 			// single unbraced statement spread over two lines.
 			if (this.m_iCGridCreated == 0)
       
-				this.CGXGridCore.SetStyleRange(nemptyRow, nemptyCol, pStyle,
+				this.CGXGridCore.ComposeStyleRowCol(nAbsRow, nAbsCol, pStyle,
 					bApplyStandard);
 			else
 			{
-				this.CGridControl.SetStyleRange(nemptyRow, nemptyCol, pStyle, bApplyStandard);
+				this.CGridControl.ComposeStyleRowCol(nAbsRow, nAbsCol, pStyle, bApplyStandard);
 			}
 		}
 		public unsafe int QuerySplitGrid(uint nRow, uint nCol, uint flags)

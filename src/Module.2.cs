@@ -514,7 +514,7 @@ internal partial class Module {
         }
         return (uint)value;
     }
-    public static unsafe void SetStyleRange(Cyrodor.Grid.ColumnHierarchy* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) {
+    public static unsafe void ComposeStyleRowCol(Cyrodor.Grid.ColumnHierarchy* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard) {
         if (*(int*)((nint)grid + 1828) == 0) {
             ComposeStyleRowCol((CGXGridCore*)grid, nRow, nCol, pStyle, bApplyStandard);
         } else {

@@ -112,7 +112,7 @@ internal partial class Module
     }
     public static unsafe int ScrollCellInView(MFCGridControl* ctrl, uint nRow, uint nCol, uint flags, int bFloatCell)
     {
-        return ctrl->SetValueRange(nRow, nCol, flags, bFloatCell);
+        return ctrl->ScrollCellInView(nRow, nCol, flags, bFloatCell);
     }
     public static unsafe bool OnCancelEditing(MFCGridControl* ctrl, CancelEditingEventArgs e)
     {
@@ -606,7 +606,7 @@ internal partial class Module
     public static unsafe bool InsertCols(MFCGridControl* ctrl, int nCol, int nCount, int[] anWidthArray, RedrawFlags flags, CmdType ctCmd)
     {
         fixed (int* a = anWidthArray)
-            return ctrl->MergeCells((uint)nCol, (uint)nCount, a, null, null, 0, (uint)flags, (int)ctCmd) != 0;
+            return ctrl->InsertCols((uint)nCol, (uint)nCount, a, null, null, 0, (uint)flags, (int)ctCmd) != 0;
     }
     // GridControl.RemoveRows
     public static unsafe bool RemoveRows(MFCGridControl* ctrl, int nFromRow, int nToRow, RedrawFlags flags, CmdType ctCmd)
@@ -631,9 +631,9 @@ internal partial class Module
     // GridControl.ResetCurrentCell
     public static unsafe void ResetCurrentCell(MFCGridControl* ctrl, bool bUpdate) { ctrl->CGXGridCore.ResetCurrentCell(bUpdate ? 1 : 0); }
     // GridControl.GetSelectedRows
-    public static unsafe uint GetSelectedRows(MFCGridControl* ctrl, CDWordArray* awRows, bool bRangeRowsOnly, bool bCanUseCurrentCell) { return ctrl->GetClientRowHeights(awRows, bRangeRowsOnly ? 1 : 0, bCanUseCurrentCell ? 1 : 0); }
+    public static unsafe uint GetSelectedRows(MFCGridControl* ctrl, CDWordArray* awRows, bool bRangeRowsOnly, bool bCanUseCurrentCell) { return ctrl->GetSelectedRows(awRows, bRangeRowsOnly ? 1 : 0, bCanUseCurrentCell ? 1 : 0); }
     // GridControl.GetSelectedCols
-    public static unsafe uint GetSelectedCols(MFCGridControl* ctrl, CDWordArray* awCols, bool bRangeColsOnly, bool bCanUseCurrentCell) { return ctrl->GetClientColWidths(awCols, bRangeColsOnly ? 1 : 0, bCanUseCurrentCell ? 1 : 0); }
+    public static unsafe uint GetSelectedCols(MFCGridControl* ctrl, CDWordArray* awCols, bool bRangeColsOnly, bool bCanUseCurrentCell) { return ctrl->GetSelectedCols(awCols, bRangeColsOnly ? 1 : 0, bCanUseCurrentCell ? 1 : 0); }
     // Cell.IsCurrent set
     public static unsafe bool SetCurrentCell(MFCGridControl* ctrl, int nRow, int nCol)
     {

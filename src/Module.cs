@@ -469,7 +469,7 @@ unsafe internal partial class Module
     /// and the color into the low 24 bits at offset 32. Bit 5 at offset 4 marks the text color as
     /// set.
     /// </summary>
-    public static unsafe CGXStyle* __clrcall_old_SetInterior(CGXStyle* ft, uint rgbColor)
+    public static unsafe CGXStyle* __clrcall_old_SetTextColor(CGXStyle* ft, uint rgbColor)
     {
         int storedValue;
         byte type = ((byte)((rgbColor >> 24)));
@@ -810,7 +810,7 @@ unsafe internal partial class Module
         Module.__clrcall_old_DisplayWaitCursor(*(int*)((nint)Module.AfxGetModuleState() + 4));
     }
     
-    public static unsafe CGXStyle* __clrcall_old_SetTextColor(CGXStyle* ft, uint rgbColor)
+    public static unsafe CGXStyle* __clrcall_old_SetInterior(CGXStyle* ft, uint rgbColor)
     {
         CGXStyle* textBrush = ((CGXStyle*)(((nint)ft) 
                         + 12));

@@ -257,7 +257,7 @@ internal unsafe partial struct CGXGridCore
 	}
 
 	/// <summary>Inserts columns (the engine's InsertCols; the arrays bring back the cells of removed columns, and are not used here).</summary>
-	public int MergeCells(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd)
+	public int InsertCols(uint nCol, uint nCount, int* anWidthArray, CObArray* pCellsArray, CObArray* pColsArray, uint nRowCount, uint flags, int ctCmd)
 	{
 		Record(ctCmd);
 		if (Ctrl(Self)->StoreInsertCols(nCol, nCount, 0) == 0)

@@ -319,7 +319,7 @@ internal unsafe partial struct CGXGridCore
 	}
 
 	/// <summary>Scrolls so that the cell is in view (the engine's ScrollCellInView).</summary>
-	public int SetValueRange(uint nRow, uint nCol, uint flags, int bFloatCell)
+	public int ScrollCellInView(uint nRow, uint nCol, uint flags, int bFloatCell)
 	{
 		GridState st = State(Self);
 		Control control = CWnd.Control(m_pGridWnd);
@@ -517,7 +517,7 @@ internal unsafe partial struct CGXGridCore
 	}
 
 	/// <summary>The engine's ComposeStyleRowCol with bApplyStandard: without it, only the cell's own style is put over pStyle.</summary>
-	public void SetStyleRange(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
+	public void ComposeStyleRowCol(uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
 	{
 		if (bApplyStandard != 0)
 			ComposeStyleRowCol(nRow, nCol, pStyle);
@@ -725,11 +725,11 @@ internal unsafe partial struct CGXStylesMap
 		map->m_wColHeaderId = 2;
 		map->m_wRowHeaderId = 3;
 		map->m_pStandard = CGXStyle.Create();
-		Module.__clrcall_old_SetTextColor(map->m_pStandard, 0xFFFFFF);
+		Module.__clrcall_old_SetInterior(map->m_pStandard, 0xFFFFFF);
 		Module.SetTextColor(map->m_pStandard, 0);
 		Module.op_Assign(map->m_pStandard, (ushort*)null);
 		map->m_pColHeader = CGXStyle.Create();
-		Module.__clrcall_old_SetTextColor(map->m_pColHeader, (uint)System.Drawing.ColorTranslator.ToWin32(System.Drawing.SystemColors.Control));
+		Module.__clrcall_old_SetInterior(map->m_pColHeader, (uint)System.Drawing.ColorTranslator.ToWin32(System.Drawing.SystemColors.Control));
 		Module.__clrcall_old_SetAlignment(map->m_pColHeader, 1);
 		map->m_pRowHeader = CGXStyle.Clone(map->m_pColHeader);
 		return map;
@@ -908,7 +908,7 @@ internal partial class Module
 
     public static unsafe void ComposeStyleRowCol(CGXGridCore* grid, uint nRow, uint nCol, CGXStyle* pStyle, int bApplyStandard)
     {
-        grid->SetStyleRange(nRow, nCol, pStyle, bApplyStandard);
+        grid->ComposeStyleRowCol(nRow, nCol, pStyle, bApplyStandard);
     }
 
     public static unsafe void OnGridInitialUpdate(CGXGridCore* grid)
@@ -919,7 +919,7 @@ internal partial class Module
     /// <summary>Scrolls the cell into view (the engine's ScrollCellInView).</summary>
     public static unsafe int ScrollCellInView(CGXGridCore* grid, uint nRow, uint nCol, uint flags, int bFloatCell)
     {
-        return grid->SetValueRange(nRow, nCol, flags, bFloatCell);
+        return grid->ScrollCellInView(nRow, nCol, flags, bFloatCell);
     }
 
     // The sizes of a row and a column as set, and whether a row is hidden.

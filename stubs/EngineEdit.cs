@@ -167,7 +167,7 @@ internal unsafe partial struct CGXGridCore
 	/// <summary>The new current cell is scrolled into view.</summary>
 	public void OnMovedCurrentCell(uint nRow, uint nCol)
 	{
-		SetValueRange(nRow, nCol, (uint)RedrawFlags.Invalidate, 0);
+		ScrollCellInView(nRow, nCol, (uint)RedrawFlags.Invalidate, 0);
 	}
 
 	/// <summary>The new current cell is drawn as current.</summary>
@@ -571,12 +571,12 @@ internal unsafe partial struct CGXGridCore
 		return (uint)found.Count;
 	}
 
-	public uint GetClientRowHeights(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell)
+	public uint GetSelectedRows(CDWordArray* awRows, int bRangeRowsOnly, int bCanUseCurrentCell)
 	{
 		return GetSelected(awRows, true, bRangeRowsOnly, bCanUseCurrentCell);
 	}
 
-	public uint GetClientColWidths(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell)
+	public uint GetSelectedCols(CDWordArray* awCols, int bRangeColsOnly, int bCanUseCurrentCell)
 	{
 		return GetSelected(awCols, false, bRangeColsOnly, bCanUseCurrentCell);
 	}

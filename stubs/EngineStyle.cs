@@ -387,9 +387,8 @@ internal partial class Module
 
     public static unsafe void SetTextColor(CGXStyle* style, uint rgbColor)
     {
-        // The text colour: bits 18-19 and the word at +32, include bit 5 (written by the function
-        // Module.cs names SetInterior).
-        Module.__clrcall_old_SetInterior(style, rgbColor);
+        // The text colour: bits 18-19 and the word at +32, include bit 5.
+        Module.__clrcall_old_SetTextColor(style, rgbColor);
     }
 
     public static unsafe void SetColor(CGXBrush* brush, uint color)
