@@ -35,7 +35,7 @@ public static unsafe string GetCurrentText(Cyrodor.Grid.MFCCellControl* b){
 return b->Managed.InvokeGetCurrentText();
 }
 
-public static unsafe void SetCurrentText(Cyrodor.Grid.MFCCellControl* b, ATL.d* str){
+public static unsafe void SetCurrentText(Cyrodor.Grid.MFCCellControl* b, ATL.CStringW* str){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -65,7 +65,7 @@ public static unsafe string GetControlText(Cyrodor.Grid.MFCCellControl* b, uint 
 return b->Managed.InvokeGetControlText((int)nRow, (int)nCol, sValue, new Cyrodor.Grid.Style(style));
 }
 
-public static unsafe int StrVal(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle){
+public static unsafe int StrVal(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.CStringW* str, uint nFlags, CGXStyle* pOldStyle){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
 handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
@@ -113,7 +113,7 @@ public static unsafe bool OnControlKey(Cyrodor.Grid.MFCCellControl* b, System.Wi
 return b->CGXControl.m_pGrid->OnControlKey(b, (uint)key) != 0;
 }
 
-public static unsafe int PasteChar(Cyrodor.Grid.MFCCellControl* b, ATL.d* sChar, uint nRepCnt, uint nFlags){
+public static unsafe int PasteChar(Cyrodor.Grid.MFCCellControl* b, ATL.CStringW* sChar, uint nRepCnt, uint nFlags){
 return CMN_CGXControlPasteChar((CGXControl*)b, sChar, nRepCnt, nFlags);
 }
 
@@ -125,7 +125,7 @@ CWnd_BeginModalState((CWnd*)b, 0);
 return CDialog_DoModal((CDialog*)b);
 }
 
-public static unsafe ATL.d* GetReplaceString(CFindReplaceDialog* b, ATL.d* c){
+public static unsafe ATL.CStringW* GetReplaceString(CFindReplaceDialog* b, ATL.CStringW* c){
 uint flag = 0U;
 // The string is built from the pointer at offset 136; GetFindString does the same with offset 128.
 XString_XString(c, *(nint*)((long)(byte*)b+136));
@@ -133,7 +133,7 @@ flag = 1U;
 return c;
 }
 
-public static unsafe ATL.d* GetFindString(CFindReplaceDialog* b, ATL.d* c){
+public static unsafe ATL.CStringW* GetFindString(CFindReplaceDialog* b, ATL.CStringW* c){
 uint flag = 0U;
 XString_XString(c, *(nint*)((long)(byte*)b+128));
 flag = 1U;

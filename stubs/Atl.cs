@@ -82,11 +82,6 @@ internal unsafe partial struct CStringData
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)]
-internal unsafe partial struct d
-{
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 8)]
 internal unsafe partial struct ATLSTRINGRESOURCEIMAGE
 {
 }
@@ -96,7 +91,7 @@ internal unsafe partial struct ATLSTRINGRESOURCEIMAGE
 internal partial class Module
 {
     /// <summary>Makes str a new string with the characters at psz, up to their terminating 0.</summary>
-    public static unsafe void XString_XString(ATL.d* str, nint psz)
+    public static unsafe void XString_XString(ATL.CStringW* str, nint psz)
     {
         ATL.CSimpleStringW.Init((ATL.CSimpleStringW*)str);
         ATL.CSimpleStringW.Set((ATL.CSimpleStringW*)str, new string((char*)psz));

@@ -53,7 +53,7 @@ internal partial class Module
     public static unsafe int OnEndEditing(CGXControl* control) { return control->Ctrl->OnEndEditing(control->m_nRow, control->m_nCol); }
 
     /// <summary>The control's text becomes the value of its cell, shown as flags ask.</summary>
-    public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.d* str, uint nFlags, CGXStyle* pOldStyle)
+    public static unsafe int CMN_CGXControlStrVal(CGXControl* ctl, uint nRow, uint nCol, ATL.CStringW* str, uint nFlags, CGXStyle* pOldStyle)
     {
         int ok = ctl->m_pGrid->StoreValue(nRow, nCol, ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)str));
         ctl->m_pGrid->Redraw(nFlags);
@@ -61,7 +61,7 @@ internal partial class Module
     }
 
     /// <summary>Characters typed into the control's cell, nRepCnt times, edit it as the grid's typing does; 0 when none was taken.</summary>
-    public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.d* sChar, uint nRepCnt, uint nFlags)
+    public static unsafe int CMN_CGXControlPasteChar(CGXControl* ctl, ATL.CStringW* sChar, uint nRepCnt, uint nFlags)
     {
         int ok = 0;
         for (uint i = 0; i < nRepCnt; i++)

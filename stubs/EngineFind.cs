@@ -35,7 +35,7 @@ internal unsafe partial struct CGXGridCore
 		st.FindDialog.Open(bReplace, CWnd.Control(m_pGridWnd));
 	}
 
-	private static string Take(ATL.d* s)
+	private static string Take(ATL.CStringW* s)
 	{
 		string text = ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*)s);
 		ATL.CSimpleStringW.Destroy((ATL.CSimpleStringW*)s);
@@ -52,7 +52,7 @@ internal unsafe partial struct CGXGridCore
 	{
 		GridState st = State(Self);
 		MFCGridControl* ctrl = Ctrl(Self);
-		ATL.d s;
+		ATL.CStringW s;
 		string find = Take(Module.GetFindString(dlg, &s)), replace = Take(Module.GetReplaceString(dlg, &s));
 		if (find.Length == 0)
 			return;
