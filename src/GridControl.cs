@@ -1277,10 +1277,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            // m_pCtrl + 80 is read as a CGXGridCore pointer. The float-cell, merge-cell and
-            // active-cell members use the same offset, so they all depend on one native layout and
-            // must change together.
-            module.SetGridRect(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),bSet? 1: 0,0);
+            module.SetGridRect(&this.m_pCtrl->CGXGridCore,bSet? 1: 0,0);
         }
 
         /// <summary>Specifies visual properties for the "New Look" Grid.</summary>
@@ -1388,7 +1385,7 @@ namespace Cyrodor.Grid
 				// Native code 1 reads back as DelayEval and 2 as EvalOnDisplay. Any other value,
 				// including 0, reads back as Disable, so the getter and SetFloatCellsMode
 				// round-trip only these three modes.
-				switch(module.GetFloatCellsMode((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)))
+				switch(module.GetFloatCellsMode(&this.m_pCtrl->CGXGridCore))
 				{
 					case 1:
 						return FloatCellsMode.DelayEval;
@@ -1414,14 +1411,14 @@ namespace Cyrodor.Grid
 	        switch(fcm)
 		    {
 		        case FloatCellsMode.DelayEval:
-			        module.SetFloatCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),1, (bRedraw? 1: 0));
+			        module.SetFloatCellsMode(&this.m_pCtrl->CGXGridCore,1, (bRedraw? 1: 0));
 				    break;
 		        case FloatCellsMode.EvalOnDisplay:
-			        module.SetFloatCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),2, (bRedraw? 1: 0));
+			        module.SetFloatCellsMode(&this.m_pCtrl->CGXGridCore,2, (bRedraw? 1: 0));
 				    break;
 		        // Disable and any value outside the enum are both written as 0.
 		        default:
-			        module.SetFloatCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),0, (bRedraw? 1: 0));
+			        module.SetFloatCellsMode(&this.m_pCtrl->CGXGridCore,0, (bRedraw? 1: 0));
 				    break;
 		    }
 		}
@@ -1452,7 +1449,7 @@ namespace Cyrodor.Grid
                 // The native value is compared for equality with 1, 2, 4, 8 and 16. Any other
                 // value reads as Disable, including a combination of those bits, since
                 // SetMergeCellsMode only ever writes one of them.
-                switch(module.GetMergeCellsMode((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)))
+                switch(module.GetMergeCellsMode(&this.m_pCtrl->CGXGridCore))
                 {
                     case 1:
                         return MergeCellsMode.DelayEval;
@@ -1484,22 +1481,22 @@ namespace Cyrodor.Grid
                 switch(mcm)
                 {
                     case MergeCellsMode.DelayEval:
-                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),1, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(&this.m_pCtrl->CGXGridCore,1, (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.EvalOnDisplay:
-                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),2, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(&this.m_pCtrl->CGXGridCore,2, (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.HorizontalOnly:
-                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),4, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(&this.m_pCtrl->CGXGridCore,4, (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.VerticalOnly:
-                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),8,  (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(&this.m_pCtrl->CGXGridCore,8,  (bRedraw? 1: 0));
                         break;
                     case MergeCellsMode.MergeOverHidden:
-                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),16, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(&this.m_pCtrl->CGXGridCore,16, (bRedraw? 1: 0));
                         break;
                     default:
-                        module.SetMergeCellsMode(((CGXGridCore*)((System.IntPtr)this.m_pCtrl+80)),0, (bRedraw? 1: 0));
+                        module.SetMergeCellsMode(&this.m_pCtrl->CGXGridCore,0, (bRedraw? 1: 0));
                         break;
                 }
             }
@@ -1520,8 +1517,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            // Uses the same m_pCtrl + 80 CGXGridCore view as SetGridRect.
-            return _cast._bool(module.IsActiveCurrentCell(((CGXGridCore*)((System.IntPtr)m_pCtrl+80))));
+            return _cast._bool(module.IsActiveCurrentCell(&m_pCtrl->CGXGridCore));
         }
         #endregion end activate current cell
 
@@ -4388,7 +4384,7 @@ namespace Cyrodor.Grid
 		{
 			// m_pCtrl + 1820 is read as IGXExHierarchyGrid. DeleteChildren uses the same offset,
 			// so both depend on one native layout.
-			module.DeleteChildAt(((IGXExHierarchyGrid*)((System.IntPtr)this.m_pCtrl+1820)),(uint)nRow);
+			module.DeleteChildAt(&this.m_pCtrl->m_hierarchyGrid,(uint)nRow);
 		}
 
         #endregion
@@ -4401,7 +4397,7 @@ namespace Cyrodor.Grid
 		/// is released. Any data associated with the child must be freed separately.</remarks>
 		public unsafe void DeleteChildren(int nFromRow,int nToRow)
 		{
-			module.DeleteChildren(((IGXExHierarchyGrid*)((System.IntPtr)this.m_pCtrl+1820)),(uint)nFromRow,(uint)nToRow);
+			module.DeleteChildren(&this.m_pCtrl->m_hierarchyGrid,(uint)nFromRow,(uint)nToRow);
 		}
 		#endregion
 

@@ -907,7 +907,7 @@ unsafe internal partial class Module
         System.IntPtr dc = e.CDC.CDC;
         CDC* pDC = (CDC*)dc.ToPointer();
         {
-            CGXGridCore* pCore = (CGXGridCore*)((nint)mfcCtrl + 80);
+            CGXGridCore* pCore = &mfcCtrl->CGXGridCore;
             // A zero flag at 1828 selects the direct draw path, and nonzero selects the
             // double-buffer or DLL core path.
             if ((*(int*)((nint)pCore + 1828) == 0/* FALSE*/)) {
@@ -935,7 +935,7 @@ unsafe internal partial class Module
     public static unsafe bool __clrcall_old_OnProcessKeys(Cyrodor.Grid.MFCGridControl* ctrl, Cyrodor.Grid.ProcessKeysEventArgs e)
     {
         System.IntPtr pSender = e.CWnd.CWnd;
-        return Cyrodor.Grid._cast._bool(Module.__clrcall_CallOnProcessKeys((CGXGridCore*)((nint)ctrl + 80), ((CWnd*)(pSender.ToPointer())), ((System.UInt32)(e.Message)), ((System.UInt32)(e.Char)), ((System.UInt32)(e.RepCount)), ((System.UInt32)(e.Flags))));
+        return Cyrodor.Grid._cast._bool(Module.__clrcall_CallOnProcessKeys(&ctrl->CGXGridCore, ((CWnd*)(pSender.ToPointer())), ((System.UInt32)(e.Message)), ((System.UInt32)(e.Char)), ((System.UInt32)(e.RepCount)), ((System.UInt32)(e.Flags))));
     }
     
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -945,7 +945,7 @@ unsafe internal partial class Module
             // The row passed in is mapped back through GXGetOldRow, using the value at 1956,
             // before it reaches the core.
             System.UInt32 _nOldRow = Module.GXGetOldRow(*(nint*)((nint)ctrl + 1956), ((System.UInt32)(nRow)));
-            CGXGridCore* pCore = (CGXGridCore*)((nint)ctrl + 80);
+            CGXGridCore* pCore = &ctrl->CGXGridCore;
             if ((*(int*)((nint)pCore + 1828) == 0/* FALSE*/)) {
                 return Cyrodor.Grid._cast._bool(Module.__clrcall_CallOnLButtonDblClkRowCol(pCore, _nOldRow));
             }
@@ -966,7 +966,7 @@ unsafe internal partial class Module
     
     public static unsafe int __clrcall_old_BaseGetFontHeight(Cyrodor.Grid.MFCGridControl* ctrl)
     {
-        return Module.__clrcall_CallGetFontHeight((CGXGridCore*)((nint)ctrl + 80));
+        return Module.__clrcall_CallGetFontHeight(&ctrl->CGXGridCore);
     }
     
     public static unsafe int __clrcall_old_GetFontWidth(Cyrodor.Grid.MFCGridControl* ctrl)
@@ -980,7 +980,7 @@ unsafe internal partial class Module
     
     public static unsafe int __clrcall_old_BaseGetFontWidth(Cyrodor.Grid.MFCGridControl* ctrl)
     {
-        return Module.__clrcall_CallGetFontWidth((CGXGridCore*)((nint)ctrl + 80));
+        return Module.__clrcall_CallGetFontWidth(&ctrl->CGXGridCore);
     }
     
     // Move cell
@@ -1000,7 +1000,7 @@ unsafe internal partial class Module
     {
         int canSelectRange = (bCanSelectRange? 1 : 0);
         {
-            CGXGridCore* pCore = (CGXGridCore*)((nint)ctrl + 80);
+            CGXGridCore* pCore = &ctrl->CGXGridCore;
             int ret;
             if ((*(int*)((nint)pCore + 1828) == 0/* FALSE*/)) {
                 ret = Module.__clrcall_CallMoveCurrentCell(pCore, ((int)(direction)), ((System.UInt32)(nCell)), canSelectRange);
@@ -1027,7 +1027,7 @@ unsafe internal partial class Module
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool __clrcall_old_TransferCurrentCell(Cyrodor.Grid.MFCGridControl* ctrl, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool bSaveAndValidate, Cyrodor.Grid.RedrawFlags redrawFlags, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool bCreateHint)
     {
-        return Cyrodor.Grid._cast._bool(Module.__clrcall_CallTransferCurrentCell((CGXGridCore*)((nint)ctrl + 80), (bSaveAndValidate? 1 : 0), ((System.UInt32)((int)redrawFlags)), (bCreateHint? 1 : 0)));
+        return Cyrodor.Grid._cast._bool(Module.__clrcall_CallTransferCurrentCell(&ctrl->CGXGridCore, (bSaveAndValidate? 1 : 0), ((System.UInt32)((int)redrawFlags)), (bCreateHint? 1 : 0)));
     }
     
     public static unsafe int __clrcall_old_SetFrozenRows(Cyrodor.Grid.MFCGridControl* ctrl, System.UInt32 nFrozenRows, System.UInt32 nHeaderRows, System.UInt32 flags, int ctCmd)
@@ -1040,12 +1040,12 @@ unsafe internal partial class Module
             nHeaderRows = ((nHeaderRows * 2u) 
                         + 2u);
         }
-        return Module.__clrcall_CallSetFrozenRows((CGXGridCore*)((nint)ctrl + 80), nFrozenRows, nHeaderRows, flags, ctCmd);
+        return Module.__clrcall_CallSetFrozenRows(&ctrl->CGXGridCore, nFrozenRows, nHeaderRows, flags, ctCmd);
     }
     
     public static unsafe uint __clrcall_old_GetFrozenRows(Cyrodor.Grid.MFCGridControl* ctrl)
     {
-        System.UInt32 rf = Module.__clrcall_CallGetFrozenRows((CGXGridCore*)((nint)ctrl + 80));
+        System.UInt32 rf = Module.__clrcall_CallGetFrozenRows(&ctrl->CGXGridCore);
         if ((Module.__clrcall_old_FrozenInRange(*(nint*)((nint)ctrl + 1956)) 
                     && (1u < rf))) {
             rf = ((rf - 2u) 
