@@ -656,12 +656,12 @@ namespace Cyrodor.Grid
           printInfo->m_rectDraw.top = e.MarginBounds.Top;
           printInfo->m_rectDraw.right = e.MarginBounds.Right;
           printInfo->m_rectDraw.bottom = e.MarginBounds.Bottom;
-          Module.BeginPrinting(grid.MFCGrid, dcPrint, printInfo);
+          Module.OnBeginPrinting(grid.MFCGrid, dcPrint, printInfo);
           pages = printInfo->m_nMaxPage;
         }
         CDC.Attach(dcPrint, e.Graphics);
         printInfo->m_nCurPage++;
-        Module.PrintPage(grid.MFCGrid, dcPrint, printInfo);
+        Module.OnPrint(grid.MFCGrid, dcPrint, printInfo);
         GridPrintPageEventArgs args = new GridPrintPageEventArgs((int)printInfo->m_nCurPage);
         if (previewing)
           grid.InvokeGridPrintPreviewPage(args);
@@ -674,7 +674,7 @@ namespace Cyrodor.Grid
       {
         if (dcPrint != null)
         {
-          Module.EndPrinting(grid.MFCGrid, dcPrint, printInfo);
+          Module.OnEndPrinting(grid.MFCGrid, dcPrint, printInfo);
           CDC.Delete(dcPrint);
           System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)printInfo);
           dcPrint = null;

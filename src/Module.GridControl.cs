@@ -459,12 +459,12 @@ internal partial class Module
         // The record's child grid is shown or hidden (made on its first showing).
         ShowChildGrid((IGXExHierarchyGrid*)((nint)grid + 1740), nLogRow, bShow);
     }
-    public static unsafe void OnLostFocus(BasicGridUI* grid, CWnd* pNewWnd) { OnKillFocus((CGXGridCore*)grid, pNewWnd); }
+    public static unsafe void OnKillFocus(BasicGridUI* grid, CWnd* pNewWnd) { OnKillFocus((CGXGridCore*)grid, pNewWnd); }
     public static unsafe void DrawGrid(BasicGridUI* grid, CDC* pDC) { DrawGrid((CGXGridCore*)grid, pDC); }
     // The hierarchy layer prints the rows the core lays out; it has no pages of its own.
-    public static unsafe void BeginPrinting(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { OnBeginPrinting((CGXGridCore*)grid, pDC, pInfo); }
-    public static unsafe void EndPrinting(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { OnEndPrinting((CGXGridCore*)grid, pDC, pInfo); }
-    public static unsafe int ScrollCells(BasicGridUI* grid, int direction, uint nCell)
+    public static unsafe void OnBeginPrinting(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { OnBeginPrinting((CGXGridCore*)grid, pDC, pInfo); }
+    public static unsafe void OnEndPrinting(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { OnEndPrinting((CGXGridCore*)grid, pDC, pInfo); }
+    public static unsafe int DoScroll(BasicGridUI* grid, int direction, uint nCell)
     {
         // A record takes two rows, so a step of n records up or down is 2n rows.
         return DoScroll((CGXGridCore*)grid, direction, direction == (int)DirectionType.Up || direction == (int)DirectionType.Down ? nCell * 2 : nCell);
@@ -513,7 +513,7 @@ internal partial class Module
     }
     public static unsafe void UpdateColWidths(ActiveAppearance* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) { UpdateColWidths((CGXGridCore*)grid, nFromCol, nToCol, anOldWidths, flags, bCreateHint); }
     public static unsafe void OnInsertedCols(ActiveAppearance* grid, uint nCol, uint nCount, uint flags, int bCreateHint) { OnInsertedCols((CGXGridCore*)grid, nCol, nCount, flags, bCreateHint); }
-    public static unsafe void PrintPage(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { OnPrint((CGXGridCore*)grid, pDC, pInfo); }
+    public static unsafe void OnPrint(BasicGridUI* grid, CDC* pDC, CPrintInfo* pInfo) { OnPrint((CGXGridCore*)grid, pDC, pInfo); }
     public static unsafe void UpdateScrollBars(BasicGridUI* grid, int mode, int bClientToRect) { UpdateScrollBars((CGXGridCore*)grid, mode, bClientToRect); }
     public static unsafe int GetChildGridCount(ActiveAppearance* grid)
     {
@@ -656,11 +656,11 @@ internal partial class Module
         return b;
     }
     // GridPreviewPrintDocument.OnPrintPage, on the first page
-    public static unsafe void BeginPrinting(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { BeginPrinting((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    public static unsafe void OnBeginPrinting(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { OnBeginPrinting((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
     // GridPreviewPrintDocument.OnPrintPage
-    public static unsafe void PrintPage(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { PrintPage((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    public static unsafe void OnPrint(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { OnPrint((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
     // GridPreviewPrintDocument.OnEndPrint
-    public static unsafe void EndPrinting(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { EndPrinting((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
+    public static unsafe void OnEndPrinting(MFCGridControl* ctrl, CDC* pDC, CPrintInfo* pInfo) { OnEndPrinting((ColumnHierarchy*)&ctrl->CGXGridCore, pDC, pInfo); }
     // GridControl.OnPrint: the print dialog over the grid, then the document is printed unless it was cancelled.
     public static unsafe bool OnPrint(MFCGridControl* ctrl, System.Drawing.Printing.PrintDocument doc)
     {

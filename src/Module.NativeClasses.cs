@@ -63,7 +63,7 @@ internal partial class Module {
         OnTrackRowHeightEnd((CGXGridCore*)grid, nRow, nCol, nTrackingMode, size);
     }
     public static unsafe int IsPointInCell(Cyrodor.Grid.ActiveAppearance* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect) {
-        return HitTestRowCol((CGXGridCore*)grid, ncRow, ncCol, ptTest, rect);
+        return IsPointInCell((CGXGridCore*)grid, ncRow, ncCol, ptTest, rect);
     }
     public static unsafe int HitTest(Cyrodor.Grid.ActiveAppearance* grid, CPoint* pt, uint* pnRow, uint* pnCol, CRect* rectHit) {
         return HitTest((CGXGridCore*)grid, pt, pnRow, pnCol, rectHit);
@@ -184,7 +184,7 @@ internal partial class Module {
     public static unsafe void MoveCurrentCellFromChildGrid(Cyrodor.Grid.ColumnHierarchy* grid, int direction, int xCenterOfCurrentCell) {
         MoveCurrentCellFromChildGrid((Cyrodor.Grid.BasicGridUI*)grid, direction, xCenterOfCurrentCell);
     }
-    public static unsafe int MoveCurrentCellToChildGrid(Cyrodor.Grid.ColumnHierarchy* grid, uint nChildId, int direction, int xCenterOfCurrentCell) {
+    public static unsafe int MoveCurrentCellIntoChildGrid(Cyrodor.Grid.ColumnHierarchy* grid, uint nChildId, int direction, int xCenterOfCurrentCell) {
         return MoveCurrentCellIntoChildGrid((Cyrodor.Grid.BasicGridUI*)grid, nChildId, direction, xCenterOfCurrentCell);
     }
     public static unsafe void InvalidateOriginRowCol(Cyrodor.Grid.ColumnHierarchy* grid, CGXGridHint* pHint) {
@@ -238,7 +238,7 @@ internal partial class Module {
         if (*(int*)((nint)grid + 1828) == 0) {
             OnKillFocus((CGXGridCore*)grid, pNewWnd);
         } else {
-            OnLostFocus((Cyrodor.Grid.BasicGridUI*)grid, pNewWnd);
+            OnKillFocus((Cyrodor.Grid.BasicGridUI*)grid, pNewWnd);
         }
     }
     public static unsafe void DrawGrid(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC) {
@@ -248,18 +248,18 @@ internal partial class Module {
             DrawGrid((Cyrodor.Grid.BasicGridUI*)grid, pDC);
         }
     }
-    public static unsafe void BeginPrinting(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC, CPrintInfo* pInfo) {
+    public static unsafe void OnBeginPrinting(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC, CPrintInfo* pInfo) {
         if (*(int*)((nint)grid + 1828) == 0) {
             OnBeginPrinting((CGXGridCore*)grid, pDC, pInfo);
         } else {
-            BeginPrinting((Cyrodor.Grid.BasicGridUI*)grid, pDC, pInfo);
+            OnBeginPrinting((Cyrodor.Grid.BasicGridUI*)grid, pDC, pInfo);
         }
     }
-    public static unsafe void EndPrinting(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC, CPrintInfo* pInfo) {
+    public static unsafe void OnEndPrinting(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC, CPrintInfo* pInfo) {
         if (*(int*)((nint)grid + 1828) == 0) {
             OnEndPrinting((CGXGridCore*)grid, pDC, pInfo);
         } else {
-            EndPrinting((Cyrodor.Grid.BasicGridUI*)grid, pDC, pInfo);
+            OnEndPrinting((Cyrodor.Grid.BasicGridUI*)grid, pDC, pInfo);
         }
     }
     public static unsafe int DoScroll(Cyrodor.Grid.ColumnHierarchy* grid, int direction, uint nCell) {
@@ -270,7 +270,7 @@ internal partial class Module {
         if (*(int*)((nint)grid + 1828) == 0) {
             result = DoScroll((CGXGridCore*)grid, direction, nCell);
         } else {
-            result = ScrollCells((Cyrodor.Grid.BasicGridUI*)grid, direction, nCell);
+            result = DoScroll((Cyrodor.Grid.BasicGridUI*)grid, direction, nCell);
         }
         return result;
     }
@@ -345,9 +345,9 @@ internal partial class Module {
     public static unsafe int IsPointInCell(Cyrodor.Grid.ColumnHierarchy* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect) {
         int result;
         if (*(int*)((nint)grid + 1828) == 0) {
-            result = HitTestRowCol((CGXGridCore*)grid, ncRow, ncCol, ptTest, rect);
+            result = IsPointInCell((CGXGridCore*)grid, ncRow, ncCol, ptTest, rect);
         } else {
-            result = HitTestRowCol((CGXGridCore*)grid, ncRow, ncCol, ptTest, rect);
+            result = IsPointInCell((CGXGridCore*)grid, ncRow, ncCol, ptTest, rect);
         }
         return result;
     }
@@ -360,7 +360,7 @@ internal partial class Module {
         }
         return result;
     }
-    public static unsafe void OnChangedColWidth(Cyrodor.Grid.ColumnHierarchy* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) {
+    public static unsafe void UpdateChangedColWidths(Cyrodor.Grid.ColumnHierarchy* grid, uint nFromCol, uint nToCol, int* anOldWidth, uint flags, int bCreateHint) {
         if (*(int*)((nint)grid + 1828) == 0) {
             UpdateChangedColWidths((CGXGridCore*)grid, nFromCol, nToCol, anOldWidth, flags, bCreateHint);
         } else {
@@ -402,7 +402,7 @@ internal partial class Module {
         }
         return result;
     }
-    public static unsafe void OnChangedColWidths(Cyrodor.Grid.ColumnHierarchy* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) {
+    public static unsafe void UpdateColWidths(Cyrodor.Grid.ColumnHierarchy* grid, uint nFromCol, uint nToCol, int* anOldWidths, uint flags, int bCreateHint) {
         if (*(int*)((nint)grid + 1828) == 0) {
             UpdateColWidths((CGXGridCore*)grid, nFromCol, nToCol, anOldWidths, flags, bCreateHint);
         } else {
@@ -444,11 +444,11 @@ internal partial class Module {
             OnGridInitialUpdate((Cyrodor.Grid.BasicGridUI*)grid);
         }
     }
-    public static unsafe void PrintPage(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC, CPrintInfo* pInfo) {
+    public static unsafe void OnPrint(Cyrodor.Grid.ColumnHierarchy* grid, CDC* pDC, CPrintInfo* pInfo) {
         if (*(int*)((nint)grid + 1828) == 0) {
             OnPrint((CGXGridCore*)grid, pDC, pInfo);
         } else {
-            PrintPage((Cyrodor.Grid.BasicGridUI*)grid, pDC, pInfo);
+            OnPrint((Cyrodor.Grid.BasicGridUI*)grid, pDC, pInfo);
         }
     }
     public static unsafe void UpdateScrollBars(Cyrodor.Grid.ColumnHierarchy* grid, int mode, int bClientToRect) {

@@ -526,7 +526,7 @@ internal partial class Module
     }
 
     /// <summary>Where a point lies on a cell: 1 inside the cell's rectangle, which goes into rect; 0 outside.</summary>
-    public static unsafe int HitTestRowCol(CGXGridCore* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect)
+    public static unsafe int IsPointInCell(CGXGridCore* grid, uint ncRow, uint ncCol, CPoint* ptTest, CRect* rect)
     {
         grid->CalcRectFromRowColEx(rect, ncRow, ncCol);
         return ptTest->x >= rect->left && ptTest->x < rect->right && ptTest->y >= rect->top && ptTest->y < rect->bottom ? 1 : 0;
