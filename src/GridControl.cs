@@ -199,12 +199,12 @@ namespace Cyrodor.Grid
 		/// <remarks>Call ISupportInitialize.EndInit to signal the end of the grid initialization.</remarks> 
 		public virtual void Initialize()
 		{
-			// The int at offset 448 of the native parameter block is set to 1 here and cleared
+			// m_bInitializing of the native parameter block is set to 1 here and cleared
 			// after InitParamObject below. Every property replay in between runs while it is set,
 			// so any new step belongs inside that bracket.
 			unsafe
 			{
-				*(int*)((System.IntPtr)innerParam.GridParam + 448) = 1;
+				innerParam.GridParam->m_bInitializing = 1;
 				this.EnableUndo = false;
 				// A count of zero means nothing was assigned before the handle existed. Such a
 				// grid starts with 30 rows and 30 columns.
@@ -253,7 +253,7 @@ namespace Cyrodor.Grid
 				// InitParamObject runs last inside the bracket opened at the top of this block,
 				// after every cached property has been applied.
 				InitParamObject();
-				*(int*)((System.IntPtr)innerParam.GridParam + 448) = 0;
+				innerParam.GridParam->m_bInitializing = 0;
 				this.EnableUndo = true;
 				// Redrawing resumes only after all settings are in place, so the grid never paints
 				// a half-configured state.
@@ -1078,7 +1078,7 @@ namespace Cyrodor.Grid
 		{
 			if (m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			return _cast._bool(module.ResizeRowHeightsToFit(m_pCtrl,pRange,bResizeCoveredCells,redrawFlags)? 1: 0);
+			return module.ResizeRowHeightsToFit(m_pCtrl,pRange,bResizeCoveredCells,redrawFlags);
 		}
 
 		#endregion
@@ -1117,7 +1117,7 @@ namespace Cyrodor.Grid
         {
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-            return _cast._bool(module.ResizeColWidthsToFit(m_pCtrl,pRange, bResizeCoveredCells,redrawFlags)? 1: 0);
+            return module.ResizeColWidthsToFit(m_pCtrl,pRange, bResizeCoveredCells,redrawFlags);
         }
 		#endregion resizecol
 
@@ -1330,7 +1330,7 @@ namespace Cyrodor.Grid
         /// <param name="style">[in] One of the GridLineStyle enumeration values.</param>
         public unsafe void SetGridLineStyle(GridLineStyle style)
         {
-            *(short *)((System.IntPtr)innerParam.GridParam + 456) = (short)style;
+            innerParam.GridParam->m_nGridLineStyle = (short)style;
         }
 		#endregion def grid line
 
@@ -1783,17 +1783,16 @@ namespace Cyrodor.Grid
 			// must exist before Initialize is called.
 			if (this.m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			System.Drawing.Color win = this.BackColor;
 			// ToWin32 produces the Win32 0x00BBGGRR layout. Color.Red becomes 0x000000FF, which is
 			// 255.
-			uint lcol = (uint)System.Drawing.ColorTranslator.ToWin32(win);
-			// The standard style is edited in place. Before SetColor is called with the CGXBrush at
-			// offset 12 and the color, the two low bits of the int at offset 20 are cleared (-4 is
-			// 0xFFFFFFFC). Afterwards the int at offset 4 gets bit 16 set.
+			uint lcol = (uint)System.Drawing.ColorTranslator.ToWin32(this.BackColor);
+			// The standard style is edited in place. The two low bits of the interior brush's style
+			// are cleared, SetColor gives the brush the color, and the interior's include bit (16)
+			// is set.
 			CGXStyle* stdStyle = innerParam.StylesMap.StandardStyle();
-			*(int *)((System.IntPtr)stdStyle+20) = *(int *)((System.IntPtr)stdStyle+20) & -4;
-			module.SetColor((CGXBrush*)((System.IntPtr)stdStyle+12),lcol);
-			*(int *)((System.IntPtr)stdStyle+4) = *(int *)((System.IntPtr)stdStyle+4) | 16;
+			stdStyle->m_brInterior.m_nStyle &= ~3u;
+			module.SetColor(&stdStyle->m_brInterior,lcol);
+			stdStyle->m_nInclude |= 16;
 			// The base event is raised last, so BackColorChanged subscribers find the grid style
 			// already updated.
 			base.OnBackColorChanged (e);
@@ -1979,10 +1978,9 @@ namespace Cyrodor.Grid
 		{
 			if (this.m_pCtrl == null)
 				throw new System.ObjectDisposedException(typeof(GridControl).ToString());
-			System.Drawing.Color win = this.ForeColor;
 			// SetTextColor is called with the standard style and the Win32 form of ForeColor, the same
 			// conversion OnBackColorChanged uses.
-			module.SetTextColor(innerParam.StylesMap.StandardStyle(),(uint)System.Drawing.ColorTranslator.ToWin32(win));
+			module.SetTextColor(innerParam.StylesMap.StandardStyle(),(uint)System.Drawing.ColorTranslator.ToWin32(this.ForeColor));
 			base.OnForeColorChanged (e);
 		}
 
@@ -2178,9 +2176,7 @@ namespace Cyrodor.Grid
 		/// <param name="e">Type: <b>System.Windows.Forms.Message.</b></param>
 		protected override void OnNotifyMessage(Message e)
 		{
-			// Message is a struct, so msg is a copy of e.
-			Message msg = e;
-			base.OnNotifyMessage (msg);
+			base.OnNotifyMessage (e);
 		}
 
 	    /// <summary>Customizes drawing the image using the specified graphics.</summary>
@@ -2573,9 +2569,9 @@ namespace Cyrodor.Grid
             if (m_pCtrl == null)
                 throw new System.ObjectDisposedException(typeof(GridControl).ToString());
             this.validateRowCol(nRow, nCol);
-            // The raw redraw value 2u and 0 for the float-cell flag are fixed here. The
-            // four-argument overload passes the caller's values instead.
-            return _cast._bool(module.ScrollCellInView(m_pCtrl,(uint)nRow,(uint)nCol, 2u,0));
+            // UpdateNow and 0 for the float-cell flag are fixed here. The four-argument overload
+            // passes the caller's values instead.
+            return _cast._bool(module.ScrollCellInView(m_pCtrl,(uint)nRow,(uint)nCol, (uint)RedrawFlags.UpdateNow,0));
         }
         #endregion end scroll in view
 
@@ -2617,8 +2613,7 @@ namespace Cyrodor.Grid
 				this.CancelEditing(this,e);
 			// OnCancelEditing is the left operand of &&, so it runs even when a subscriber cleared CanCancel.
 			// Cancelling goes ahead only if both it and e.CanCancel are true.
-			byte cancel = (module.OnCancelEditing(m_pCtrl,e) && e.CanCancel)? (byte)1: (byte)0;
-			return cancel!=0;
+			return module.OnCancelEditing(m_pCtrl,e) && e.CanCancel;
 		}	
 		#endregion
 		#region	CanceledEditing
@@ -2658,8 +2653,7 @@ namespace Cyrodor.Grid
 			// allowed only if OnDeleteCell returns true and CanDelete is still set.
 			if (this.DeleteCell != null)
 				this.DeleteCell(this,e);
-			byte deletecell = (module.OnDeleteCell(m_pCtrl,e) && e.CanDelete)? (byte)1: (byte)0;
-			return deletecell!=0;
+			return module.OnDeleteCell(m_pCtrl,e) && e.CanDelete;
 		}
 		#endregion
 		#region	EndEditing
@@ -2673,8 +2667,7 @@ namespace Cyrodor.Grid
 			// OnEndEditing runs even when a subscriber cleared IsValid. Editing ends only when both agree.
 			if (this.EndEditing != null)
 				this.EndEditing(this,e);
-			byte endedit = (module.OnEndEditing(m_pCtrl,e) && e.IsValid)? (byte)1: (byte)0;
-			return endedit!=0;
+			return module.OnEndEditing(m_pCtrl,e) && e.IsValid;
 		}	
 		#endregion
 		#region	GridDraw
@@ -2776,8 +2769,7 @@ namespace Cyrodor.Grid
 				this.LeftCell(this,e);
 			// The result requires both OnLeftCell and e.Refresh. OnLeftCell always runs because it is evaluated
 			// first.
-			byte leftcell = (module.OnLeftCell(m_pCtrl,e) && e.Refresh)? (byte)1: (byte)0;
-			return leftcell!=0;
+			return module.OnLeftCell(m_pCtrl,e) && e.Refresh;
 		}	
 		#endregion
 		#region	MButtonClickedRowCol
@@ -2861,8 +2853,7 @@ namespace Cyrodor.Grid
 				this.ProcessKeys(this,e);
 			if (!e.Handled)
 				processkeys = module.OnProcessKeys(m_pCtrl,e);
-			byte handled = ((e.Handled || processkeys))? (byte)1 : (byte)0;
-			return handled!=0;
+			return e.Handled || processkeys;
 		}	
 		#endregion
 		#region	RButtonClickedRowCol
@@ -2916,8 +2907,7 @@ namespace Cyrodor.Grid
 				this.StartEditing(this,e);
 			// OnStartEditing runs even when a subscriber cleared CanStart. Editing starts only when both
 			// allow it.
-			byte startedit = (module.OnStartEditing(m_pCtrl,e) && e.CanStart)? (byte)1: (byte)0;
-			return startedit!=0;
+			return module.OnStartEditing(m_pCtrl,e) && e.CanStart;
 		}	
 		#endregion
 		#region	ValidateCell
@@ -2932,8 +2922,7 @@ namespace Cyrodor.Grid
 				this.ValidateCell(this,e);
 			// OnValidateCell always runs. The cell is valid only when it agrees and IsValid is still true
 			// after subscribers.
-			byte valcell = (module.OnValidateCell(m_pCtrl,e) && e.IsValid)? (byte)1: (byte)0;
-			return valcell!=0;
+			return module.OnValidateCell(m_pCtrl,e) && e.IsValid;
 		}	
 		#endregion
 
@@ -4382,8 +4371,6 @@ namespace Cyrodor.Grid
         /// released. Any data associated with the child must be freed separately.</remarks> 
 		public unsafe void DeleteChildAt(int nRow)
 		{
-			// m_pCtrl + 1820 is read as IGXExHierarchyGrid. DeleteChildren uses the same offset,
-			// so both depend on one native layout.
 			module.DeleteChildAt(&this.m_pCtrl->m_hierarchyGrid,(uint)nRow);
 		}
 
@@ -5095,13 +5082,13 @@ namespace Cyrodor.Grid
 		{
 			// A scroll bar's message becomes the VerticalScroll or HorizontalScroll event; a scroll bar control's
 			// own notice (lParam its window) is not the grid's.
-			if (m.Msg == 0x0115 || m.Msg == 0x0114)
+			if (m.Msg == CGXGridWnd.WM_VSCROLL || m.Msg == CGXGridWnd.WM_HSCROLL)
 			{
 				if (m.LParam != IntPtr.Zero)
 					return;
 				ScrollEventArgs e = new ScrollEventArgs(_SBToScrollEventType((int)(long)m.WParam & 0xFFFF), (int)((long)m.WParam >> 16 & 0xFFFF),
-					m.Msg == 0x0115 ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll);
-				if (m.Msg == 0x0115)
+					m.Msg == CGXGridWnd.WM_VSCROLL ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll);
+				if (m.Msg == CGXGridWnd.WM_VSCROLL)
 					OnVerticalScroll(e);
 				else
 					OnHorizontalScroll(e);
