@@ -129,9 +129,7 @@ namespace Cyrodor.Grid
 			cellStyle = st;
 
 			// Returns the grid's success flag; the new style is kept even if applying it fails.
-			bool b = Grid.SetStyleRange(Range.Cell(row, col), cellStyle, mt);
-
-			return b;
+			return Grid.SetStyleRange(Range.Cell(row, col), cellStyle, mt);
 		}
 		
 		public void __dtor() {

@@ -25,13 +25,7 @@ namespace Cyrodor.Grid
 		{
 			get
 			{
-				IntPtr retPtr;
-
-				// The first IntPtr is overwritten at once; only the one built from cdc_ is
-				// returned.
-				retPtr = new IntPtr();
-				retPtr = this.cdc_;
-				return retPtr;
+				return this.cdc_;
 			}
 			set
 			{
@@ -53,11 +47,7 @@ namespace Cyrodor.Grid
 		{
 			get
 			{
-				IntPtr retPtr;
-
-				retPtr = new IntPtr();
-				retPtr = this.cWnd_;
-				return retPtr;
+				return this.cWnd_;
 			}
 			set
 			{

@@ -32,12 +32,12 @@ namespace Cyrodor.Grid {
         ]
         public unsafe bool DisplayHorizontalLines
         {
-            get { return *(int*)((byte*)gxProp + 168) != 0; }
+            get { return gxProp->m_bDisplayHorzLines != 0; }
             // Writes the native flag as 1 or 0 straight into the properties block, then redraws so
             // the change shows at once.
             set 
             { 
-                *(int*)((byte*)gxProp + 168) = value ? 1 : 0;
+                gxProp->m_bDisplayHorzLines = value ? 1 : 0;
                 RedrawGridNow();
             }
         }
@@ -48,10 +48,10 @@ namespace Cyrodor.Grid {
         ]
         public unsafe bool DisplayVerticalLines
         {
-            get { return *(int*)((byte*)gxProp + 164) != 0; }
+            get { return gxProp->m_bDisplayVertLines != 0; }
             set 
             { 
-                *(int*)((byte*)gxProp + 164) = value ? 1 : 0;
+                gxProp->m_bDisplayVertLines = value ? 1 : 0;
                 RedrawGridNow();
             }
         }
@@ -65,11 +65,11 @@ namespace Cyrodor.Grid {
             get  
             { 
                 // Any nonzero native value reads as true.
-                return (*(int*)((byte*)gxProp + 160) != 0);
+                return (gxProp->m_b3dButtons != 0);
             }
             set 
             { 
-                *(int*)((byte*)gxProp + 160) = value ? 1 : 0;
+                gxProp->m_b3dButtons = value ? 1 : 0;
                 RedrawGridNow();
             }
         }
@@ -81,11 +81,11 @@ namespace Cyrodor.Grid {
         {
             get  
             { 
-                return (*(int*)((byte*)gxProp + 172) != 0);
+                return (gxProp->m_bMarkRowHeader != 0);
             }
             set 
             { 
-                *(int*)((byte*)gxProp + 172) = value ? 1 : 0;
+                gxProp->m_bMarkRowHeader = value ? 1 : 0;
                 RedrawGridNow();
             }
         }
@@ -98,11 +98,11 @@ namespace Cyrodor.Grid {
         {
             get  
             { 
-                return (*(int*)((byte*)gxProp + 176) != 0);
+                return (gxProp->m_bMarkColHeader != 0);
             }
             set 
             { 
-                *(int*)((byte*)gxProp + 176) = value ? 1 : 0;
+                gxProp->m_bMarkColHeader = value ? 1 : 0;
                 RedrawGridNow();
             }
         }
@@ -143,7 +143,7 @@ namespace Cyrodor.Grid {
 		public AllowableCellSelections(Param param_)
         {
             param = param_;
-            selFlags = 255;
+            selFlags = (int)CellSelections.SelectFull;
 		}
 
 		/// <summary>
@@ -161,7 +161,7 @@ namespace Cyrodor.Grid {
         /// </summary>
         public void EnableSelection()
         {
-            EnableSelection(255);
+            EnableSelection((int)CellSelections.SelectFull);
         }
 
         /// <summary>
@@ -175,53 +175,53 @@ namespace Cyrodor.Grid {
 		[DefaultValue(1)]
 		public bool EnableSelectRow
 		{
-			get  { return IsEnableSelection(1); }
+			get  { return IsEnableSelection((int)CellSelections.SelectRow); }
 			// Sets or clears one bit and keeps the rest. For example, clearing 1 from 255 sends
 			// 254, and setting it again sends 255.
-			set  { EnableSelection(value ? (selFlags | 1) : (selFlags & ~1)); }
+			set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectRow) : (selFlags & ~(int)CellSelections.SelectRow)); }
 		}
 
 		[DefaultValue(1)]
 		public bool EnableSelectCol
 		{
-			get  { return IsEnableSelection(2); }
+			get  { return IsEnableSelection((int)CellSelections.SelectCol); }
 			// Same pattern with bit 2.
-			set  { EnableSelection(value ? (selFlags | 2) : (selFlags & ~2)); }
+			set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectCol) : (selFlags & ~(int)CellSelections.SelectCol)); }
 		}
 
 		[DefaultValue(1)]
 		public bool EnableSelectTable
 		{
-			get  { return IsEnableSelection(4); }
-            set  { EnableSelection(value ? (selFlags | 4) : (selFlags & ~4)); }
+			get  { return IsEnableSelection((int)CellSelections.SelectTable); }
+            set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectTable) : (selFlags & ~(int)CellSelections.SelectTable)); }
 		}
 
 		[DefaultValue(1)]
 		public bool EnableSelectCell
 		{
-			get  { return IsEnableSelection(8) ; }
-            set  { EnableSelection(value ? (selFlags | 8) : (selFlags & ~8)); }
+			get  { return IsEnableSelection((int)CellSelections.SelectCell) ; }
+            set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectCell) : (selFlags & ~(int)CellSelections.SelectCell)); }
 		}
 
 		[DefaultValue(1)]
 		public bool EnableSelectMultiple
 		{
-			get  { return IsEnableSelection(16); }
-            set  { EnableSelection(value ? (selFlags | 16) : (selFlags & ~16)); }
+			get  { return IsEnableSelection((int)CellSelections.SelectMultiple); }
+            set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectMultiple) : (selFlags & ~(int)CellSelections.SelectMultiple)); }
 		}
 
 		[DefaultValue(1)]
 		public bool EnableSelectShift
 		{
-			get  { return IsEnableSelection(32); }
-            set  { EnableSelection(value ? (selFlags | 32) : (selFlags & ~32)); }
+			get  { return IsEnableSelection((int)CellSelections.SelectShift); }
+            set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectShift) : (selFlags & ~(int)CellSelections.SelectShift)); }
 		}
 
 		[DefaultValue(1)]
         public bool EnableSelectKeyboard
 		{
-			get  { return IsEnableSelection(64); }
-            set  { EnableSelection(value ? (selFlags | 64) : (selFlags & ~64)); }
+			get  { return IsEnableSelection((int)CellSelections.SelectKeyboard); }
+            set  { EnableSelection(value ? (selFlags | (int)CellSelections.SelectKeyboard) : (selFlags & ~(int)CellSelections.SelectKeyboard)); }
 		}
 
         /// <summary>

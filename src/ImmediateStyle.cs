@@ -318,16 +318,11 @@ namespace Cyrodor.Grid
 		{
 			set 
 			{
-				// The color is copied into a local before each assignment. Both the stored style
-				// and the override get the same value.
-				System.Drawing.Color msBridge_arg0;
-				msBridge_arg0 = value;
-				base.TextColor = msBridge_arg0;
+				base.TextColor = value;
 				if (pCell_ != null)
 				{
 					Style newStyle = new Style();
-					msBridge_arg0 = value;
-					newStyle.TextColor = msBridge_arg0;
+					newStyle.TextColor = value;
 					pCell_.OverrideStyle(newStyle);
 					pCell_.Dirty = true;
 				}

@@ -7,24 +7,23 @@ namespace Cyrodor.Grid
 	{
 		public unsafe CGXStyle* StandardStyle()
 		{
-			// Each base style is looked up once and cached. The id comes from a 16-bit field of
-			// the native map: offset 4 for standard, 6 for column header, 8 for row header.
+			// Each base style is looked up once and cached, by the id the native map holds for it.
 			if (this.styleStandard == null)
-				this.styleStandard = this.GetBaseStyle(*(ushort*) ((byte*) this.gxStylesMap + 4));
+				this.styleStandard = this.GetBaseStyle(this.gxStylesMap->m_wStandardId);
 			return this.styleStandard;
 		}
 
 		public unsafe CGXStyle* RowHeaderStyle()
 		{
 			if (this.styleRowHeader == null)
-				this.styleRowHeader = this.GetBaseStyle(*(ushort*) ((byte*) this.gxStylesMap + 8));
+				this.styleRowHeader = this.GetBaseStyle(this.gxStylesMap->m_wRowHeaderId);
 			return this.styleRowHeader;
 		}
 
 		public unsafe CGXStyle* ColheaderStyle()
 		{
 			if (this.styleColHeader == null)
-				this.styleColHeader = this.GetBaseStyle(*(ushort*) ((byte*) this.gxStylesMap + 6));
+				this.styleColHeader = this.GetBaseStyle(this.gxStylesMap->m_wColHeaderId);
 			return this.styleColHeader;
 		}
 

@@ -356,16 +356,16 @@ namespace Cyrodor.Grid
 		}
 
         /// <summary>
-        /// Parameterless overload passes 178 as the tracking value.
+        /// Parameterless overload passes RowColTracking.Default as the tracking value.
         /// </summary>
-        public void EnableTrackingColWidth() {EnableTrackingColWidth(178);}
+        public void EnableTrackingColWidth() {EnableTrackingColWidth((uint)RowColTracking.Default);}
 
         public unsafe void EnableTrackingRowHeight(uint trackingHeight)
 		{
 			Module.EnableTrackingRowHeight(gxParam, trackingHeight);
 		}
 
-        public void EnableTrackingRowHeight() {EnableTrackingRowHeight(178);}
+        public void EnableTrackingRowHeight() {EnableTrackingRowHeight((uint)RowColTracking.Default);}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 			public AllowableCellSelections Selections { get { return selections; } }

@@ -252,8 +252,8 @@ namespace Cyrodor.Grid
 			{
 				if (!this.IncludeTextColor)
 					return GetDefaultStyle().TextColor;
-				uint bits = *(uint*) ((byte*) this.cgxStyle_ + 28);
-				return ColorTranslator.FromWin32((int) global::CGXBrush.ToRGB(bits >> 18 & 3, *(uint*) ((byte*) this.cgxStyle_ + 32)));
+				uint bits = this.cgxStyle_->m_nBits;
+				return ColorTranslator.FromWin32((int) global::CGXBrush.ToRGB(bits >> 18 & 3, this.cgxStyle_->m_clrText));
 			}
 			set
 			{
@@ -357,7 +357,7 @@ namespace Cyrodor.Grid
 			{
 				// Numeric user-attribute ids select which native attribute each setter writes; a
 				// bool is passed as 1 or 0.
-				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51010, value ? 1 : 0);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.NUMERICVALUE, value ? 1 : 0);
 			}
 		}
 
@@ -365,7 +365,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51015, value);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.SPINBOUND_MAX, value);
 			}
 		}
 
@@ -373,7 +373,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51014, value);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.SPINBOUND_MIN, value);
 			}
 		}
 
@@ -381,7 +381,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51016, value ? 1 : 0);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.SPINBOUND_WRAP, value ? 1 : 0);
 			}
 		}
 
@@ -389,7 +389,7 @@ namespace Cyrodor.Grid
 		{
 			set
 			{
-				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) 51021, value);
+				global::Module.SetUserAttribute(this.cgxStyle_, (ushort) UserAttributeID.SPINSTART, value);
 			}
 		}
 
@@ -401,7 +401,7 @@ namespace Cyrodor.Grid
 				int controlId = 0;
 				// The control id is read only when the control flag is set; otherwise it stays 0.
 				if (this.IncludeControl)
-					controlId = *(ushort*) ((byte*) this.cgxStyle_ + 24);
+					controlId = this.cgxStyle_->m_nControl;
 				// Ids below 60000 are not custom controls and give 0, so callers cannot tell a
 				// missing control from a built-in one.
 				if (controlId < 60000)
@@ -494,10 +494,10 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe ControlType Control
 		{
-			get { return this.IncludeControl ? (ControlType) (*(ushort*) ((byte*) this.cgxStyle_ + 24)) : GetDefaultStyle().Control; }
+			get { return this.IncludeControl ? (ControlType) this.cgxStyle_->m_nControl : GetDefaultStyle().Control; }
 			set
 			{
-				*(ushort*) ((byte*) this.cgxStyle_ + 24) = (ushort) value;
+				this.cgxStyle_->m_nControl = (ushort) value;
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 3;
 			}
 		}
@@ -513,7 +513,7 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe string ChoiceList
 		{
-			get { return this.IncludeChoiceList ? ATL.CSimpleStringW.ToString((ATL.CSimpleStringW*) ((byte*) this.cgxStyle_ + 56)) : string.Empty; }
+			get { return this.IncludeChoiceList ? ATL.CSimpleStringW.ToString(&this.cgxStyle_->m_sChoiceList) : string.Empty; }
 			set
 			{
 				ATL.CSimpleStringW s;
@@ -535,10 +535,10 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe MergeCellType MergeCell
 		{
-			get { return this.IncludeMergeCell ? (MergeCellType) (*(int*) ((byte*) this.cgxStyle_ + 64)) : GetDefaultStyle().MergeCell; }
+			get { return this.IncludeMergeCell ? (MergeCellType) this.cgxStyle_->m_nMergeCell : GetDefaultStyle().MergeCell; }
 			set
 			{
-				*(int*) ((byte*) this.cgxStyle_ + 64) = (int) value;
+				this.cgxStyle_->m_nMergeCell = (int) value;
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 23;
 			}
 		}
@@ -570,10 +570,10 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe int MaxLength
 		{
-			get { return this.IncludeMaxLength ? *(int*) ((byte*) this.cgxStyle_ + 8) : GetDefaultStyle().MaxLength; }
+			get { return this.IncludeMaxLength ? this.cgxStyle_->m_nMaxLength : GetDefaultStyle().MaxLength; }
 			set
 			{
-				*(int*) ((byte*) this.cgxStyle_ + 8) = value;
+				this.cgxStyle_->m_nMaxLength = value;
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 13;
 			}
 		}
@@ -599,10 +599,10 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe void* ItemData
 		{
-			get { return this.IncludeItemData ? *(void**) ((byte*) this.cgxStyle_ + 72) : null; }
+			get { return this.IncludeItemData ? this.cgxStyle_->m_pItemData : null; }
 			set
 			{
-				*(void**) ((byte*) this.cgxStyle_ + 72) = value;
+				this.cgxStyle_->m_pItemData = value;
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 20;
 			}
 		}
@@ -621,10 +621,10 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe Draw3dFrameType Draw3dFrame
 		{
-			get { return this.IncludeDraw3dFrame ? (Draw3dFrameType) (*(int*) ((byte*) this.cgxStyle_ + 68)) : GetDefaultStyle().Draw3dFrame; }
+			get { return this.IncludeDraw3dFrame ? (Draw3dFrameType) this.cgxStyle_->m_nDraw3dFrame : GetDefaultStyle().Draw3dFrame; }
 			set
 			{
-				*(int*) ((byte*) this.cgxStyle_ + 68) = (int) value;
+				this.cgxStyle_->m_nDraw3dFrame = (int) value;
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 17;
 			}
 		}
@@ -658,16 +658,16 @@ namespace Cyrodor.Grid
 				if (value.faceName != null)
 					fixed (char* face = value.faceName)
 						global::Module.__clrcall_old_SetFaceName(&font, (ushort*) face);
-				*(int*) ((byte*) this.cgxStyle_ + 44) = global::CGXFont.Index(&font);
+				this.cgxStyle_->m_nFont = global::CGXFont.Index(&font);
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 9;
 			}
 		}
 		public virtual unsafe OGBrush Interior
 		{
-			get { return this.IncludeInterior ? new Cyrodor.Grid._reversemarshal.OGBrush((CGXBrush*) ((byte*) this.cgxStyle_ + 12)) : GetDefaultStyle().Interior; }
+			get { return this.IncludeInterior ? new Cyrodor.Grid._reversemarshal.OGBrush(&this.cgxStyle_->m_brInterior) : GetDefaultStyle().Interior; }
 			set
 			{
-				global::Module.op_Assign((Cyrodor.Grid._marshal.CGXBrush*) ((byte*) this.cgxStyle_ + 12), value);
+				global::Module.op_Assign((Cyrodor.Grid._marshal.CGXBrush*) &this.cgxStyle_->m_brInterior, value);
 				*(int*) ((byte*) this.cgxStyle_ + 4) |= 1 << 4;
 			}
 		}

@@ -102,10 +102,9 @@ namespace Cyrodor.Grid.Design
 			break;
 			case (int)Msg.WM_LBUTTONDOWN:
 			{
-				System.Drawing.Point		ptClickPoint = new System.Drawing.Point();
 				// LParam holds the click point in client coordinates. Clicks outside the client
 				// area, such as on scroll bars, are left to the base designer.
-				ptClickPoint = new System.Drawing.Point(msg.LParam.ToInt32());
+				System.Drawing.Point ptClickPoint = new System.Drawing.Point(msg.LParam.ToInt32());
 				Rectangle rcInside = pGrid.ClientRectangle;
 				if ( rcInside.Contains(ptClickPoint) )
 				{
@@ -115,10 +114,9 @@ namespace Cyrodor.Grid.Design
 					ChangeCell( ( pGrid.DesignerSelect( ref msg ) == false ) );
 					new GridControlSerializer().Serialize(DesignerSerializationManager, pGrid);
 					//	Mark the message as handled before passing it to the grid.
-					IntPtr Handled = new IntPtr(1);
 					// A nonzero WParam tells the grid that the designer has already handled this
 					// click.
-					msg.WParam = Handled;
+					msg.WParam = new IntPtr(1);
 					pGrid.DesignerWndProc( ref msg );
 					// Makes the grid the primary selection, so the property grid shows it after a
 					// click inside a cell.
@@ -140,11 +138,9 @@ namespace Cyrodor.Grid.Design
 			break;
 			case (int)Msg.WM_LBUTTONUP:
 			{
-				System.Drawing.Point		ptXX = new System.Drawing.Point();
-				IntPtr lpXX = msg.LParam;
-				ptXX = new System.Drawing.Point( lpXX.ToInt32() );
-				Rectangle rcXX = pGrid.ClientRectangle;
-				if ( rcXX.Contains(ptXX) )
+				System.Drawing.Point ptClickPoint = new System.Drawing.Point(msg.LParam.ToInt32());
+				Rectangle rcInside = pGrid.ClientRectangle;
+				if ( rcInside.Contains(ptClickPoint) )
 				{
 					pGrid.DesignerWndProc( ref msg );
 				}
