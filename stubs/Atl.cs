@@ -100,7 +100,7 @@ internal partial class Module
     public static unsafe void __clrcall_old_Empty(ATL.CSimpleStringW* s)
     {
         ATL.CStringData.Release(ATL.CStringData.Of(s));
-        *(ushort**)s = ATL.CStringData.Nil->Chars;
+        s->m_pszData = ATL.CStringData.Nil->Chars;
     }
 
     public static unsafe void __clrcall_DoSetString(ATL.CSimpleStringW* v, ushort* psz, int nLength)
@@ -136,7 +136,7 @@ internal partial class Module
         data->nDataLength = n;
         data->Chars[n] = 0;
         ATL.CStringData.Release(old);
-        *(ushort**)v = data->Chars;
+        v->m_pszData = data->Chars;
     }
 
     public static unsafe void __clrcall_Reallocate(ATL.CSimpleStringW* v, int nLength)
@@ -144,7 +144,7 @@ internal partial class Module
         ATL.CStringData* old = ATL.CStringData.Of(v);
         ATL.CStringData* data = (ATL.CStringData*)Marshal.ReAllocHGlobal((IntPtr)old, (IntPtr)(sizeof(ATL.CStringData) + (nLength + 1) * 2));
         data->nAllocLength = nLength;
-        *(ushort**)v = data->Chars;
+        v->m_pszData = data->Chars;
     }
 
     public static unsafe int __clrcall_LoadString(ATL.CStringW* v, HINSTANCE__* hInst, uint nID)

@@ -496,9 +496,9 @@ internal unsafe partial struct CGXGridCore
 	public void SetScrollBarMode(int nBar, uint nFlags, int bRedraw)
 	{
 		GridState st = State(Self);
-		if (nBar == 0 || nBar == 3)
+		if (nBar == (int)ScrollBarId.HORZ || nBar == (int)ScrollBarId.BOTH)
 			st.ScrollBarMode[0] = nFlags;
-		if (nBar == 1 || nBar == 3)
+		if (nBar == (int)ScrollBarId.VERT || nBar == (int)ScrollBarId.BOTH)
 			st.ScrollBarMode[1] = nFlags;
 		if (bRedraw != 0)
 			Redraw((uint)RedrawFlags.Invalidate);
@@ -665,7 +665,7 @@ internal unsafe partial struct CGXGridParam
 		param->m_nActivateCurCell = 1;
 		param->m_bUndoEnabled = 1;
 		param->m_wAllowSelection = (int)CellSelections.SelectFull;
-		param->m_wAllowTrackColWidth = param->m_wAllowTrackRowHeight = 178;
+		param->m_wAllowTrackColWidth = param->m_wAllowTrackRowHeight = (uint)RowColTracking.Default;
 		return param;
 	}
 
@@ -730,7 +730,7 @@ internal unsafe partial struct CGXStylesMap
 		Module.op_Assign(map->m_pStandard, (ushort*)null);
 		map->m_pColHeader = CGXStyle.Create();
 		Module.__clrcall_old_SetInterior(map->m_pColHeader, (uint)System.Drawing.ColorTranslator.ToWin32(System.Drawing.SystemColors.Control));
-		Module.__clrcall_old_SetAlignment(map->m_pColHeader, 1);
+		Module.__clrcall_old_SetAlignment(map->m_pColHeader, (uint)Cyrodor.Grid.HorizontalAlignment.Center);
 		map->m_pRowHeader = CGXStyle.Clone(map->m_pColHeader);
 		return map;
 	}

@@ -1,7 +1,7 @@
 // Stand-in for the native grid engine, its find and replace over the cells' values (through the
 // find and replace dialog of stubs/Mfc.cs) and its sorting of rows or columns by the values of one
 // column or row. Each step calls the grid's overrides (the text-not-found, sort-key and
-// sort-rows dispatchers of Module.2, the Store hooks). It is not the engine's find or sort code.
+// sort-rows dispatchers of Module.NativeClasses, the Store hooks). It is not the engine's find or sort code.
 
 using System;
 using System.Collections.Generic;

@@ -318,7 +318,7 @@ internal partial class Module
 
     public static unsafe void __clrcall_old_SetHatch(CGXBrush* brush, int hatch)
     {
-        brush->m_nStyle = brush->m_nStyle & ~3u | 2;
+        brush->m_nStyle = brush->m_nStyle & ~3u | (uint)BrushStyle.gxBrushHatch;
         ((byte*)brush)[7] = (byte)(hatch & 127);
     }
 

@@ -431,8 +431,8 @@ internal unsafe partial struct CGXGridCore
 		CGXProperties* prop = m_pParam->m_pProperties;
 		bool header = nRow == 0 || nCol == 0;
 		uint brush = style->m_brInterior.m_nStyle & 3;
-		if (style->Includes(4) && brush != 1)
-			using (Brush b = brush == 0 ? (Brush)new SolidBrush(ColorTranslator.FromWin32((int)Module.GetColor(&style->m_brInterior)))
+		if (style->Includes(4) && brush != (uint)BrushStyle.gxBrushNull)
+			using (Brush b = brush == (uint)BrushStyle.gxBrushSolid ? (Brush)new SolidBrush(ColorTranslator.FromWin32((int)Module.GetColor(&style->m_brInterior)))
 				: new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)((((byte*)&style->m_brInterior)[7] & 127) - 41),
 					ColorTranslator.FromWin32((int)Module.GetColor(&style->m_brInterior)), ColorTranslator.FromWin32((int)Module.GetBkColor(&style->m_brInterior))))
 				g.FillRectangle(b, rect);

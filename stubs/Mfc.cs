@@ -400,7 +400,7 @@ internal partial class Module
 
     public static unsafe int CGdiObject_Attach(CGdiObject* obj, void* h)
     {
-        obj->m_hObject = (int)(long)h;
+        obj->m_hObject = (int)h;
         return h != null ? 1 : 0;
     }
 

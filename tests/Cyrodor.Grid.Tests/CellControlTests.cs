@@ -12,12 +12,12 @@ namespace Cyrodor.Grid.Tests
 	{
 		public void Key(Keys key, char ch = '\0')
 		{
-			Message m = Message.Create(Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
+			Message m = Message.Create(Handle, MessageGrid.WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
 			if (PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
 				WndProc(ref m);
 			if (ch == '\0')
 				return;
-			m = Message.Create(Handle, 0x0102, (IntPtr)ch, IntPtr.Zero);
+			m = Message.Create(Handle, MessageGrid.WM_CHAR, (IntPtr)ch, IntPtr.Zero);
 			WndProc(ref m);
 		}
 	}
