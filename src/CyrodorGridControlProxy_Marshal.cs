@@ -6,9 +6,9 @@ internal partial class Module {
 public static unsafe int CanMergeCell(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, CGXStyle* style, int mtType){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
-// The word at offset 48 of the native cell control holds a GCHandle to its managed CellControl;
+// hCellControl holds a GCHandle to its managed CellControl;
 // every callback below reads it the same way to reach the managed object.
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 // The managed result is turned into a native BOOL, 1 for true and 0 for false.
 return (handle.Target as Cyrodor.Grid.CellControl).InvokeCanMergeCell((int)nRow, (int)nCol, new Cyrodor.Grid.Style(style), mtType) ? 1 : 0;
@@ -17,7 +17,7 @@ return (handle.Target as Cyrodor.Grid.CellControl).InvokeCanMergeCell((int)nRow,
 public static unsafe int IsReadOnly(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsReadOnly() ? 1 : 0;
 }
@@ -25,7 +25,7 @@ return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsReadOnly() ? 1 : 0;
 public static unsafe int IsWindowlessControl(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsWindowlessControl() ? 1 : 0;
 }
@@ -38,7 +38,7 @@ return b->Managed.InvokeGetCurrentText();
 public static unsafe void SetCurrentText(Cyrodor.Grid.MFCCellControl* b, ATL.CStringW* str){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 Cyrodor.Grid.CellControl control = handle.Target as Cyrodor.Grid.CellControl;
 
@@ -55,7 +55,7 @@ return b->Managed.InvokeGetValue();
 public static unsafe void SetValue(Cyrodor.Grid.MFCCellControl* b, ushort* pszRawValue){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 (handle.Target as Cyrodor.Grid.CellControl).InvokeSetValue(new string((char*)pszRawValue));
 }
@@ -68,7 +68,7 @@ return b->Managed.InvokeGetControlText((int)nRow, (int)nCol, sValue, new Cyrodor
 public static unsafe int StrVal(Cyrodor.Grid.MFCCellControl* b, uint nRow, uint nCol, ATL.CStringW* str, uint nFlags, CGXStyle* pOldStyle){
 IntPtr handlePtr;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 Cyrodor.Grid.CellControl control = handle.Target as Cyrodor.Grid.CellControl;
 
@@ -81,7 +81,7 @@ public static unsafe void Hide(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 Cyrodor.Grid.CellControl control;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 control = handle.Target as Cyrodor.Grid.CellControl;
 
@@ -93,7 +93,7 @@ public static unsafe void Refresh(Cyrodor.Grid.MFCCellControl* b){
 IntPtr handlePtr;
 Cyrodor.Grid.CellControl control;
 handlePtr = default(IntPtr);
-handlePtr = new IntPtr(*(int*)((long)(byte*)b+48));
+handlePtr = new IntPtr(b->hCellControl);
 GCHandle handle = (GCHandle)handlePtr;
 control = handle.Target as Cyrodor.Grid.CellControl;
 
@@ -119,24 +119,19 @@ return CMN_CGXControlPasteChar((CGXControl*)b, sChar, nRepCnt, nFlags);
 
 public static unsafe int DoModal(Cyrodor.Grid.GridPrintingDialog* b){
 // The help ID comes from the current module state and must be set before the dialog goes modal.
-int moduleStateValue = *(int*)((long)(byte*)AfxGetModuleState()+16);
-CDialog_SetHelpID((CWnd*)b, moduleStateValue);
+int nHelpID = *(int*)((long)(byte*)AfxGetModuleState()+16);
+CDialog_SetHelpID((CWnd*)b, nHelpID);
 CWnd_BeginModalState((CWnd*)b, 0);
 return CDialog_DoModal((CDialog*)b);
 }
 
 public static unsafe ATL.CStringW* GetReplaceString(CFindReplaceDialog* b, ATL.CStringW* c){
-uint flag = 0U;
-// The string is built from the pointer at offset 136; GetFindString does the same with offset 128.
-XString_XString(c, *(nint*)((long)(byte*)b+136));
-flag = 1U;
+XString_XString(c, (nint)b->m_lpszReplaceWith);
 return c;
 }
 
 public static unsafe ATL.CStringW* GetFindString(CFindReplaceDialog* b, ATL.CStringW* c){
-uint flag = 0U;
-XString_XString(c, *(nint*)((long)(byte*)b+128));
-flag = 1U;
+XString_XString(c, (nint)b->m_lpszFindWhat);
 return c;
 }
 
@@ -149,7 +144,7 @@ public static unsafe void RemoveChildGrid(IGXExHierarchyGrid* b, IGXExHierarchyG
 public static unsafe IGXExHierarchyGrid* GetChildAt(IGXExHierarchyGrid* b, uint nRow, int bForceCreation){
 // The row is first resolved to a hierarchy row, which may be created when bForceCreation is
 // nonzero. The child grid is then looked up from that row.
-return IGXExHierarchyGrid_iLookupChildHierGrid((IGXExHierarchyGrid*)(b), IGXExHierarchyGrid_iLookupHierRow((IGXExHierarchyGrid*)(b), nRow, bForceCreation));
+return IGXExHierarchyGrid_iLookupChildHierGrid(b, IGXExHierarchyGrid_iLookupHierRow(b, nRow, bForceCreation));
 }
 
 public static unsafe IGXExHierarchyGrid* GetParent(IGXExHierarchyGrid* b){
@@ -206,15 +201,15 @@ SendMessageW(*(int*)((long)(byte*)b+28), 48U, (uint)fontHandle, bRedraw);
 
 public static unsafe void MoveWindow(CWnd* b, tagRECT* lpRect, int bRepaint){
 int left;
-int top = *(int*)((long)(byte*)lpRect+4);
-left = *(int*)lpRect;
+int top = lpRect->top;
+left = lpRect->left;
 // The rectangle's edges become a position and a size. For example, left 10, top 20, right 110 and
 // bottom 70 give a width of 100 and a height of 50.
-CWnd_MoveWindow(b, left, top, *(int*)((long)(byte*)lpRect+8)-left, *(int*)((long)(byte*)lpRect+12)-top, bRepaint);
+CWnd_MoveWindow(b, left, top, lpRect->right-left, lpRect->bottom-top, bRepaint);
 }
 
 public static unsafe int CreateFontIndirect(CFont* b, tagLOGFONTW* lpLogFont){
-return CGdiObject_Attach((CGdiObject*)(b), (void*)CreateFontIndirectW(lpLogFont));
+return CGdiObject_Attach((CGdiObject*)(b), CreateFontIndirectW(lpLogFont));
 }
 
 public static unsafe ushort* ElementAt(CWordArray* b, int nIndex){
@@ -236,7 +231,7 @@ public static unsafe void SetValue(CGXExPMControl* b, ushort* pszRawValue){
 }
 
 public static unsafe int DrawRectangle(CDC* b, tagRECT* lpRect){
-return Rectangle(*(int*)((long)(byte*)b+4), *(int*)lpRect, *(int*)((long)(byte*)lpRect+4), *(int*)((long)(byte*)lpRect+8), *(int*)((long)(byte*)lpRect+12));
+return Rectangle(b->m_hDC, lpRect->left, lpRect->top, lpRect->right, lpRect->bottom);
 }
 
 public static unsafe void FillRect(CDC* b, tagRECT* lpRect, CBrush* pBrush){
@@ -247,7 +242,7 @@ brushHandle = 0;
 } else {
 brushHandle = *(int*)((long)(byte*)pBrush+4);
 }
-FillRect(*(int*)((long)(byte*)b+4), lpRect, brushHandle);
+FillRect(b->m_hDC, lpRect, brushHandle);
 }
 
 public static unsafe void Enable(Cyrodor.Grid.InternalArgs* b, [MarshalAs(UnmanagedType.U1)] bool bEnable){
@@ -769,11 +764,6 @@ internal class _cast {
         // Only exactly 1 is true. Any other nonzero value, such as 2, gives false.
         return i == 1;
     }
-
-    public static int _Enum2Int(int en)
-    {
-        return (int) en;
-    }
 }
 }
 
@@ -783,27 +773,23 @@ public unsafe OGBrush(CGXBrush* pBrush)
 {
 // The low two bits of the word at offset 8 select the brush style. Values 2 and 3 are both treated
 // as a pattern.
-switch (*(int*)((long)(byte*)pBrush + 8) & 3)
+switch (pBrush->m_nStyle & 3)
 {
 case 0:
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
     // A solid brush sets only the fore color. A transparent brush sets only the back color.
-    global::System.Drawing.Color color = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetColor(pBrush));
-        this.foreColor = color;
+    this.foreColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetColor(pBrush));
     break;
 case 1:
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushTransparent;
-    global::System.Drawing.Color color2 = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
-        this.backColor = color2;
+    this.backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
     break;
 case 2:
 case 3:
 		{
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushPattern;
-    global::System.Drawing.Color backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
-        this.backColor = backColor;
-    global::System.Drawing.Color foreColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetColor(pBrush));
-        this.foreColor = foreColor;
+    this.backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
+    this.foreColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetColor(pBrush));
     // The hatch comes from the low 7 bits of the byte at offset 7, offset by 41.
     this.hatch = (global::Cyrodor.Grid.OGBrush.HatchStyle)((int)(*(byte*)((long)(byte*)pBrush + 7) & 127) - 41);
 }
@@ -811,8 +797,7 @@ case 3:
 
 default:
     this.style = global::Cyrodor.Grid.OGBrush.BrushStyle.CGXBrushSolid;
-    global::System.Drawing.Color tempColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
-        this.backColor = tempColor;
+    this.backColor = global::System.Drawing.ColorTranslator.FromWin32((int)global::Module.GetBkColor(pBrush));
     break;
 }
 }
@@ -823,12 +808,12 @@ public unsafe OGFont(CGXFont* pFont)
 {
 // Each font attribute is copied only when its field is marked as set. For weight, the value 15
 // means unset.
-uint tempInt = (uint)((int)(*(int*)((long)(byte*)pFont + 8) >> 4 & 15));
-        if ((tempInt != 15))
+uint logWeight = pFont->m_nFlags >> 4 & 15;
+        if ((logWeight != 15))
 {
 int bold;
 // A weight of 700 or more counts as bold, and anything below counts as not bold.
-if ((global::Module.ConvWeightLog2Win(tempInt) < 700))
+if ((global::Module.ConvWeightLog2Win(logWeight) < 700))
 {
 bold = 0;
 }
@@ -838,42 +823,42 @@ bold = 1;
 }
 base.SetBold(bold != 0);
 }
-uint tempUInt = (uint)(*(int*)((long)(byte*)pFont + 8));
+uint tempUInt = pFont->m_nFlags;
         // Bits 1, 2 and 3 say whether italic, underline and strikeout are set. Their values are in
         // bits 18, 19 and 20.
         if ((tempUInt & 2) != 0U) 
 {
 base.SetItalic((byte)(tempUInt >> 18 & 1) != 0);
 }
-uint tempUInt2 = (uint)(*(int*)((long)(byte*)pFont + 8));
+uint tempUInt2 = pFont->m_nFlags;
         if ((tempUInt2 & 4) != 0U) 
 {
 base.SetUnderLine((byte)(tempUInt2 >> 19 & 1) != 0);
 }
-uint tempUInt3 = (uint)(*(int*)((long)(byte*)pFont + 8));
+uint tempUInt3 = pFont->m_nFlags;
         if ((tempUInt3 & 8) != 0U) 
 {
 base.SetStrikeOut((byte)(tempUInt3 >> 20 & 1) != 0);
 }
-uint tempInt2 = (uint)(*(int*)((long)(byte*)pFont + 8) >> 21 & 511);
+uint logOrientation = pFont->m_nFlags >> 21 & 511;
         // The 9-bit field uses 511 to mean unset. The converted value is divided by 10 before it
         // is applied.
-        if ((tempInt2 != 511)) 
+        if ((logOrientation != 511)) 
 {
-base.SetOrientation(global::Module.ConvOrientationLog2Win(tempInt2) / 10);
+base.SetOrientation(global::Module.ConvOrientationLog2Win(logOrientation) / 10);
 }
-uint tempInt3 = (uint)(*(int*)((long)(byte*)pFont + 8) >> 8 & 1023);
+uint logHeight = pFont->m_nFlags >> 8 & 1023;
 		// A size field of 0 leaves the size unchanged.
-		if ((tempInt3 != 0U)) 
+		if ((logHeight != 0U)) 
 {
-base.SetSize(global::System.Convert.ToInt32(global::Module.ConvHeightLog2Win(tempInt3)));
+base.SetSize(global::System.Convert.ToInt32(global::Module.ConvHeightLog2Win(logHeight)));
 }
-int tempInt4 = (*(int*)((long)(byte*)pFont + 12) & 1023);
+int nFaceName = (*(int*)((long)(byte*)pFont + 12) & 1023);
         // A face index of 1023 means no face name. Any other index is converted to a string
         // through GetFaceName.
-        if ((tempInt4 != 1023))
+        if ((nFaceName != 1023))
 {
-base.SetFaceName(new string((global::System.Char*)global::Module.GetFaceName((uint)tempInt4)));
+base.SetFaceName(new string((global::System.Char*)global::Module.GetFaceName((uint)nFaceName)));
 }
 }
 }

@@ -5218,7 +5218,7 @@ namespace Cyrodor.Grid
 			{
 				int[] result = new int[bRows ? module.GetSelectedRows(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell) : module.GetSelectedCols(m_pCtrl, a, bRangeOnly, bCanUseCurrentCell)];
 				for (int i = 0; i < result.Length; i++)
-					result[i] = (int)*module.__clrcall_old_GetAtGrow(a, i);
+					result[i] = (int)*module.__clrcall_old_ElementAt(a, i);
 				return result;
 			}
 			finally

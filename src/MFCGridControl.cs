@@ -795,21 +795,21 @@ namespace Cyrodor.Grid
 		}
 		public unsafe int OnLButtonClickedRowCol(uint flags, CPoint point)
 		{
-			IntPtr GridTarget = IntPtr.Zero;
+			IntPtr hWndPrevCapture = IntPtr.Zero;
 			// Mouse capture moves to this grid while a split line is being dragged or when bit 1
 			// of flags is set. The previous capture window is saved so it can be handed back
 			// afterwards.
-			bool bCaptured = (this.m_wLastSplitLine != (ushort)0)||((1 & flags) != 0);
+			bool bCaptured = (this.m_wLastSplitLine != 0)||((1 & flags) != 0);
 			if (bCaptured)
 			{
-				GridTarget = SetCapture(this.m_hWnd);
+				hWndPrevCapture = SetCapture(this.m_hWnd);
 			}
 
 			int iReturn = this.CGXGridCore.OnLButtonClickedRowCol(flags, point);
 			// Capture goes back to the window that held it before, or is released if none did.
-			if (GridTarget != IntPtr.Zero)
+			if (hWndPrevCapture != IntPtr.Zero)
 			{
-				SetCapture(GridTarget);
+				SetCapture(hWndPrevCapture);
 			}
 			else if (bCaptured)
 			{
@@ -1015,7 +1015,7 @@ namespace Cyrodor.Grid
 		{
 		Cyrodor.Grid.GridControl gridControl = ((Cyrodor.Grid.GridControl)GCHandle.FromIntPtr(ParentGridForm).Target);
 		Cyrodor.Grid.GridControl parentControl = gridControl.GetParent();
-		if ((object)parentControl != null)
+		if (parentControl != null)
 		{
 			// The parent row is converted using the parent's own m_bShowHierarchy flag, not this
 			// grid's. Nothing is attached when there is no parent.

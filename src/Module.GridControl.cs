@@ -417,7 +417,7 @@ internal partial class Module
         // Each pattern slot gets its pen: the hatch patterns (0 to 52), then solid ones.
         int* table = (int*)((nint)idx + 12);
         for (int n = 0; n < *(int*)((nint)idx + 8); n++)
-            table[n] = Mfc.Handle(n <= 52 ? new System.Drawing.Pen(new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)n, System.Drawing.Color.Black)) : new System.Drawing.Pen(System.Drawing.Color.Black));
+            table[n] = Mfc.Handle(n <= (int)System.Drawing.Drawing2D.HatchStyle.SolidDiamond ? new System.Drawing.Pen(new System.Drawing.Drawing2D.HatchBrush((System.Drawing.Drawing2D.HatchStyle)n, System.Drawing.Color.Black)) : new System.Drawing.Pen(System.Drawing.Color.Black));
     }
     public static unsafe void OnGridInitialUpdate(BasicGridUI* grid) { OnGridInitialUpdate((CGXGridCore*)grid); }
     public static unsafe void MoveCurrentCellFromChildGrid(BasicGridUI* grid, int direction, int xCenterOfCurrentCell)

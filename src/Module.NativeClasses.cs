@@ -98,7 +98,7 @@ internal partial class Module {
             // 6 both map to bit 3.
             fromBit = nFromRow + 1u >> 1;
             // Each endpoint's bit is written back with its own current value before the bit array
-            // is moved. Keep this touch ahead of the move in line 90.
+            // is moved. Keep this touch ahead of the Move below.
             SetAtGrow((CGXBitArray*)((nint)grid + 1804), fromBit, GetAt((CGXBitArray*)((nint)grid + 1804), fromBit));
             toBit = nToRow + 1u >> 1;
             SetAtGrow((CGXBitArray*)((nint)grid + 1804), toBit, GetAt((CGXBitArray*)((nint)grid + 1804), toBit));
@@ -467,9 +467,9 @@ internal partial class Module {
     public static unsafe CPoint* CenterPoint(CRect* rect, CPoint* center) {
         // The centre is calculated as the integer midpoint, with the division truncating toward
         // zero. For example, left 3 and right 8 give x = 5.
-        int centerY = (*(int*)((nint)rect + 12) + *(int*)((nint)rect + 4)) / 2;
-        *(int*)center = (*(int*)((nint)rect + 8) + *(int*)rect) / 2;
-        *(int*)((nint)center + 4) = centerY;
+        int centerY = (rect->bottom + rect->top) / 2;
+        center->x = (rect->right + rect->left) / 2;
+        center->y = centerY;
         return center;
     }
     public static unsafe void SwitchChildGridDisplay(Cyrodor.Grid.ColumnHierarchy* grid, uint nAbsRow, uint nAbsCol) {
@@ -497,20 +497,20 @@ internal partial class Module {
     }
     public static unsafe uint GetFrozenRows(CGXGridCore* grid) {
         int value;
-        // The field at 1280 chooses which of the two stored values is returned.
-        if (*(int*)((nint)grid + 1280) != 0) {
-            value = *(int*)((nint)grid + 1308);
+        // m_bUseSavedFrozen chooses which of the two stored values is returned.
+        if (grid->m_bUseSavedFrozen != 0) {
+            value = grid->m_nSavedFrozenRows;
         } else {
-            value = *(int*)((nint)grid + 1148);
+            value = grid->m_nFrozenRows;
         }
         return (uint)value;
     }
     public static unsafe uint GetFrozenCols(CGXGridCore* grid) {
         int value;
-        if (*(int*)((nint)grid + 1280) != 0) {
-            value = *(int*)((nint)grid + 1304);
+        if (grid->m_bUseSavedFrozen != 0) {
+            value = grid->m_nSavedFrozenCols;
         } else {
-            value = *(int*)((nint)grid + 1144);
+            value = grid->m_nFrozenCols;
         }
         return (uint)value;
     }
@@ -659,10 +659,10 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        // The native cell keeps a GCHandle to its managed CellControl at offset 48. The handle
+        // The native cell keeps a GCHandle to its managed CellControl in hCellControl. The handle
         // must stay allocated for as long as the native cell exists. If Target is not a
         // CellControl, the "as" cast yields null and the call throws.
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         (handle.Target as Cyrodor.Grid.CellControl).InvokeSetActive(Cyrodor.Grid._cast._bool(bActive));
     }
@@ -670,7 +670,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsActive() ? 1 : 0;
     }
@@ -678,7 +678,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         return (handle.Target as Cyrodor.Grid.CellControl).InvokeIsActiveAlways() ? 1 : 0;
     }
@@ -686,7 +686,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         (handle.Target as Cyrodor.Grid.CellControl).InvokeSetModify(Cyrodor.Grid._cast._bool(bModified));
     }
@@ -694,7 +694,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         return (handle.Target as Cyrodor.Grid.CellControl).InvokeGetModify() ? 1 : 0;
     }
@@ -703,10 +703,10 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
-        *(sbyte*)((nint)cell + 52) = 0;
+        cell->bFlag = 0;
         // The managed control is initialised and its modified flag is cleared before the native
         // base init runs, so the base sees a control that is not modified.
         control.InvokeOnInit(new Cyrodor.Grid.InitCurrentCellEventArgs((int)nRow, (int)nCol));
@@ -718,7 +718,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
         // The cell is reset using the row and column stored on the managed control, not values
@@ -740,7 +740,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
         // Both the managed handler and the native base are always called. The cell is valid only
@@ -767,7 +767,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
         // The managed handler is notified before the native base processes the modification.
@@ -781,7 +781,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
         // The managed handler runs first and the base second. Cancelling is allowed only if both
@@ -800,7 +800,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
         // The managed handler is notified before the native cleanup runs.
@@ -814,7 +814,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         control = handle.Target as Cyrodor.Grid.CellControl;
         // Editing ends only when both the managed handler and the native base return success. Both
@@ -846,7 +846,7 @@ internal partial class Module {
         nint ptr;
         System.Runtime.InteropServices.GCHandle handle;
         ptr = default(nint);
-        ptr = new System.IntPtr(*(int*)((nint)cell + 48));
+        ptr = new System.IntPtr(cell->hCellControl);
         handle = (System.Runtime.InteropServices.GCHandle)ptr;
         // The native style pointer is wrapped in a Style for the managed call. The int flag is
         // converted to bool, and the answer is converted back to 1 or 0.

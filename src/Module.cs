@@ -420,14 +420,14 @@ unsafe internal partial class Module
     
     /// <summary>
     /// The vertical alignment is read from the low two bits of the ushort at offset 30, which are bits
-    /// 16-17 of the word that SetControl writes. Field value 1 maps to 4 and 2 maps to 8.
+    /// 16-17 of the word that SetVerticalAlignment writes. Field value 1 maps to 4 and 2 maps to 8.
     /// </summary>
-    public static unsafe uint __clrcall_old_GetControl(CGXStyle* ft)
+    public static unsafe uint __clrcall_old_GetVerticalAlignment(CGXStyle* ft)
     {
-        System.UInt32 uControlType = ((System.UInt32)((*(ushort*)((nint)ft + 30) 
+        System.UInt32 nAlignment = ((System.UInt32)((*(ushort*)((nint)ft + 30) 
                         & 3)));
-        if ((uControlType != 1)) {
-            if ((uControlType == 2)) {
+        if ((nAlignment != 1)) {
+            if ((nAlignment == 2)) {
                 return 8;
             }
             return 0;
@@ -436,10 +436,10 @@ unsafe internal partial class Module
     }
     
     /// <summary>
-    /// Takes the same 4/8 codes that GetControl returns and stores them as field values 1 and 2;
+    /// Takes the same 4/8 codes that GetVerticalAlignment returns and stores them as field values 1 and 2;
     /// any other code clears the field.
     /// </summary>
-    public static unsafe CGXStyle* __clrcall_old_SetControl(CGXStyle* ft, System.UInt32 dwAlign)
+    public static unsafe CGXStyle* __clrcall_old_SetVerticalAlignment(CGXStyle* ft, System.UInt32 dwAlign)
     {
         switch (dwAlign) {
             case 4:
@@ -458,9 +458,9 @@ unsafe internal partial class Module
         return ft;
     }
     
-    public static unsafe CGXFont* __clrcall_old_SetFont(CGXStyle* ft, CGXFont* font)
+    public static unsafe CGXFont* __clrcall_old_GetFont(CGXStyle* ft, CGXFont* font)
     {
-        Module.__clrcall_old_SetFontIndex(font, *(int*)((nint)ft + 44));
+        Module.__clrcall_old_SetFontIndex(font, ft->m_nFont);
         return font;
     }
     
@@ -513,10 +513,10 @@ unsafe internal partial class Module
         return ft;
     }
     
-    public static unsafe CGXStyle* __clrcall_old_SetItemDataPtr(CGXStyle* ft, ushort* s)
+    public static unsafe CGXStyle* __clrcall_old_SetValue(CGXStyle* ft, ushort* s)
     {
         // A null pointer is passed with length 0 and stores an empty string.
-        Module.__clrcall_DoSetString((ATL.CSimpleStringW*)((nint)ft + 48), s, ((s == null)? 
+        Module.__clrcall_DoSetString(&ft->m_sValue, s, ((s == null)? 
                         (0) : 
                         ((int)(Module.wcslen(s)))));
         *(int*)((nint)ft + 28) = (*(int*)((nint)ft + 28) & -7340033);
@@ -524,9 +524,9 @@ unsafe internal partial class Module
         return ft;
     }
     
-    public static unsafe CGXStyle* __clrcall_old_SetItemDataPtr(CGXStyle* ft, ATL.CStringW* s)
+    public static unsafe CGXStyle* __clrcall_old_SetValue(CGXStyle* ft, ATL.CStringW* s)
     {
-        Module.__clrcall_old_Assign((ATL.CSimpleStringW*)((nint)ft + 48), (ATL.CSimpleStringW*)s);
+        Module.__clrcall_old_Assign(&ft->m_sValue, (ATL.CSimpleStringW*)s);
         *(int*)((nint)ft + 28) = (*(int*)((nint)ft + 28) & -7340033);
         *(int*)((nint)ft + 4) = (*(int*)((nint)ft + 4) | 1024);
         return ft;
@@ -536,7 +536,7 @@ unsafe internal partial class Module
     {
         // The choice list lives at offset 56, after the value string at 48, and is marked by bit 11 at
         // offset 4.
-        Module.__clrcall_old_Assign((ATL.CSimpleStringW*)((nint)ft + 56), (ATL.CSimpleStringW*)s);
+        Module.__clrcall_old_Assign(&ft->m_sChoiceList, (ATL.CSimpleStringW*)s);
         *(int*)((nint)ft + 4) = (*(int*)((nint)ft + 4) | 2048);
         return ft;
     }
@@ -544,7 +544,7 @@ unsafe internal partial class Module
     [System.Runtime.CompilerServices.SpecialName()]
     public static unsafe CGXStyle* op_Assign(CGXStyle* ft, ushort* s)
     {
-        Module.__clrcall_old_SetItemDataPtr(ft, s);
+        Module.__clrcall_old_SetValue(ft, s);
         return ft;
     }
     
@@ -579,21 +579,17 @@ unsafe internal partial class Module
         switch (ov.Style) {
             case Cyrodor.Grid.BrushStyle.gxBrushNull:
                 (*((int*)(((nint)marshalTarget) + 8))) = (((*((int*)(((nint)marshalTarget) + 8))) & -3) | 1);
-                System.Drawing.Color __tempcolor3 = ov.BackColor;
-                Module.__clrcall_old_SetBkColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(__tempcolor3))));
+                Module.__clrcall_old_SetBkColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(ov.BackColor))));
                 break;
             case Cyrodor.Grid.BrushStyle.gxBrushSolid:
                 (*((int*)(((nint)marshalTarget) + 8))) = ((*((int*)(((nint)marshalTarget) + 8))) & -4);
-                System.Drawing.Color __tempcolor0 = ov.ForeColor;
-                Module.__clrcall_old_SetColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(__tempcolor0))));
+                Module.__clrcall_old_SetColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(ov.ForeColor))));
                 break;
             case Cyrodor.Grid.BrushStyle.gxBrushHatch:
-                System.Drawing.Color __tempcolor1 = ov.BackColor;
-                Module.__clrcall_old_SetBkColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(__tempcolor1))));
-                System.Drawing.Color __tempcolor2 = ov.ForeColor;
-                Module.__clrcall_old_SetColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(__tempcolor2))));
+                Module.__clrcall_old_SetBkColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(ov.BackColor))));
+                Module.__clrcall_old_SetColor(((CGXBrush*)(marshalTarget)), ((System.UInt32)(System.Drawing.ColorTranslator.ToWin32(ov.ForeColor))));
                 // Managed hatch values are moved up by 41 to reach the native hatch numbering.
-                Module.__clrcall_old_SetHatch(((CGXBrush*)(marshalTarget)), (Cyrodor.Grid._cast._Enum2Int((int)(ov.Hatch)) 
+                Module.__clrcall_old_SetHatch(((CGXBrush*)(marshalTarget)), (((int)(ov.Hatch)) 
                                 + 41));
                 break;
         }
@@ -612,8 +608,8 @@ unsafe internal partial class Module
         ATL.CStringData* pData = ((ATL.CStringData*)((nint)(*(ushort**)v) - 16));
         // One branch-free test: the result is negative when the buffer is shared (count above 1)
         // or too small, and either case goes to DoSetLength.
-        if ((((1 - *(int*)((nint)pData + 12)) 
-                    | (*(int*)((nint)pData + 8) - nMinBufferLength)) < 0)) {
+        if ((((1 - pData->nRefs) 
+                    | (pData->nAllocLength - nMinBufferLength)) < 0)) {
             Module.__clrcall_DoSetLength(v, nMinBufferLength);
         }
         return *(ushort**)v;
@@ -631,8 +627,8 @@ unsafe internal partial class Module
     public static unsafe ushort* __clrcall_DoPrepareWrite(ATL.CSimpleStringW* v, int nLength)
     {
         ATL.CStringData* pData = ((ATL.CStringData*)((nint)(*(ushort**)v) - 16));
-        if ((((1 - *(int*)((nint)pData + 12)) 
-                    | (*(int*)((nint)pData + 8) - nLength)) < 0)) {
+        if ((((1 - pData->nRefs) 
+                    | (pData->nAllocLength - nLength)) < 0)) {
             Module.__clrcall_DoSetLength(v, nLength);
         }
         return *(ushort**)v;
@@ -669,16 +665,16 @@ unsafe internal partial class Module
     {
         ATL.CStringData* pData = ((ATL.CStringData*)((nint)(*(ushort**)v) - 16));
         // never shrink below the current length
-        int nDataLength = *(int*)((nint)pData + 4);
+        int nDataLength = pData->nDataLength;
         if ((nDataLength > nLength)) {
             nLength = nDataLength;
         }
         // a shared buffer is copied, an own buffer grows when too small
-        if ((*(int*)((nint)pData + 12) > 1)) {
+        if ((pData->nRefs > 1)) {
             Module.__clrcall_Fork(v, nLength);
         }
         else {
-            int nAllocLength = *(int*)((nint)pData + 8);
+            int nAllocLength = pData->nAllocLength;
             if ((nAllocLength < nLength)) {
                 int nNewAllocLength = nAllocLength;
                 // grow by 1024 past 1024 characters, otherwise double
@@ -746,7 +742,7 @@ unsafe internal partial class Module
     
     public static unsafe int __clrcall_old_CreateBitmap(CBitmap* bm, int nWidth, int nHeight, System.UInt32 nPlanes, System.UInt32 nBitcount, void* lpBits)
     {
-        return Module.__clrcall_AttachHandle(((CGdiObject*)(bm)), ((void*)Module.CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits)));
+        return Module.__clrcall_AttachHandle(((CGdiObject*)(bm)), Module.CreateBitmap(nWidth, nHeight, nPlanes, nBitcount, lpBits));
     }
     
     public static unsafe void __clrcall_ClearNodes(Cyrodor.Grid.CGXNodeBuffer* recs)
@@ -812,22 +808,21 @@ unsafe internal partial class Module
     
     public static unsafe CGXStyle* __clrcall_old_SetInterior(CGXStyle* ft, uint rgbColor)
     {
-        CGXStyle* textBrush = ((CGXStyle*)(((nint)ft) 
-                        + 12));
-        (*((int*)(((nint)textBrush) 
-                    + 8))) = ((*((int*)(((nint)textBrush) 
+        CGXBrush* interiorBrush = &ft->m_brInterior;
+        (*((int*)(((nint)interiorBrush) 
+                    + 8))) = ((*((int*)(((nint)interiorBrush) 
                         + 8))) & -4);
-        Module.__clrcall_old_SetColor(((CGXBrush*)(textBrush)), rgbColor);
+        Module.__clrcall_old_SetColor(interiorBrush, rgbColor);
         *(int*)((nint)ft + 4) = (*(int*)((nint)ft + 4) | 16);
         return ft;
     }
     
-    public static unsafe System.UInt32* __clrcall_old_GetAtGrow(CDWordArray* array, int nIndex)
+    public static unsafe System.UInt32* __clrcall_old_ElementAt(CDWordArray* array, int nIndex)
     {
-        // Out-of-range indexes throw instead of growing the array, whatever the name says.
+        // Out-of-range indexes throw.
         if ((((0 <= nIndex) 
-                    && (nIndex < *(int*)((nint)array + 12))))) {
-            return (*(System.UInt32**)((nint)array + 4) 
+                    && (nIndex < array->m_nSize)))) {
+            return (array->m_pData 
                     + nIndex);
         }
         // This return is never reached when the throw leaves the method.
@@ -942,9 +937,9 @@ unsafe internal partial class Module
     public static unsafe bool __clrcall_old_OnLButtonDblClkRowCol(Cyrodor.Grid.MFCGridControl* ctrl, int nRow)
     {
         {
-            // The row passed in is mapped back through GXGetOldRow, using the value at 1956,
+            // The row passed in is mapped back through GXGetOldRow, using the grid's hierarchy map,
             // before it reaches the core.
-            System.UInt32 _nOldRow = Module.GXGetOldRow(*(nint*)((nint)ctrl + 1956), ((System.UInt32)(nRow)));
+            System.UInt32 _nOldRow = Module.GXGetOldRow((nint)ctrl->m_HierGrid, ((System.UInt32)(nRow)));
             CGXGridCore* pCore = &ctrl->CGXGridCore;
             if ((*(int*)((nint)pCore + 1828) == 0/* FALSE*/)) {
                 return Cyrodor.Grid._cast._bool(Module.__clrcall_CallOnLButtonDblClkRowCol(pCore, _nOldRow));
@@ -1019,7 +1014,7 @@ unsafe internal partial class Module
         v = new System.IntPtr(*(int*)((nint)ctrl + 1872));
         System.Runtime.InteropServices.GCHandle handle = ((System.Runtime.InteropServices.GCHandle)(v));
         Cyrodor.Grid.GridControl impl = handle.Target as Cyrodor.Grid.GridControl;
-        return impl.TransferCurrentCell(Cyrodor.Grid._cast._bool(bSaveAndValidate), ((Cyrodor.Grid.RedrawFlags)(((int)(redrawFlags)))), Cyrodor.Grid._cast._bool(bCreateHint))? 
+        return impl.TransferCurrentCell(Cyrodor.Grid._cast._bool(bSaveAndValidate), ((Cyrodor.Grid.RedrawFlags)(redrawFlags)), Cyrodor.Grid._cast._bool(bCreateHint))? 
                     (1) : 
                     (0);
     }
@@ -1027,14 +1022,14 @@ unsafe internal partial class Module
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool __clrcall_old_TransferCurrentCell(Cyrodor.Grid.MFCGridControl* ctrl, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool bSaveAndValidate, Cyrodor.Grid.RedrawFlags redrawFlags, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool bCreateHint)
     {
-        return Cyrodor.Grid._cast._bool(Module.__clrcall_CallTransferCurrentCell(&ctrl->CGXGridCore, (bSaveAndValidate? 1 : 0), ((System.UInt32)((int)redrawFlags)), (bCreateHint? 1 : 0)));
+        return Cyrodor.Grid._cast._bool(Module.__clrcall_CallTransferCurrentCell(&ctrl->CGXGridCore, (bSaveAndValidate? 1 : 0), ((System.UInt32)redrawFlags), (bCreateHint? 1 : 0)));
     }
     
     public static unsafe int __clrcall_old_SetFrozenRows(Cyrodor.Grid.MFCGridControl* ctrl, System.UInt32 nFrozenRows, System.UInt32 nHeaderRows, System.UInt32 flags, int ctCmd)
     {
         // In this mode the native side counts rows as 2n+2, for example 3 frozen rows are sent as
         // 8. GetFrozenRows undoes this.
-        if (Module.__clrcall_old_FrozenInRange(*(nint*)((nint)ctrl + 1956))) {
+        if (Module.__clrcall_old_FrozenInRange((nint)ctrl->m_HierGrid)) {
             nFrozenRows = ((nFrozenRows * 2u) 
                         + 2u);
             nHeaderRows = ((nHeaderRows * 2u) 
@@ -1046,7 +1041,7 @@ unsafe internal partial class Module
     public static unsafe uint __clrcall_old_GetFrozenRows(Cyrodor.Grid.MFCGridControl* ctrl)
     {
         System.UInt32 rf = Module.__clrcall_CallGetFrozenRows(&ctrl->CGXGridCore);
-        if ((Module.__clrcall_old_FrozenInRange(*(nint*)((nint)ctrl + 1956)) 
+        if ((Module.__clrcall_old_FrozenInRange((nint)ctrl->m_HierGrid) 
                     && (1u < rf))) {
             rf = ((rf - 2u) 
                         >> 1);

@@ -549,9 +549,8 @@ namespace Cyrodor.Grid
 		}
 		public virtual unsafe VerticalAlignment VertAlign
 		{
-			// Module's SetControl and GetControl handle the vertical alignment (bits 16-17 at offset 28).
-			get { return this.IncludeVertAlign ? (VerticalAlignment) global::Module.__clrcall_old_GetControl(this.cgxStyle_) : GetDefaultStyle().VertAlign; }
-			set { global::Module.__clrcall_old_SetControl(this.cgxStyle_, (uint) value); }
+			get { return this.IncludeVertAlign ? (VerticalAlignment) global::Module.__clrcall_old_GetVerticalAlignment(this.cgxStyle_) : GetDefaultStyle().VertAlign; }
+			set { global::Module.__clrcall_old_SetVerticalAlignment(this.cgxStyle_, (uint) value); }
 		}
 		public virtual unsafe bool WrapText
 		{
@@ -635,7 +634,7 @@ namespace Cyrodor.Grid
 				if (!this.IncludeTextFont)
 					return GetDefaultStyle().TextFont;
 				global::CGXFont font;
-				global::Module.__clrcall_old_SetFont(this.cgxStyle_, &font);
+				global::Module.__clrcall_old_GetFont(this.cgxStyle_, &font);
 				return new Cyrodor.Grid._reversemarshal.OGFont(&font);
 			}
 			set
